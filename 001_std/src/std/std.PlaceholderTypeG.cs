@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+using Microsoft.VisualC;
+
+namespace std;
+
+[NativeCppClass]
+[Microsoft.VisualC.MiscellaneousBits(64)]
+[Microsoft.VisualC.DebugInfoInPDB]
+internal struct PlaceholderTypeG
+{
+	/// <summary>
+	/// Empty type, so assignment has nothing to copy.
+	/// </summary>
+	[SpecialName]
+	public static unsafe void AssignPlaceholderTypeG(PlaceholderTypeG* d, PlaceholderTypeG* f)
+	{
+	}
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using raltaVia.Undo;
+
+namespace raltaVia.Commands
+{
+    /// <summary>
+    /// The stacks are static, so every subclass shares one undo and one redo history. The base
+    /// methods do nothing.
+    /// </summary>
+    public abstract class CommandManager
+    {
+        #region static members
+
+        /// <summary>
+        /// The top of commandStack is the next command to undo. The top of undoneStack is the next
+        /// command to redo.
+        /// </summary>
+        protected static Stack<Command> commandStack = new Stack<Command>();
+        protected static Stack<Command> undoneStack = new Stack<Command>();
+
+        #endregion
+
+        #region public properties
+
+        public int GetCommandStackCount()
+        {
+            return commandStack.Count;
+        }
+        public int GetUndoneStackCount()
+        {
+            return undoneStack.Count;
+        }
+
+        #endregion
+
+        public virtual void ExecuteCommand(Command cmd)
+        {
+        }
+        public virtual void Undo()
+        {
+        }
+        public virtual void Redo()
+        {
+        }
+        public virtual void UndoOnly()
+        {
+        }
+        public virtual void Clear(){}
+        public virtual void SetMarker(){}
+        public virtual void BackToMarker() { }
+    }
+}

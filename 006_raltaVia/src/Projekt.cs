@@ -1,0 +1,12 @@
+namespace raltaVia
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class Projekt
+    { 
+        public Projekt()
+        {
+        }
+    }
+}

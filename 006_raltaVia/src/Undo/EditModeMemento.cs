@@ -1,0 +1,19 @@
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml.Serialization;
+using norreRio;
+using norviTec;
+
+namespace raltaVia.Undo
+{
+    /// <summary>
+    /// Has no fields, so it records nothing beyond its own type.
+    /// </summary>
+    public class EditModeMemento : IMemento
+    {
+        
+
+        public EditModeMemento()
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using raltaVia.Controller.GridController;
+
+namespace raltaVia.Undo
+{
+    /// <summary>
+    /// Snapshot of the outline mat grid controller. It is cloned on construction, and getState
+    /// returns that clone itself.
+    /// </summary>
+    public class PolyGridMemento : IMemento
+    {
+        private PolyMattenGridController pmgcMemento;
+
+        public PolyGridMemento(PolyMattenGridController pmgcMem)
+        {
+            pmgcMemento = (PolyMattenGridController)pmgcMem.Clone();
+        }
+
+        public PolyMattenGridController getState()
+        {
+            return pmgcMemento;
+        }
+    }
+}
