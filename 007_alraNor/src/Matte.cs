@@ -561,7 +561,7 @@ namespace alraNor
             // The position is in metres and may be anywhere from 0 to Laenge; outside that range
             // the method throws.
             if (position > laenge || position < 0.0)
-                throw new alraNor.Exceptions.MatteObvozoException("Die Matte kann an dieser Position nicht geschnitten werden.");
+                throw new alraNor.Exceptions.MatteRuwaException("Die Matte kann an dieser Position nicht geschnitten werden.");
             Matte[] result = new Matte[2];
             //x,y rechnen
             //einfachste Annahme: reicht für gerade Matten aus
@@ -640,7 +640,7 @@ namespace alraNor
             // Mirrors SchneideQuer across the width: lengthwise bars are sorted into a piece by
             // Lage, and cross bars are split at the cut.
             if (position > breite || position < 0.0)
-                throw new alraNor.Exceptions.MatteObvozoException("Die Matte kann an dieser Position nicht geschnitten werden.");
+                throw new alraNor.Exceptions.MatteRuwaException("Die Matte kann an dieser Position nicht geschnitten werden.");
             Matte[] result = new Matte[2];
             //x,y rechnen
             //einfachste Annahme: reicht für gerade Matten aus

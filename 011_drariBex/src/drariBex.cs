@@ -58,7 +58,7 @@ namespace drariBex
         /// </summary>
         private void CheckTextFont(ref ResultInitElemente rst, clsElement e)
         {
-            if (ElementTyp.TYP_Text == e.lw)
+            if (ElementTyp.Text == e.lw)
             {
                 int idx;
                 idx = ((clsEleText)e).Fontnummer;
@@ -103,7 +103,7 @@ namespace drariBex
                 for (i = 0; i < MaxZae; i++)
                 {
                     e = (clsElement)Ele.EleModell[i];
-                    if (ElementTyp.TYP_BLOCK == e.lw)
+                    if (ElementTyp.Block == e.lw)
                     {
                         b = (clsEleBlock)e;
                         if (MaxPtl1EleBlock <= b.PtrBlock)
@@ -145,7 +145,7 @@ namespace drariBex
                 for (i = 0; i < MaxZae; i++)
                 {
                     e = (clsElement)Ele.EleModell[i];
-                    if (ElementTyp.TYP_BLOCK == e.lw)
+                    if (ElementTyp.Block == e.lw)
                     {
                         b = (clsEleBlock)e;
                         // Block numbers are 1-based and stored as index plus one, so readers
@@ -161,7 +161,7 @@ namespace drariBex
                             i++;
                             Idx--;
                             e = (clsElement)Ele.EleModell[i];
-                            if (ElementTyp.TYP_INSERT == e.lw)
+                            if (ElementTyp.Insert == e.lw)
                             {
                                 // Only a block inserting itself directly is caught here. Longer
                                 // chains such as A to B to A are left to IsBlockInsertOK.
@@ -170,7 +170,7 @@ namespace drariBex
                                     return new ResultInitElemente(2);			//Fehler: rekursiver INSERT
                                 }
                             }
-                            else if (ElementTyp.TYP_BLOCK == e.lw)
+                            else if (ElementTyp.Block == e.lw)
                             {
                                 // Block definitions may not be nested. CheckInsert and CheckMinMax
                                 // rely on this because they skip headers only at the top level.
@@ -229,7 +229,7 @@ namespace drariBex
                     clsElement e;
                     e = (clsElement)Ele.EleModell[Start];
                     int i, PtrBlock;
-                    if (ElementTyp.TYP_INSERT == e.lw)
+                    if (ElementTyp.Insert == e.lw)
                     {
                         PtrBlock = ((clsEleInsert)e).BlockNmr;
                         //Ist der Block bereits behandelt worden? Wenn ja dann exit()
@@ -257,7 +257,7 @@ namespace drariBex
                         int Ptr;
                         // Only at the top level are block definitions stepped over, because they
                         // are checked only when reached through an insert.
-                        if ((ElementTyp.TYP_BLOCK == e.lw) && (0 == Block))
+                        if ((ElementTyp.Block == e.lw) && (0 == Block))
                         {
                             // Block einfach überspringen, da Kopf uninteressant ist
                             Ptr = Ele.Ptr2EleBlock[((clsEleBlock)e).PtrBlock - 1];
@@ -358,7 +358,7 @@ namespace drariBex
                     xP1 = e.x1;
                     yP1 = e.y1;
                     zP1 = e.z1;
-                    if (ElementTyp.TYP_INSERT == e.lw)
+                    if (ElementTyp.Insert == e.lw)
                     {
                         i = ((clsEleInsert)e).BlockNmr;
                         // An insert whose block number is zero or negative adds nothing to the
@@ -386,7 +386,7 @@ namespace drariBex
                                                                         ref xMin, ref yMin, ref xMax, ref yMax);
                         }
                     }
-                    else if (ElementTyp.TYP_BLOCK == e.lw)
+                    else if (ElementTyp.Block == e.lw)
                     {
                         if (0 == Block)
                         {
@@ -395,14 +395,14 @@ namespace drariBex
                             continue;                      // Block einfach überspringen, da Kopf uninteressant ist
                         }
                     }
-                    else if (ElementTyp.TYP_LINIE == e.lw)
+                    else if (ElementTyp.Linie == e.lw)
                     {
                         clsVektor2D.Matrix2Punkt44(ref xP, ref yP, ref zP, mtx);
                         clsVektor2D.Matrix2Punkt44(ref xP1, ref yP1, ref zP1, mtx);
                         CheckPunktMinMax(xP, yP, ref xMin, ref yMin, ref xMax, ref yMax);
                         CheckPunktMinMax(xP1, yP1, ref xMin, ref yMin, ref xMax, ref yMax);
                     }
-                    else if (ElementTyp.TYP_KREIS == e.lw)
+                    else if (ElementTyp.Kreis == e.lw)
                     {
                         clsVektor2D.Matrix2Punkt44(ref xP, ref yP, ref zP, mtx);
                         // The radius is taken from x1 and is not transformed. The extents come
@@ -412,19 +412,19 @@ namespace drariBex
                         CheckPunktMinMax(xP, yP + xP1, ref xMin, ref yMin, ref xMax, ref yMax);
                         CheckPunktMinMax(xP, yP - xP1, ref xMin, ref yMin, ref xMax, ref yMax);
                     }
-                    else if (ElementTyp.TYP_BOGEN == e.lw)
+                    else if (ElementTyp.Bogen == e.lw)
                     {
                         clsVektor2D.Matrix2Punkt44(ref xP, ref yP, ref zP, mtx);
                         // The arc uses a transformed centre, while x1, y1 and z1 are passed as
                         // stored.
                         clsVektor2D.Bogen2MinMax(xP, yP, xP1, yP1, zP1, ref xMin, ref yMin, ref xMax, ref yMax);
                     }
-                    else if (ElementTyp.TYP_POINT == e.lw)
+                    else if (ElementTyp.Punkt == e.lw)
                     {
                         clsVektor2D.Matrix2Punkt44(ref xP, ref yP, ref zP, mtx);
                         CheckPunktMinMax(xP, yP, ref xMin, ref yMin, ref xMax, ref yMax);
                     }
-                    else if (ElementTyp.TYP_Text == e.lw)
+                    else if (ElementTyp.Text == e.lw)
                     {
                         clsVektor2D.Matrix2Punkt44(ref xP, ref yP, ref zP, mtx);
                         CheckPunktMinMax(xP, yP, ref xMin, ref yMin, ref xMax, ref yMax);
