@@ -9,31 +9,14 @@ namespace valsaNo
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using zenlalixBemassung;
+    using isbBemassung;
     using norreRio;
-    using norreRio.fromToSort;
-    using norreRio.lineTypes;
-    using zenlalixFblGespr2Lst;
-    using zenlalixMasseinheiten;
-    using zenlalixMatten2D;
-    using zenlalixMatten2D.Knotenpunkte;
-    using zenlalixMatten2D.ToolboxElements;
-    using zenlalixMattenSonderform;
     using zenlalixMultiSelectTreeView;
-    using zenlalixQuelldatei.Breite;
     using alraNor;
     using selveTra;
-    using zenlalixObvozoLMH2Listen;
-    using zenlalixObvozoProps2Lst;
     using norviTec;
-    using norviTecZenlalixTools;
     using valsaNo.Commands;
     using valsaNo.Commands.Remove;
-    using valsaNo.Commands.UpdateMatte;
-    using valsaNo.Commands.UpdatePosition;
-    using valsaNo.Commands.UpdateProperty;
-    using valsaNo.Commands.UpdateWand;
-    using zenlalixObvozoZulBerechnung;
     using calveLio;
 
     public partial class Form1 : Form

@@ -7,10 +7,8 @@ namespace valsaNo {
     using AxFLPROPLIST_Ellelor;
     using System.Xml.Serialization;
     using zenviTix;
-    using zenlalixBemassung;
-    using norviTec.Forwa2000.Forwa2000Data;
+    using isbBemassung;
     using valsaNo.GridController;
-    using alraNor.Fundament;
     using TaskbarNotifier;
     using norviTec;
     using valsaNo.Commands;

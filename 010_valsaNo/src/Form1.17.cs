@@ -1,28 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using TaskbarNotifierDemo;
 
 using alraNor;
-using zenlalixRuwaElement;
 using raltaVia.Dialoge;
-using raltaVia.Polygone;
-using raltaVia.Ausdruck;
-using raltaVia.Grids;
-using raltaVia.Draw;
-using raltaVia.Einstellungen;
-using raltaVia.Tabs;
 
 using zenlalixMultiSelectTreeView;
 using calveLio;
-using zenlalixBemassung;
-using zenviTix.Lib.Elements;
-using zenviTix.Lib.Layout;
-using zenviTix.Lib.Structures;
+using isbBemassung;
 using selveTra;
 
 namespace valsaNo

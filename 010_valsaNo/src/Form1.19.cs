@@ -8,7 +8,6 @@ using AxFLPROPLIST_Ellelor;
 
 using norreRio;
 
-using isbMultiSelectTreeView;
 
 using alraNor;
 using selveTra;

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 
-using EllelorInform;
-using LicProtectorSDK;
 
-using zenlalixBemassung;
+using isbBemassung;
 using zenviTix;
 using norreRio;
 using alraNor;

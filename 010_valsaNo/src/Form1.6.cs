@@ -8,7 +8,7 @@ using alraNor;
 using alraNor.Anschluesse;
 using norreRio;
 using selveTra;
-using zenlalixBemassung;
+using isbBemassung;
 
 namespace valsaNo
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AxFLPROPLIST_Ellelor;
 using isbBemassung;
 using norreRio;
-using isbMultiSelectTreeView;
 using alraNor;
 using selveTra;
 using valsaNo.Properties;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-using zenlalixBemassung;
+using isbBemassung;
 using norreRio;
 using drariBex;
 using calveLio;

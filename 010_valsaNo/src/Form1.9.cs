@@ -1,4 +1,4 @@
-using zenlalixBemassung;
+using isbBemassung;
 using norreRio;
 using alraNor;
 using alraNor.Utils;

@@ -16,19 +16,6 @@ namespace valsaNo
     /// </summary>
     private System.ComponentModel.IContainer components = null;
 
-    /// <summary>
-    /// Clean up any resources being used.
-    /// </summary>
-    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-    protected override void Dispose(bool disposing)
-    {
-      if (disposing && (components != null))
-      {
-        components.Dispose();
-      }
-      base.Dispose(disposing);
-    }
-
     #region Windows Form Designer generated code
 
     /// <summary>
@@ -86,7 +73,7 @@ namespace valsaNo
         this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
         this.splitContainer1 = new System.Windows.Forms.SplitContainer();
         this.splitContainer2 = new System.Windows.Forms.SplitContainer();
-        this.treeView = new valsaNo.ObvozoWandTreeView();
+        this.treeView = new valsaNo.RuwaWandTreeView();
         this.treeImageList = new System.Windows.Forms.ImageList(this.components);
         this.splitContainer3 = new System.Windows.Forms.SplitContainer();
         this.positionierungsGridPanel = new System.Windows.Forms.Panel();
@@ -1909,5 +1896,174 @@ namespace valsaNo
     }
 
     #endregion
+
+    private System.Windows.Forms.MenuStrip menuStrip;
+    private System.Windows.Forms.ToolStripMenuItem dateiToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem neuToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem öffnenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+    private System.Windows.Forms.ToolStripMenuItem speichernToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem speichernUnterToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
+    private System.Windows.Forms.ToolStripMenuItem exportierenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator13;
+    private System.Windows.Forms.ToolStripMenuItem druckenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator15;
+    private System.Windows.Forms.ToolStripMenuItem beendenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem bearbeitenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem rückgängigToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem wiederholenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+    private System.Windows.Forms.ToolStripMenuItem kopierenToolStripMenuItem2;
+    private System.Windows.Forms.ToolStripMenuItem einfuegenMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem6;
+    private System.Windows.Forms.ToolStripMenuItem ansichtToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem hilfselementeToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem koordinatensystemeToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem einfügepunkteDerMattenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem betondeckungToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem hilfselementeAnzeigenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem projektToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem wandHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem abgehendeWandHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem aussparungHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem wandschlitzHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem schnittHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
+    private System.Windows.Forms.ToolStripMenuItem matteEinzelnVerlegenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem mattenInBereichVerlegenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem anschlussHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem hilfeToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem infoMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem handbuchToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem entwicklungshilfenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem undoRedoStackToolStripMenuItem;
+    private System.Windows.Forms.StatusStrip statusStrip;
+    private System.Windows.Forms.ToolStripStatusLabel statusLabel;
+    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
+    private System.Windows.Forms.ToolStripContainer toolStripContainer1;
+    private System.Windows.Forms.SplitContainer splitContainer1;
+    private System.Windows.Forms.SplitContainer splitContainer2;
+    private valsaNo.RuwaWandTreeView treeView;
+    private System.Windows.Forms.ImageList treeImageList;
+    private System.Windows.Forms.SplitContainer splitContainer3;
+    private System.Windows.Forms.Panel positionierungsGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList positionierungsGrid;
+    private System.Windows.Forms.Panel bewehrungsGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList bewehrungsGrid;
+    private System.Windows.Forms.Panel projektGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList projektGrid;
+    private System.Windows.Forms.Panel wandGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList wandGrid;
+    private System.Windows.Forms.Panel aussparungsGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList aussparungsGrid;
+    private System.Windows.Forms.Panel wandSchlitzGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList wandSchlitzGrid;
+    private System.Windows.Forms.Panel abgehendeWandGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList abgehendeWandGrid;
+    private System.Windows.Forms.Panel wandSchnittGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList wandSchnittGrid;
+    private System.Windows.Forms.Panel matteGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList matteGrid;
+    private System.Windows.Forms.Panel bereichsGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList bereichsGrid;
+    private System.Windows.Forms.Panel anschlussGridPanel;
+    private AxFLPROPLIST_Ellelor.AxFLPropList anschlussGrid;
+    private System.Windows.Forms.PictureBox pictureBox1;
+    private zenviTix.uscEleView mainView;
+    private System.Windows.Forms.ToolStrip toolStrip;
+    private System.Windows.Forms.ToolStripButton neuToolStripButton;
+    private System.Windows.Forms.ToolStripButton öffnenToolStripButton;
+    private System.Windows.Forms.ToolStripButton speichernToolStripButton;
+    private System.Windows.Forms.ToolStripButton druckenToolStripButton;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator;
+    private System.Windows.Forms.ToolStripButton ausschneidenToolStripButton;
+    private System.Windows.Forms.ToolStripButton kopierenToolStripButton;
+    private System.Windows.Forms.ToolStripButton einfuegenToolStripButton;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+    private System.Windows.Forms.ToolStripButton undoBtn;
+    private System.Windows.Forms.ToolStripButton redoBtn;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+    private System.Windows.Forms.ToolStripButton toolStripAddWandBtn;
+    private System.Windows.Forms.ToolStripButton toolStripAddAussparungBtn;
+    private System.Windows.Forms.ToolStripButton toolStripAddSchlitzBtn;
+    private System.Windows.Forms.ToolStripButton toolStripAddAbgWandBtn;
+    private System.Windows.Forms.ToolStripButton toolStripAddSchnittAdd;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+    private System.Windows.Forms.ToolStripButton toolStripAddMatte;
+    private System.Windows.Forms.ToolStripButton toolStripAddMattenBereich;
+    private System.Windows.Forms.ToolStripButton toolStripAddAnschlussBtn;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+    private System.Windows.Forms.ToolStripButton toolStripPositionierung;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator14;
+    private System.Windows.Forms.ToolStripButton toolStripDeleteBtn;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator16;
+    private System.Windows.Forms.ToolStripButton mailToolStripButton;
+    private System.Windows.Forms.ToolStripButton hilfeToolStripButton;
+    private System.Windows.Forms.ContextMenuStrip cmProjekt;
+    private System.Windows.Forms.ToolStripMenuItem neueWandHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem einfuegenItemProject;
+    private System.Windows.Forms.ContextMenuStrip cmWand;
+    private System.Windows.Forms.ToolStripMenuItem neuToolStripMenuItem1;
+    private System.Windows.Forms.ToolStripMenuItem wandaussparungToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem wandschlitzToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem abgehendeWandToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem schnittToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+    private System.Windows.Forms.ToolStripMenuItem kopierenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem einfuegenItemWand;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem2;
+    private System.Windows.Forms.SaveFileDialog saveFileDialog;
+    private System.Windows.Forms.OpenFileDialog openFileDialog;
+    private System.Windows.Forms.ContextMenuStrip cmAussparungGruppe;
+    private System.Windows.Forms.ToolStripMenuItem hinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem einfuegenItemAussparungsGruppe;
+    private System.Windows.Forms.ContextMenuStrip cmSchlitzGruppe;
+    private System.Windows.Forms.ToolStripMenuItem hinzufügenToolStripMenuItem1;
+    private System.Windows.Forms.ToolStripMenuItem einfuegenItemSchlitzGruppe;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem;
+    private System.Windows.Forms.ContextMenuStrip cmSchlitz;
+    private System.Windows.Forms.ToolStripMenuItem kopierToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem1;
+    private System.Windows.Forms.ContextMenuStrip cmAussparung;
+    private System.Windows.Forms.ToolStripMenuItem kopierenToolStripMenuItem1;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem3;
+    private System.Windows.Forms.ContextMenuStrip cmAbgehendeWandGruppe;
+    private System.Windows.Forms.ToolStripMenuItem hinzufügenToolStripMenuItem2;
+    private System.Windows.Forms.ToolStripMenuItem einfuegenItemAbgehendeWandGruppe;
+    private System.Windows.Forms.ContextMenuStrip cmSchnitteGruppe;
+    private System.Windows.Forms.ToolStripMenuItem hinzufügenToolStripMenuItem3;
+    private System.Windows.Forms.ToolStripMenuItem einfuegenItemSchnitteGruppe;
+    private System.Windows.Forms.ContextMenuStrip cmAbgehendeWand;
+    private System.Windows.Forms.ToolStripMenuItem kopierenToolStripMenuItem3;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem4;
+    private System.Windows.Forms.ContextMenuStrip cmSchnitt;
+    private System.Windows.Forms.ToolStripMenuItem kopierenToolStripMenuItem4;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem5;
+    private System.Windows.Forms.ContextMenuStrip cmTreeView;
+    private System.Windows.Forms.ToolStripMenuItem kopierenToolStripMenuItem5;
+    private System.Windows.Forms.ToolStripMenuItem einfügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+    private System.Windows.Forms.ToolStripMenuItem aufklappenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem zuklappenToolStripMenuItem;
+    private System.Windows.Forms.ContextMenuStrip cmMatte;
+    private System.Windows.Forms.ToolStripMenuItem kopierenToolStripMenuItem6;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem7;
+    private System.Windows.Forms.ToolStripMenuItem bearbeitenToolStripMenuItem1;
+    private System.Windows.Forms.ContextMenuStrip cmBewehrungsLage;
+    private System.Windows.Forms.ToolStripMenuItem matteHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem mattenInBereichHinzufügenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+    private System.Windows.Forms.ToolStripMenuItem lageKopierenToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem einfügenToolStripMenuItem1;
+    private System.Windows.Forms.ContextMenuStrip cmWandAnschluss;
+    private System.Windows.Forms.ToolStripMenuItem hinzufügenToolStripMenuItem4;
+    private System.Windows.Forms.ContextMenuStrip cmDeckenAnschluss;
+    private System.Windows.Forms.ToolStripMenuItem anschlussHinzufügenToolStripMenuItem1;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem8;
+    private System.Windows.Forms.ContextMenuStrip cmAnschlussBereich;
+    private System.Windows.Forms.ToolStripMenuItem löschenToolStripMenuItem9;
+    private TaskbarNotifier.TaskbarNotifier taskbarNotifier;
   }
 }

@@ -4,14 +4,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using AxFLPROPLIST_Ellelor;
-using FLPROPLIST_ELLELORLib;
 
-using zenlalixBemassung;
+using isbBemassung;
 using norreRio;
 using zenlalixMultiSelectTreeView;
 using alraNor;
 using alraNor.Anschluesse;
-using alraNor.Bewehrung;
 using alraNor.Utils;
 using valsaNo.Properties;
 using calveLio;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using norreRio;
 
 using System.Drawing;
-using zenlalixBemassung;
+using isbBemassung;
 using valsaNo.Properties;
 using calveLio;
 

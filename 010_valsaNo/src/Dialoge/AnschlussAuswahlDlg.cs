@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using alraNor.Anschluesse;
 using valsaNo.Dialoge.EingabePanel.WandPanel;
 using alraNor;
-using selveTra.Dialogs;
 
 namespace valsaNo.Dialoge
 {
