@@ -8,6 +8,7 @@ namespace alraNor
     [Flags]
     public enum StabTyp
     {
+        Unknown = 0,
         Laengsstab = 1,
         Querstab = 2,
         Doppelstab = 4,

@@ -30,7 +30,7 @@ namespace valsaNo
             List<MattenStab> schnittMS = new List<MattenStab>();
             foreach (MattenStab stab in m.MattenStaebe)
             {
-                if (stab.Typ == StabTyp.Laengs)
+                if (stab.Typ == StabTyp.Laengsstab)
                 {
                     double lage = stab.Lage/1000; //lage vom Anfang
                     // The viewing window is half-open. With schnittLageAnMatte 2.0 and
@@ -68,7 +68,7 @@ namespace valsaNo
             gitterA.Add(new DPoint(xe, ye));
             foreach (MattenStab stab in m.MattenStaebe)
             {
-                if (stab.Typ == StabTyp.Quer)
+                if (stab.Typ == StabTyp.Querstab)
                 {
                     // Bar values are divided by 1000 to match the units of l and
                     // schnittLageAnMatte.
@@ -131,7 +131,7 @@ namespace valsaNo
                 int iStab = 0;
                 foreach (MattenStab stab in m.MattenStaebe)
                 {
-                    if (stab.Typ == StabTyp.Quer)
+                    if (stab.Typ == StabTyp.Querstab)
                     {
                         double r = stab.Durchmesser * 0.5 / 1000;
                         double xb = biegeA[iStab].x0;
@@ -332,7 +332,7 @@ namespace valsaNo
             List<MattenStab> schnittMS = new List<MattenStab>();
             foreach (MattenStab stab in m.MattenStaebe)
             {
-                if (stab.Typ == StabTyp.Quer)
+                if (stab.Typ == StabTyp.Querstab)
                 {
                     double lage = stab.Lage / 1000; //lage vom Anfang
                     if (yzSpiegelung)
@@ -374,7 +374,7 @@ namespace valsaNo
             gitterA.Add(new DPoint(xe, ye));
             foreach (MattenStab stab in m.MattenStaebe)
             {
-                if (stab.Typ == StabTyp.Laengs)
+                if (stab.Typ == StabTyp.Laengsstab)
                 {
                     double r = stab.Durchmesser * 0.5 / 1000;
                     double ym = y + (stab.Lage / 1000);
@@ -422,7 +422,7 @@ namespace valsaNo
                 int iStab = 0;
                 foreach (MattenStab stab in m.MattenStaebe)
                 {
-                    if (stab.Typ == StabTyp.Laengs)
+                    if (stab.Typ == StabTyp.Laengsstab)
                     {
                         double r = stab.Durchmesser * 0.5 / 1000;
                         double xb = biegeA[iStab].x0;

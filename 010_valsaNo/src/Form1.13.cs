@@ -32,7 +32,7 @@ namespace valsaNo
             foreach (MattenStab ms in m.MattenStaebe)
             {
                 //nur die Querstaebe sollen angesprochen werden
-                if (ms.Typ == StabTyp.QuerStab)
+                if (ms.Typ == StabTyp.Querstab)
                 {
                     //Anfang und Ende des Stabes
 
@@ -67,7 +67,7 @@ namespace valsaNo
 
                 }
                 //nur die Laengsstaebe sollen angesprochen werden
-                if (ms.Typ == StabTyp.LaengsStab)
+                if (ms.Typ == StabTyp.Laengsstab)
                 {
 
 
@@ -117,7 +117,7 @@ namespace valsaNo
             foreach (MattenStab ms in m.MattenStaebe)
             {
                 //nur die Querstaebe sollen angesprochen werden
-                if (ms.Typ == StabTyp.QuerStab)
+                if (ms.Typ == StabTyp.Querstab)
                 {
                     //Anfang und Ende des Stabes
 
@@ -149,7 +149,7 @@ namespace valsaNo
                     }
                 }
                 //nur die Laengsstaebe sollen angesprochen werden
-                if (ms.Typ == StabTyp.LaengsStab)
+                if (ms.Typ == StabTyp.Laengsstab)
                 {
 
 
@@ -192,7 +192,7 @@ namespace valsaNo
 
             // Special mats with no defined bars use the plain mat pen, and those with bars use the
             // defined-special-mat pen. Every other mat kind uses the stock-mat pen.
-            if (m.MattenArt == MattenArt.SpezialMatte)
+            if (m.MattenArt == MattenArt.SPEZIALMATTE)
             {
 
                 if (m.MattenStaebe.Count <= 0)
@@ -217,7 +217,7 @@ namespace valsaNo
             int stift = 0;
 
             // Same pen choice as for the section, with the view pens.
-            if (m.MattenArt == MattenArt.SpezialMatte)
+            if (m.MattenArt == MattenArt.SPEZIALMATTE)
             {
 
                 if (m.MattenStaebe.Count <= 0)
@@ -275,11 +275,11 @@ namespace valsaNo
                             StabTyp stabTyp = StabTyp.Unknown;
                             if (item.Name.Equals("LaengsStaebe"))
                             {
-                                stabTyp = StabTyp.LaengsStab;
+                                stabTyp = StabTyp.Laengsstab;
                             }
                             if (item.Name.Equals("QuerStaebe"))
                             {
-                                stabTyp = StabTyp.QuerStab;
+                                stabTyp = StabTyp.Querstab;
                             }
 
                             foreach (XmlNode xmlMattenStab in item.ChildNodes)
@@ -443,7 +443,7 @@ namespace valsaNo
                 if (m.Bezeichnung.Equals(bez))
                 {
                     copyMatte = (Matte)m.Clone();
-                    copyMatte.MattenArt = MattenArt.LagerMatte;
+                    copyMatte.MattenArt = MattenArt.LAGERMATTE;
                 }
             }
 
@@ -452,7 +452,7 @@ namespace valsaNo
                 if (m.Bezeichnung.Equals(bez))
                 {
                     copyMatte = (Matte)m.Clone();
-                    copyMatte.MattenArt = MattenArt.WandMatte;
+                    copyMatte.MattenArt = MattenArt.FORWA2000;
                 }
             }
 
@@ -461,7 +461,7 @@ namespace valsaNo
                 if (m.Bezeichnung.Equals(bez))
                 {
                     copyMatte = (Matte)m.Clone();
-                    copyMatte.MattenArt = MattenArt.SpezialMatte;
+                    copyMatte.MattenArt = MattenArt.SPEZIALMATTE;
                 }
             }
 
@@ -676,7 +676,7 @@ namespace valsaNo
                 {
                     wandSchnitte[j] = new TreeNode();
                     String text;
-                    if (ws.Richtung == Ausrichtung.HORIZONTAL)
+                    if (ws.Richtung == Ausrichtung.Horizontal)
                     {
                         text = "Horizontal: " + ws.Bezeichnung + " - " + ws.Bezeichnung;
                     }
@@ -960,7 +960,7 @@ namespace valsaNo
             bvgc.XVon = projectStatus.CurrentWand.BetonUeberdeckungAussen;
             bvgc.XBis = projectStatus.CurrentWand.Laenge - projectStatus.CurrentWand.BetonUeberdeckungAussen;
 
-            if (bewLage == WandSeite.VORDERSEITE)
+            if (bewLage == WandSeite.Aussen)
             {
                 // The front layer sits outer cover inside the front face and the back layer sits
                 // inner cover inside the back face. Example: thickness 0.25 and cover 0.03 give Z

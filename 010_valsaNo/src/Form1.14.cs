@@ -330,7 +330,7 @@ namespace valsaNo
             newMatteTreeNode.Tag = m;
             
             //Eintragen des Kind-Elements
-            if (bewLage == WandSeite.Vorne)
+            if (bewLage == WandSeite.Aussen)
             {
                 foreach (TreeNode tn in this.treeView.Nodes[0].Nodes)
                 {
@@ -933,7 +933,7 @@ namespace valsaNo
             if (m.PositionsBezeichnung != string.Empty)
             {
                 //Hintermatte                  
-                if ((m.MattenArt == MattenArt.Matte) || (m.MattenArt == MattenArt.Hintermatte))
+                if ((m.MattenArt == MattenArt.LAGERMATTE) || (m.MattenArt == MattenArt.FORWA2000))
                 {
                     // There are two sets of three icons. A non-empty PositionsBezeichnung uses 18,
                     // 17 or 14, and an empty one uses 15, 16 or 11. Within each set, MattenArt
@@ -957,7 +957,7 @@ namespace valsaNo
             else
             {
                 //Hintermatte                  
-                if ((m.MattenArt == MattenArt.Matte) || (m.MattenArt == MattenArt.Hintermatte))
+                if ((m.MattenArt == MattenArt.LAGERMATTE) || (m.MattenArt == MattenArt.FORWA2000))
                 {
                     mTreeNode.ImageIndex = 15;
                 }

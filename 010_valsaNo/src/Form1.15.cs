@@ -604,7 +604,7 @@ namespace valsaNo
                     foreach (alraNor.Matte matte in mattenListe)
                     {
                         alraNor.Matte tmpMatte = (alraNor.Matte)matte.Clone();
-                        this.AddMatte(tmpMatte, WandSeite.Vorne);
+                        this.AddMatte(tmpMatte, WandSeite.Aussen);
                         tmpMatte.X -= tmpMatte.Breite;
                     }
                 }
@@ -616,7 +616,7 @@ namespace valsaNo
                     {
                         alraNor.Matte tmpMatte = (alraNor.Matte)matte.Clone();
                         tmpMatte.X += tmpMatte.Breite;
-                        this.AddMatte(tmpMatte, WandSeite.Hinten);
+                        this.AddMatte(tmpMatte, WandSeite.Innen);
                     }
                 }
             }
@@ -627,7 +627,7 @@ namespace valsaNo
                 if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.VordereBewehrungslage))
                 {
                     alraNor.Matte tmpMatte = (alraNor.Matte)oneMatte.Clone();
-                    this.AddMatte(tmpMatte, WandSeite.Vorne);
+                    this.AddMatte(tmpMatte, WandSeite.Aussen);
                     tmpMatte.X -= tmpMatte.Breite;
                 }
                 // Hinterseite
@@ -635,7 +635,7 @@ namespace valsaNo
                 {
                     alraNor.Matte tmpMatte = (alraNor.Matte)oneMatte.Clone();
                     tmpMatte.X += tmpMatte.Breite;
-                    this.AddMatte(tmpMatte, WandSeite.Hinten);
+                    this.AddMatte(tmpMatte, WandSeite.Innen);
                 }
             }
 
@@ -944,7 +944,7 @@ namespace valsaNo
         /// </summary>
         private void matteEinzelnVerlegenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Vorne));
+            commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Aussen));
         }
 
         /// <summary>
@@ -952,7 +952,7 @@ namespace valsaNo
         /// </summary>
         private void mattenInBereichVerlegenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Vorne));
+            commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Aussen));
         }
 
         /// <summary>
@@ -1127,7 +1127,7 @@ namespace valsaNo
         /// </summary>
         private void toolStripAddMatte_Click(object sender, EventArgs e)
         {
-            commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Vorne));
+            commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Aussen));
             this.mainView.Focus();
         }
 
@@ -1136,7 +1136,7 @@ namespace valsaNo
         /// </summary>
         private void toolStripAddMattenBereich_Click(object sender, EventArgs e)
         {
-            commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Vorne));
+            commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Aussen));
             this.mainView.Focus();
         }
 

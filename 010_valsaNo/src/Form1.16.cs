@@ -148,9 +148,9 @@ namespace valsaNo {
             // The wall side comes from the selected node's label. A node with any other label adds
             // no Matte.
             if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.VordereBewehrungslage))
-                commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.VORNE));
+                commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Aussen));
             else if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.HintereBewehrungslage))
-                commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.HINTEN));
+                commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Innen));
         }
 
         /// <summary>
@@ -159,9 +159,9 @@ namespace valsaNo {
         private void mattenInBereichHinzufügenToolStripMenuItem_Click(object sender, EventArgs e) {
             // The side is chosen as in "Matte hinzufügen". Other labels run no command.
             if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.VordereBewehrungslage))
-                commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.VORNE));
+                commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Aussen));
             else if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.HintereBewehrungslage))
-                commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.HINTEN));
+                commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Innen));
         }
 
         /// <summary>
@@ -518,10 +518,10 @@ namespace valsaNo {
                         // The choice list depends on MattenArt: LD gets the stock mesh names,
                         // FORWA gets names from forwa2000List. Any other kind keeps the list
                         // already in the grid.
-                        if (this.projectStatus.CurrentMatte.MattenArt == MattenArt.LD) {
+                        if (this.projectStatus.CurrentMatte.MattenArt == MattenArt.LAGERMATTE) {
                             mgc.MattenAuswahl = GetLagerMattenNames();
                         }
-                        else if (this.projectStatus.CurrentMatte.MattenArt == MattenArt.FORWA) {
+                        else if (this.projectStatus.CurrentMatte.MattenArt == MattenArt.FORWA2000) {
                             mgc.MattenAuswahl = GetLagerMattenNames(this.forwa2000List);
                         }
 

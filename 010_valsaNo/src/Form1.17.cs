@@ -57,32 +57,32 @@ namespace valsaNo
                         // A positive top slab thickness entered while the wall has KeineLagerung
                         // switches it to LagerungOben. An existing bearing is kept, and zero or a
                         // negative value leaves the bearing unchanged.
-                        if (projectStatus.CurrentWand.DeckenDickeOben > 0 && projectStatus.CurrentWand.DeckenLagerung == DeckenLager.KeineLagerung)
+                        if (projectStatus.CurrentWand.DeckenDickeOben > 0 && projectStatus.CurrentWand.DeckenLagerung == DeckenLager.None)
                         {
-                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.LagerungOben;
+                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.Durchlaufend;
                         }
                         break;
                 //...Wandart
                 case 6: if (deckenlagerungIndex == 0)
                         {
-                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.KeineLagerung;
+                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.None;
                             projectStatus.CurrentWand.DeckenDickeOben = 0;
                         }
                         else if (deckenlagerungIndex == 1)
                         {
                             CheckDeckenDicke();
-                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.LagerungOben;
+                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.Durchlaufend;
                         }
                         else if (deckenlagerungIndex == 2)
                         {
                             CheckDeckenDicke();
-                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.LagerungUnten;
+                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.EndLagerVorne;
                         }
 
                         else if (deckenlagerungIndex == 3)
                         {
                             CheckDeckenDicke();
-                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.LagerZweiSeitig;
+                            projectStatus.CurrentWand.DeckenLagerung = DeckenLager.EndLagerHinten;
                         }
                         break;
                 //...Decken-Unterkante
@@ -101,7 +101,7 @@ namespace valsaNo
         public void EditAussparung(AxFLPROPLIST_Ellelor._DFLPropListEvents_OnPropertyChangedExEvent e)
         {
             int schlitzseiteIndex = 0;
-            // Row 1 index 0 sets Typ.Aussparung and 1 sets Typ.Betondurchbruch; other indices keep
+            // Row 1 index 0 sets Typ.RECHTECK and 1 sets Typ.KREIS; other indices keep
             // the type.
             schlitzseiteIndex = aussparungsGrid.GetSelectedIndex(1);
 
@@ -109,11 +109,11 @@ namespace valsaNo
             {
                 case 1: if (schlitzseiteIndex == 0)
                         {
-                            projectStatus.CurrentWandAussparung.AussparungsTyp = WandAussparung.Typ.Aussparung;
+                            projectStatus.CurrentWandAussparung.AussparungsTyp = WandAussparung.Typ.RECHTECK;
                         }
                         if (schlitzseiteIndex == 1)
                         {
-                            projectStatus.CurrentWandAussparung.AussparungsTyp = WandAussparung.Typ.Betondurchbruch;
+                            projectStatus.CurrentWandAussparung.AussparungsTyp = WandAussparung.Typ.KREIS;
                         }
                         break;
 
@@ -204,17 +204,17 @@ namespace valsaNo
                         break;
 
                 case 6: //...Schlitzseite
-                        // Index 0 is WandSeite.Vorne and 1 is Hinten, the same mapping used for
+                        // Index 0 is WandSeite.Aussen and 1 is Hinten, the same mapping used for
                         // the connecting wall side.
                         if (schlitzseiteIndex == 0)
                         {
-                            projectStatus.CurrentWandSchlitz.Seite = WandSeite.Vorne;
+                            projectStatus.CurrentWandSchlitz.Seite = WandSeite.Aussen;
                             
                         }
 
                         if (schlitzseiteIndex == 1)
                         {
-                            projectStatus.CurrentWandSchlitz.Seite = WandSeite.Hinten;
+                            projectStatus.CurrentWandSchlitz.Seite = WandSeite.Innen;
 
                         }
 
@@ -259,11 +259,11 @@ namespace valsaNo
                 case 4: //...Seite am Abgehende-Wand-Element anpassen
                         if (seitenIndex == 0)
                         {
-                            projectStatus.CurrentAbgehendeWand.Seite = alraNor.WandSeite.Vorne;
+                            projectStatus.CurrentAbgehendeWand.Seite = alraNor.WandSeite.Aussen;
                         }
                         if (seitenIndex == 1)
                         {
-                            projectStatus.CurrentAbgehendeWand.Seite = alraNor.WandSeite.Hinten;
+                            projectStatus.CurrentAbgehendeWand.Seite = alraNor.WandSeite.Innen;
                         }
                         break;
 
@@ -294,14 +294,14 @@ namespace valsaNo
                         // other than 0 or 1 leaves both direction and label untouched.
                         if (richtungsIndex == 0)
                         {
-                            projectStatus.CurrentWandSchnitt.Richtung = Ausrichtung.horizontal;
+                            projectStatus.CurrentWandSchnitt.Richtung = Ausrichtung.Horizontal;
                             //...aktuelle Schnittbezeichnung im TreeView anpassen
                             TreeNode node = GetCurrentSchnitteTreeNode();
                             node.Text = "Horizontal: " + projectStatus.CurrentWandSchnitt.Bezeichnung + " - " + projectStatus.CurrentWandSchnitt.Bezeichnung;
                         }
                         if (richtungsIndex == 1)
                         {
-                            projectStatus.CurrentWandSchnitt.Richtung = Ausrichtung.vertikal;
+                            projectStatus.CurrentWandSchnitt.Richtung = Ausrichtung.Vertikal;
                             //...aktuelle Schnittbezeichnung im TreeView anpassen
                             TreeNode node = GetCurrentSchnitteTreeNode();
                             node.Text = "Vertikal: " + projectStatus.CurrentWandSchnitt.Bezeichnung + " - " + projectStatus.CurrentWandSchnitt.Bezeichnung;
@@ -314,14 +314,14 @@ namespace valsaNo
 
                 case 3: if (richtungsIndex == 0)
                         {
-                            projectStatus.CurrentWandSchnitt.Richtung = Ausrichtung.horizontal;
+                            projectStatus.CurrentWandSchnitt.Richtung = Ausrichtung.Horizontal;
                             //...aktuelle Schnittbezeichnung im TreeView anpassen
                             TreeNode node = GetCurrentSchnitteTreeNode();
                             node.Text = "Horizontal: " + projectStatus.CurrentWandSchnitt.Bezeichnung + " - " + projectStatus.CurrentWandSchnitt.Bezeichnung;
                         }
                         if (richtungsIndex == 1)
                         {
-                            projectStatus.CurrentWandSchnitt.Richtung = Ausrichtung.vertikal;
+                            projectStatus.CurrentWandSchnitt.Richtung = Ausrichtung.Vertikal;
                             //...aktuelle Schnittbezeichnung im TreeView anpassen
                             TreeNode node = GetCurrentSchnitteTreeNode();
                             node.Text = "Vertikal: " + projectStatus.CurrentWandSchnitt.Bezeichnung + " - " + projectStatus.CurrentWandSchnitt.Bezeichnung;
@@ -361,12 +361,12 @@ namespace valsaNo
 
             switch(e.id)
             {
-                // Row 1 index 0 selects MattenArt.Spezial, 1 Lager from the default list, and 2
+                // Row 1 index 0 selects MattenArt.SPEZIALMATTE, 1 Lager from the default list, and 2
                 // neue_Lager from forwa2000List. Each loads the matching name list into the
                 // controller before a mat is picked from it.
                 case 1: if (lagermattenIndex == 0)
                         {
-                            projectStatus.CurrentMatte.MattenArt = MattenArt.Spezial;
+                            projectStatus.CurrentMatte.MattenArt = MattenArt.SPEZIALMATTE;
                             mgc.MattenAuswahl = GetSpezialMattenNames();
         
                             //...neue Spezialmatte anlegen
@@ -383,7 +383,7 @@ namespace valsaNo
                         }
                         if (lagermattenIndex == 1)
                         {
-                            projectStatus.CurrentMatte.MattenArt = MattenArt.Lager;
+                            projectStatus.CurrentMatte.MattenArt = MattenArt.LAGERMATTE;
                             mgc.MattenAuswahl = GetLagerMattenNames();
 
                             //...neue Lagermatte anlegen
@@ -400,7 +400,7 @@ namespace valsaNo
                         }
                         if (lagermattenIndex == 2)
                         {
-                            projectStatus.CurrentMatte.MattenArt = MattenArt.neue_Lager;
+                            projectStatus.CurrentMatte.MattenArt = MattenArt.FORWA2000;
                             mgc.MattenAuswahl = GetLagerMattenNames(forwa2000List);
 
                             //...neue Lagermatte anlegen
@@ -526,7 +526,7 @@ namespace valsaNo
                                 mNeu2 = (Matte)projectStatus.CurrentMatte.Clone();
                                 RemoveMatte(projectStatus.CurrentMatte);
 
-                                AddMatte(mNeu2, WandSeite.Vorne);
+                                AddMatte(mNeu2, WandSeite.Aussen);
 
                                 mNeu2.X -= mNeu2.Breite;
                             }
@@ -540,7 +540,7 @@ namespace valsaNo
 
                                 RemoveMatte(projectStatus.CurrentMatte);
 
-                                AddMatte(mNeu3, WandSeite.Hinten);
+                                AddMatte(mNeu3, WandSeite.Innen);
                             }
                         }
                         break;
@@ -720,7 +720,7 @@ namespace valsaNo
                 // change in id 10 acts on Z's sign.
                 case 1: if (lagermattenIndex == 0)
                         {
-                            projectStatus.CurrentMatte.MattenArt = MattenArt.Spezial;
+                            projectStatus.CurrentMatte.MattenArt = MattenArt.SPEZIALMATTE;
                             bvgc.MattenBezeichnungen = GetSpezialMattenNames();
 
                             //...neue Spezialmatte anlegen
@@ -731,7 +731,7 @@ namespace valsaNo
 
                         if (lagermattenIndex == 1)
                         {
-                            projectStatus.CurrentMatte.MattenArt = MattenArt.Lager;
+                            projectStatus.CurrentMatte.MattenArt = MattenArt.LAGERMATTE;
                             bvgc.MattenBezeichnungen = GetLagerMattenNames();
 
                             //...neue Lagermatte anlegen
@@ -827,12 +827,12 @@ namespace valsaNo
 
             if (bereichsGrid.GetSelectedIndex(10).Equals((short)0))
             {
-                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Vorne);
+                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Aussen);
             }
 
             if (bereichsGrid.GetSelectedIndex(10).Equals((short)1))
             {
-                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Hinten);
+                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Innen);
             }
             UpdateView();
         }
@@ -897,12 +897,12 @@ namespace valsaNo
 
             if (seitenIndex.Equals(0))
             {
-                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Vorne);
+                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Aussen);
             }
 
             if (seitenIndex.Equals(1))
             {
-                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Hinten);
+                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Innen);
             }
 
             UpdateView();
@@ -935,22 +935,22 @@ namespace valsaNo
             // pending list.
             if (selectedLage == 0)
             {
-                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, projectStatus.CurrentMatte, projectStatus.CurrentMatte.Breite, bvgc.QuerUebergreifung, WandSeite.Vorne);
+                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, projectStatus.CurrentMatte, projectStatus.CurrentMatte.Breite, bvgc.QuerUebergreifung, WandSeite.Aussen);
             }
             if (selectedLage == 1)
             {
-                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, projectStatus.CurrentMatte, projectStatus.CurrentMatte.Breite, bvgc.QuerUebergreifung, WandSeite.Hinten);
+                VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, projectStatus.CurrentMatte, projectStatus.CurrentMatte.Breite, bvgc.QuerUebergreifung, WandSeite.Innen);
             }
 
             foreach (Matte matte in zuVerlegendeMatten)
             {
                 if (selectedLage == 0)
                 {
-                    AddMatte(matte, WandSeite.Vorne);
+                    AddMatte(matte, WandSeite.Aussen);
                 }
                 if (selectedLage == 1)
                 {
-                    AddMatte(matte, WandSeite.Hinten);
+                    AddMatte(matte, WandSeite.Innen);
                 }
             }
             zuVerlegendeMatten.Clear();
@@ -977,7 +977,7 @@ namespace valsaNo
 
             // Only special mats open in the editor. The mat is passed by ref, so the editor may
             // hand back another object, which then becomes the current mat.
-            if (m.MattenArt == MattenArt.Spezial)
+            if (m.MattenArt == MattenArt.SPEZIALMATTE)
             {
                 OpenMattenEditor(ref m);
                 projectStatus.CurrentMatte = m;
@@ -1004,12 +1004,12 @@ namespace valsaNo
 
                     if (bereichsGrid.GetSelectedIndex(10).Equals((short)0))
                     {
-                        VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Vorne);
+                        VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Aussen);
                     }
 
                     if (bereichsGrid.GetSelectedIndex(10).Equals((short)1))
                     {
-                        VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Hinten);
+                        VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, WandSeite.Innen);
                     }
 
                     UpdateView();

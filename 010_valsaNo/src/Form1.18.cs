@@ -182,12 +182,12 @@ namespace valsaNo
                 // other index places nothing.
                 if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 0) // Uns
                 {
-                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Unten);
+                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Aussen);
                 }
 
                 if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 1) // Os
                 {
-                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Oben);
+                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Innen);
                 }
 
                 UpdateView();
@@ -205,12 +205,12 @@ namespace valsaNo
                 double endBreite = Convert.ToDouble(vDlg.TB_Breite_Ende.Text);
                 if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 0) // Uns
                 {
-                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Unten);
+                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Aussen);
                 }
 
                 if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 1) // Os
                 {
-                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Oben);
+                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Innen);
                 }
             }
 
@@ -261,7 +261,7 @@ namespace valsaNo
                         m.Breite = currentMattenBreite;
                     }
 
-                    if (bewLage == alraNor.WandSeite.Unten)
+                    if (bewLage == alraNor.WandSeite.Aussen)
                     {
                         m.X = currentX;
                         m.Y = matte.Y;
@@ -270,7 +270,7 @@ namespace valsaNo
 
                     // On the upper side the mat is turned by 180 degrees, so its X is its right
                     // edge rather than its left edge.
-                    if (bewLage == alraNor.WandSeite.Oben)
+                    if (bewLage == alraNor.WandSeite.Innen)
                     {
                         m.YRotation = 180.0;
                         m.X = currentX + m.Breite;
@@ -291,7 +291,7 @@ namespace valsaNo
 
                         // After the width is shortened, the right-edge X of an upper mat has to be
                         // moved to match.
-                        if (bewLage == alraNor.WandSeite.Oben)
+                        if (bewLage == alraNor.WandSeite.Innen)
                         {
                             m.X = currentX + m.Breite;
                         }
@@ -646,7 +646,7 @@ namespace valsaNo
             // 0.00 with width 2.30, next X 2.00 gives 0.30.
             bvgc.QuerUebergreifung = ((((Matte)this.ZuVerlegendeMatten[0]).X + ((Matte)this.ZuVerlegendeMatten[0]).Breite) - ((Matte)this.ZuVerlegendeMatten[1]).X);
 
-            if (((Matte)this.ZuVerlegendeMatten[0]).MattenArt == MattenArt.SMatte)
+            if (((Matte)this.ZuVerlegendeMatten[0]).MattenArt == MattenArt.LAGERMATTE)
             {
                 bvgc.MattenBezeichnungen = GetLagerMattenNames();
             }

@@ -29,7 +29,7 @@ namespace valsaNo
             // Only a wall on the Linie side is drawn solid, and every other value of Seite draws
             // it dashed. This test repeats for each of the four lines, so a change has to be made
             // in all of them.
-            if (aw.Seite == alraNor.WandSeite.Linie)  // Zeichnen mit durchgehender Linie
+            if (aw.Seite == alraNor.WandSeite.Aussen)  // Zeichnen mit durchgehender Linie
                 lin.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
             else  // Zeichnen mit gestrichelter Linie
                 lin.LinienTyp = Properties.Settings.Default.LineTypeGestrichelt;
@@ -43,7 +43,7 @@ namespace valsaNo
             lin.Stift = Properties.Settings.Default.StiftWand;
             lin.tag = 1000;
 
-            if (aw.Seite == alraNor.WandSeite.Linie) // Zeichnen mit durchgehender Linie
+            if (aw.Seite == alraNor.WandSeite.Aussen) // Zeichnen mit durchgehender Linie
                 lin.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
             else  // Zeichnen mit gestrichelter Linie
                 lin.LinienTyp = Properties.Settings.Default.LineTypeGestrichelt;
@@ -57,7 +57,7 @@ namespace valsaNo
             lin.Stift = Properties.Settings.Default.StiftWand;
             lin.tag = 1000;
 
-            if (aw.Seite == alraNor.WandSeite.Linie) // Zeichnen mit durchgehender Linie
+            if (aw.Seite == alraNor.WandSeite.Aussen) // Zeichnen mit durchgehender Linie
                 lin.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
             else  // Zeichnen mit gestrichelter Linie
                 lin.LinienTyp = Properties.Settings.Default.LineTypeGestrichelt;
@@ -71,7 +71,7 @@ namespace valsaNo
             lin.Stift = Properties.Settings.Default.StiftWand;
             lin.tag = 1000;
 
-            if (aw.Seite == alraNor.WandSeite.Linie) // Zeichnen mit durchgehender Linie
+            if (aw.Seite == alraNor.WandSeite.Aussen) // Zeichnen mit durchgehender Linie
                 lin.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
             else  // Zeichnen mit gestrichelter Linie
                 lin.LinienTyp = Properties.Settings.Default.LineTypeGestrichelt;

@@ -710,12 +710,12 @@ namespace valsaNo
 		private void DrawWandAussparungVonHinten(WandAussparung wa, double y)
 		{
 			// Opening types other than Rechteck and Kreis draw nothing.
-			if (wa.AussparungsTyp == WandAussparung.Typ.Rechteck)
+			if (wa.AussparungsTyp == WandAussparung.Typ.RECHTECK)
 			{
 				DrawWandAussparungRechteckVonHinten(wa, y);
 			}
 
-			if (wa.AussparungsTyp == WandAussparung.Typ.Kreis)
+			if (wa.AussparungsTyp == WandAussparung.Typ.KREIS)
 			{
 				DrawWandAussparungKreisVonHinten(wa, y);
 			}

@@ -110,7 +110,7 @@ namespace valsaNo
 			lin1.y1 = (y - ws.Wand.Hoehe + ws.Y + ws.Hoehe);
 			lin1.Stift = Properties.Settings.Default.StiftWand;
 			lin1.tag = 1000;
-			if (ws.Seite == WandSeite.Vorderseite)
+			if (ws.Seite == WandSeite.Aussen)
 			{
 				lin1.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
 			}
@@ -125,7 +125,7 @@ namespace valsaNo
 			lin2.y1 = (y - ws.Wand.Hoehe + ws.Y + ws.Hoehe);
 			lin2.Stift = Properties.Settings.Default.StiftWand;
 			lin2.tag = 1000;
-			if (ws.Seite == WandSeite.Vorderseite)
+			if (ws.Seite == WandSeite.Aussen)
 			{
 				lin2.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
 			}
@@ -140,7 +140,7 @@ namespace valsaNo
 			lin3.y1 = (y - ws.Wand.Hoehe + ws.Y);
 			lin3.Stift = Properties.Settings.Default.StiftWand;
 			lin3.tag = 1000;
-			if (ws.Seite == WandSeite.Vorderseite)
+			if (ws.Seite == WandSeite.Aussen)
 			{
 				lin3.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
 			}
@@ -155,7 +155,7 @@ namespace valsaNo
 			lin4.y1 = (y - ws.Wand.Hoehe + ws.Y);
 			lin4.Stift = Properties.Settings.Default.StiftWand;
 			lin4.tag = 1000;
-			if (ws.Seite == WandSeite.Vorderseite)
+			if (ws.Seite == WandSeite.Aussen)
 			{
 				lin4.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
 			}
@@ -208,7 +208,7 @@ namespace valsaNo
 			lin1.y1 = (y - aw.Wand.Hoehe + aw.Hoehe);
 			lin1.Stift = Properties.Settings.Default.StiftWand;
 			lin1.tag = 1000;
-			if (aw.Seite == WandSeite.Vorderseite)
+			if (aw.Seite == WandSeite.Aussen)
 			{
 				lin1.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
 			}
@@ -224,7 +224,7 @@ namespace valsaNo
 			lin2.y1 = (y - aw.Wand.Hoehe + aw.Hoehe);
 			lin2.Stift = Properties.Settings.Default.StiftWand;
 			lin2.tag = 1000;
-			if (aw.Seite == WandSeite.Vorderseite)
+			if (aw.Seite == WandSeite.Aussen)
 			{
 				lin2.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
 			}
@@ -240,7 +240,7 @@ namespace valsaNo
 			lin3.y1 = (y - aw.Wand.Hoehe);
 			lin3.Stift = Properties.Settings.Default.StiftWand;
 			lin3.tag = 1000;
-			if (aw.Seite == WandSeite.Vorderseite)
+			if (aw.Seite == WandSeite.Aussen)
 			{
 				lin3.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
 			}
@@ -256,7 +256,7 @@ namespace valsaNo
 			lin4.y1 = (y - aw.Wand.Hoehe);
 			lin4.Stift = Properties.Settings.Default.StiftWand;
 			lin4.tag = 1000;
-			if (aw.Seite == WandSeite.Vorderseite)
+			if (aw.Seite == WandSeite.Aussen)
 			{
 				lin4.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
 			}
@@ -267,13 +267,13 @@ namespace valsaNo
 		}
 		/// <summary>
 		/// Each section marker is drawn twice, once at each end of the cut line. Richtung values
-		/// other than Hoch and Runter draw nothing.
+		/// other than Horizontal and Vertikal draw nothing.
 		/// </summary>
 		private void DrawSchnittPfeilVonHinten(WandSchnitt ws, double y)
 		{
 			// For a horizontal cut, Lage is the height above the wall foot and is not mirrored.
 			// The markers sit 0.25 to 0.5 left of the wall and 0.25 to 0.5 beyond its end.
-			if (ws.Richtung == Ausrichtung.Hoch)
+			if (ws.Richtung == Ausrichtung.Horizontal)
 			{
 				clsEleLinie lin1 = allDrawElements.AddLinie();
 				lin1.x0 = (-0.25);
@@ -384,7 +384,7 @@ namespace valsaNo
 			}
 			// For a vertical cut, Lage runs along the wall and is mirrored like openings. The
 			// upper marker starts 0.25 above the top slab (DeckenDickeOben) and is 0.25 long.
-			if (ws.Richtung == Ausrichtung.Runter)
+			if (ws.Richtung == Ausrichtung.Vertikal)
 			{
 				clsEleLinie lin1 = allDrawElements.AddLinie();
 				lin1.x0 = (ws.Wand.Laenge - ws.Lage);

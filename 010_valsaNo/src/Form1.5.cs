@@ -31,7 +31,7 @@ namespace valsaNo
             // Inner slots are cut down from the face at y + Dicke/2, and all other sides are cut
             // up from y - Dicke/2. Example: Dicke 0.30, Tiefe 0.05 and y 0 give an inner slot from
             // 0.15 to 0.10.
-            if(ws.Seite==WandSeite.innen)
+            if(ws.Seite==WandSeite.Innen)
             {
                 o = allDrawElements.AddLinie();
                 o.x0 = ws.X;

@@ -199,9 +199,9 @@ namespace valsaNo
             // For Vorne the bottom edge lies on the front face, half the wall thickness below yIn.
             // For Hinten the top edge lies on the back face. Either way the outline stays within
             // the wall thickness. For any other side the bottom edge stays at yIn.
-            if (ba.AbgehendeWand.Seite.Equals(WandSeite.Vorne))
+            if (ba.AbgehendeWand.Seite.Equals(WandSeite.Aussen))
                 yElement -= 0.5 * ba.Wand.Dicke;
-            else if (ba.AbgehendeWand.Seite.Equals(WandSeite.Hinten))
+            else if (ba.AbgehendeWand.Seite.Equals(WandSeite.Innen))
                 yElement += 0.5 * ba.Wand.Dicke - ba.Hoehe;
             ze = allDrawElements.AddLinie();
             ze.x0 = ba.AbgehendeWand.Lage + travers_schlitz_ofs;
@@ -249,9 +249,9 @@ namespace valsaNo
             double travers_schlitz_ofs = (ba.AbgehendeWand.Dicke - bae.Profil) * 0.5;
             double yElement = yIn;
 
-            if (ba.AbgehendeWand.Seite.Equals(WandSeite.Vorne))
+            if (ba.AbgehendeWand.Seite.Equals(WandSeite.Aussen))
                 yElement -= 0.5 * ba.AbgehendeWand.Wand.Dicke;
-            else if (ba.AbgehendeWand.Seite.Equals(WandSeite.Hinten))
+            else if (ba.AbgehendeWand.Seite.Equals(WandSeite.Innen))
                 yElement += 0.5 * ba.AbgehendeWand.Wand.Dicke - bae.Hoehe;
             ze = allDrawElements.AddLinie();
             ze.x0 = ba.AbgehendeWand.Lage + travers_schlitz_ofs;
@@ -306,9 +306,9 @@ namespace valsaNo
 
             // The label base moves past the wall face and abg_wand_ueberstand_schnitt, by a
             // further 0.7 in front or a further 0.2 behind. For any other side y stays at yIn.
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
                 y = y - 0.5 * ba.AbgehendeWand.Wand.Dicke - abg_wand_ueberstand_schnitt - 0.7;
-            if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            if (ba.AbgehendeWand.Seite == WandSeite.Innen)
                 y = y + 0.5 * ba.AbgehendeWand.Wand.Dicke + abg_wand_ueberstand_schnitt + 0.2;
 
             clsEleText ze = allDrawElements.AddText();
@@ -365,12 +365,12 @@ namespace valsaNo
             ze2.x0 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke + space_due_to_vert_text;
             ze2.x1 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke + space_due_to_vert_text;
             //striche für die Text unten
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
             {
                 ze2.y0 = y;
                 ze2.y1 = yIn - 0.3;
             }
-            else if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            else if (ba.AbgehendeWand.Seite == WandSeite.Innen)
             {
                 ze2.y0 = y + 0.7;
                 ze2.y1 = yIn + 0.3;
@@ -385,12 +385,12 @@ namespace valsaNo
             //x + ofs betreffend horizontale Textstriche
             ze2.x0 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke - (0.5 * (ba.AbgehendeWand.Dicke - bae.Profil)) - 0.02;
             ze2.x1 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke + space_due_to_vert_text;
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
             {
                 ze2.y0 = yIn - 0.3;
                 ze2.y1 = yIn - 0.3;
             }
-            else if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            else if (ba.AbgehendeWand.Seite == WandSeite.Innen)
             {
                 ze2.y0 = yIn + 0.3;
                 ze2.y1 = yIn + 0.3;
@@ -404,12 +404,12 @@ namespace valsaNo
             // side.
             ze2.x0 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke - (0.5 * (ba.AbgehendeWand.Dicke - bae.Profil)) - 0.02;
             ze2.x1 = ze2.x0;
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
             {
                 ze2.y0 = yIn - 0.3;
                 ze2.y1 = yIn - (0.5 * ba.AbgehendeWand.Wand.Dicke) + 0.01;
             }
-            else if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            else if (ba.AbgehendeWand.Seite == WandSeite.Innen)
             {
                 ze2.y0 = yIn + 0.3;
                 ze2.y1 = yIn + (0.5 * ba.AbgehendeWand.Wand.Dicke) - 0.01;
@@ -422,12 +422,12 @@ namespace valsaNo
             // face, marks the leader's end. It slopes the same way for Vorne and Hinten.
             ze2.x0 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke - (0.5 * (ba.AbgehendeWand.Dicke - bae.Profil)) - 0.02 - 0.01;
             ze2.x1 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke - (0.5 * (ba.AbgehendeWand.Dicke - bae.Profil)) - 0.02 + 0.01;
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
             {
                 ze2.y0 = yIn - (0.5 * ba.AbgehendeWand.Wand.Dicke) + 0.01;
                 ze2.y1 = yIn - (0.5 * ba.AbgehendeWand.Wand.Dicke) - 0.01;
             }
-            else if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            else if (ba.AbgehendeWand.Seite == WandSeite.Innen)
             {
                 ze2.y0 = yIn + (0.5 * ba.AbgehendeWand.Wand.Dicke) + 0.01;
                 ze2.y1 = yIn + (0.5 * ba.AbgehendeWand.Wand.Dicke) - 0.01;

@@ -48,11 +48,11 @@ namespace valsaNo
             // draws no slab here.
             if (ws.Wand.DeckenDickeOben > 0)
             {
-                if (ws.Wand.DeckenLagerung == DeckenLager.durchgehend)
+                if (ws.Wand.DeckenLagerung == DeckenLager.Durchlaufend)
                     DrawDeckeObenVertikalDurchgehend(ws.Wand, mX);
-                else if (ws.Wand.DeckenLagerung == DeckenLager.links)
+                else if (ws.Wand.DeckenLagerung == DeckenLager.EndLagerVorne)
                     DrawDeckeObenVertikalVorne(ws.Wand, mX);
-                else if (ws.Wand.DeckenLagerung == DeckenLager.rechts)
+                else if (ws.Wand.DeckenLagerung == DeckenLager.EndLagerHinten)
                     DrawDeckeObenVertikalHinten(ws.Wand, mX);
             }
 
@@ -71,7 +71,7 @@ namespace valsaNo
             // Only DeckenLagerung keine closes the top with a plain line. Every other value draws
             // a working joint at Hoehe instead, even when DeckenDickeOben is 0 and no slab was
             // drawn.
-            if (ws.Wand.DeckenLagerung == DeckenLager.keine)
+            if (ws.Wand.DeckenLagerung == DeckenLager.None)
             {
                 r = allDrawElements.AddLinie();
                 r.x0 = mX - 0.5 * ws.Wand.Dicke;
@@ -140,7 +140,7 @@ namespace valsaNo
                 {
                     // A single-bar mat that has no bars is drawn as a symbol, since there are no
                     // bars to cut.
-                    if (ma.MattenArt == MattenArt.einzelstaebe && ma.MattenStaebe.Count <= 0)
+                    if (ma.MattenArt == MattenArt.SPEZIALMATTE && ma.MattenStaebe.Count <= 0)
                     {
                         DrawMattenLaengsSchnittSymbolisch(ma, mX - ma.Z, ma.Y, ma.XRotation, false, false);
                     }
@@ -159,7 +159,7 @@ namespace valsaNo
             {
                 if ((ws.Lage > ma.MinX) & (ws.Lage < ma.MaxX))
                 {
-                    if (ma.MattenArt == MattenArt.einzelstaebe && ma.MattenStaebe.Count <= 0)
+                    if (ma.MattenArt == MattenArt.SPEZIALMATTE && ma.MattenStaebe.Count <= 0)
                     {
                         DrawMattenLaengsSchnittSymbolisch(ma, mX - ma.Z, ma.Y, ma.XRotation, true, false);
                     }
@@ -184,7 +184,7 @@ namespace valsaNo
                     {
                         if (bereichsGrid.GetSelectedIndex(10) == 0)
                         {
-                            if (ma.MattenArt == MattenArt.einzelstaebe && ma.MattenStaebe.Count <= 0)
+                            if (ma.MattenArt == MattenArt.SPEZIALMATTE && ma.MattenStaebe.Count <= 0)
                             {
                                 DrawMattenLaengsSchnittSymbolisch(ma, mX - ma.Z, ma.Y, ma.XRotation, false, false);
                             }
@@ -195,7 +195,7 @@ namespace valsaNo
                         }
                         if (bereichsGrid.GetSelectedIndex(10) == 1)
                         {
-                            if (ma.MattenArt == MattenArt.einzelstaebe && ma.MattenStaebe.Count <= 0)
+                            if (ma.MattenArt == MattenArt.SPEZIALMATTE && ma.MattenStaebe.Count <= 0)
                             {
                                 DrawMattenLaengsSchnittSymbolisch(ma, mX - ma.Z, ma.Y, ma.XRotation, true, false);
                             }
@@ -243,7 +243,7 @@ namespace valsaNo
         /// </summary>
         private void DrawWandAussparungVertikal(WandAussparung wa, double x, double xSchnitt)
         {
-            if (wa.AussparungsTyp == WandAussparung.Typ.fenster)
+            if (wa.AussparungsTyp == WandAussparung.Typ.KREIS)
             {
                 double zx = wa.MinX + wa.Breite * 0.5;
                 double b = zx - xSchnitt;
@@ -297,7 +297,7 @@ namespace valsaNo
         /// </summary>
         private void DrawWandSchlitzVertikal(WandSchlitz ws, double x)
         {
-            if (ws.Seite == WandSeite.links)
+            if (ws.Seite == WandSeite.Innen)
             {
                 norreRio.clsEleLinie li0 = allDrawElements.AddLinie();
                 li0.x0 = x + 0.5 * ws.Wand.Dicke;

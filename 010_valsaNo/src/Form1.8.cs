@@ -492,7 +492,7 @@ namespace valsaNo
                         }
                     }
                     // A Fuellung gets a vertical dimension even with zero height.
-                    if(wA.Hoehe > 0 || wA.AussparungsTyp == WandAussparung.Typ.Fuellung)
+                    if(wA.Hoehe > 0 || wA.AussparungsTyp == WandAussparung.Typ.KREIS)
                     {
                         // Centres right of half the wall length go to the right side; those at
                         // exactly half go to the left.
@@ -612,7 +612,7 @@ namespace valsaNo
             // The third point only sets the offset downward. Example: slab 0.2, abstand 1.0 gives
             // a baseline at -0.2 and the dimension line at -1.2.
             Point3D massP2 = new Point3D(w.Laenge, y - abs);
-            MassLinie mls = new MassLinie(massP0, massP1, massP2, DimensionType.AUSSENMASS_GESAMT);
+            MassLinie mls = new MassLinie(massP0, massP1, massP2, DimensionType.Linear);
             DrawMassLinie(mls);
         }
         private void DrawWandBemassungRechts(Wand w, double abstand)
@@ -627,14 +627,14 @@ namespace valsaNo
                 massP00 = new Point3D(xPos, -w.DeckenDickeUnten);
                 massP0 = new Point3D(xPos, 0.0);
                 massP1 = new Point3D(xPos + abstand, 0.0);
-                mls = new MassLinie(massP00, massP0, massP1, DimensionType.AUSSENMASS_GESAMT);
+                mls = new MassLinie(massP00, massP0, massP1, DimensionType.Linear);
                 DrawMassLinie(mls);
             }
             // VerticalMassLinie fuer Wand
             massP00 = new Point3D(xPos, 0.0);
             massP0 = new Point3D(xPos, w.Hoehe);
             massP1 = new Point3D(xPos + abstand, w.Hoehe);
-            MassLinie mls1 = new MassLinie(massP00, massP0, massP1, DimensionType.AUSSENMASS_GESAMT);
+            MassLinie mls1 = new MassLinie(massP00, massP0, massP1, DimensionType.Linear);
             DrawMassLinie(mls1);
             // Decke oben
             if(w.DeckenDickeOben > TOLERANCE)
@@ -642,7 +642,7 @@ namespace valsaNo
                 massP00 = new Point3D(xPos, w.Hoehe);
                 massP0 = new Point3D(xPos, w.Hoehe + w.DeckenDickeOben);
                 massP1 = new Point3D(xPos + abstand, w.Hoehe + w.DeckenDickeOben);
-                MassLinie mls2 = new MassLinie(massP00, massP0, massP1, DimensionType.AUSSENMASS_GESAMT);
+                MassLinie mls2 = new MassLinie(massP00, massP0, massP1, DimensionType.Linear);
                 DrawMassLinie(mls2);
             }
         }

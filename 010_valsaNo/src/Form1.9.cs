@@ -23,7 +23,7 @@ namespace valsaNo
             Point3D EndP = new Point3D(abw[0].Lage, afY);
             Point3D p = new Point3D(abw[0].Lage, afY - abstand);
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             // This is skipped when the first branch wall sits at the wall start, so no zero-length
             // dimension is drawn.
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
@@ -36,7 +36,7 @@ namespace valsaNo
                 EndP = new Point3D(StartP.x + abw[i].Dicke, afY);
                 p = new Point3D(StartP.x + abw[i].Dicke, afY - abstand);
 
-                m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+                m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
                 // Thickness segments are drawn without the length check.
                 DrawMassLinie(m);
 
@@ -48,7 +48,7 @@ namespace valsaNo
                     EndP = new Point3D(abw[i + 1].Lage, afY);
                     p = new Point3D(abw[i + 1].Lage, afY - abstand);
 
-                    m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+                    m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
                     DrawMassLinie(m);
                 }
             }
@@ -57,7 +57,7 @@ namespace valsaNo
             EndP = new Point3D(w.Laenge, afY);
             p = new Point3D(w.Laenge, afY - abstand);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             // This is skipped when the last branch wall ends flush with the wall end.
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
@@ -90,7 +90,7 @@ namespace valsaNo
                 p = new Point3D(ws.X, afY - abstand);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
 
             if (first == true)
@@ -116,7 +116,7 @@ namespace valsaNo
                 p = new Point3D(ws.X + ws.Breite, afY - abstand);
             }
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
 
             // This closes the chain at the wall end and is skipped when the slot reaches the wall
@@ -125,7 +125,7 @@ namespace valsaNo
             EndP = new Point3D(ws.Wand.Laenge, afY);
             p = new Point3D(ws.Wand.Laenge, afY - abstand);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
 
@@ -153,7 +153,7 @@ namespace valsaNo
                 p = new Point3D(ws.X, afY + abstand);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
 
             if (first == true)
@@ -177,14 +177,14 @@ namespace valsaNo
                 EndP = new Point3D(ws.X + ws.Breite, afY + abstand - DimensionStyle.DIMDLI);
                 p = new Point3D(ws.X + ws.Breite, afY + abstand);
             }
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
 
             StartP = EndP;
             EndP = new Point3D(ws.Wand.Laenge, afY);
             p = new Point3D(ws.Wand.Laenge, afY + abstand);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
 
@@ -212,7 +212,7 @@ namespace valsaNo
                 p = new Point3D(afX - abstand, ws.Y);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
 
             if (first == true)
@@ -237,14 +237,14 @@ namespace valsaNo
                 p = new Point3D(afX - abstand, ws.Y + ws.Hoehe);
             }
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
 
             StartP = EndP;
             EndP = new Point3D(afX, ws.Wand.Hoehe);
             p = new Point3D(afX - abstand, ws.Wand.Hoehe);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
 
@@ -272,7 +272,7 @@ namespace valsaNo
                 p = new Point3D(afX + abstand, ws.Y);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
 
             if (first == true)
@@ -294,14 +294,14 @@ namespace valsaNo
                 EndP = new Point3D(afX + abstand - DimensionStyle.DIMDLI, ws.Y + ws.Hoehe);
                 p = new Point3D(afX + abstand, ws.Y + ws.Hoehe);
             }
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
 
             StartP = EndP;
             EndP = new Point3D(afX, ws.Wand.Hoehe);
             p = new Point3D(afX + abstand, ws.Wand.Hoehe);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
 
@@ -329,7 +329,7 @@ namespace valsaNo
                 p = new Point3D(wa.X, afY - abstand);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
 
             if (first == true)
@@ -353,14 +353,14 @@ namespace valsaNo
                 EndP = new Point3D(wa.X + wa.Breite, afY - abstand + DimensionStyle.DIMDLI);
                 p = new Point3D(wa.X + wa.Breite, afY - abstand);
             }
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
 
             StartP = EndP;
             EndP = new Point3D(wa.Wand.Laenge, afY);
             p = new Point3D(wa.Wand.Laenge, afY - abstand);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
 
@@ -386,7 +386,7 @@ namespace valsaNo
                 p = new Point3D(wa.X, afY + abstand);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
 
             if (first == true)
@@ -410,14 +410,14 @@ namespace valsaNo
                 EndP = new Point3D(wa.X + wa.Breite, afY + abstand - DimensionStyle.DIMDLI);
                 p = new Point3D(wa.X + wa.Breite, afY + abstand);
             }
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
 
             StartP = EndP;
             EndP = new Point3D(wa.Wand.Laenge, afY);
             p = new Point3D(wa.Wand.Laenge, afY + abstand);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
 
@@ -428,7 +428,7 @@ namespace valsaNo
             // The vertical extent is Breite for rectangular recesses and Hoehe for every other
             // type.
             double breite = 0;
-            if (wa.AussparungsTyp == WandAussparung.Typ.Rechteck) breite = wa.Breite;
+            if (wa.AussparungsTyp == WandAussparung.Typ.RECHTECK) breite = wa.Breite;
             else breite = wa.Hoehe;
 
             Point3D StartP;
@@ -448,7 +448,7 @@ namespace valsaNo
                 p = new Point3D(afX - abstand, wa.Y);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
 
             if (first == true)
@@ -473,14 +473,14 @@ namespace valsaNo
                 p = new Point3D(afX - abstand, wa.Y + breite);
             }
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
 
             StartP = EndP;
             EndP = new Point3D(afX, wa.Wand.Hoehe);
             p = new Point3D(afX - abstand, wa.Wand.Hoehe);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
 
@@ -492,7 +492,7 @@ namespace valsaNo
             double breite = 0;
             // The vertical extent is Breite for rectangular recesses and Hoehe for every other
             // type.
-            if (wa.AussparungsTyp == WandAussparung.Typ.Rechteck) breite = wa.Breite;
+            if (wa.AussparungsTyp == WandAussparung.Typ.RECHTECK) breite = wa.Breite;
             else breite = wa.Hoehe;
 
             Point3D StartP;
@@ -512,7 +512,7 @@ namespace valsaNo
                 p = new Point3D(afX + abstand, wa.Y);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
 
             if (first == true)
@@ -534,14 +534,14 @@ namespace valsaNo
                 EndP = new Point3D(afX + abstand - DimensionStyle.DIMDLI, wa.Y + breite);
                 p = new Point3D(afX + abstand, wa.Y + breite);
             }
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
 
             StartP = EndP;
             EndP = new Point3D(afX, wa.Wand.Hoehe);
             p = new Point3D(afX + abstand, wa.Wand.Hoehe);
 
-            m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             if (m.Laenge >= TOLERANCE) DrawMassLinie(m);
         }
 
@@ -571,7 +571,7 @@ namespace valsaNo
                 p = new Point3D(vorgaenger.MaxX, y + vorgaenger.Y + vorgaenger.MaxY * 0.5 + 0.02);
             }
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             // The mat style is assigned before UpdateMassLinie so the update works with it.
             m.Style = this.mattenDimStyleAnsicht;
             m.UpdateMassLinie();
@@ -589,7 +589,7 @@ namespace valsaNo
             Point3D EndP = new Point3D(x - aktuell.MinX, afY);
             Point3D p = new Point3D(x - aktuell.MinX, afY + 0.02);
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             // The mat style is assigned before UpdateMassLinie so the update works with it.
             m.Style = this.mattenDimStyleAnsicht;
             m.UpdateMassLinie();
@@ -611,7 +611,7 @@ namespace valsaNo
             // p equals EndP, so the dimension lies on the mat line at y.
             Point3D p = new Point3D(prevX, prevY);
 
-            MassLinie ml = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie ml = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             ml.Style = this.mattenDimStyleHCut;
             ml.UpdateMassLinie();
 
@@ -661,7 +661,7 @@ namespace valsaNo
             Point3D EndP = new Point3D(prevX, prevY);
             Point3D p = new Point3D(prevX, prevY);
 
-            MassLinie ml = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie ml = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             ml.Style = this.mattenDimStyleHCut;
             ml.UpdateMassLinie();
 
@@ -710,7 +710,7 @@ namespace valsaNo
             Point3D EndP = new Point3D(w.Laenge, y + 0.5 * w.Dicke);
             Point3D p = new Point3D(w.Laenge + abstand, y + 0.5 * w.Dicke);
 
-            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m);
         }
 
@@ -733,7 +733,7 @@ namespace valsaNo
                 EndP = new Point3D(afX, 0.0);
                 p = new Point3D(afX + abstand, 0.0);
 
-                m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+                m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
                 DrawMassLinie(m);
             }
 
@@ -741,7 +741,7 @@ namespace valsaNo
             EndP = new Point3D(afX, w.Hoehe);
             p = new Point3D(afX + abstand, w.Hoehe);
 
-            MassLinie m2 = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+            MassLinie m2 = new MassLinie(StartP, EndP, p, DimensionType.Linear);
             DrawMassLinie(m2);
 
 
@@ -752,7 +752,7 @@ namespace valsaNo
                 EndP = new Point3D(afX, w.Hoehe + w.DeckenDickeOben);
                 p = new Point3D(afX + abstand, w.Hoehe + w.DeckenDickeOben);
 
-                m = new MassLinie(StartP, EndP, p, DimensionType.Aligned);
+                m = new MassLinie(StartP, EndP, p, DimensionType.Linear);
                 DrawMassLinie(m);
             }
         }

@@ -202,7 +202,7 @@ namespace valsaNo
             // cut at the height relative to the mat, Lage minus the mat's Y.
             foreach (Matte matte in ws.Wand.MattenVorne)
             {
-                if (matte.MattenArt == MattenArt.Gittermatte &&
+                if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                 matte.MattenStaebe.Count <= 0)
                     this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                 else
@@ -214,7 +214,7 @@ namespace valsaNo
 
             foreach (Matte matte in ws.Wand.MattenHinten)
             {
-                if (matte.MattenArt == MattenArt.Gittermatte &&
+                if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                 matte.MattenStaebe.Count <= 0)
                     this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                 else
@@ -236,7 +236,7 @@ namespace valsaNo
                         // as the dimension calls below show. Any other value draws nothing.
                         if (bereichsGrid.GetSelectedIndex(10) == 0)
                         {
-                            if (matte.MattenArt == MattenArt.Gittermatte &&
+                            if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                              matte.MattenStaebe.Count <= 0)
                                 this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                             else
@@ -245,7 +245,7 @@ namespace valsaNo
 
                         if (bereichsGrid.GetSelectedIndex(10) == 1)
                         {
-                            if (matte.MattenArt == MattenArt.Gittermatte &&
+                            if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                              matte.MattenStaebe.Count <= 0)
                                 this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                             else
@@ -331,7 +331,7 @@ namespace valsaNo
                             // set.
                             if (matte.XRotation == 180)
                             {
-                                if (matte.MattenArt == MattenArt.Gittermatte &&
+                                if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                                  matte.MattenStaebe.Count <= 0)
                                     this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, true, false);
                                 else
@@ -339,7 +339,7 @@ namespace valsaNo
                             }
                             else
                             {
-                                if (matte.MattenArt == MattenArt.Gittermatte &&
+                                if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                                  matte.MattenStaebe.Count <= 0)
                                     this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                                 else
@@ -384,7 +384,7 @@ namespace valsaNo
                 ay.Add(0.0);
                 foreach (AbgehendeWand aw in wand.AbgehendeWaende)
                 {
-                    if (aw.Seite == WandSeite.vorne)
+                    if (aw.Seite == WandSeite.Aussen)
                     {
                         ay.Add(aw.Lage);
                         ay.Add(aw.Lage + aw.Dicke);
@@ -433,7 +433,7 @@ namespace valsaNo
                 ay.Add(0.0);
                 foreach (AbgehendeWand aw in wand.AbgehendeWaende)
                 {
-                    if (aw.Seite == WandSeite.hinten)
+                    if (aw.Seite == WandSeite.Innen)
                     {
                         ay.Add(aw.Lage);
                         ay.Add(aw.Lage + aw.Dicke);
@@ -473,7 +473,7 @@ namespace valsaNo
         private void DrawAbgehendeWandHorizontal(AbgehendeWand aw, double y)
         {
             double bogen = 0.075;
-            if (aw.Seite == WandSeite.vorne)
+            if (aw.Seite == WandSeite.Aussen)
             {
                 // letztes Segment links
                 clsEleLinie le = this.allDrawElements.AddLinie();
@@ -548,7 +548,7 @@ namespace valsaNo
 
         private void DrawWandAussparungHorizontal(WandAussparung wa, double y, double ySchnitt)
         {
-            if (wa.AussparungsTyp == WandAussparung.Typ.Rund)
+            if (wa.AussparungsTyp == WandAussparung.Typ.KREIS)
             {
                 double radius = wa.MinY + wa.Breite * 0.5;
 

@@ -531,7 +531,7 @@ namespace valsaNo
             clsEleLinie1.y1 = (double)ws.Y + (double)ws.Hoehe;
             clsEleLinie1.Stift = Properties.Settings.Default.StiftWand;
             clsEleLinie1.tag = 1000;
-            clsEleLinie1.LinienTyp = ws.Seite != alraNor.WandSeite.HINTEN ? Properties.Settings.Default.LineTypeDurchgehend : Properties.Settings.Default.LineTypeGestrichelt;
+            clsEleLinie1.LinienTyp = ws.Seite != alraNor.WandSeite.Innen ? Properties.Settings.Default.LineTypeDurchgehend : Properties.Settings.Default.LineTypeGestrichelt;
             clsEleLinie clsEleLinie2 = allDrawElements.AddLinie();
             clsEleLinie2.x0 = (double)ws.X;
             clsEleLinie2.y0 = (double)ws.Y + (double)ws.Hoehe;
@@ -539,7 +539,7 @@ namespace valsaNo
             clsEleLinie2.y1 = (double)ws.Y + (double)ws.Hoehe;
             clsEleLinie2.Stift = Properties.Settings.Default.StiftWand;
             clsEleLinie2.tag = 1000;
-            clsEleLinie2.LinienTyp = ws.Seite != alraNor.WandSeite.HINTEN ? Properties.Settings.Default.LineTypeDurchgehend : Properties.Settings.Default.LineTypeGestrichelt;
+            clsEleLinie2.LinienTyp = ws.Seite != alraNor.WandSeite.Innen ? Properties.Settings.Default.LineTypeDurchgehend : Properties.Settings.Default.LineTypeGestrichelt;
             clsEleLinie clsEleLinie3 = allDrawElements.AddLinie();
             clsEleLinie3.x0 = (double)ws.X + (double)ws.Breite;
             clsEleLinie3.y0 = (double)ws.Y + (double)ws.Hoehe;
@@ -547,7 +547,7 @@ namespace valsaNo
             clsEleLinie3.y1 = (double)ws.Y;
             clsEleLinie3.Stift = Properties.Settings.Default.StiftWand;
             clsEleLinie3.tag = 1000;
-            clsEleLinie3.LinienTyp = ws.Seite != alraNor.WandSeite.HINTEN ? Properties.Settings.Default.LineTypeDurchgehend : Properties.Settings.Default.LineTypeGestrichelt;
+            clsEleLinie3.LinienTyp = ws.Seite != alraNor.WandSeite.Innen ? Properties.Settings.Default.LineTypeDurchgehend : Properties.Settings.Default.LineTypeGestrichelt;
             clsEleLinie clsEleLinie4 = allDrawElements.AddLinie();
             clsEleLinie4.x0 = (double)ws.X + (double)ws.Breite;
             clsEleLinie4.y0 = (double)ws.Y;
@@ -555,7 +555,7 @@ namespace valsaNo
             clsEleLinie4.y1 = (double)ws.Y;
             clsEleLinie4.Stift = Properties.Settings.Default.StiftWand;
             clsEleLinie4.tag = 1000;
-            clsEleLinie4.LinienTyp = ws.Seite != alraNor.WandSeite.HINTEN ? Properties.Settings.Default.LineTypeDurchgehend : Properties.Settings.Default.LineTypeGestrichelt;
+            clsEleLinie4.LinienTyp = ws.Seite != alraNor.WandSeite.Innen ? Properties.Settings.Default.LineTypeDurchgehend : Properties.Settings.Default.LineTypeGestrichelt;
             // The depth label is added only when both height and width exceed TOLERANCE.
             if ((double)ws.Hoehe <= TOLERANCE || (double)ws.Breite <= TOLERANCE)
                 return;

@@ -195,10 +195,10 @@ namespace valsaNo {
                 // onto the back face, and MA or MD into the connection-mesh table keyed by full
                 // name. A name with any other prefix is cloned but not stored anywhere.
                 if(currentMatte.Bezeichnung.StartsWith("MV")) {
-                  currentMatte.Wand.AddMatte(m, alraNor.WandSeite.Vorne);
+                  currentMatte.Wand.AddMatte(m, alraNor.WandSeite.Aussen);
                 }
                 if(currentMatte.Bezeichnung.StartsWith("MH")) {
-                  currentMatte.Wand.AddMatte(m, alraNor.WandSeite.Hinten);
+                  currentMatte.Wand.AddMatte(m, alraNor.WandSeite.Innen);
                 }
                 if(currentMatte.Bezeichnung.StartsWith("MA")) {
                   // Throws if two distributions share the same MA name.
@@ -381,19 +381,19 @@ namespace valsaNo {
                 currentWand.DeckenDickeUnten = System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture);
                 break;
               case "t":
-                // Codes 0 to 3 map to left, right, both and none. Other codes leave the previous
-                // bearing.
+                // Codes 0 to 3 map to none, front end bearing, back end bearing and running
+                // through, as the writer writes them. Other codes leave the previous bearing.
                 if(strs[i].Substring(1) == "0") {
-                  currentWand.DeckenLagerung = alraNor.DeckenLager.links;
+                  currentWand.DeckenLagerung = alraNor.DeckenLager.None;
                 }
                 if(strs[i].Substring(1) == "1") {
-                  currentWand.DeckenLagerung = alraNor.DeckenLager.rechts;
+                  currentWand.DeckenLagerung = alraNor.DeckenLager.EndLagerVorne;
                 }
                 if(strs[i].Substring(1) == "2") {
-                  currentWand.DeckenLagerung = alraNor.DeckenLager.beidseitig;
+                  currentWand.DeckenLagerung = alraNor.DeckenLager.EndLagerHinten;
                 }
                 if(strs[i].Substring(1) == "3") {
-                  currentWand.DeckenLagerung = alraNor.DeckenLager.keine;
+                  currentWand.DeckenLagerung = alraNor.DeckenLager.Durchlaufend;
                 }
                 break;
               case "z":
@@ -421,10 +421,10 @@ namespace valsaNo {
           // Side and joint accept only "0" or "1". Other values keep the defaults of
           // AbgehendeWand.
           if(strs2[3] == "0") {
-            abgWand.Seite = alraNor.WandSeite.Vorne;
+            abgWand.Seite = alraNor.WandSeite.Aussen;
           }
           if(strs2[3] == "1") {
-            abgWand.Seite = alraNor.WandSeite.Hinten;
+            abgWand.Seite = alraNor.WandSeite.Innen;
           }
           if(strs2[4] == "0") {
             abgWand.HasArbeitsFuge = false;
@@ -440,12 +440,12 @@ namespace valsaNo {
         case "s":
           alraNor.WandAussparung wa = new alraNor.WandAussparung(currentWand);
           strs = zeile.Substring(1).Split(';');
-          // "1" means rectangle. Every other code is treated as round.
-          if(strs[0] == "1") {
-            wa.AussparungsTyp = alraNor.WandAussparung.Typ.Rechteck;
+          // "0" means rectangle, as the writer writes it. Every other code is treated as round.
+          if(strs[0] == "0") {
+            wa.AussparungsTyp = alraNor.WandAussparung.Typ.RECHTECK;
           }
           else {
-            wa.AussparungsTyp = alraNor.WandAussparung.Typ.Rund;
+            wa.AussparungsTyp = alraNor.WandAussparung.Typ.KREIS;
           }
           wa.Breite = System.Convert.ToDouble(strs[1], CultureInfo.InvariantCulture);
           wa.Hoehe  = System.Convert.ToDouble(strs[2], CultureInfo.InvariantCulture);
@@ -463,10 +463,10 @@ namespace valsaNo {
           ws.Y       = System.Convert.ToDouble(strs[4], CultureInfo.InvariantCulture);
           // "1" puts the slot on the back face. Anything else puts it on the front.
           if(strs[5] == "1") {
-            ws.Seite = alraNor.WandSeite.Hinten;  
+            ws.Seite = alraNor.WandSeite.Innen;  
           }
           else {
-            ws.Seite = alraNor.WandSeite.Vorne;
+            ws.Seite = alraNor.WandSeite.Aussen;
           }
           currentWand.AddWandSchlitz(ws);
           break;
@@ -503,7 +503,7 @@ namespace valsaNo {
           strs = zeile.Split(' ');
           // The type is reset to Standard before the tokens are read, so a "t" token on the same
           // line overrides it and an omitted one means Standard.
-          currentMatte.MattenArt = alraNor.MattenArt.Standard;
+          currentMatte.MattenArt = alraNor.MattenArt.LAGERMATTE;
           for(i = 0; i < strs.Length; i++) {
             wert = strs[i].Substring(0, 1);
             switch(wert) {
@@ -524,13 +524,13 @@ namespace valsaNo {
                 break;
               case "t":
                 if(strs[i].Substring(1) == "0") {
-                  currentMatte.MattenArt = alraNor.MattenArt.Standard;
+                  currentMatte.MattenArt = alraNor.MattenArt.LAGERMATTE;
                 }
                 if(strs[i].Substring(1) == "1") {
-                  currentMatte.MattenArt = alraNor.MattenArt.Bewehrungsanschlusselement;
+                  currentMatte.MattenArt = alraNor.MattenArt.SPEZIALMATTE;
                 }
                 if(strs[i].Substring(1) == "2") {
-                  currentMatte.MattenArt = alraNor.MattenArt.WKE;
+                  currentMatte.MattenArt = alraNor.MattenArt.FORWA2000;
                 }
                 break;
             }
@@ -565,13 +565,13 @@ namespace valsaNo {
               case "s":
                 // Bar type codes are 0, 1 and 5. Other codes leave the bar type at its default.
                 if(strs[i].Substring(1) == "0") {
-                  b.Typ = alraNor.StabTyp.LS;
+                  b.Typ = alraNor.StabTyp.Laengsstab;
                 }
                 if(strs[i].Substring(1) == "1") {
-                  b.Typ = alraNor.StabTyp.QS;
+                  b.Typ = alraNor.StabTyp.Querstab;
                 }
                 if(strs[i].Substring(1) == "5") {
-                  b.Typ = alraNor.StabTyp.Uebergreifung;
+                  b.Typ = alraNor.StabTyp.Schlaufe;
                 }
                 break;
               case "a":

@@ -674,10 +674,10 @@ namespace valsaNo
             
             switch (matte.MattenArt)
             {
-                case MattenArt.LISTENMATTE:
+                case MattenArt.SPEZIALMATTE:
                     output += " t1";
                     break;
-                case MattenArt.AnschlussSystem:
+                case MattenArt.FORWA2000:
                     output += " t2";
                     break;
             }
@@ -688,20 +688,20 @@ namespace valsaNo
             {
                 output =  "";
                 output += "d" + mattenStab.Durchmesser;
-                if (mattenStab.Typ == StabTyp.QUERSTAB)
+                if (mattenStab.Typ == StabTyp.Querstab)
                     output += " s1";
                 // This mirrors the bit table in the header: 5 sets the cross wire bit and the loop
                 // bit.
-                if (mattenStab.Typ == StabTyp.mitSchlaufe)
+                if (mattenStab.Typ == StabTyp.Schlaufe)
                     output += " s5";
-                if (mattenStab.Typ == StabTyp.Normal)
+                if (mattenStab.Typ == StabTyp.Laengsstab)
                     output += " s0";
                 // Lage is divided by 1000 for the a field. Example: Lage 150 is written as a0.15.
                 output += " a" + (mattenStab.Lage / 1000.0);
                 output += " i" + mattenStab.Anfang;
                 output += " j" + mattenStab.Laenge;
                 // The u and v fields for the second bar are written only for double bars.
-                if (mattenStab.Typ == StabTyp.DOPPELSTAB)
+                if (mattenStab.Typ == StabTyp.Doppelstab)
                 {
                     output += " u" + mattenStab.AnfangD;
                     output += " v" + mattenStab.LaengeD;
@@ -805,16 +805,16 @@ namespace valsaNo
             // A value outside these four cases writes no t field.
             switch (wand.DeckenLagerung)
             {
-                case (DeckenLager.KeineLagerung):
+                case (DeckenLager.None):
                     output += " t0";
                     break;
-                case (DeckenLager.EndauflagerVorne):
+                case (DeckenLager.EndLagerVorne):
                     output += " t1";
                     break;
-                case (DeckenLager.EndauflagerHinten):
+                case (DeckenLager.EndLagerHinten):
                     output += " t2";
                     break;
-                case (DeckenLager.DurchlaufendesAuflager):
+                case (DeckenLager.Durchlaufend):
                     output += " t3";
                     break;
             }
@@ -868,7 +868,7 @@ namespace valsaNo
                   + ws.Y.ToString() + ";";
 
             // Any side other than AUSSEN is written as 1 (inside).
-            if (ws.Seite == WandSeite.AUSSEN)
+            if (ws.Seite == WandSeite.Aussen)
                 output += "0";
             else
                 output += "1";
@@ -910,7 +910,7 @@ namespace valsaNo
             // separated by a space from the semicolon list.
             String output = "v" + nr.ToString() + " " + ((Wand)aw).Hoehe.ToString() + ";" + ((Wand)aw).Dicke.ToString() + ";" + aw.Lage.ToString() + ";";
 
-            if (aw.Seite == WandSeite.AUSSEN)
+            if (aw.Seite == WandSeite.Aussen)
                 output += "0;";
             else
                 output += "1;";

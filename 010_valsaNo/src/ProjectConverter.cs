@@ -297,11 +297,11 @@ namespace valsaNo
 			ruwaTecMatte.Position   = matte.PositionsNummer;
 			ruwaTecMatte.UeLaengs   = matte.MindestUebergreifungLaengs;
 			ruwaTecMatte.UeQuer     = matte.MindestUebergreifungQuer;
-			if (matte.MattenArt == MattenArt.Lagermatte)
+			if (matte.MattenArt == MattenArt.LAGERMATTE)
 				ruwaTecMatte.Lagermatte = true;
-			else if (matte.MattenArt == MattenArt.Listenmatte)
+			else if (matte.MattenArt == MattenArt.SPEZIALMATTE)
 				ruwaTecMatte.Listenmatte = true;
-			else if (matte.MattenArt == MattenArt.Anschlusssystem)
+			else if (matte.MattenArt == MattenArt.FORWA2000)
 				ruwaTecMatte.Anschlusssystem = true;
 			foreach (MattenStab stab in matte.MattenStaebe)
 			{
@@ -490,11 +490,11 @@ namespace valsaNo
 			ruwaWandMatte.PositionsNummer = mattenElement.Position;
 
 			if (mattenElement.Lagermatte) 
-				ruwaWandMatte.MattenArt = MattenArt.Lagermatte;
+				ruwaWandMatte.MattenArt = MattenArt.LAGERMATTE;
 			else if (mattenElement.Listenmatte)
-				ruwaWandMatte.MattenArt = MattenArt.Listenmatte;
+				ruwaWandMatte.MattenArt = MattenArt.SPEZIALMATTE;
 			else if (mattenElement.Anschlusssystem)
-				ruwaWandMatte.MattenArt = MattenArt.Anschlusssystem;
+				ruwaWandMatte.MattenArt = MattenArt.FORWA2000;
 			// Any default bars are removed first so that the mesh holds only the converted bars.
 			// Bends and overlaps are not converted back.
 			ruwaWandMatte.MattenStaebe.Clear();

@@ -138,13 +138,13 @@ namespace valsaNo
                     x0 = 0; y0 = 0; x1 = 0; y1 = 0;
                     switch (e.lw)
                     {
-                        case ElementTyp.LINIE:
+                        case ElementTyp.Linie:
                             x0 = e.x0; y0 = e.y0; x1 = e.x1; y1 = e.y1;
                             break;
 
                         // Circles and arcs count with their full bounding square, even when an arc
                         // covers only part of the circle.
-                        case ElementTyp.KREIS:
+                        case ElementTyp.Kreis:
                             clsEleKreis ek = (clsEleKreis)e;
                             x0 = ek.x0 - ek.Radius;
                             y0 = ek.y0 - ek.Radius;
@@ -152,7 +152,7 @@ namespace valsaNo
                             y1 = ek.y0 + ek.Radius;
                             break;
 
-                        case ElementTyp.BOGEN:
+                        case ElementTyp.Bogen:
                             clsEleBogen eb = (clsEleBogen)e;
                             x0 = eb.x0 - eb.Radius;
                             y0 = eb.y0 - eb.Radius;
@@ -201,17 +201,17 @@ namespace valsaNo
 
                     switch (e.lw)
                     {
-                        case ElementTyp.LINIE:
+                        case ElementTyp.Linie:
                             // Only the low byte of Stift is passed on as the pen colour.
                             OpenDWGWrapper.DxfLinie3D(e.x0 - minX, e.y0 - minY, e.z0, e.x1 - minX, e.y1 - minY, e.z1,
                                                                                 "Geometrie", strLineType, e.Stift & 0xFF, 1.0);
                             break;
-                        case ElementTyp.KREIS:
+                        case ElementTyp.Kreis:
                             clsEleKreis ek = (clsEleKreis)e;
 
                             OpenDWGWrapper.DxfCircle2D(ek.x0 - minX, ek.y0 - minY, ek.Radius, "Geometrie", strLineType, e.Stift & 0xFF, 1.0);
                             break;
-                        case ElementTyp.BOGEN:
+                        case ElementTyp.Bogen:
                             clsEleBogen eb = (clsEleBogen)e;
 
                             // Start and end angles are stored in degrees and converted to radians
@@ -220,7 +220,7 @@ namespace valsaNo
                                                     eb.Startwinkel / 180.0 * Math.PI, eb.Endwinkel / 180.0 * Math.PI,
                                                     "Geometrie", strLineType, e.Stift & 0xFF, 1.0);
                             break;
-                        case ElementTyp.TEXT:
+                        case ElementTyp.Text:
                             ele = (clsEleText)e;
 
                             double cx0Txt = ele.x0;

@@ -148,107 +148,107 @@ namespace valsaNo.Dialoge
         {
             AnschlussBereich aktueller = mf.CurrentProjectElements.CurrentAnschlussBereich;
             List<Type> listeDerAnschlussArten = new List<Type>();
-            // The junction type decides which variants are offered. NichtAngeloest and any type
+            // The junction type decides which variants are offered. NONE and any type
             // not listed leave the list empty, so no panel can be opened and AnschlussOutput
             // builds nothing.
             switch (aktueller.AnschlussBereichsTyp)
             {
-                case AnschlussBereichsTyp.Wandanschl_Ausg_ohne_fugander_ErsteSeite:
-                case AnschlussBereichsTyp.Wandanschl_Ausg_ohne_fugander_ZweiteSeite:
+                case AnschlussBereichsTyp.ENDE_LINKS:
+                case AnschlussBereichsTyp.ENDE_RECHTS:
                     listeDerAnschlussArten.Add(typeof(AnschlussEnde));
                     break;
-                case AnschlussBereichsTyp.KreuzanschlussSchrittII:
+                case AnschlussBereichsTyp.KREUZ:
                     listeDerAnschlussArten.Add(typeof(AnschlussKreuzTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussKreuzTypII));
                     break;
-                case AnschlussBereichsTyp.Wandanschl_Ausg_20V_ErsteSeite:
-                case AnschlussBereichsTyp.Wandanschl_Ausg_20V_ZweiteSeite:
-                case AnschlussBereichsTyp.Wandanschl_Ausg_20W_ErsteSeite:
-                case AnschlussBereichsTyp.Wandanschl_Ausg_20W_ZweiteSeite:
-                case AnschlussBereichsTyp.Wandanschl_Ausg_20W_selbendig_ErsteSeite:
-                case AnschlussBereichsTyp.Wandanschl_Ausg_20W_selbendig_ZweiteSeite:
+                case AnschlussBereichsTyp.KREUZ_ENDE_LINKS_FUGE_AUSSEN:
+                case AnschlussBereichsTyp.KREUZ_ENDE_RECHTS_FUGE_AUSSEN:
+                case AnschlussBereichsTyp.KREUZ_ENDE_LINKS_FUGE_INNEN:
+                case AnschlussBereichsTyp.KREUZ_ENDE_RECHTS_FUGE_INNEN:
+                case AnschlussBereichsTyp.KREUZ_ENDE_LINKS_FUGEN:
+                case AnschlussBereichsTyp.KREUZ_ENDE_RECHTS_FUGEN:
                      listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     listeDerAnschlussArten.Add(typeof(AnschlussEnde));
                     break;
 
-                case AnschlussBereichsTyp.GW__TS_ohne_Fugandbew:
-                case AnschlussBereichsTyp.GW__FS_ohne_Fugandbew:
+                case AnschlussBereichsTyp.KREUZ_ENDE_LINKS:
+                case AnschlussBereichsTyp.KREUZ_ENDE_RECHTS:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     listeDerAnschlussArten.Add(typeof(AnschlussEnde));
                     break;
 
-                case AnschlussBereichsTyp.Kreuzanschlussschritt1:
+                case AnschlussBereichsTyp.KREUZ_FUGE_INNEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     listeDerAnschlussArten.Add(typeof(AnschlussTKreuzTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussTKreuzTypII));
                     break;
 
-                case AnschlussBereichsTyp.T_Stoss_0_MPS:
+                case AnschlussBereichsTyp.KREUZ_FUGE_AUSSEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     listeDerAnschlussArten.Add(typeof(AnschlussTKreuzTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussTKreuzTypII));
                     break;
 
-                case AnschlussBereichsTyp.Beginn_Gleitmuffen:
+                case AnschlussBereichsTyp.KREUZ_FUGEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     break;
 
-                case AnschlussBereichsTyp.Wand_TKreuzanschlussschritt2:
+                case AnschlussBereichsTyp.TKREUZ_AUSSEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussTKreuzTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussTKreuzTypII));
                     break;
-                case AnschlussBereichsTyp.GW_Eckanschlussschritt2:
+                case AnschlussBereichsTyp.TKREUZ_AUSSEN_FUGE:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     break;
 
-                case AnschlussBereichsTyp.wegfallende_Wand:
+                case AnschlussBereichsTyp.TKREUZ_ENDE_LINKS_INNEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussEckeTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussEckeTypII));
                     break;
 
-                case AnschlussBereichsTyp.wegfallende_Wand_mit_mehrfachparalleler_Wand:
+                case AnschlussBereichsTyp.TKREUZ_ENDE_LINKS_INNEN_FUGE:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     listeDerAnschlussArten.Add(typeof(AnschlussEnde));
                     break;
 
-                case AnschlussBereichsTyp.versetzte_Wand:
+                case AnschlussBereichsTyp.TKREUZ_ENDE_LINKS_AUSSEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussEckeTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussEckeTypII));
                     break;
 
-                case AnschlussBereichsTyp.versetzte_Wandmehrfachparallel:
+                case AnschlussBereichsTyp.TKREUZ_ENDE_LINKS_AUSSEN_FUGE:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     listeDerAnschlussArten.Add(typeof(AnschlussEnde));
                     break;
 
-                case AnschlussBereichsTyp.Beginn_unter30Grad:
+                case AnschlussBereichsTyp.TKREUZ_ENDE_RECHTS_INNEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussEckeTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussEckeTypII));
                     break;
 
-                case AnschlussBereichsTyp.Beginn_unter30Gradmehrfachparallel:
+                case AnschlussBereichsTyp.TKREUZ_ENDE_RECHTS_INNEN_FUGE:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     listeDerAnschlussArten.Add(typeof(AnschlussEnde));
                     break;
 
-                case AnschlussBereichsTyp.Beginn_410_427_Grad:
+                case AnschlussBereichsTyp.TKREUZ_ENDE_RECHTS_AUSSEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussEckeTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussEckeTypII));
                     break;
 
-                case AnschlussBereichsTyp.Beginn_410_427_Grad_mehrfachparallel:
+                case AnschlussBereichsTyp.TKREUZ_ENDE_RECHTS_AUSSEN_FUGE:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     listeDerAnschlussArten.Add(typeof(AnschlussEnde));
                     break;
 
-                case AnschlussBereichsTyp.Anfangspunkt_ausgehende_Wand:
+                case AnschlussBereichsTyp.TKREUZ_INNEN:
                     listeDerAnschlussArten.Add(typeof(AnschlussTKreuzTypI));
                     listeDerAnschlussArten.Add(typeof(AnschlussTKreuzTypII));
                     break;
-                case AnschlussBereichsTyp.Anfangspunkt_ausgehende_Wand_mehrfachparallel:
+                case AnschlussBereichsTyp.TKREUZ_INNEN_FUGE:
                     listeDerAnschlussArten.Add(typeof(AnschlussFuge));
                     break;
-                case AnschlussBereichsTyp.NichtAngeloest:
+                case AnschlussBereichsTyp.NONE:
                     break;
             }
             // Items appear in the order they were added above.

@@ -42,8 +42,8 @@ namespace valsaNo.GridController
             }
         }
         /// <summary>
-        /// The order must match UpdateGrid: index 0 is WandSeite.vorne and index 1 is
-        /// WandSeite.hinten.
+        /// The order must match UpdateGrid: index 0 is WandSeite.Aussen and index 1 is
+        /// WandSeite.Innen.
         /// </summary>
         string[] seiten = new string[] { "vorne", "hinten" };
 
@@ -120,9 +120,9 @@ namespace valsaNo.GridController
             grid.SetValue(idDicke, aw.Dicke);
 
             // If Seite is neither value, the previous selection stays.
-            if (aw.Seite == WandSeite.vorne)
+            if (aw.Seite == WandSeite.Aussen)
                 grid.SetSelectedIndex(idSeite, 0);
-            if (aw.Seite == WandSeite.hinten)
+            if (aw.Seite == WandSeite.Innen)
                 grid.SetSelectedIndex(idSeite, 1);
 
             grid.SetValue(idFuge, aw.HasArbeitsFuge);

@@ -394,11 +394,11 @@ namespace valsaNo.GridController
             // null mat throws at the first line, and the exception is discarded.
             try 
             {
-                if (matte.MattenArt == MattenArt.Spezialmatte)
+                if (matte.MattenArt == MattenArt.SPEZIALMATTE)
                 {
                     grid.SetSelectedIndex(idTyp, 0);
                 }
-                if (matte.MattenArt == MattenArt.Lagermatte)
+                if (matte.MattenArt == MattenArt.LAGERMATTE)
                 {
                     grid.SetSelectedIndex(idTyp, 1);
                 }
@@ -462,7 +462,7 @@ namespace valsaNo.GridController
         private void SperreEingaben(MattenArt art)
         {
             // sperren einiger Felder, falls eine Lagermatte gewaehlt wurde
-            if (art == MattenArt.Spezialmatte)
+            if (art == MattenArt.SPEZIALMATTE)
             {
                 grid.SetEnabled(idGrundBewehrung, 1);
             }

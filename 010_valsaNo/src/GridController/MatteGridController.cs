@@ -281,15 +281,15 @@ namespace valsaNo.GridController
             // mat or a null MattenStaebe ends the refresh early.
             try 
             {
-                if (matte.MattenArt == MattenArt.Spezialmatte)
+                if (matte.MattenArt == MattenArt.SPEZIALMATTE)
                 {
                     grid.SetSelectedIndex(idTyp, 0);
                 }
-                if (matte.MattenArt == MattenArt.Lagermatte)
+                if (matte.MattenArt == MattenArt.LAGERMATTE)
                 {
                     grid.SetSelectedIndex(idTyp, 1);
                 }
-                if (matte.MattenArt == MattenArt.forwa2000)
+                if (matte.MattenArt == MattenArt.FORWA2000)
                 {
                     grid.SetSelectedIndex(idTyp, 2);
                 }
@@ -346,7 +346,7 @@ namespace valsaNo.GridController
         private void SperreEingaben(MattenArt art)
         {
             // sperren einiger Felder, falls eine forwa 2000 Matte gewaehlt wurde
-            if (art == MattenArt.forwa2000)
+            if (art == MattenArt.FORWA2000)
             {
                 grid.SetEnabled(idTyp, 0);
                 grid.SetEnabled(idBez, 0);

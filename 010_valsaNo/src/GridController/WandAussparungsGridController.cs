@@ -60,12 +60,12 @@ namespace valsaNo.GridController
         {
             // For a circle only Breite is editable and the height row is disabled; a type other
             // than these two leaves both the selection and the enabled state as they were.
-            if (wa.AussparungsTyp == WandAussparung.Typ.Rechteck)
+            if (wa.AussparungsTyp == WandAussparung.Typ.RECHTECK)
             {
                 grid.SetSelectedIndex(idTyp, 0);
                 grid.SetEnabled(idHoehe, 1);
             }
-            if (wa.AussparungsTyp == WandAussparung.Typ.Kreis)
+            if (wa.AussparungsTyp == WandAussparung.Typ.KREIS)
             {
                 grid.SetSelectedIndex(idTyp, 1);
                 grid.SetEnabled(idHoehe, 0);

@@ -37,7 +37,7 @@ namespace valsaNo.GridController
 
         /// <summary>
         /// The combobox index is tied to this order: keine 0, durchlaufend 1, vorne 2, hinten 3,
-        /// which UpdateGrid maps from DeckenLager.keine, durchlaufend, links and rechts.
+        /// which UpdateGrid maps from DeckenLager.None, Durchlaufend, EndLagerVorne and EndLagerHinten.
         /// </summary>
         private String[] lagerung = {
                                 "keine",
@@ -98,19 +98,19 @@ namespace valsaNo.GridController
                 grid.SetValue(idDeckeUnten, wand.DeckenDickeUnten);
                 // A DeckenLager value not listed here leaves the previous combobox selection in
                 // place.
-                if (wand.DeckenLagerung.Equals(DeckenLager.keine))
+                if (wand.DeckenLagerung.Equals(DeckenLager.None))
                 {
                     grid.SetSelectedIndex(idDeckenLagerung, 0);
                 }
-                else if (wand.DeckenLagerung.Equals(DeckenLager.durchlaufend))
+                else if (wand.DeckenLagerung.Equals(DeckenLager.Durchlaufend))
                 {
                     grid.SetSelectedIndex(idDeckenLagerung, 1);
                 }
-                else if (wand.DeckenLagerung.Equals(DeckenLager.links))
+                else if (wand.DeckenLagerung.Equals(DeckenLager.EndLagerVorne))
                 {
                     grid.SetSelectedIndex(idDeckenLagerung, 2);
                 }
-                else if (wand.DeckenLagerung.Equals(DeckenLager.rechts))
+                else if (wand.DeckenLagerung.Equals(DeckenLager.EndLagerHinten))
                 {
                     grid.SetSelectedIndex(idDeckenLagerung, 3);
                 } 

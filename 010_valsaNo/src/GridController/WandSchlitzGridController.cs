@@ -64,12 +64,12 @@ namespace valsaNo.GridController
         {
             // If the side is neither vorne nor hinten, the selection from the previous slot stays
             // in place.
-            if (ws.Seite == WandSeite.vorne)
+            if (ws.Seite == WandSeite.Aussen)
             {
                 // 6 is idSeite, the side combobox.
                 grid.SetSelectedIndex(6, 0);
             }
-            if (ws.Seite == WandSeite.hinten)
+            if (ws.Seite == WandSeite.Innen)
             {
                 grid.SetSelectedIndex(6, 1);
             }

@@ -52,12 +52,12 @@ namespace valsaNo.GridController
             grid.SetValue(idBezeichnung, ws.Bezeichnung);
             grid.SetValue(idLage, ws.Lage);
             
-            if (ws.Richtung == Ausrichtung.horizontal)
+            if (ws.Richtung == Ausrichtung.Horizontal)
             {
                 // 3 is idRichtung, the direction combobox.
                 grid.SetSelectedIndex(3, 0);
             }
-            if (ws.Richtung == Ausrichtung.vertikal)
+            if (ws.Richtung == Ausrichtung.Vertikal)
             {
                 grid.SetSelectedIndex(3, 1);
             }
