@@ -716,9 +716,9 @@ namespace valsaNo {
 
         private void matteGrid_ButtonClickedEx(object sender, _DFLPropListEvents_ButtonClickedExEvent e) {
 
-            // Only MatteAuseinanderBiegen is handled, but the view is redrawn after any button.
+            // Only the bend button is handled, but the view is redrawn after any button.
             switch (e.id) {
-                case (int)ElementId.MatteAuseinanderBiegen:
+                case MatteGridController.idBiegung:
                     commandManager.ExecuteCommand(new Commands.Edit.CmdBiegeMatte(this));
                     break;
             }
@@ -741,20 +741,20 @@ namespace valsaNo {
         private void bereichsGrid_ButtonClickedEx(object sender, _DFLPropListEvents_ButtonClickedExEvent e) {
             // The selected index is read before the switch but passed only to
             // CmdUebernehmeBereichsVerlegung.
-            int selectedIndex = this.bereichsGrid.GetSelectedIndex((int)ElementId.TPMafls); // gibt den index des selektierten richtungszieles an.
+            int selectedIndex = this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage); // gibt den index des selektierten richtungszieles an.
 
             switch (e.id) {
-                case (int)ElementId.BereichsuebergreifendBiegen:
+                case BereichsVerlegungGridController.idBiegung:
                     commandManager.ExecuteCommand(new Commands.Edit.CmdBiegeMatte(this));
                     break;
-                case (int)ElementId.BereichVerschieben:
+                case BereichsVerlegungGridController.idQuerUeb:
                     // This step is called directly instead of through commandManager.
                     BestimmeQuerUebergreifung();
                     break;
-                case (int) ElementId.TeilhalterungVerlegen:
+                case BereichsVerlegungGridController.idHilfeBtn:
                     commandManager.ExecuteCommand(new Commands.Edit.CmdVerlegeHilfeMattenBereich(this));
                     break;
-                case (int)ElementId.VerlegungUebernehmen:
+                case BereichsVerlegungGridController.idUebernehmenBtn:
                     commandManager.ExecuteCommand(new CmdUebernehmeBereichsVerlegung(this, selectedIndex));
                     break;
             }
@@ -762,10 +762,10 @@ namespace valsaNo {
 
         private void anschlussGrid_OnPropertyChangedEx(object sender, _DFLPropListEvents_OnPropertyChangedExEvent e) {
 
-            // The index is read before the switch, but only AnschlussSelectElement uses it.
-            int selectedIndex = this.anschlussGrid.GetSelectedIndex((int)ElementId.AnschlussSelectElement);
+            // The index is read before the switch, but only the area choice uses it.
+            int selectedIndex = this.anschlussGrid.GetSelectedIndex(AnschlussGridController.idBereich);
             switch (e.id) {
-                case (int)ElementId.AnschlussSelectElement:
+                case AnschlussGridController.idBereich:
                     // selectedIndex is used against moeglicheBereiche, so the choices shown in
                     // anschlussGrid must stay in the same order as that list. The list is filled
                     // when an Anschluss is added from the tree menus.
@@ -783,7 +783,7 @@ namespace valsaNo {
         private void anschlussGrid_ButtonClickedEx(object sender, _DFLPropListEvents_ButtonClickedExEvent e) {
 
             switch (e.id) {
-                case (int)ElementId.AnschlussBestimmen:
+                case AnschlussGridController.idTyp:
                     valsaNo.Dialoge.AnschlussAuswahlDlg anschlussDialog = new Dialoge.AnschlussAuswahlDlg(this);
                     // OK passes the dialog's Anschluss to CmdAddWandAnschluss. Cancel only
                     // disposes the dialog, and any other result does neither. The view is redrawn
@@ -801,7 +801,7 @@ namespace valsaNo {
                     UpdateView();
                     break;
 
-                case (int)ElementId.AnschlussDecketeilAnschluss:
+                case AnschlussGridController.idDecke:
                     valsaNo.Dialoge.DeckenAnschlussAuswahlDlg deckenAnschlussDialog = new Dialoge.DeckenAnschlussAuswahlDlg(this);
                     // OK adds a Deckenanschluss through CmdAddDeckenAnschluss. Cancel disposes the
                     // dialog. The view is redrawn whatever the result.
@@ -828,11 +828,11 @@ namespace valsaNo {
             // These settings are written straight to positionsVerwaltung, not through a command.
             // Only the two ids listed are handled.
             switch (e.id) {
-                case (int)ElementId.PositionsStart:
+                case PositionierungsGridController.idStartPosition:
                     // The grid value must be an int, or the cast throws.
                     this.positionsVerwaltung.StartPosition = (int)e.value;
                     break;
-                case (int)ElementId.StartPositionZweiseitig:
+                case PositionierungsGridController.idLueckenFuellen:
                     this.positionsVerwaltung.LueckenFuellen = (bool)e.value;
                     break;
             }
@@ -840,7 +840,7 @@ namespace valsaNo {
 
         private void positionierungsGrid_ButtonClickedEx(object sender, _DFLPropListEvents_ButtonClickedExEvent e) {
             switch (e.id) {
-                case (int)ElementId.Positionieren:
+                case PositionierungsGridController.idNeuBtn:
                     // Renumbering runs as a command. It uses positionsVerwaltung, whose settings
                     // come from the grid edits above.
                     commandManager.ExecuteCommand(new CmdNeuPositionieren(this));

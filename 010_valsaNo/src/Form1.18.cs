@@ -14,6 +14,7 @@ using alraNor.Utils;
 using alraNor.Anschluesse;
 using valsaNo.Events;
 using valsaNo.Dialoge;
+using valsaNo.GridController;
 using selveTra;
 using norviTec;
 using calveLio;
@@ -180,12 +181,12 @@ namespace valsaNo
 
                 // Lage index 0 places the mats on the lower side and 1 on the upper side. Any
                 // other index places nothing.
-                if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 0) // Uns
+                if (this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage) == 0) // Uns
                 {
                     VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Aussen);
                 }
 
-                if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 1) // Os
+                if (this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage) == 1) // Os
                 {
                     VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Innen);
                 }
@@ -203,12 +204,12 @@ namespace valsaNo
 
                 double anfangBreite = Convert.ToDouble(vDlg.TB_Breite_Anfang.Text);
                 double endBreite = Convert.ToDouble(vDlg.TB_Breite_Ende.Text);
-                if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 0) // Uns
+                if (this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage) == 0) // Uns
                 {
                     VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Aussen);
                 }
 
-                if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 1) // Os
+                if (this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage) == 1) // Os
                 {
                     VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Innen);
                 }

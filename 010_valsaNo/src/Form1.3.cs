@@ -44,7 +44,7 @@ namespace valsaNo
 			// Texts are rotated 90°, so the label and counts stand side by side as columns: label
 			// at tx - 0.03, 125 count at tx, 80 count another 1.5 * cd = 0.105 further right.
 			btext.x0 = tx - .03; btext.y0 = ty; btext.Text = ba.Bezeichnung;
-			btext.Ausrichtung = (int)TextAusrichtungen.Links;
+			btext.Ausrichtung = eAusrichtung.LinksUnten;
 			btext.Texthoehe = cd;
 			btext.Winkel = 90.0;
 			btext.Freigestellt = true;
@@ -58,7 +58,7 @@ namespace valsaNo
 				clsEleText btext125 = allDrawElements.AddText();
 				btext125.x0 = tx;
 				btext125.y0 = ty; btext125.Text = ba.StueckAngabe125er;
-				btext125.Ausrichtung = (int)TextAusrichtungen.LinksZentriert;
+				btext125.Ausrichtung = eAusrichtung.LinksMitte;
 				btext125.Texthoehe = cd;
 				btext125.Winkel = 90.0;
 				btext125.Freigestellt = true;
@@ -73,7 +73,7 @@ namespace valsaNo
 				btext80.x0 = tx;
 				btext80.y0 = ty;
 				btext80.Text = ba.StueckAngabe80er;
-				btext80.Ausrichtung = (int)TextAusrichtungen.LinksZentriert;
+				btext80.Ausrichtung = eAusrichtung.LinksMitte;
 				btext80.Texthoehe = cd;
 				btext80.Winkel = 90.0;
 				btext80.Freigestellt = true;
@@ -177,7 +177,7 @@ namespace valsaNo
 				// Position text is right-aligned and information text left-aligned, leaving a gap
 				// of 2 * mitte_toleranz = 0.1 around the middle.
 				text.x0 = mitte - mitte_toleranz; text.y0 = oben + text_abstand + text_zeilen_abstand;
-				text.Text = positionsnummer.ToString(); text.Ausrichtung = (int)TextAusrichtungen.RechtsZentriert;
+				text.Text = positionsnummer.ToString(); text.Ausrichtung = eAusrichtung.RechtsMitte;
 				text.Texthoehe = text_hoehe; text.Freigestellt = true;
 				text.Stift = Properties.Settings.Default.StiftLagermatte;
 				text.StiftHintergrund = Properties.Settings.Default.StiftBG;
@@ -194,7 +194,7 @@ namespace valsaNo
 					clsEleText text3 = allDrawElements.AddText();
 					text3.x0 = mitte - mitte_toleranz - text_len - mitte_toleranz;
 					text3.y0 = oben + text_abstand + text_zeilen_abstand;
-					text3.Text = "*"; text3.Ausrichtung = (int)TextAusrichtungen.RechtsZentriert;
+					text3.Text = "*"; text3.Ausrichtung = eAusrichtung.RechtsMitte;
 					text3.Texthoehe = text_hoehe; text3.Freigestellt = false;
 					text3.Stift = Properties.Settings.Default.StiftLagermatte;
 					text3.StiftHintergrund = Properties.Settings.Default.StiftBG;
@@ -208,7 +208,7 @@ namespace valsaNo
 				//
 				clsEleText text2 = allDrawElements.AddText();
 				text2.x0 = mitte + mitte_toleranz; text2.y0 = oben + text_abstand + text_zeilen_abstand;
-				text2.Text = matteninformation; text2.Ausrichtung = (int)TextAusrichtungen.Links;
+				text2.Text = matteninformation; text2.Ausrichtung = eAusrichtung.LinksUnten;
 				text2.Texthoehe = text_hoehe; text2.Freigestellt = true;
 				text2.Stift = Properties.Settings.Default.StiftLagermatte;
 				text2.StiftHintergrund = Properties.Settings.Default.StiftBG;
@@ -225,7 +225,7 @@ namespace valsaNo
 					text4.x0 = mitte + mitte_toleranz + mitte_toleranz + text_len;
 					text4.y0 = oben + text_abstand + text_zeilen_abstand;
 					text4.Text = "(" + mv.Wand.BauteilFaktor + " x " + mv.Verlegefaktor + ")";
-					text4.Ausrichtung = (int)TextAusrichtungen.Links; text4.Texthoehe = text_hoehe;
+					text4.Ausrichtung = eAusrichtung.LinksUnten; text4.Texthoehe = text_hoehe;
 					text4.Freigestellt = true;
 					text4.Stift = Properties.Settings.Default.StiftLagermatte;
 					text4.StiftHintergrund = Properties.Settings.Default.StiftBG;
@@ -251,7 +251,7 @@ namespace valsaNo
 					clsEleText type = allDrawElements.AddText();
 					type.x0 = 0; type.y0 = y + 3 * this.abst_text_schnitt;
 					type.Text = "Ansicht hinten";
-					type.Ausrichtung = (int)TextAusrichtungen.Links;
+					type.Ausrichtung = eAusrichtung.LinksUnten;
 					type.Texthoehe = 0.15;
 					type.Stift = Properties.Settings.Default.StiftWand;
 					type.StiftHintergrund = Properties.Settings.Default.StiftBG;

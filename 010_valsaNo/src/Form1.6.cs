@@ -162,7 +162,7 @@ namespace valsaNo
             et.x0 = strpktle.x0 + pfeil_text_x_ofs;
             et.y0 = strpktle.y0 + pfeil_text_y_ofs;
             et.Text = "hinten";
-            et.Ausrichtung = clsEleText.AusrichtungOD.LinksUnten;
+            et.Ausrichtung = eAusrichtung.LinksUnten;
             et.Texthoehe = texthoehe;
             et.Stift = Settings.Default.StiftSchnittPfeil;
             et.StiftHintergrund = Settings.Default.StiftBG;
@@ -173,7 +173,7 @@ namespace valsaNo
             et.x0 = strpktle.x1 - pfeil_text_x_ofs;
             et.y0 = strpktle.y1 + pfeil_text_y_ofs;
             et.Text = "hinten";
-            et.Ausrichtung = clsEleText.AusrichtungOD.RechtsUnten;
+            et.Ausrichtung = eAusrichtung.RechtsUnten;
             et.Texthoehe = texthoehe;
             et.Stift = Settings.Default.StiftSchnittPfeil;
             et.StiftHintergrund = Settings.Default.StiftBG;
@@ -315,7 +315,7 @@ namespace valsaNo
             ze.x0 = x - 0.03;
             ze.y0 = y;
             ze.Text = ba.Bezeichnung;
-            ze.Ausrichtung = clsEleText.AusrichtungOD.LinksUnten;
+            ze.Ausrichtung = eAusrichtung.LinksUnten;
             ze.Texthoehe = txtSchriftGroesse;
             ze.Winkel = 90.0;
             ze.Freigestellt = true;
@@ -335,7 +335,7 @@ namespace valsaNo
                 ze.x0 = x;
                 ze.y0 = y;
                 ze.Text = ba.StueckAngabe125er;
-                ze.Ausrichtung = clsEleText.AusrichtungOD.RechtsMitte;
+                ze.Ausrichtung = eAusrichtung.RechtsMitte;
                 ze.Texthoehe = txtSchriftGroesse;
                 ze.Winkel = 90.0;
                 ze.Freigestellt = true;
@@ -350,7 +350,7 @@ namespace valsaNo
                 ze.x0 = x;
                 ze.y0 = y;
                 ze.Text = ba.StueckAngabe80er;
-                ze.Ausrichtung = clsEleText.AusrichtungOD.RechtsMitte;
+                ze.Ausrichtung = eAusrichtung.RechtsMitte;
                 ze.Texthoehe = txtSchriftGroesse;
                 ze.Winkel = 90.0;
                 ze.Freigestellt = true;
