@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
 
 [Microsoft.VisualC.DebugInfoInPDB]
 [Microsoft.VisualC.MiscellaneousBits(65)]

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
 
 [Microsoft.VisualC.MiscellaneousBits(64)]
 [NativeCppClass]
