@@ -4,6 +4,128 @@ using norviTec;
 namespace norviTec
 {
     /// <summary>
+    /// This is one corner of an outline with the bulge a up to the next corner.
+    /// </summary>
+    public struct UmrissObvozo
+    {
+        public double x;
+        public double y;
+        public double a;
+    }
+
+    /// <summary>
+    /// This holds a named closed outline as a list of corners.
+    /// </summary>
+    public class clsUmrissElement
+    {
+        public string UmrissName = "";
+        private UmrissObvozo[] Umriss = new UmrissObvozo[0];
+
+        /// <summary>
+        /// Coordinates and bulge are compared exactly and by index.
+        /// </summary>
+        public bool IstGleich(clsUmrissElement eUmriss)
+        {
+            if (this.UmrissName != eUmriss.UmrissName)
+                return false;
+            int lngAnzahl = Umriss.Length;
+            if (lngAnzahl != eUmriss.GetAnzahlElemente())
+                return false;
+
+            for (int i = 0; i < lngAnzahl; i++)
+            {
+                UmrissObvozo Element = eUmriss.GetUmrissElement(i);
+                if (Element.x != Umriss[i].x)
+                    return false;
+                if (Element.y != Umriss[i].y)
+                    return false;
+                if (Element.a != Umriss[i].a)
+                    return false;
+            }
+            return true;
+        }
+
+        public clsUmrissElement GetCopy()
+        {
+            clsUmrissElement Element = new clsUmrissElement();
+
+            Element.UmrissName = this.UmrissName;
+            for (int i = 0, iMax = Umriss.Length; i < iMax; i++)
+                Element.AddUmrissElement(Umriss[i]);
+
+            Element.CheckUmrissElemente();
+            return Element;
+        }
+
+        public int GetAnzahlElemente()
+        {
+            return Umriss.Length;
+        }
+
+        public int AddUmrissElement(UmrissObvozo UmrissElement)
+        {
+            int lngAnzahl = Umriss.Length;
+            System.Array.Resize(ref Umriss, lngAnzahl + 1);
+            Umriss[lngAnzahl] = UmrissElement;
+            return lngAnzahl;
+        }
+
+        public void AddUmriss(clsUmrissElement eUmriss)
+        {
+            this.UmrissName = eUmriss.UmrissName;
+            int lngAnzahl = eUmriss.GetAnzahlElemente();
+            Umriss = new UmrissObvozo[lngAnzahl];
+            for (int i = 0; i < lngAnzahl; i++)
+                this.Umriss[i] = eUmriss.GetUmrissElement(i);
+        }
+
+        /// <summary>
+        /// This appends to the target's existing corners.
+        /// </summary>
+        public void GetUmriss(clsUmrissElement eUmriss)
+        {
+            eUmriss.UmrissName = this.UmrissName;
+            for (int i = 0; i < Umriss.Length; i++)
+                eUmriss.AddUmrissElement(Umriss[i]);
+        }
+
+        public UmrissObvozo GetUmrissElement(int Index)
+        {
+            return Umriss[Index];
+        }
+
+        public void CheckUmrissElemente()
+        {
+        }
+    }
+
+    /// <summary>
+    /// This is the outcome of LeseObvozoTec: ErrorLesen 0 means read, -1 that the file could not
+    /// be read. The counts are the number of groups held after reading.
+    /// </summary>
+    public struct ResultObvozoLesen
+    {
+        public int ErrorLesen;
+        public int AnzahlUmriss;
+        public int AnzahlMatte;
+        public int AnzahlFem;
+        public int AnzahlVerteilung;
+        public int AnzahlGeometrie;
+        public int AnzahlHoehenlinie;
+
+        public ResultObvozoLesen(int ErrorLesen)
+        {
+            this.ErrorLesen = ErrorLesen;
+            AnzahlUmriss = 0;
+            AnzahlMatte = 0;
+            AnzahlFem = 0;
+            AnzahlVerteilung = 0;
+            AnzahlGeometrie = 0;
+            AnzahlHoehenlinie = 0;
+        }
+    }
+
+    /// <summary>
     /// This is a single element point with its coordinates and cross-section value a.
     /// </summary>
     public struct FemObvozo

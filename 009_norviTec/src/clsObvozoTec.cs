@@ -470,8 +470,11 @@ namespace norviTec
 
 									// Analysiere EINEN Eintrag von der Matte
 									case 2:
+										// A bar line (with D) may carry U for its second bar, which
+										// is not the header's U (Biegung), so it skips the searches.
 										// Prüfe, ob hier der Name steht,
-										if (SucheName(  Gruppe, Info, ref eMatte.MattenName ) ||
+										if (Array.IndexOf(Gruppe, "D") < 0 &&
+										    (SucheName(  Gruppe, Info, ref eMatte.MattenName ) ||
 											// ob die Längen in der Matten zur Verfügung stehen,
 											SucheMatte( Gruppe, Info, ref eMatte.Laenge, ref eMatte.Breite, ref eMatte.Hoehe,
 										                            ref eMatte.UeLaengs, ref eMatte.UeQuer, ref eMatte.Biegung,
@@ -481,7 +484,7 @@ namespace norviTec
 											SucheGewichtAnzahl( Gruppe, Info, ref eMatte.AnzahlMatten,
 												                              ref eMatte.GewichtsInfo, ref eMatte.StahlGuete ) ||
 											// ob die Kantung angegeben wird.
-											SucheKantung( Gruppe, Info, ref eMatte ) )
+											SucheKantung( Gruppe, Info, ref eMatte ) ))
 											continue; // Ja dann hole den nächsten
 										MatteObvozo m = new MatteObvozo();
 										StatusFlg2 = 0;
