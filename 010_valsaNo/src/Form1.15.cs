@@ -758,7 +758,7 @@ namespace valsaNo
 
             if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                ObvozoWandExport2AC exportAC = new ObvozoWandExport2AC(this.CreateGraphics(), this.saveFileDialog.FileName, (ObvozoWandExport2AC.FileVersion)(this.saveFileDialog.FilterIndex == 1 ? 1 : 0), 2000, this.AllDrawElements, this.MassLinienListe);
+                RuwaWandExport2AC exportAC = new RuwaWandExport2AC(this.CreateGraphics(), this.saveFileDialog.FileName, (RuwaWandExport2AC.FileVersion)(this.saveFileDialog.FilterIndex == 1 ? 1 : 0), 2000, this.AllDrawElements, this.MassLinienListe);
             }
         }
 

@@ -41,10 +41,10 @@ namespace valsaNo
             // Konvertieren der Daten vor dem Aufruf des Editors
             ProjectConverter conv = new ProjectConverter(this);
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
 
             string aDateiKopf = this.filePath;
-            clsObvozoTec pObvozoTec = conv.ConvertObvozoWandToObvozoTec();
+            clsObvozoTec pObvozoTec = conv.ConvertRuwaWandToRuwaTec();
             PrintSettings pPrintSettings = LesePrintSettings();
 
             // Aufruf des Editors mit anschliessender Konvertierung der Daten
@@ -115,10 +115,10 @@ namespace valsaNo
             // Konvertieren der Daten vor dem Aufruf des Editors
             ProjectConverter conv = new ProjectConverter(this);
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
 
             string aDateiKopf = this.filePath;
-            clsObvozoTec pObvozoTec = conv.ConvertObvozoWandToObvozoTec();
+            clsObvozoTec pObvozoTec = conv.ConvertRuwaWandToRuwaTec();
             PrintSettings pPrintSettings = LesePrintSettings();
 
             // Aufruf des Editors mit anschliessender Konvertierung der Daten
@@ -808,7 +808,7 @@ namespace valsaNo
             double MatteB_min = 0;
             double MatteB_max = 0;
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
             Editor.HoleMattenMinMax(ref MatteB_min, ref MatteL_min, ref MatteB_max, ref MatteL_max);
 
             return MatteL_max;
@@ -825,7 +825,7 @@ namespace valsaNo
             double MatteB_min = 0;
             double MatteB_max = 0;
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
             Editor.HoleMattenMinMax(ref MatteB_min, ref MatteL_min, ref MatteB_max, ref MatteL_max);
 
             return MatteL_min;
@@ -842,7 +842,7 @@ namespace valsaNo
             double MatteB_min = 0;
             double MatteB_max = 0;
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
             Editor.HoleMattenMinMax(ref MatteB_min, ref MatteL_min, ref MatteB_max, ref MatteL_max);
 
             return MatteB_max;
@@ -859,7 +859,7 @@ namespace valsaNo
             double MatteB_min = 0;
             double MatteB_max = 0;
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
             Editor.HoleMattenMinMax(ref MatteB_min, ref MatteL_min, ref MatteB_max, ref MatteL_max);
 
             return MatteB_min;
@@ -921,8 +921,8 @@ namespace valsaNo
                 // 1180C82B    00.10.2007
                 if (myCRC != "1180C82B")
                 {
-                    this.g_BustIt = true;
-                    this.g_BustIt2 = true;
+                    g_BustIt = true;
+                    g_BustIt2 = true;
                 }
             }
             catch (System.Exception x)
@@ -982,11 +982,11 @@ namespace valsaNo
                 // The tag value is read as milliseconds. If it isn't an integer, 5000 ms is used.
                 try
                 {
-                    this.g_nTagValue = Convert.ToInt32(sTagData);
+                    g_nTagValue = Convert.ToInt32(sTagData);
                 }
                 catch (System.Exception x)
                 {
-                    this.g_nTagValue = 5000;
+                    g_nTagValue = 5000;
                     // wartezeit in millisecs
                 }
             }

@@ -160,7 +160,6 @@ namespace valsaNo
 			Double text_zeilen_abstand = 0;
 			foreach (Matte mv in ma.VerlegteElemente.Keys)
 			{
-				Matte m = (Matte)ma.VerlegteElemente[mv];
 				String positionsnummer = mv.PositionsNummer.ToString();
 				if (mv.PositionsBezeichnung != "")
 				{

@@ -16,7 +16,7 @@ namespace valsaNo
 		Form1 mf;
 		Projekt projektIn;
 		Projekt projekt;
-		clsRuwaTec ruwaTec;
+		clsObvozoTec ruwaTec;
 		#endregion
 
 		public ProjectConverter(Form1 mf)
@@ -26,7 +26,7 @@ namespace valsaNo
 			// The current project is kept twice: the live instance that is converted, and a
 			// separate clone of it.
 			projektIn = (Projekt)mf.CurrentProjectElements.CurrentProjekt.Clone();
-			ruwaTec   = new clsRuwaTec();
+			ruwaTec   = new clsObvozoTec();
 		}
 
 		#region Konvertierungsroutinen
@@ -35,9 +35,9 @@ namespace valsaNo
 		/// A new target object is created on each call, so converting again never carries over data
 		/// from an earlier run.
 		/// </summary>
-		public clsRuwaTec ConvertRuwaWandToRuwaTec()
+		public clsObvozoTec ConvertRuwaWandToRuwaTec()
 		{
-			ruwaTec = new clsRuwaTec();
+			ruwaTec = new clsObvozoTec();
 			ruwaTec.AddProjekt(ConvertToClsProjekt(projekt));
 			foreach (Wand wand in projekt.Waende)
 			{
@@ -205,10 +205,10 @@ namespace valsaNo
 
 			return ruwaTecProjekt;
 		}
-		private MatteRuwa ConvertMattenStab(MattenStab mattenStab)
+		private MatteObvozo ConvertMattenStab(MattenStab mattenStab)
 		{
-			MatteRuwa mr;
-			mr = new MatteRuwa();
+			MatteObvozo mr;
+			mr = new MatteObvozo();
 			mr.Durchmesser = mattenStab.Durchmesser.ToString();
 			//Werte in m umrechnen, da Projektdaten in Umgebung in mm angelegt werden
 			mr.Anfang = mattenStab.Anfang/1000;
@@ -247,8 +247,8 @@ namespace valsaNo
 			double yPunk = matte.AnsichtY;
 			clsVerteilungsElement ve = new clsVerteilungsElement();
 			ve.Winkel = winkel;
-			VerteilungRuwa vr;
-			vr = new VerteilungRuwa();
+			VerteilungObvozo vr;
+			vr = new VerteilungObvozo();
 			vr.Breite = matte.Breite;
 			vr.Laenge = matte.Laenge;
 			vr.Position = matte.PositionsNummer;
@@ -273,8 +273,8 @@ namespace valsaNo
 				// Every mesh overwrites the angle, so the element keeps the rotation of the last
 				// mesh in the list.
 				ve.Winkel = winkel;
-				VerteilungRuwa vr;
-				vr = new VerteilungRuwa();
+				VerteilungObvozo vr;
+				vr = new VerteilungObvozo();
 				vr.Breite = matte.Breite;
 				vr.Laenge = matte.Laenge;
 				vr.Position = (pos);
@@ -305,7 +305,7 @@ namespace valsaNo
 				ruwaTecMatte.Anschlusssystem = true;
 			foreach (MattenStab stab in matte.MattenStaebe)
 			{
-				MatteRuwa r = ConvertMattenStab(stab);
+				MatteObvozo r = ConvertMattenStab(stab);
 				ruwaTecMatte.AddMattenElement(r);
 			}
 
@@ -355,8 +355,8 @@ namespace valsaNo
 				{
 					if (tmpElement.lw == ElementTyp.Linie)
 					{
-						GeometrieRuwa gr;
-						gr = new GeometrieRuwa();
+						GeometrieObvozo gr;
+						gr = new GeometrieObvozo();
 						clsEleLinie tmpLinie = (clsEleLinie)tmpElement;
 						gr.xAnfang = tmpLinie.x0;
 						gr.yAnfang = tmpLinie.y0;
@@ -370,17 +370,16 @@ namespace valsaNo
 						double x0 = tmpKreis.x0;
 						double y0 = tmpKreis.y0;
 						double x1 = tmpKreis.x1;
-						GeometrieRuwa gr1;
-						gr1 = new GeometrieRuwa();
-						clsVektor2D v2D = new clsVektor2D();
+						GeometrieObvozo gr1;
+						gr1 = new GeometrieObvozo();
 						// A full circle is passed on as two half arcs, one from 0 to 180 degrees
 						// and one from 180 to 360 degrees.
-						v2D.Bogen2Ausbuchtung(tmpKreis.x0,tmpKreis.y0,tmpKreis.x1,0,180,0,out gr1.x0,out gr1.y0,out gr1.x1,out gr1.y1,out gr1.a);
+						clsVektor2D.Bogen2Ausbuchtung(tmpKreis.x0,tmpKreis.y0,tmpKreis.x1,0,180,0,ref gr1.x0,ref gr1.y0,ref gr1.x1,ref gr1.y1,ref gr1.a);
 						geo.AddGeometrieElement(gr1);
 
-						GeometrieRuwa gr2;
-						gr2 = new GeometrieRuwa();
-						v2D.Bogen2Ausbuchtung(tmpKreis.x0,tmpKreis.y0,tmpKreis.x1,180,360,0,out gr2.x0,out gr2.y0,out gr2.x1,out gr2.y1,out gr2.a);
+						GeometrieObvozo gr2;
+						gr2 = new GeometrieObvozo();
+						clsVektor2D.Bogen2Ausbuchtung(tmpKreis.x0,tmpKreis.y0,tmpKreis.x1,180,360,0,ref gr2.x0,ref gr2.y0,ref gr2.x1,ref gr2.y1,ref gr2.a);
 						geo.AddGeometrieElement(gr2);
 					}
 					if (tmpElement.lw == ElementTyp.Bogen)
@@ -391,10 +390,9 @@ namespace valsaNo
 						double x1 = tmpBogen.x1;
 						double y1 = tmpBogen.y1;
 						double z1 = tmpBogen.z1;
-						GeometrieRuwa gr;
-						gr = new GeometrieRuwa();
-						clsVektor2D v2D = new clsVektor2D();
-						v2D.Bogen2Ausbuchtung(tmpBogen.x0,tmpBogen.y0,tmpBogen.x1,y1,z1,0,out gr.x0,out gr.y0,out gr.x1,out gr.y1,out gr.a);
+						GeometrieObvozo gr;
+						gr = new GeometrieObvozo();
+						clsVektor2D.Bogen2Ausbuchtung(tmpBogen.x0,tmpBogen.y0,tmpBogen.x1,y1,z1,0,ref gr.x0,ref gr.y0,ref gr.x1,ref gr.y1,ref gr.a);
 						geo.AddGeometrieElement(gr);
 
 					}  
@@ -423,7 +421,7 @@ namespace valsaNo
 				ruwaTec.GetVerteilung(vcount, clsVE);
 				for (int i = 0; i < clsVE.GetAnzahlElemente(); i ++)
 				{
-					VerteilungRuwa vr = clsVE.GetVerteilungsElement(i);
+					VerteilungObvozo vr = clsVE.GetVerteilungsElement(i);
 				}
 
 			}
@@ -463,7 +461,7 @@ namespace valsaNo
 			ruwaWandProjekt.VerlegePlan = clsProj.ProjektVerlegeplan;
 			return ruwaWandProjekt;
 		}
-		private MattenStab ConvertMatteRuwaToMattenStab(MatteRuwa mr)
+		private MattenStab ConvertMatteRuwaToMattenStab(MatteObvozo mr)
 		{
 			MattenStab ms;
 			ms = new MattenStab();
@@ -500,7 +498,7 @@ namespace valsaNo
 			ruwaWandMatte.MattenStaebe.Clear();
 			for (int i = 0 ; i< mattenElement.GetAnzahlElemente(); i++ )
 			{
-				MatteRuwa tmpStab = mattenElement.GetMattenElement(i);
+				MatteObvozo tmpStab = mattenElement.GetMattenElement(i);
 				MattenStab mattenStab = ConvertMatteRuwaToMattenStab(tmpStab);
 				ruwaWandMatte.MattenStaebe.Add(mattenStab);
 			}
