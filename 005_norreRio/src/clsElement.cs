@@ -12,7 +12,12 @@ namespace norreRio
 		Block = 6,
 		Polygon = 7,
 		Bild = 8,
-		Punkt = 9
+		Punkt = 9,
+		// Drawing steps of zenviTix.uscEleView (switch labels there); no element carries them.
+		LinieClip = 10,
+		PolylinieDrehen = 11,
+		TextDotNet = 12,
+		TextMetrik = 13
 	}
 
 	public class clsElement

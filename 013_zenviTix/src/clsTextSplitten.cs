@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using calveLio;
 using norreRio;
-using Elemente;
 using drariBex;
 
 namespace zenviTix {

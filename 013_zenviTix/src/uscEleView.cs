@@ -219,7 +219,7 @@ namespace zenviTix
             for( int Start = 0; Start < MaxEle; Start++ )
             {
                clsElement EntEle = ( clsElement )Ele.EleModell[Start];
-               if( ElementTyp.ElementBlock == EntEle.lw )
+               if( ElementTyp.Block == EntEle.lw )
                {
                   clsEleBlock BlockEle = ( clsEleBlock )EntEle;
                   if( MaxBlock <= BlockEle.PtrBlock )
@@ -254,7 +254,7 @@ namespace zenviTix
             for( int Start = 0; Start < MaxEle; Start++ )
             {
                clsElement EntEle = ( clsElement )Ele.EleModell[Start];
-               if( ElementTyp.ElementBlock == EntEle.lw )
+               if( ElementTyp.Block == EntEle.lw )
                {
                   clsEleBlock BlockEle = ( clsEleBlock )EntEle;
                   // This stores the header index +1, so a value of 0 would mean "not set". The
@@ -269,7 +269,7 @@ namespace zenviTix
                      // An insert that refers to the block being defined would recurse without end
                      // when drawn. InitElemente therefore returns without setting Start/End, which
                      // leaves the model unusable for drawing. Inserts of other blocks are allowed.
-                     if( ElementTyp.ElementeEinfuegen == EntEle.lw )
+                     if( ElementTyp.Insert == EntEle.lw )
                      {
                         if( ( ( clsEleInsert )EntEle ).BlockNmr != BlockEle.PtrBlock )
                         {
@@ -279,7 +279,7 @@ namespace zenviTix
                      }
                      // A block header nested inside another block's element range also aborts
                      // initialisation. Block definitions must be flat and contiguous.
-                     if( ElementTyp.ElementBlock == EntEle.lw )
+                     if( ElementTyp.Block == EntEle.lw )
                      {
                         return;
                      }
@@ -407,6 +407,7 @@ namespace zenviTix
          DPoint Punkt = Pixel2Meter( pPixel.X, pPixel.Y );
          Graphics g = panAnzeige.CreateGraphics();
          hdcView = g.GetHdc();
+         Win32Support.SetzeFenster( hdcView, panAnzeige );
          // ROP2 mode 7 is R2_XORPEN. Drawing the same elements twice in the same place restores
          // the screen, which is how the mouse-following elements are moved.
          Win32Support.SetROP2( hdcView, 7 ); // XOR-Pen  {NOT Screen} XOR {Pen}
@@ -1007,7 +1008,7 @@ namespace zenviTix
                      }
                   }
                   break;
-               case ElementTyp.ElementeEinfuegen:      //Layer aktiv -> Einfügeelement einblenden
+               case ElementTyp.Insert:      //Layer aktiv -> Einfügeelement einblenden
                   if( false == LayerAKTIV )
                   {
                      continue;
@@ -1045,7 +1046,7 @@ namespace zenviTix
                // Block definitions are skipped only at the top level. Inside a block (EbeneBlock >
                // 0) a nested header is passed over with continue, and its members are then walked
                // like ordinary elements.
-               case ElementTyp.ElementBlock:      //Blockdefinition überspringen
+               case ElementTyp.Block:      //Blockdefinition überspringen
                   if( EbeneBlock != 0 )
                   {
                      continue;
@@ -1731,6 +1732,7 @@ namespace zenviTix
       {
          Graphics g = panAnzeige.CreateGraphics();
          IntPtr hdc = g.GetHdc();
+         Win32Support.SetzeFenster( hdc, panAnzeige );
          Win32Support.SetROP2( hdc, 7 ); // XOR-Pen  {NOT Screen} XOR {Pen}
          IntPtr MyPen = Win32Support.CreatePen( 0, 1, Farbe );
          IntPtr oldPen = Win32Support.SelectObject( hdc, MyPen );
@@ -1749,6 +1751,7 @@ namespace zenviTix
       {
          Graphics g = panAnzeige.CreateGraphics();
          IntPtr hdc = g.GetHdc();
+         Win32Support.SetzeFenster( hdc, panAnzeige );
          Win32Support.SetROP2( hdc, 7 ); // XOR-Pen  {NOT Screen} XOR {Pen}
          IntPtr MyPen = Win32Support.CreatePen( 0, 1, Farbe );
          IntPtr oldPen = Win32Support.SelectObject( hdc, MyPen );
@@ -2482,7 +2485,7 @@ namespace zenviTix
                      }
                   }
                   break;
-               case ElementTyp.ElementeEinfuegen:
+               case ElementTyp.Insert:
                   if( LayerAKTIV )               //Layer aktiv -> Einfügeelement durchsuchen
                   {
                      EleIndex = ( ( clsEleInsert )EleEnt ).BlockNmr;
@@ -2508,7 +2511,7 @@ namespace zenviTix
                      }
                   }
                   break;
-               case ElementTyp.ElementBlock:
+               case ElementTyp.Block:
                   if( 0 == EbeneBlock )
                   {
                      EleIndex = Ele.Ptr2EleBlock[( ( clsEleBlock )EleEnt ).PtrBlock - 1];
