@@ -216,6 +216,23 @@ namespace FLPROPLIST_Ellelor {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(46)]
         public virtual extern int MyExecute([MarshalAs(UnmanagedType.Struct)] object Val1, [In()] [Out()] [MarshalAs(UnmanagedType.Struct)] ref object Val2, [In()] [Out()] [MarshalAs(UnmanagedType.Struct)] ref object Val3, [In()] [Out()] [MarshalAs(UnmanagedType.Struct)] ref object Val4);
+        
+        /// <summary>
+        /// The events of _DFLPropListEvents_Event; the runtime connects them through
+        /// _DFLPropListEvents_EventProvider.
+        /// </summary>
+        public virtual extern event _DFLPropListEvents_PropertyChangedEventHandler PropertyChanged;
+        public virtual extern event _DFLPropListEvents_ButtonClickedEventHandler ButtonClicked;
+        public virtual extern event _DFLPropListEvents_OnReturnKeyEndEventHandler OnReturnKeyEnd;
+        public virtual extern event _DFLPropListEvents_OnUpdateDescriptionEventHandler OnUpdateDescription;
+        public virtual extern event _DFLPropListEvents_OnPropertyChangedExEventHandler OnPropertyChangedEx;
+        public virtual extern event _DFLPropListEvents_OnActivatePropertyEventHandler OnActivateProperty;
+        public virtual extern event _DFLPropListEvents_OnNotifyMovementEventHandler OnNotifyMovement;
+        public virtual extern event _DFLPropListEvents_OnMoveToEventHandler OnMoveTo;
+        public virtual extern event _DFLPropListEvents_OnExecuteEventHandler OnExecute;
+        public virtual extern event _DFLPropListEvents_ButtonClickedExEventHandler ButtonClickedEx;
+        public virtual extern event _DFLPropListEvents_SpinButtonClickedEventHandler SpinButtonClicked;
+        public virtual extern event _DFLPropListEvents_CategoryButtonClickedEventHandler CategoryButtonClicked;
     }
     
     /// <summary>

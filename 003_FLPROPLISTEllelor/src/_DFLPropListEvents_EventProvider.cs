@@ -24,7 +24,7 @@ namespace FLPROPLIST_Ellelor {
         /// does not run a second time when the object is collected.
         /// </summary>
         public void Dispose() {
-            Finalize();
+            Disconnect();
             System.GC.SuppressFinalize(this);
         }
 
