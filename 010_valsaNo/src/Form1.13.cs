@@ -249,7 +249,8 @@ namespace valsaNo
             List<Matte> mattenListe = new List<Matte>();
             try
             {
-                xmlMattenDoc.Load(xmlFile);
+                // A bare file name is read from the program folder, where the lists ship.
+                xmlMattenDoc.Load(System.IO.Path.Combine(Application.StartupPath, xmlFile));
                 XmlElement root = xmlMattenDoc.DocumentElement;
                 foreach (XmlNode xmlMatte in root.ChildNodes)
                 {
@@ -347,7 +348,8 @@ namespace valsaNo
             List<BewehrungsAnschlussElement> bewehrungsElementListe = new List<BewehrungsAnschlussElement>();
             try
             {
-                xmlMattenDoc.Load(xmlFile);
+                // A bare file name is read from the program folder, where the lists ship.
+                xmlMattenDoc.Load(System.IO.Path.Combine(Application.StartupPath, xmlFile));
                 XmlElement root = xmlMattenDoc.DocumentElement;
 
                 // These values are declared outside the loops. An item that lacks a property keeps

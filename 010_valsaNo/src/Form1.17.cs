@@ -650,7 +650,7 @@ namespace valsaNo
 
             CopyObject(zuVerlegendeMatten);
             //...dlg für Verlegung des Mattenbereichs mit Breitenvorgabe
-            Dialoge.VerlegeDlg verlegeBreiteDlg = new Dialoge.VerlegeDlg(this);
+            raltaVia.Dialoge.VerlegeDlg verlegeBreiteDlg = new raltaVia.Dialoge.VerlegeDlg(this);
 
             // The range length and the widths of the first and last pending mats go to the dialog;
             // XVon 1.00 and XBis 7.00 give 6.00. The pending list must hold at least one mat,

@@ -23,6 +23,7 @@ using zenlalixMultiSelectTreeView;
 using LicProtectorEasyGo;
 using valsaNo.Properties;
 using raltaVia.Utilities;
+using raltaVia.Dialoge;
 
 namespace valsaNo
 {
@@ -143,7 +144,7 @@ namespace valsaNo
             DoDialogBreiteResult(vDlg);
         }
 
-        private void DoDialogBreiteResult(valsaNo.Dialoge.VerlegeDlg vDlg)
+        private void DoDialogBreiteResult(raltaVia.Dialoge.VerlegeDlg vDlg)
         {
             // Convert throws a FormatException when a text box doesn't hold a number in the
             // current culture.

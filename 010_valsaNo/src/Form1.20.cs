@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using alraNor;
 using calveLio;
@@ -371,6 +372,43 @@ namespace valsaNo
         {
             positionsVerwaltung.verteilungChangedEventHandler(this, e);
         }
+
+        #endregion
+
+        #region NATIVE FUNCTIONS
+
+        /// <summary>
+        /// cinst.dll lädt hier nicht; der Aufruf geht an ihren Ersatz in stubs/cinst.
+        /// </summary>
+        public static int SetProcessID(int callerID) => cinst.Cinst.SetProcessID(callerID);
+
+        /// <summary>
+        /// Schreibt den Anwendungsdaten-Ordner des Benutzers in path (Ersatz in stubs/cinst).
+        /// </summary>
+        private static int UserPath(StringBuilder path) => cinst.Cinst.UserPath(path);
+
+        /// <summary>
+        /// Returns the user data folder as written by UserPath; its return value is discarded.
+        /// </summary>
+        public static string getUserPath()
+        {
+            StringBuilder path = new StringBuilder(256);
+            UserPath(path);
+            return path.ToString();
+        }
+
+        /// <summary>
+        /// Integer square root by truncation toward zero.
+        /// </summary>
+        private long getV3(long s)
+        {
+            return (long)Math.Sqrt((double)s);
+        }
+
+        /// <summary>
+        /// Textlänge in Zeichnungseinheiten (Funktion der Druck-DLL, geschrieben in zenviTix.Win32Support).
+        /// </summary>
+        public static double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, string NameFont, int weight, int chs) => zenviTix.Win32Support.RechneFontLaenge(TextInfo, Anzahl, Hoehe, BreFaktor, NameFont, weight, chs);
 
         #endregion
 	}

@@ -67,23 +67,23 @@ namespace valsaNo.GridController
         private void InitGrid()
         {
             grid.AddProperty(idLage, catAbgehendeWand, "Lage", aw.Lage,
-                                "", 3, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 3, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
             grid.SetUnit(idLage, "m");
 
             grid.AddProperty(idDicke, catAbgehendeWand, "Dicke", aw.Dicke,
-                                "", 3, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 3, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
             grid.SetUnit(idDicke, "m");
 
             grid.AddProperty(idHoehe, catAbgehendeWand, "Höhe", aw.Hoehe,
-                                "", 3, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 3, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
             grid.SetUnit(idHoehe, "m");
 
             grid.AddPropertyCombobox(idSeite, catAbgehendeWand, "Wandseite", seiten,
                                 "", 0,
-                                eButtonType.btTypeDisabled, true);
+                                eButtonType.ButtonNone, true);
 
             grid.AddPropertyCheckbox(idFuge,
                                     catAbgehendeWand,
@@ -91,7 +91,7 @@ namespace valsaNo.GridController
                                     aw.HasArbeitsFuge,
                                     "",
                                     false,
-                                    eButtonType.btTypeDisabled ,
+                                    eButtonType.ButtonNone ,
                                     true);
         }
 

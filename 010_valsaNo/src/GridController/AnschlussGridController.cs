@@ -69,17 +69,17 @@ namespace valsaNo.GridController
             // starts with one empty entry.
             grid.AddPropertyCombobox(idBereich, catWandAnschluss, "Anschlussbereich", GetAnschlussBereichsNamen(),
                                 "", 0, 
-                                eButtonType.btTypeEllipsesWaitWhenButton, true);
+                                eButtonType.ButtonElipsis, true);
 
             grid.AddProperty(idTyp, catWandAnschluss, "Anschlussauswahl", wandAnschlussTyp, "",
-                               2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeEllipsesWaitWhenButton, true);
+                               2, PropAlignment.AlignRight,
+                               eButtonType.ButtonElipsis, true);
 
             // The ceiling row uses the category name as its label and starts with the same type
             // value as the wall row.
             grid.AddProperty(idDecke, catDeckenAnschluss, catDeckenAnschluss, wandAnschlussTyp, "",
-                    2, PropAlignment.propAlignRight,
-                    eButtonType.btTypeEllipsesWaitWhenButton, true);
+                    2, PropAlignment.AlignRight,
+                    eButtonType.ButtonElipsis, true);
         }
 
         /// <summary>

@@ -249,49 +249,49 @@ namespace valsaNo.GridController
         private void InitGrid()
         {
             grid.AddPropertyCombobox(idTyp, catMatte , "Mattenart", mArt,
-                                "", 0, eButtonType.btTypeDisabled, true);
+                                "", 0, eButtonType.ButtonNone, true);
 
             grid.AddPropertyCombobox(idBez, catMatte,"Bezeichnung", mBez,
-                                "", 0, eButtonType.btTypeDisabled, true);
+                                "", 0, eButtonType.ButtonNone, true);
 
             grid.AddProperty(idXPosVon, catMatte,"Von", mXVon,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idXPosVon, "m");
 
             grid.AddProperty(idXPosBis, catMatte, "Bis", mXBis,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idXPosBis, "m");
 
             grid.AddProperty(idYPos, catMatte, "Y", mY,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idYPos, "m");
 
             grid.AddProperty(idZPos, catMatte, "Z", mZ,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idZPos, "m");
 			
             grid.AddProperty(idLaenge, catMatte, "Länge", mLaenge, "",
-                               2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeDisabled, true);
+                               2, PropAlignment.AlignRight,
+                               eButtonType.ButtonNone, true);
             grid.SetUnit(idLaenge, "m");			
            
             grid.AddProperty(idBreite, catMatte,"Breite", mBreite,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeDisabled, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonNone, true);
             grid.SetUnit(idBreite, "m");
 
             grid.AddProperty(idQuerUeb, catMatte,"Querübergreifung", mQuerUeb,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeEllipsesWaitWhenButton, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonElipsis, true);
             grid.SetUnit(idQuerUeb, "m");			
 
             grid.AddPropertyCombobox(idBewLage, catMatte,"Bewehrungslage", mBewLage,
                                 "", 0,
-                               eButtonType.btTypeDisabled, true);
+                               eButtonType.ButtonNone, true);
 
             grid.AddProperty(idVerlegefaktor,
                                     catMatte ,
@@ -299,8 +299,8 @@ namespace valsaNo.GridController
                                     vFaktor,
                                     "",
                                     0,
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypeDisabled ,
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonNone ,
                                     true);
            
             grid.AddPropertyCheckbox(idGrundBewehrung,
@@ -309,7 +309,7 @@ namespace valsaNo.GridController
                                     grundBewehrung,
                                     "",
                                     false,
-                                    eButtonType.btTypeDisabled ,
+                                    eButtonType.ButtonNone ,
                                     true);
 
             grid.AddPropertyCombobox(idStahlGuete,
@@ -318,7 +318,7 @@ namespace valsaNo.GridController
                                      stahlGueteList,
                                      "",
                                      0,
-                                     eButtonType.btTypeDisabled ,
+                                     eButtonType.ButtonNone ,
                                     false);
 
             grid.AddPropertyCombobox(idDurchmesserLaengs,
@@ -327,13 +327,13 @@ namespace valsaNo.GridController
                                      durchmesserList,
                                      "",
                                      0,
-                                     eButtonType.btTypeDisabled ,
+                                     eButtonType.ButtonNone ,
                                     false);
 
             grid.AddProperty(idAbstandLaengs, catMatte ,
                                     "LD-Teilung", abstandLaengs, "",
-                                    2, PropAlignment.propAlignRight,
-                                    eButtonType.btTypeDisabled, false);
+                                    2, PropAlignment.AlignRight,
+                                    eButtonType.ButtonNone, false);
             grid.SetUnit(idAbstandLaengs, "mm");
 
             grid.AddPropertyCombobox(idDurchmesserQuer,
@@ -342,13 +342,13 @@ namespace valsaNo.GridController
                                      durchmesserList,
                                      "",
                                      0,
-                                     eButtonType.btTypeDisabled ,
+                                     eButtonType.ButtonNone ,
                                     false);
 
             grid.AddProperty(idAbstandQuer, catMatte ,
                                     "QD-Teilung", abstandQuer, "",
-                                    2, PropAlignment.propAlignRight,
-                                    eButtonType.btTypeDisabled, false);
+                                    2, PropAlignment.AlignRight,
+                                    eButtonType.ButtonNone, false);
 
             grid.SetUnit(idAbstandQuer, "mm");
             // These rows are action entries. Their value 0 is not a measure.
@@ -358,8 +358,8 @@ namespace valsaNo.GridController
                                     0,
                                     "",
                                     0,
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypePlus ,
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonElipsis ,
                                     true);
            
             grid.AddProperty(idBiegung,
@@ -368,8 +368,8 @@ namespace valsaNo.GridController
                                     mBiegung,
                                     "",
                                     2, 
-                                    PropAlignment.propAlignRight ,
-                                    eButtonType.btTypePlus ,
+                                    PropAlignment.AlignRight ,
+                                    eButtonType.ButtonElipsis ,
                                     true);
            
             grid.AddProperty(idUebernehmenBtn,
@@ -378,8 +378,8 @@ namespace valsaNo.GridController
                                     0,
                                     "",
                                     0,
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypePlus ,
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonElipsis ,
                                     true);
         }
 

@@ -57,7 +57,7 @@ namespace valsaNo.GridController
         {
             grid.AddPropertyCombobox(idBez, catTitle, "Bezeichnung", mBez,
                                 "", 0,
-                                eButtonType.btTypeDisabled, true);
+                                eButtonType.ButtonNone, true);
         }
 
         /// <summary>

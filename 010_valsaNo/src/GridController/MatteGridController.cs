@@ -198,43 +198,43 @@ namespace valsaNo.GridController
         private void InitGrid()
         {
             grid.AddPropertyCombobox(idTyp, catMatte , "Mattenart", mArt,
-                                "", 0, eButtonType.btTypeDisabled, true);
+                                "", 0, eButtonType.ButtonNone, true);
 
             // Here the designation is a text field, and the offered designations are in the
             // separate Mattenauswahl combobox.
             grid.AddProperty(idBez, catMatte,"Bezeichnung", mBez,
-                                "", 0, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 0, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
 
             grid.AddPropertyCombobox(idAuswahl, catMatte,"Mattenauswahl", mAuswahl,
-                                "", 0, eButtonType.btTypeDisabled, true);
+                                "", 0, eButtonType.ButtonNone, true);
 
             grid.AddProperty(idLaenge, catMatte, "Länge", mLaenge, "",
-                               2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeDisabled, true);
+                               2, PropAlignment.AlignRight,
+                               eButtonType.ButtonNone, true);
             grid.SetUnit(idLaenge, "m");
 
             grid.AddProperty(idBreite, catMatte,"Breite", mBreite,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeDisabled, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonNone, true);
             grid.SetUnit(idBreite, "m");
 
             grid.AddPropertyCombobox(idBewLage, catMatte,"Bewehrungslage", mBewLage,
                                 "", 0,
-                               eButtonType.btTypeDisabled, true);
+                               eButtonType.ButtonNone, true);
 
             grid.AddProperty(idBiegung, catMatte,
                                 "Biegungen ...",
                                 mBiegung,
                                 "",
                                 2, 
-                                PropAlignment.propAlignRight ,
-                                eButtonType.btTypePlus ,
+                                PropAlignment.AlignRight ,
+                                eButtonType.ButtonElipsis ,
                                 true);
 
             // UpdateGrid enables this checkbox only when the mat has bars.
             grid.AddPropertyCheckbox(idShowDetails , catMatte , "Detailansicht", mDetails, "",
-                                    false , eButtonType.btTypeDisabled , false);
+                                    false , eButtonType.ButtonNone , false);
 
             grid.AddProperty(idPosBez,
                                     catMatte,
@@ -242,8 +242,8 @@ namespace valsaNo.GridController
                                     mPosBez,
                                     "",
                                     0,
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypeDisabled,
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonNone,
                                     true);
             grid.AddProperty(idVerlegefaktor,
                                     catMatte ,
@@ -251,24 +251,24 @@ namespace valsaNo.GridController
                                     vFaktor,
                                     "",
                                     2,
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypeDisabled ,
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonNone ,
                                     true);
 
 
             grid.AddProperty(idXPos, catPos, "X", mX,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idXPos, "m");
 
             grid.AddProperty(idYPos, catPos, "Y", mY,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idYPos, "m");
 
             grid.AddProperty(idZPos, catPos, "Z", mZ,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idZPos, "m");
         }
 

@@ -43,8 +43,8 @@ namespace valsaNo.GridController
         public void InitGrid()
         {
             grid.AddProperty(idStartPosition, catPositionierung, "Startposition", posVerw.StartPosition,
-                                "", 0, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 0, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
 
             grid.AddPropertyCheckbox(idLueckenFuellen,
                                     catPositionierung,
@@ -52,7 +52,7 @@ namespace valsaNo.GridController
                                     posVerw.LueckenFuellen,
                                     "",
                                     false,
-                                    eButtonType.btTypeDisabled,
+                                    eButtonType.ButtonNone,
                                     true);
 
             grid.AddProperty(idNeuBtn, catPositionierung, 
@@ -60,8 +60,8 @@ namespace valsaNo.GridController
                                     0,
                                     "",
                                     0, 
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypePlus, 
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonElipsis, 
                                     true);
         }
 

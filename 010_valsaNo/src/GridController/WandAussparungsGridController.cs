@@ -1,4 +1,5 @@
 using AxFLPROPLIST_Ellelor;
+using FLPROPLIST_Ellelor;
 using alraNor;
 
 namespace valsaNo.GridController
@@ -44,15 +45,15 @@ namespace valsaNo.GridController
         private void InitGrid()
         {
             grid.AddPropertyCombobox(idTyp, catWandAussparung, "Typ", typen, "");
-            grid.AddProperty(idBreite, catWandAussparung, "Breite", wa.Breite, "Breite der Aussparung", 3, PropAlignment.paLeft);
+            grid.AddProperty(idBreite, catWandAussparung, "Breite", wa.Breite, "Breite der Aussparung", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idBreite, "m");
-            grid.AddProperty(idHoehe, catWandAussparung, "Hoehe", wa.Hoehe, "Höhe der Aussparung", 3, PropAlignment.paLeft);
+            grid.AddProperty(idHoehe, catWandAussparung, "Hoehe", wa.Hoehe, "Höhe der Aussparung", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idHoehe, "m");
             grid.AddProperty(idX, catWandAussparung, "X", wa.X, "Abstand in x-Richtung vom linken Rand der Wand bis zum linken Rand der Aussparung",
-                             3, PropAlignment.paLeft);
+                             3, PropAlignment.AlignLeft);
             grid.SetUnit(idX, "m");
             grid.AddProperty(idY, catWandAussparung, "Y", wa.Y, "Abstand in y-Richtung vom untern Rand der Wand bis zum unteren Rand der Aussparung",
-                              3, PropAlignment.paLeft);
+                              3, PropAlignment.AlignLeft);
             grid.SetUnit(idY, "m");
         }
 

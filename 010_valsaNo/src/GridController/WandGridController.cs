@@ -1,5 +1,6 @@
 using System;
 using AxFLPROPLIST_Ellelor;
+using FLPROPLIST_Ellelor;
 using alraNor;
 
 namespace valsaNo.GridController
@@ -59,23 +60,23 @@ namespace valsaNo.GridController
         {            
             grid.AddProperty(idBezeichnung, catWand, "Bezeichnung", wand.Bezeichnung, "");            
             // Shown with 1 decimal place, while the lengths use 3 places in metres.
-            grid.AddProperty(idBauteilFaktor, catWand, "Herstellungsanzahl", wand.BauteilFaktor, "", 1, PropAlignment.paLeft);
-            grid.AddProperty(idNomCAussen, catWand, "Betonüberdeckung außen", wand.BetonUeberdeckungAussen, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idBauteilFaktor, catWand, "Herstellungsanzahl", wand.BauteilFaktor, "", 1, PropAlignment.AlignLeft);
+            grid.AddProperty(idNomCAussen, catWand, "Betonüberdeckung außen", wand.BetonUeberdeckungAussen, "", 3, PropAlignment.AlignLeft);
             // 9 and 10 are the values of idNomCAussen and idNomCInnen; the units must stay on
             // those rows if the ids change.
             grid.SetUnit(9, "m");
-            grid.AddProperty(idNomCInnen, catWand, "Betonüberdeckung innen", wand.BetonUeberdeckungInnen, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idNomCInnen, catWand, "Betonüberdeckung innen", wand.BetonUeberdeckungInnen, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(10, "m");
-            grid.AddProperty(idLaenge, catWand, "Länge", wand.Laenge, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idLaenge, catWand, "Länge", wand.Laenge, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idLaenge, "m");
-            grid.AddProperty(idHoehe, catWand, "Höhe", wand.Hoehe, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idHoehe, catWand, "Höhe", wand.Hoehe, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idHoehe, "m");
-            grid.AddProperty(idDicke, catWand, "Dicke",wand.Dicke, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idDicke, catWand, "Dicke",wand.Dicke, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idDicke, "m");            
-            grid.AddProperty(idDeckeOben, catWand, "Deckenstärke oben", wand.DeckenDickeOben, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idDeckeOben, catWand, "Deckenstärke oben", wand.DeckenDickeOben, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idDeckeOben, "m");            
             grid.AddPropertyCombobox(idDeckenLagerung, catWand, "Deckenlagerung", lagerung, "");
-            grid.AddProperty(idDeckeUnten, catWand, "Deckenstärke unten", wand.DeckenDickeUnten, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idDeckeUnten, catWand, "Deckenstärke unten", wand.DeckenDickeUnten, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idDeckeUnten, "m");
             grid.AddPropertyCheckbox(idShowBack, catWand, "Hinteransicht anzeigen", wand.ZeigeHinteransicht, "");
         }

@@ -1,5 +1,6 @@
 using System;
 using AxFLPROPLIST_Ellelor;
+using FLPROPLIST_Ellelor;
 using alraNor;
 
 namespace valsaNo.GridController
@@ -44,17 +45,17 @@ namespace valsaNo.GridController
 
         private void InitGrid()
         {           
-            grid.AddProperty(idBreite, catWandSchlitz, "Breite", ws.Breite, "Breite der Aussparung", 3, PropAlignment.paLeft);
+            grid.AddProperty(idBreite, catWandSchlitz, "Breite", ws.Breite, "Breite der Aussparung", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idBreite, "m");
-            grid.AddProperty(idHoehe, catWandSchlitz, "Hoehe", ws.Hoehe, "Höhe der Aussparung", 3, PropAlignment.paLeft);
+            grid.AddProperty(idHoehe, catWandSchlitz, "Hoehe", ws.Hoehe, "Höhe der Aussparung", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idHoehe, "m");
-            grid.AddProperty(idTiefe, catWandSchlitz, "Tiefe", ws.Tiefe, "Höhe der Aussparung", 3, PropAlignment.paLeft);
+            grid.AddProperty(idTiefe, catWandSchlitz, "Tiefe", ws.Tiefe, "Höhe der Aussparung", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idTiefe, "m");
             grid.AddProperty(idX, catWandSchlitz, "X", ws.X, "Abstand in x-Richtung vom linken Rand der Wand bis zum linken Rand der Aussparung",
-                             3, PropAlignment.paLeft);
+                             3, PropAlignment.AlignLeft);
             grid.SetUnit(idX, "m");
             grid.AddProperty(idY, catWandSchlitz, "Y", ws.Y, "Abstand in y-Richtung vom untern Rand der Wand bis zum unteren Rand der Aussparung",
-                              3, PropAlignment.paLeft);
+                              3, PropAlignment.AlignLeft);
             grid.SetUnit(idY, "m");
             grid.AddPropertyCombobox(idSeite, catWandSchlitz, "Wandseite", seiten, "");
            

@@ -1,4 +1,5 @@
 using AxFLPROPLIST_Ellelor;
+using FLPROPLIST_Ellelor;
 using alraNor;
 
 namespace valsaNo.GridController
@@ -40,8 +41,8 @@ namespace valsaNo.GridController
 
         private void InitGrid()
         {
-            grid.AddProperty(idBezeichnung, catWandSchnitt, "Bezeichnung", ws.Bezeichnung, "", 3, PropAlignment.paLeft);
-            grid.AddProperty(idLage, catWandSchnitt, "Lage", ws.Lage, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idBezeichnung, catWandSchnitt, "Bezeichnung", ws.Bezeichnung, "", 3, PropAlignment.AlignLeft);
+            grid.AddProperty(idLage, catWandSchnitt, "Lage", ws.Lage, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idLage, "m");
             grid.AddPropertyCombobox(idRichtung, catWandSchnitt, "Richtung", richtungen, "");
             
