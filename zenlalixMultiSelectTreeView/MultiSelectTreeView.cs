@@ -84,10 +84,13 @@ namespace zenlalixMultiSelectTreeView
 			base.OnNodeMouseClick(e);
 		}
 
+		/// <summary>
+		/// Nur der Hintergrund wird gefärbt: den aktuellen Knoten zeichnet das TreeView selbst,
+		/// und Mono übergeht bei ihm ohne Fokus den Hintergrund, nicht aber die Schriftfarbe.
+		/// </summary>
 		private static void ZeigeAuswahl(TreeNode tn, bool ausgewaehlt)
 		{
-			tn.BackColor = ausgewaehlt ? SystemColors.Highlight : Color.Empty;
-			tn.ForeColor = ausgewaehlt ? SystemColors.HighlightText : Color.Empty;
+			tn.BackColor = ausgewaehlt ? SystemColors.ControlLight : Color.Empty;
 		}
 	}
 }

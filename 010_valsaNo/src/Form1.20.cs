@@ -233,6 +233,21 @@ namespace valsaNo
             }
         }
 
+        /// <summary>
+        /// Mono zeigt ein maximiertes Fenster mit schon erzeugtem Handle; schließt Form1_Load es
+        /// dabei (Lizenzprüfung), ist es danach entsorgt. Das Fenster ist dann zu, wie unter .NET.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            try
+            {
+                base.SetVisibleCore(value);
+            }
+            catch (ObjectDisposedException) when (IsDisposed)
+            {
+            }
+        }
+
         #endregion
 
         #region Tabellen der Ansicht
