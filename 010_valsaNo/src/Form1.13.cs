@@ -250,7 +250,7 @@ namespace valsaNo
             try
             {
                 // A bare file name is read from the program folder, where the lists ship.
-                xmlMattenDoc.Load(System.IO.Path.Combine(Application.StartupPath, xmlFile));
+                xmlMattenDoc.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, xmlFile));
                 XmlElement root = xmlMattenDoc.DocumentElement;
                 foreach (XmlNode xmlMatte in root.ChildNodes)
                 {
@@ -349,7 +349,7 @@ namespace valsaNo
             try
             {
                 // A bare file name is read from the program folder, where the lists ship.
-                xmlMattenDoc.Load(System.IO.Path.Combine(Application.StartupPath, xmlFile));
+                xmlMattenDoc.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, xmlFile));
                 XmlElement root = xmlMattenDoc.DocumentElement;
 
                 // These values are declared outside the loops. An item that lacks a property keeps
