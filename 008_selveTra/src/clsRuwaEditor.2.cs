@@ -45,13 +45,13 @@ namespace selveTra
 			}
 		}
 		
-		public void ZeigePositionen(clsRuwaTec rt, ref string Dateiname, string FemLage,
+		public void ZeigePositionen(clsObvozoTec rt, ref string Dateiname, string FemLage,
 			PrintSettings ps)
 		{
 			ActivatePrintSettings(ps);
 			SetEnabledPositionen(true);
 			InitProjekt(rt);
-			InitRuwaEditor();
+			InitObvozoEditor();
 			InitPosUndo(rt, FemLage);
 			BerechnungFEM.InitParameterFEM(Rundstahl);
 			NameTwrDatei = Dateiname;
@@ -66,13 +66,13 @@ namespace selveTra
 			SchreibeKonfiguration(DateiNameKonfiguration);
 		}
 
-		public clsRuwaTec Zeige(clsRuwaTec rt, ref string Dateiname, string FemLage,
+		public clsObvozoTec Zeige(clsObvozoTec rt, ref string Dateiname, string FemLage,
 			PrintSettings ps)
 		{
 			ActivatePrintSettings(ps);
 			SetEnabledPositionen(false);
 			InitProjekt(rt);
-			InitRuwaEditor();
+			InitObvozoEditor();
 			InitPosUndo(rt, FemLage);
 			BerechnungFEM.InitParameterFEM(Rundstahl);
 			NameTwrDatei = Dateiname;
@@ -84,7 +84,7 @@ namespace selveTra
 
 			// A fresh result is built, with mats taken from the undo slots and all other element
 			// lists copied from RuwaDaten.
-			clsRuwaTec RuwaTec = new clsRuwaTec();
+			clsObvozoTec RuwaTec = new clsObvozoTec();
 			int i, n = PosUndo.Length;
 			for (i = 0; i < n; i++)
 			{
@@ -159,7 +159,7 @@ namespace selveTra
 		{
 			ActivatePrintSettings(ps);
 			SetEnabledPositionen(false);
-			InitRuwaEditor();
+			InitObvozoEditor();
 
 			// The mat edited alone is always slot IndexMattenUndo, and its position and name come
 			// from the caller.
@@ -230,7 +230,7 @@ namespace selveTra
 			ps.StatusAusgeben = ((MitTabelle & 512) == 0) ? false : true;
 		}
 
-		private void FuellePosUndoIndex(clsMattenElement me, clsEingabeRuwa er, ref Stabstahl[] stb)
+		private void FuellePosUndoIndex(clsMattenElement me, clsEingabeObvozo er, ref Stabstahl[] stb)
 		{
 			int k, n;
 
@@ -238,7 +238,7 @@ namespace selveTra
 			stb = new Stabstahl[n];
 			for (k = 0; k < n; k++)
 			{
-				MatteRuwa ruwa = me.GetMattenElement(k);
+				MatteObvozo ruwa = me.GetMattenElement(k);
 
 				stb[k].RundstahlName = ruwa.d;
 				stb[k].Bits = ruwa.Bits;
@@ -277,7 +277,7 @@ namespace selveTra
 		/// string, so both sides must keep the same field sequence. Flags are written as "1" or
 		/// "0", and there is no trailing comma.
 		/// </summary>
-		private string Eingabe2MaschinenDaten(clsEingabeRuwa er)
+		private string Eingabe2MaschinenDaten(clsEingabeObvozo er)
 		{
 			string szInfo;
 			
@@ -311,12 +311,12 @@ namespace selveTra
 			return szInfo;
 		}
 
-		private void MaschinenDaten2Eingabe(string Info, clsEingabeRuwa er)
+		private void MaschinenDaten2Eingabe(string Info, clsEingabeObvozo er)
 		{
 			string[] szInfo = Info.Split(new char[] {','});
 		}
 
-		private void InitPosUndo(clsRuwaTec rt, string FemLage)
+		private void InitPosUndo(clsObvozoTec rt, string FemLage)
 		{
 			int i, j, n = 0;
 			int k, aL;
@@ -349,7 +349,7 @@ namespace selveTra
 					
 					for (o = 0; o < m; o++)
 					{
-						VerteilungRuwa vr = ve.GetVerteilungsElement(o);
+						VerteilungObvozo vr = ve.GetVerteilungsElement(o);
 
 						if (vr.Markiert == true)
 						{
@@ -371,7 +371,7 @@ namespace selveTra
 
 										PosUndo[aL] = new clsPosUndo();
 
-										clsEingabeRuwa er = new clsEingabeRuwa();
+										clsEingabeObvozo er = new clsEingabeObvozo();
 
 										MaschinenDaten2Eingabe(Info, er);
 										Stabstahl[] stb = new Stabstahl[0];
@@ -418,7 +418,7 @@ namespace selveTra
 				{
 
 					clsMattenElement me = new clsMattenElement();
-					clsEingabeRuwa er = new clsEingabeRuwa();
+					clsEingabeObvozo er = new clsEingabeObvozo();
 
 					MaschinenDaten2Eingabe(Info, er);
 					Stabstahl[] stb = new Stabstahl[0];
@@ -470,7 +470,7 @@ namespace selveTra
 						anz = ve.GetAnzahlElemente();
 						for (j = 0; j < anz; j++)
 						{
-							VerteilungRuwa vr = ve.GetVerteilungsElement(j);
+							VerteilungObvozo vr = ve.GetVerteilungsElement(j);
 
 							if (me.Position == vr.Position)
 							{
@@ -490,7 +490,7 @@ namespace selveTra
 						anz = ve.GetAnzahlElemente();
 						for (j = 0; j < anz; j++)
 						{
-							VerteilungRuwa vr = ve.GetVerteilungsElement(j);
+							VerteilungObvozo vr = ve.GetVerteilungsElement(j);
 
 							if (me.Position == vr.Position)
 							{
@@ -510,7 +510,7 @@ namespace selveTra
 						anz = ve.GetAnzahlElemente();
 						for (j = 0; j < anz; j++)
 						{
-							VerteilungRuwa vr = ve.GetVerteilungsElement(j);
+							VerteilungObvozo vr = ve.GetVerteilungsElement(j);
 
 							if (me.Position == vr.Position)
 							{
@@ -530,7 +530,7 @@ namespace selveTra
 						anz = ve.GetAnzahlElemente();
 						for (j = 0; j < anz; j++)
 						{
-							VerteilungRuwa vr = ve.GetVerteilungsElement(j);
+							VerteilungObvozo vr = ve.GetVerteilungsElement(j);
 
 							if (me.Position == vr.Position)
 							{
@@ -581,7 +581,7 @@ namespace selveTra
 					anz = ve.GetAnzahlElemente();
 					for (j = 0; j < anz; j++)
 					{
-						VerteilungRuwa vr = ve.GetVerteilungsElement(j);
+						VerteilungObvozo vr = ve.GetVerteilungsElement(j);
 
 						for (p = 0; p < k; p++)
 						{
@@ -600,7 +600,7 @@ namespace selveTra
 				PosUndo = new clsPosUndo[1];
 
 				PosUndo[IndexMattenUndo] = new clsPosUndo();
-				EingRuwa = new clsEingabeRuwa();
+				EingRuwa = new clsEingabeObvozo();
 
 				MaschinenDaten2Eingabe(Info, EingRuwa);
 				Staebe = new Stabstahl[0];
@@ -620,11 +620,11 @@ namespace selveTra
 
 		private void FuellePosUndo(string Datei, string FemLage)
 		{
-			RuwaDatenAlt = new clsRuwaTec();
+			RuwaDatenAlt = new clsObvozoTec();
 			
 			// The project is applied only when reading reports error code 0. Otherwise the current
 			// data stays as it is.
-			if (RuwaDatenAlt.LeseRuwaTec(Datei).ErrorLesen == 0)
+			if (RuwaDatenAlt.LeseObvozoTec(Datei).ErrorLesen == 0)
 			{
 				InitProjekt(RuwaDatenAlt);
 				InitPosUndo(RuwaDatenAlt, FemLage);
@@ -696,11 +696,11 @@ namespace selveTra
 				if (dlgSpeichern.FilterIndex == 1)
 				{
 					clsMattenElement Matte = InitMattenElement(IndexMattenUndo);
-					clsRuwaTec RuwaTec = new clsRuwaTec();
+					clsObvozoTec RuwaTec = new clsObvozoTec();
 					RuwaTec.AddProjekt(HoleProjekt());
 					RuwaTec.AddMatte(Matte);
 					NameTwrDatei = dlgSpeichern.FileName;
-					RuwaTec.SpeichernRuwaTec(NameTwrDatei);
+					RuwaTec.SpeichernObvozoTec(NameTwrDatei);
 					if (DruckenAktiv == true)
 					{
 						ZeichneDruckAusgabe();
@@ -708,7 +708,7 @@ namespace selveTra
 				}
 				else if (dlgSpeichern.FilterIndex == 2)
 				{
-					clsRuwaTec RuwaTec = new clsRuwaTec();
+					clsObvozoTec RuwaTec = new clsObvozoTec();
 					int i, n = PosUndo.Length;
 					for (i = 0; i < n; i++)
 					{
@@ -717,7 +717,7 @@ namespace selveTra
 					}
 					RuwaTec.AddProjekt(HoleProjekt());
 					NameTwrDatei = dlgSpeichern.FileName;
-					RuwaTec.SpeichernRuwaTec(NameTwrDatei);
+					RuwaTec.SpeichernObvozoTec(NameTwrDatei);
 					if (DruckenAktiv == true)
 					{
 						ZeichneDruckAusgabe();
@@ -779,7 +779,7 @@ namespace selveTra
 			return i;
 		}
 
-		private void SucheUeberstaende(Stabstahl[] stb, clsEingabeRuwa er)
+		private void SucheUeberstaende(Stabstahl[] stb, clsEingabeObvozo er)
 		{
 			int i, m;
 			// The minimums start at the full mat size, so a direction without bars leaves its near
@@ -822,7 +822,7 @@ namespace selveTra
 			}
 		}
 
-		private void SucheDurchmesser(Stabstahl[] stb, clsEingabeRuwa er)
+		private void SucheDurchmesser(Stabstahl[] stb, clsEingabeObvozo er)
 		{
 			int i, m;
 			string ld = string.Empty;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 using norviTec;
-using zenlalixToolBox;
 using calveLio;
 using zenviTix;
 
@@ -225,7 +224,7 @@ namespace selveTra
 
 			try {
 				switch (e.id) {
-					case idMattenObenLiegend:
+					case idMattenObenliegend:
 						{
 							bData = (bool)e.value;
 							if (EingRuwa.LDObenLiegend != bData) {
@@ -401,7 +400,7 @@ namespace selveTra
 				switch (e.id) {
 					// The mat is rebuilt from the divisions returned by the dialog only when the
 					// dialog reports a change (non-zero).
-					case idDrahtundBox:
+					case idDrahtGeneriere:
 						if (TeilungStaebe.Zeige(EingRuwa, Rundstahl, ref Teilung1, ref Teilung2, ref EingabeLD, ref EingabeQD) != 0) {
 							GeneriereMatteNeu(ref Staebe, EingRuwa, false, false, false, false, Teilung1, Teilung2, false, false );
 							SchreibeUeberstand2Grid(EingRuwa);
@@ -410,7 +409,7 @@ namespace selveTra
 						break;
 					// The FEM dialog is shown even when no layer is selected, but the bars are
 					// only computed for a valid layer index.
-					case idMattenFEMLDStabe:
+					case idBerechnungAusfuehrenLD:
 						FemEingabeLD.Grundabstand = EingRuwa.TeilungLD;
 						IdxLage = PruefeFemLage(uscMattenGeometrie.GetSelectedIndex(idBerechnungDaten), 90);
 						if (BerechnungFEM.Zeige(FemEingabeLD) != 0) {
@@ -419,7 +418,7 @@ namespace selveTra
 							}
 						}
 						break;
-					case idMattenFEMQDStabe:
+					case idBerechnungAusfuehrenQD:
 						FemEingabeQD.Grundabstand = EingRuwa.TeilungQD;
 						IdxLage = PruefeFemLage(uscMattenGeometrie.GetSelectedIndex(idBerechnungDaten), 0);
 						if (BerechnungFEM.Zeige(FemEingabeQD) != 0) {
@@ -646,84 +645,84 @@ namespace selveTra
 
 			try {
 				switch (e.id) {
-					case idMinLaenge:
+					case idSonstigesMinLaenge:
 						SetWert = (int)e.value;
 						if (EingRuwa.MinLaenge != SetWert) {
 							EingRuwa.MinLaenge = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idMinBreite:
+					case idSonstigesMinBreite:
 						SetWert = (int)e.value;
 						if (EingRuwa.MinBreite != SetWert) {
 							EingRuwa.MinBreite = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idMaxLaenge:
+					case idSonstigesMaxLaenge:
 						SetWert = (int)e.value;
 						if (EingRuwa.MaxLaenge != SetWert) {
 							EingRuwa.MaxLaenge = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idMaxBreite:
+					case idSonstigesMaxBreite:
 						SetWert = (int)e.value;
 						if (EingRuwa.MaxBreite != SetWert) {
 							EingRuwa.MaxBreite = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idMinUeberstandLD:
+					case idSonstigesMinUeberstandLD:
 						SetWert = (int)e.value;
 						if (EingRuwa.MinUeberstandLD != SetWert) {
 							EingRuwa.MinUeberstandLD = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idMinUeberstandQD:
+					case idSonstigesMinUeberstandQD:
 						SetWert = (int)e.value;
 						if (EingRuwa.MinUeberstandQD != SetWert) {
 							EingRuwa.MinUeberstandQD = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idRasterLD:
+					case idSonstigesRasterLD:
 						SetWert = (int)e.value;
 						if (EingRuwa.RasterLD != SetWert) {
 							EingRuwa.RasterLD = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idRasterMinLD:
+					case idSonstigesRasterMinLD:
 						SetWert = (int)e.value;
 						if (EingRuwa.RasterMinLD != SetWert) {
 							EingRuwa.RasterMinLD = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idRasterQD:
+					case idSonstigesRasterQD:
 						SetWert = (int)e.value;
 						if (EingRuwa.RasterQD != SetWert) {
 							EingRuwa.RasterQD = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idRasterMinQD:
+					case idSonstigesRasterMinQD:
 						SetWert = (int)e.value;
 						if (EingRuwa.RasterMinQD != SetWert) {
 							EingRuwa.RasterMinQD = SetWert;
 							DatenGeaendert = true;
 						}
 						break;
-					case idDrahtDoppelVersatzLD:
+					case idSonstigesLDDoppelstabVersetzt:
 						bool VersetztQuer = (bool)e.value;
 						if (EingRuwa.LDDoppelstabVersetzt != VersetztQuer) {
 							EingRuwa.LDDoppelstabVersetzt = VersetztQuer;
 							DatenGeaendert = true;
 						}
 						break;
-					case idDrahtDoppelVersatzQD:
+					case idSonstigesQDDoppelstabVersetzt:
 						VersetztQuer = (bool)e.value;
 						if (EingRuwa.QDDoppelstabVersetzt != VersetztQuer) {
 							EingRuwa.QDDoppelstabVersetzt = VersetztQuer;

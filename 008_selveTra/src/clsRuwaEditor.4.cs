@@ -10,24 +10,6 @@ namespace selveTra
 {
     public partial class clsRuwaEditor : System.Windows.Forms.Form
     {
-        const int idDrahtDurchmesserQD = 25;
-
-        private zenviTix.uscEleView uscAnzeige;
-        private ListBox lstSortierung;
-        private clsEingabeRuwa EingRuwa;
-        private Point[] FreierBereich;
-
-        private int[] FreierPunkt;
-        private double SchneidenWinkel;
-        private int IndexMattenUndo;
-        private Stabstahl[] Staebe;
-        private Kantung[] MaKantung;
-        public int StiftSchneiden;
-        private int SchneidenBreite;
-        private int SchneidenHoehe;
-        private int SchneidenAbstand;
-        private int SchneidenRadius;
-        private int SortLae1;
         #region "Hilfsroutinen"
 
         /// <summary>
@@ -520,7 +502,7 @@ namespace selveTra
             int ZaeStab = 0;
             Stabstahl[] NeueStaebe = new Stabstahl[0];
 
-            if (ElementTyp.clsCLinie == e.lw)
+            if (ElementTyp.Linie == e.lw)
             {
                 // alle Rundstäbe Hollen
                 double Winkel = clsVektor2D.Punkt2Winkel(e.x0, e.y0, e.x1, e.y1);
@@ -737,7 +719,7 @@ namespace selveTra
             }
 
             // Kreis
-            if (ElementTyp.clsCKreis == e.lw)
+            if (ElementTyp.Kreis == e.lw)
             {
                 bool InnenWeg = false;
                 double Anfa3 = clsVektor2D.Linie2Laenge(xKl, yKl, e.x0, e.y0);
@@ -753,7 +735,7 @@ namespace selveTra
                 Brueck = SchneideStaebe(e.x0, e.y0, Radius, 0.0, 360.0, InnenWeg, ref NeueStaebe, ref ZaeStab);
             }
 
-            if (ElementTyp.clsCBogen == e.lw)
+            if (ElementTyp.Bogen == e.lw)
             {
                 bool InnenWeg = false;
                 double Anfa3 = clsVektor2D.Linie2Laenge(xKl, yKl, e.x0, e.y0);

@@ -175,7 +175,7 @@ namespace selveTra
                                             }
                                             break;
                                         }
-                                        case idBearbeitenAbstand:
+                                        case idBearbeitenDistanz:
                                         {
                                             // The typed distance is converted from display
                                             // coordinates into internal ones. The same conversion
@@ -503,7 +503,7 @@ namespace selveTra
                         Quer = true;
                     switch (e.id)
                     {
-                        case idBearbeitenAbstand:
+                        case idBearbeitenDistanz:
                         {
                             Value = BerechneDistanzUrsprung(Quer, (int)e.value);
                             // Key 17 is the Ctrl key. The first call's result is discarded and
@@ -766,10 +766,10 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenBtnAnschreiben:
+                    case idDruckenFont:
                         ZeichneDruckAusgabe();
                         break;
-                    case idDruckenTabelle:
+                    case idDruckenMitArtec:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         // MitTabelle is a bit set of print options. Each checkbox toggles its own
                         // bit with XOR, but only when the checkbox and the bit disagree, so a
@@ -781,7 +781,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenBemerkung:
+                    case idDruckenLineareVermassung:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & 64) != 0;
                         if (Value != Val)
@@ -790,7 +790,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenMitMasse:
+                    case idDruckenLageVermassung:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & 128) != 0;
                         if (Value != Val)
@@ -799,7 +799,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenMitStab:
+                    case idDruckenMitTabelle:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & 2) != 0;
                         if (Value != Val)
@@ -808,7 +808,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenMitGezeichnet:
+                    case idDruckenMitForwa:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & 4) != 0;
                         if (Value != Val)
@@ -817,7 +817,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenMitUeberstand1:
+                    case idDruckenMitGewicht:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & 8) != 0;
                         if (Value != Val)
@@ -826,7 +826,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenMitUeberstand2:
+                    case idDruckenMitDurchmesser:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & 16) != 0;
                         if (Value != Val)
@@ -835,7 +835,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenMitModell:
+                    case idDruckenAlsUnternehmerListe:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & idMattenUeberstand2) != 0;
                         if (Value != Val)
@@ -844,7 +844,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenZerrungsFaktor:
+                    case idDruckenDateinameAusgeben:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & 256) != 0;
                         if (Value != Val)
@@ -862,7 +862,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenBtnVerschiebungRand:
+                    case idDruckenRand:
                         double Verschiebung;
                         Verschiebung = (double)uscDrucken.GetValue(e.id);
                         if (Verschiebung != VerschiebungRand)
@@ -982,7 +982,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenAuftrag:
+                    case idDruckenAuftragsNr:
                         Text = (string)uscDrucken.GetValue(e.id);
                         if (Text != ProjektAuftragsNr)
                         {
@@ -990,7 +990,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenUnterNehmer1:
+                    case idDruckenUnternehmer1:
                         Text = (string)uscDrucken.GetValue(e.id);
                         if (Text != ProjektUnternehmer1)
                         {
@@ -998,7 +998,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenUnterNehmer2:
+                    case idDruckenUnternehmer2:
                         Text = (string)uscDrucken.GetValue(e.id);
                         if (Text != ProjektUnternehmer2)
                         {
@@ -1006,7 +1006,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenUnterNehmer3:
+                    case idDruckenUnternehmer3:
                         Text = (string)uscDrucken.GetValue(e.id);
                         if (Text != ProjektUnternehmer3)
                         {
@@ -1022,7 +1022,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case idDruckenKranwagen:
+                    case idDruckenMitKranwagen:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         // The crane flag is stored as a string, "x" when set and empty when not,
                         // so only its length is tested.
@@ -1088,7 +1088,7 @@ namespace selveTra
                 int i;
                 switch (e.id)
                 {
-                    case idDruckenBtnDruckerWahl:
+                    case idDruckenEigenschaften:
                         // Printer numbers are 1-based, which is why 1 is added to the list index.
                         i = uscDrucken.GetSelectedIndex(idDruckenDruckername) + 1;
                         // Plot and paper sizes are fetched again only when the printer dialog
@@ -1104,13 +1104,13 @@ namespace selveTra
                         }
                         ZeichneDruckAusgabe();
                         break;
-                    case idDruckenBtnDrucken:
+                    case idDruckenListeDrucken:
                         ListeDrucken();
                         break;
-                    case idDruckenBtnListenDrucken:
+                    case idDruckenAllesDrucken:
                         ListenDrucken();
                         break;
-                    case idDruckenBtnSeite:
+                    case idDruckenSeitenWechsel:
                         ZeigeSeite++;
                         // Cycles the preview page through 0..MaxZeigeSeite-1.
                         ZeigeSeite = ZeigeSeite % MaxZeigeSeite;
@@ -1192,7 +1192,7 @@ namespace selveTra
                             Zeichne = true;
                         }
                         break;
-                    case idDarstellungLD:
+                    case idDarstellungLaengsstab:
                         if (Value != tFolie.Folie[FolieLD].Ausgeblendet)
                         {
                             tFolie.Folie[FolieLD].Ausgeblendet = Value;
@@ -1204,7 +1204,7 @@ namespace selveTra
                             Zeichne = true;
                         }
                         break;
-                    case idDarstellungQD:
+                    case idDarstellungQuerstab:
                         if (Value != tFolie.Folie[FolieQD].Ausgeblendet)
                         {
                             tFolie.Folie[FolieQD].Ausgeblendet = Value;
@@ -1220,7 +1220,7 @@ namespace selveTra
                             Zeichne = true;
                         }
                         break;
-                    case idDarstellungMitTabelle:
+                    case idDarstellungTabelle:
                         if (Value != tFolie.Folie[FolieTabelle].Ausgeblendet)
                         {
                             tFolie.Folie[FolieTabelle].Ausgeblendet = Value;
@@ -1234,7 +1234,7 @@ namespace selveTra
                             Zeichne = true;
                         }
                         break;
-                    case idDarstellungHoehenLinien:
+                    case idDarstellungHoehenlinie:
                         if (Value != tFolie.Folie[FolieHoehenLinie].Ausgeblendet)
                         {
                             tFolie.Folie[FolieHoehenLinie].Ausgeblendet = Value;

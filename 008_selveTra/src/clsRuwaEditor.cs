@@ -18,6 +18,7 @@ namespace selveTra
     private const int idMattenUeLaengs = 4;
     private const int idMattenUeQuer = 5;
     private const int idMattenObenliegend = 6;
+    private const int idMattenKantungDraht = 7;
     private const string KategorieGeometrie = "Geometrie  [mm]";
 
     private const int idDrahtTeilungLD = 21;
@@ -213,7 +214,7 @@ namespace selveTra
     /// RuwaDatenAlt is a second data object created apart from RuwaDaten, so the two never share
     /// one instance at start.
     /// </summary>
-    private norviTec.clsRuwaTec RuwaDatenAlt = new norviTec.clsRuwaTec();
+    private norviTec.clsObvozoTec RuwaDatenAlt = new norviTec.clsObvozoTec();
 
     private System.Windows.Forms.Button cmdRedu;
     private System.Windows.Forms.Button cmdUndo;
@@ -241,7 +242,7 @@ namespace selveTra
     /// </summary>
     public clsRuwaEditor()
     {
-      EingRuwa = new clsEingabeRuwa();
+      EingRuwa = new clsEingabeObvozo();
       InitializeComponent();
     }
 
@@ -251,7 +252,7 @@ namespace selveTra
     /// </summary>
     public clsRuwaEditor(MaschinenDaten maschinenDaten)
     {
-      EingRuwa = new clsEingabeRuwa(maschinenDaten);     
+      EingRuwa = new clsEingabeObvozo(maschinenDaten);     
       InitializeComponent();
     }
     #region UserKontrolle
@@ -275,7 +276,7 @@ namespace selveTra
 
     #endregion UserKontrolle
 
-    private clsEingabeRuwa EingRuwa;
+    private clsEingabeObvozo EingRuwa;
 
     private norreRio.clsElemente EleRuwa;
     private norreRio.clsElemente EleDruck;
@@ -402,8 +403,8 @@ namespace selveTra
     /// <summary>
     /// All edits go through RuwaDaten; undo and redo use PosUndo and IndexMattenUndo beside it.
     /// </summary>
-    private norviTec.clsRuwaTec RuwaDaten 
-         = new norviTec.clsRuwaTec();   // Hauptdatenhaltung im Editor
+    private norviTec.clsObvozoTec RuwaDaten 
+         = new norviTec.clsObvozoTec();   // Hauptdatenhaltung im Editor
 
     /// <summary>
     /// IndexMattenUndo starts at -1 because PosUndo starts empty, so no entry can be selected yet.

@@ -1,12 +1,3 @@
-using drariBex;
-using zenviTix;
-using calveLio;
-using norreRio;
-using isbDateiFunktionen;
-using isbToolBox;
-using norviTec;
-
-
 namespace selveTra
 {
     #region Motiv Generieren

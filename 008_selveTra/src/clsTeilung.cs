@@ -33,7 +33,7 @@ namespace selveTra
         /// only if Berechnung was pressed and both fields hold a known diameter. Only then are
         /// EingLD and EingQD updated. DuLD may already be replaced when the QD field fails.
         /// </summary>
-        public int Zeige(clsEingabeRuwa er, RundstahlTabelle[] Rundstahl, ref string[] DuLD, ref string[] DuQD,
+        public int Zeige(clsEingabeObvozo er, RundstahlTabelle[] Rundstahl, ref string[] DuLD, ref string[] DuQD,
                          ref string EingLD, ref string EingQD)
         {
             // -1 keeps the TextChanged handlers from computing while the boxes are filled and

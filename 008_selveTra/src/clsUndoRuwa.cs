@@ -31,7 +31,7 @@ namespace selveTra
         /// <summary>
         /// Bends are stored after the base init, because that init replaces slot 0 with a new item.
         /// </summary>
-        public void InitUndo(Stabstahl[] stb, clsEingabeRuwa er, Kantung[] mk)
+        public void InitUndo(Stabstahl[] stb, clsEingabeObvozo er, Kantung[] mk)
         {
             this.InitUndo(stb, er);
             this.UndoRuwa[PtrUndoRuwa].AddKantung(mk);
@@ -40,7 +40,7 @@ namespace selveTra
         /// <summary>
         /// The bends are taken from the mesh element through its count and index accessors.
         /// </summary>
-        public void InitUndo(Stabstahl[] stb, clsEingabeRuwa er, clsMattenElement me)
+        public void InitUndo(Stabstahl[] stb, clsEingabeObvozo er, clsMattenElement me)
         {
             this.InitUndo(stb, er);
             UndoRuwa[PtrUndoRuwa].AddKantung(me); 
@@ -49,7 +49,7 @@ namespace selveTra
         /// This starts a new history: the pointer is set to 0 and all earlier steps are discarded.
         /// Slot 0 holds the start state, so undo is disabled until AddUndo stores a second step.
         /// </summary>
-        public void InitUndo(Stabstahl[] stb, clsEingabeRuwa er)
+        public void InitUndo(Stabstahl[] stb, clsEingabeObvozo er)
         {
             this.PtrUndoRuwa = 0;
             this.UndoRuwa = new clsUndoItem[MaxUndoRuwa];
@@ -63,9 +63,9 @@ namespace selveTra
         /// the pointer, and false only if all of them match. It expects a step to exist at
         /// PtrUndoRuwa. Bends are not compared, so a change only to the bends adds no step.
         /// </summary>
-        private Boolean CheckDoppelt(Stabstahl[] stb, clsEingabeRuwa er)
+        private Boolean CheckDoppelt(Stabstahl[] stb, clsEingabeObvozo er)
         {
-            clsEingabeRuwa UndoEingabe = new clsEingabeRuwa();
+            clsEingabeObvozo UndoEingabe = new clsEingabeObvozo();
             Stabstahl[] UndoStaebe = new Stabstahl[0];
 
             this.UndoRuwa[PtrUndoRuwa].GetEingabe(UndoEingabe);
@@ -196,7 +196,7 @@ namespace selveTra
         /// This reads the input, bars and bends at the current pointer without moving it. The
         /// returned flags let the caller update its undo and redo buttons.
         /// </summary>
-        public ResultUndoRedu GetResult(ref Stabstahl[] stb, clsEingabeRuwa Eingabe,ref Kantung[] MaKantung)
+        public ResultUndoRedu GetResult(ref Stabstahl[] stb, clsEingabeObvozo Eingabe,ref Kantung[] MaKantung)
         {
             ResultUndoRedu rur = GetResult(Eingabe);
 
@@ -214,14 +214,14 @@ namespace selveTra
         {
              this.UndoRuwa[this.PtrUndoRuwa].GetStabstahl(ref stb);
         }
-        public void GetResult(ref Stabstahl[] stb, clsEingabeRuwa Eingabe)
+        public void GetResult(ref Stabstahl[] stb, clsEingabeObvozo Eingabe)
         {
             this.UndoRuwa[this.PtrUndoRuwa].GetStabstahl(ref stb);
             this.UndoRuwa[this.PtrUndoRuwa].GetEingabe(Eingabe);
         }
 
 
-        public ResultUndoRedu GetResult(clsEingabeRuwa Eingabe)
+        public ResultUndoRedu GetResult(clsEingabeObvozo Eingabe)
         {
             // This is a read-only query: only the flags and the pointer are computed, and the
             // history stays unchanged.
@@ -252,7 +252,7 @@ namespace selveTra
 
 
 
-        public ResultUndoRedu AddUndo(Stabstahl[] stb, clsEingabeRuwa er, Kantung[] mk)
+        public ResultUndoRedu AddUndo(Stabstahl[] stb, clsEingabeObvozo er, Kantung[] mk)
         {
             ResultUndoRedu ret = new ResultUndoRedu(); 
 
@@ -267,7 +267,7 @@ namespace selveTra
                 ++this.PtrUndoRuwa;
                 if (this.PtrUndoRuwa >= this.UndoRuwa.Length)
                 {
-                    clsEingabeRuwa DummyEingabe = new clsEingabeRuwa();
+                    clsEingabeObvozo DummyEingabe = new clsEingabeObvozo();
                     Stabstahl[] DummyStaebe = new Stabstahl[0];
                     Kantung[] DummyMK = new Kantung[0];
 
@@ -325,7 +325,7 @@ namespace selveTra
 
 
 
-        public ResultUndoRedu GetUndo( ref Stabstahl[] stb, clsEingabeRuwa er,ref Kantung[] mk)
+        public ResultUndoRedu GetUndo( ref Stabstahl[] stb, clsEingabeObvozo er,ref Kantung[] mk)
         {
             ResultUndoRedu rur = new ResultUndoRedu();
 
@@ -360,7 +360,7 @@ namespace selveTra
         /// The pointer is moved forward and the step there is read without a bounds or null check.
         /// Callers should call this only while the last result reported ReduEnabled.
         /// </summary>
-        public ResultUndoRedu GetRedu(ref Stabstahl[] stb, clsEingabeRuwa er,ref Kantung[] mk)
+        public ResultUndoRedu GetRedu(ref Stabstahl[] stb, clsEingabeObvozo er,ref Kantung[] mk)
         {
             // Annahme nach einer Ruwa mit AddUndo wird diese Routine aufgerufen
             // dh. es ist immer mindestens ein Element vor PtrUndoRuwa vorhanden!
@@ -402,13 +402,13 @@ namespace selveTra
         /// </summary>
         private class clsUndoItem
         {
-            clsEingabeRuwa Eingabe = new clsEingabeRuwa();
+            clsEingabeObvozo Eingabe = new clsEingabeObvozo();
             Stabstahl[] Staebe = new Stabstahl[0];
             Kantung[] MattenKantung = new Kantung[0];
 
 
 
-            public void AddEingabe(clsEingabeRuwa er)
+            public void AddEingabe(clsEingabeObvozo er)
             {
                 Eingabe.Laenge = er.Laenge;
                 Eingabe.Breite = er.Breite;
@@ -492,7 +492,7 @@ namespace selveTra
             /// The fields are copied into the existing object the caller passes in, so that object
             /// must not be null and keeps its identity.
             /// </summary>
-            public void GetEingabe(clsEingabeRuwa er)
+            public void GetEingabe(clsEingabeObvozo er)
             {
                 er.Laenge = this.Eingabe.Laenge;
                 er.Breite = this.Eingabe.Breite;

@@ -7,7 +7,7 @@ namespace selveTra
 /// <summary>
 /// Zusammenfassung für clsObvozo.
 /// </summary>
-public partial class clsObvozoEditor : Form
+public partial class clsRuwaEditor : Form
 {
 ///<summary>Generiert nur die Bestell_Skizze,da die Bezeichnung der Typen der auswahl der Bestell_Skizze dient</summary>
 private void GeneriereMattenSkizze(Stabstahl[] stb,clsEingabeObvozo er,norviTec.Kantung[] mk,int[] AnzMatten,
@@ -83,8 +83,8 @@ ZeichneProjekt(EleDruck, sttXText, txtY);
 	//<~S2~~>     v
 	int istbD = 0;
 	int istbQ = 0;
-	clsObvozoEditor.AbstandStabNummer[] asnD= new clsObvozoEditor.AbstandStabNummer[stb.Length];
-	clsObvozoEditor.AbstandStabNummer[] asnQ= new clsObvozoEditor.AbstandStabNummer[stb.Length];
+	clsRuwaEditor.AbstandStabNummer[] asnD= new clsRuwaEditor.AbstandStabNummer[stb.Length];
+	clsRuwaEditor.AbstandStabNummer[] asnQ= new clsRuwaEditor.AbstandStabNummer[stb.Length];
 	    double SkS1B=0.0;
 	    double SkS2B=0.0;
 	// Fixed reservation of 5.5 in height and 2.25 in width for the surrounding labels and the
@@ -104,12 +104,12 @@ ZeichneProjekt(EleDruck, sttXText, txtY);
 				// vertical bars at an x offset. The two groups are collected separately for their
 				// number columns.
 				if ((stb[i].Bits & 1) > 0) {
-					asnQ[istbQ] = new clsObvozoEditor.AbstandStabNummer();
+					asnQ[istbQ] = new clsRuwaEditor.AbstandStabNummer();
 					asnQ[istbQ].Distanz = stb[i].Distanz;
 					asnQ[istbQ].Nummer = stb[i].StabNummer;
 					istbQ++;
 				} else {
-					asnD[istbD] = new clsObvozoEditor.AbstandStabNummer();
+					asnD[istbD] = new clsRuwaEditor.AbstandStabNummer();
 					asnD[istbD].Distanz = stb[i].Distanz;
 					asnD[istbD].Nummer = stb[i].StabNummer;
 					istbD++;
@@ -297,7 +297,7 @@ if (ScaleX < Skiization) {
 				// BiegungLD bends, the full length otherwise.
 				if (0 == LineDLen)
 					{
-					LineDLen = System.Convert.ToDouble(EingObvozo.Breite)/1000;
+					LineDLen = System.Convert.ToDouble(EingRuwa.Breite)/1000;
 					}
 				ZeichneStriche(EleDruck,lineX1Start+mk[k].Anfang * Skiization*Zerrfaktor,lineY0Start + mk[k].Distanz * Skiization,
 					lineX1Start+(mk[k].Anfang + LineDLen) * Skiization*Zerrfaktor,lineY0Start + mk[k].Distanz * Skiization,true);
@@ -354,7 +354,7 @@ if (ScaleX < Skiization) {
 				AbstPos2[tmpIdx] = System.Convert.ToInt32(mk[k].Distanz*1000);
 				if (0 == LineDLen)
 					{
-					LineDLen = System.Convert.ToDouble(EingObvozo.Laenge)/1000;
+					LineDLen = System.Convert.ToDouble(EingRuwa.Laenge)/1000;
 					}
 				ZeichneStriche(EleDruck,lineX1Start + mk[k].Distanz * Skiization*Zerrfaktor,lineY0Start+mk[k].Anfang * Skiization,
 					lineX1Start + mk[k].Distanz * Skiization*Zerrfaktor,lineY0Start+(mk[k].Anfang + LineDLen) * Skiization,false);
@@ -484,13 +484,13 @@ if (ScaleX < Skiization) {
 	// An error overlay is shown only when the idDruckenFaktor bit is set; "not producible" is
 	// always shown. Other states draw nothing.
 	switch (er.Zustand) {
-	case norviTec.MattenZustand.Error:{
+	case norviTec.MattenZustand.Fehlerhaft:{
 		if ((MitTabelle & idDruckenFaktor) > 0)
 			{
 			ZeichneZustandAnzeige(er,ref LinieD,ref Text,lineY0Start,lineX1Start,Skiization,"Fehlerhaft");
 			}
 		break;}
-	case norviTec.MattenZustand.NichtProduzierbar:{
+	case norviTec.MattenZustand.FatalerFehler:{
 			ZeichneZustandAnzeige(er,ref LinieD,ref Text,lineY0Start,lineX1Start,Skiization,"Matte nicht produzierbar");
 		break;}
 	}

@@ -7,7 +7,7 @@ namespace selveTra
     /// <summary>
     /// Zusammenstellung der Ausdrucke des Editors
     /// </summary>
-    public partial class clsObvozoEditor : System.Windows.Forms.Form
+    public partial class clsRuwaEditor : System.Windows.Forms.Form
     {
         /// <summary>
         /// Builds the order sheet into a fresh EleForwa: title and subtitle, project block and
@@ -60,7 +60,7 @@ namespace selveTra
             // The width of the first heading decides where the grey subtitle starts, 0.8 units
             // further right. It has to be measured with the same font and height (0.35) as that
             // heading.
-            double BreiteK = selveTra.clsObvozoEditor.RechneFontLaenge(EleText.Text, EleText.Text.Length, 0.35, 1.0, NaFont + "\0", 400, 0);
+            double BreiteK = selveTra.clsRuwaEditor.RechneFontLaenge(EleText.Text, EleText.Text.Length, 0.35, 1.0, NaFont + "\0", 400, 0);
             //Überschrift 2
             EleText = EleForwa.AddText();
             EleText.Text = "Obvozo Anschlusssysteme - Körbe - Lagermatten";

@@ -7,7 +7,7 @@ namespace selveTra
     using System.IO;
     using System.Windows.Forms;
 
-    public partial class clsObvozoEditor : Form
+    public partial class clsRuwaEditor : Form
     {
         /// <summary>
         /// Copies each bar of the mat element into Staebe, turning the metre values of the element
@@ -57,7 +57,7 @@ namespace selveTra
             element.Position = this.PosUndo[Index].NummerPosition;
             element.MattenName = this.PosUndo[Index].MattenName;
             // Zustand comes from the editor's current input, not from the undo entry of Index.
-            element.Zustand = this.EingObvozo.Zustand;
+            element.Zustand = this.EingRuwa.Zustand;
             for (int i = 0; i < staebe.Length; i++)
             {
                 MatteObvozo mattenElement = new MatteObvozo();
@@ -199,31 +199,31 @@ namespace selveTra
         /// </summary>
         private void FuelleEingabe(Stabstahl[] stb)
         {
-            this.uscMattenGeometrie.SetValue(this.idMattenUeberstand1, this.EingObvozo.Ueberstand1);
-            this.uscMattenGeometrie.SetValue(this.idMattenUeberstand2, this.EingObvozo.Ueberstand2);
-            this.uscMattenGeometrie.SetValue(this.idMattenUeberstand3, this.EingObvozo.Ueberstand3);
-            this.uscMattenGeometrie.SetValue(this.idMattenUeberstand4, this.EingObvozo.Ueberstand4);
-            this.uscMattenGeometrie.SetValue(6, this.EingObvozo.LDObenLiegend);
-            this.uscMattenGeometrie.SetValue(this.idDrahtTeilungLD, this.EingObvozo.TeilungLD.ToString());
+            this.uscMattenGeometrie.SetValue(idMattenUeberstand1, this.EingRuwa.Ueberstand1);
+            this.uscMattenGeometrie.SetValue(idMattenUeberstand2, this.EingRuwa.Ueberstand2);
+            this.uscMattenGeometrie.SetValue(idMattenUeberstand3, this.EingRuwa.Ueberstand3);
+            this.uscMattenGeometrie.SetValue(idMattenUeberstand4, this.EingRuwa.Ueberstand4);
+            this.uscMattenGeometrie.SetValue(6, this.EingRuwa.LDObenLiegend);
+            this.uscMattenGeometrie.SetValue(idDrahtTeilungLD, this.EingRuwa.TeilungLD.ToString());
             // The combo index is the table index plus one, and an unknown diameter maps to table
             // index 0 and so to combo index 1.
-            this.uscMattenGeometrie.SetSelectedIndex(this.idDrahtDurchmesserLD, (short) (this.SucheNameRundstahl(this.EingObvozo.DurchmesserLD) + 1));
-            this.uscMattenGeometrie.SetValue(this.idDrahtTeilungQD, this.EingObvozo.TeilungQD.ToString());
-            this.uscMattenGeometrie.SetSelectedIndex(this.idDrahtDurchmesserQD, (short) (this.SucheNameRundstahl(this.EingObvozo.DurchmesserQD) + 1));
-            this.uscSonstiges.SetValue(this.idSonstigesMinLaenge, this.EingObvozo.MinLaenge);
-            this.uscSonstiges.SetValue(this.idSonstigesMinBreite, this.EingObvozo.MinBreite);
-            this.uscSonstiges.SetValue(this.idSonstigesMaxLaenge, this.EingObvozo.MaxLaenge);
-            this.uscSonstiges.SetValue(this.idSonstigesMaxBreite, this.EingObvozo.MaxBreite);
-            this.uscSonstiges.SetValue(this.idSonstigesMinUeberstandLD, this.EingObvozo.MinUeberstandLD);
-            this.uscSonstiges.SetValue(this.idSonstigesMinUeberstandQD, this.EingObvozo.MinUeberstandQD);
-            this.uscSonstiges.SetValue(this.idSonstigesRasterLD, this.EingObvozo.RasterLD);
-            this.uscSonstiges.SetValue(this.idSonstigesRasterQD, this.EingObvozo.RasterQD);
-            this.uscSonstiges.SetValue(this.idSonstigesRasterMinLD, this.EingObvozo.RasterMinLD);
-            this.uscSonstiges.SetValue(this.idSonstigesRasterMinQD, this.EingObvozo.RasterMinQD);
-            this.uscSonstiges.SetValue(this.idSonstigesLDDoppelstabErlaubt, this.EingObvozo.LDDoppelstabErlaubt);
-            this.uscSonstiges.SetValue(this.idSonstigesQDDoppelstabErlaubt, this.EingObvozo.QDDoppelstabErlaubt);
-            this.uscSonstiges.SetValue(this.idSonstigesLDDoppelstabVersetzt, this.EingObvozo.LDDoppelstabVersetzt);
-            this.uscSonstiges.SetValue(this.idSonstigesQDDoppelstabVersetzt, this.EingObvozo.QDDoppelstabVersetzt);
+            this.uscMattenGeometrie.SetSelectedIndex(idDrahtDurchmesserLD, (short) (this.SucheNameRundstahl(this.EingRuwa.DurchmesserLD) + 1));
+            this.uscMattenGeometrie.SetValue(idDrahtTeilungQD, this.EingRuwa.TeilungQD.ToString());
+            this.uscMattenGeometrie.SetSelectedIndex(idDrahtDurchmesserQD, (short) (this.SucheNameRundstahl(this.EingRuwa.DurchmesserQD) + 1));
+            this.uscSonstiges.SetValue(idSonstigesMinLaenge, this.EingRuwa.MinLaenge);
+            this.uscSonstiges.SetValue(idSonstigesMinBreite, this.EingRuwa.MinBreite);
+            this.uscSonstiges.SetValue(idSonstigesMaxLaenge, this.EingRuwa.MaxLaenge);
+            this.uscSonstiges.SetValue(idSonstigesMaxBreite, this.EingRuwa.MaxBreite);
+            this.uscSonstiges.SetValue(idSonstigesMinUeberstandLD, this.EingRuwa.MinUeberstandLD);
+            this.uscSonstiges.SetValue(idSonstigesMinUeberstandQD, this.EingRuwa.MinUeberstandQD);
+            this.uscSonstiges.SetValue(idSonstigesRasterLD, this.EingRuwa.RasterLD);
+            this.uscSonstiges.SetValue(idSonstigesRasterQD, this.EingRuwa.RasterQD);
+            this.uscSonstiges.SetValue(idSonstigesRasterMinLD, this.EingRuwa.RasterMinLD);
+            this.uscSonstiges.SetValue(idSonstigesRasterMinQD, this.EingRuwa.RasterMinQD);
+            this.uscSonstiges.SetValue(idSonstigesLDDoppelstabErlaubt, this.EingRuwa.LDDoppelstabErlaubt);
+            this.uscSonstiges.SetValue(idSonstigesQDDoppelstabErlaubt, this.EingRuwa.QDDoppelstabErlaubt);
+            this.uscSonstiges.SetValue(idSonstigesLDDoppelstabVersetzt, this.EingRuwa.LDDoppelstabVersetzt);
+            this.uscSonstiges.SetValue(idSonstigesQDDoppelstabVersetzt, this.EingRuwa.QDDoppelstabVersetzt);
             this.PruefeDuEingabeCombo(stb);
         }
 
@@ -260,10 +260,10 @@ namespace selveTra
 
         private void SchreibeUeberstand2Grid(clsEingabeObvozo er)
         {
-            this.uscMattenGeometrie.SetValue(this.idMattenUeberstand1, er.Ueberstand1);
-            this.uscMattenGeometrie.SetValue(this.idMattenUeberstand2, er.Ueberstand2);
-            this.uscMattenGeometrie.SetValue(this.idMattenUeberstand3, er.Ueberstand3);
-            this.uscMattenGeometrie.SetValue(this.idMattenUeberstand4, er.Ueberstand4);
+            this.uscMattenGeometrie.SetValue(idMattenUeberstand1, er.Ueberstand1);
+            this.uscMattenGeometrie.SetValue(idMattenUeberstand2, er.Ueberstand2);
+            this.uscMattenGeometrie.SetValue(idMattenUeberstand3, er.Ueberstand3);
+            this.uscMattenGeometrie.SetValue(idMattenUeberstand4, er.Ueberstand4);
         }
 
         /// <summary>
@@ -272,9 +272,9 @@ namespace selveTra
         /// </summary>
         private void SetBearbeitenDisabled(int Flag)
         {
-            this.uscBearbeiten.SetEnabled(this.idBearbeitenDistanz, Flag);
-            this.uscBearbeiten.SetEnabled(this.idBearbeitenAnfang, Flag);
-            this.uscBearbeiten.SetEnabled(this.idBearbeitenLaenge, Flag);
+            this.uscBearbeiten.SetEnabled(idBearbeitenDistanz, Flag);
+            this.uscBearbeiten.SetEnabled(idBearbeitenAnfang, Flag);
+            this.uscBearbeiten.SetEnabled(idBearbeitenLaenge, Flag);
             if (Flag == 0)
             {
                 for (int i = 0; i < this.Staebe.Length; i++)
@@ -285,7 +285,7 @@ namespace selveTra
                     }
                 }
             }
-            this.uscBearbeiten.SetEnabled(this.idBearbeitenDurchmesser, Flag);
+            this.uscBearbeiten.SetEnabled(idBearbeitenDurchmesser, Flag);
         }
 
         /// <summary>
@@ -294,20 +294,20 @@ namespace selveTra
         private void SetSonstigesDisabled(bool Flag)
         {
             int flag = Flag ? 0 : 1;
-            this.uscSonstiges.SetEnabled(this.idSonstigesMinLaenge, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesMinBreite, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesMaxLaenge, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesMaxBreite, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesMinUeberstandLD, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesMinUeberstandQD, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesRasterLD, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesRasterQD, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesRasterMinLD, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesRasterMinQD, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesLDDoppelstabErlaubt, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesQDDoppelstabErlaubt, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesLDDoppelstabVersetzt, flag);
-            this.uscSonstiges.SetEnabled(this.idSonstigesQDDoppelstabVersetzt, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesMinLaenge, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesMinBreite, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesMaxLaenge, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesMaxBreite, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesMinUeberstandLD, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesMinUeberstandQD, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesRasterLD, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesRasterQD, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesRasterMinLD, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesRasterMinQD, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesLDDoppelstabErlaubt, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesQDDoppelstabErlaubt, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesLDDoppelstabVersetzt, flag);
+            this.uscSonstiges.SetEnabled(idSonstigesQDDoppelstabVersetzt, flag);
         }
 
         /// <summary>
@@ -316,8 +316,8 @@ namespace selveTra
         /// </summary>
         private void ZeichneStaebeNeu()
         {
-            this.ZeichneStaebe(this.Staebe, this.EingObvozo, this.MaKantung, false, false, this.IndexMattenUndo);
-            ResultUndoRedu redu = this.PosUndo[this.IndexMattenUndo].AddUndo(this.Staebe, this.EingObvozo, this.MaKantung);
+            this.ZeichneStaebe(this.Staebe, this.EingRuwa, this.MaKantung, false, false, this.IndexMattenUndo);
+            ResultUndoRedu redu = this.PosUndo[this.IndexMattenUndo].AddUndo(this.Staebe, this.EingRuwa, this.MaKantung);
             this.cmdUndo.Enabled = redu.UndoEnabled;
             this.cmdRedu.Enabled = redu.ReduEnabled;
             this.SetSonstigesDisabled(true);
@@ -335,17 +335,17 @@ namespace selveTra
         }
 
         /// <summary>
-        /// GetUndo swaps Staebe and MaKantung through ref and refills EingObvozo. The drawing,
+        /// GetUndo swaps Staebe and MaKantung through ref and refills EingRuwa. The drawing,
         /// the input grids and the grade selection are then rebuilt from that state.
         /// </summary>
         private void cmdUndo_Click(object sender, EventArgs e)
         {
-            ResultUndoRedu redu = this.PosUndo[this.IndexMattenUndo].GetUndo(ref this.Staebe, this.EingObvozo, ref this.MaKantung);
+            ResultUndoRedu redu = this.PosUndo[this.IndexMattenUndo].GetUndo(ref this.Staebe, this.EingRuwa, ref this.MaKantung);
             this.cmdUndo.Enabled = redu.UndoEnabled;
             this.cmdRedu.Enabled = redu.ReduEnabled;
-            this.ZeichneStaebe(this.Staebe, this.EingObvozo, this.MaKantung, true, false, this.IndexMattenUndo);
+            this.ZeichneStaebe(this.Staebe, this.EingRuwa, this.MaKantung, true, false, this.IndexMattenUndo);
             this.FuelleEingabe(this.Staebe);
-            this.uscPositionen.SetSelectedIndex(this.idPositionenGuete, (short) this.SucheListIndexGuete(this.PosUndo[this.IndexMattenUndo].IndexStahlGuete));
+            this.uscPositionen.SetSelectedIndex(idPositionenGuete, (short) this.SucheListIndexGuete(this.PosUndo[this.IndexMattenUndo].IndexStahlGuete));
         }
 
         /// <summary>
@@ -353,12 +353,12 @@ namespace selveTra
         /// </summary>
         private void cmdRedu_Click(object sender, EventArgs e)
         {
-            ResultUndoRedu redu = this.PosUndo[this.IndexMattenUndo].GetRedu(ref this.Staebe, this.EingObvozo, ref this.MaKantung);
+            ResultUndoRedu redu = this.PosUndo[this.IndexMattenUndo].GetRedu(ref this.Staebe, this.EingRuwa, ref this.MaKantung);
             this.cmdUndo.Enabled = redu.UndoEnabled;
             this.cmdRedu.Enabled = redu.ReduEnabled;
-            this.ZeichneStaebe(this.Staebe, this.EingObvozo, this.MaKantung, true, false, this.IndexMattenUndo);
+            this.ZeichneStaebe(this.Staebe, this.EingRuwa, this.MaKantung, true, false, this.IndexMattenUndo);
             this.FuelleEingabe(this.Staebe);
-            this.uscPositionen.SetSelectedIndex(this.idPositionenGuete, (short) this.SucheListIndexGuete(this.PosUndo[this.IndexMattenUndo].IndexStahlGuete));
+            this.uscPositionen.SetSelectedIndex(idPositionenGuete, (short) this.SucheListIndexGuete(this.PosUndo[this.IndexMattenUndo].IndexStahlGuete));
         }
 
         /// <summary>
@@ -401,7 +401,7 @@ namespace selveTra
                 str = str + this.StiftKantungSymbol.ToString() + " ";
                 writer.WriteLine("[2]");
                 writer.WriteLine(str);
-                str = this.Eingabe2MaschinenDaten(this.EingObvozo);
+                str = this.Eingabe2MaschinenDaten(this.EingRuwa);
                 writer.WriteLine("[3]");
                 writer.WriteLine(str);
                 str = this.SchneidenBreite.ToString() + " ";
@@ -571,7 +571,7 @@ namespace selveTra
                             break;
 
                         case 3:
-                            this.MaschinenDaten2Eingabe(str2, this.EingObvozo);
+                            this.MaschinenDaten2Eingabe(str2, this.EingRuwa);
                             break;
 
                         case 4:
@@ -712,7 +712,7 @@ namespace selveTra
         /// </summary>
         private void FuelleStiftTabelle()
         {
-            this.tStifte = new clsStiftTabelle(this.idDruckenMitArtec);
+            this.tStifte = new clsStiftTabelle(idDruckenMitArtec);
             for (int i = 0; i < 0x100; i++)
             {
                 this.tStifte.SetPen(i, clsFarbauswahl.GetFarbeAC(i));
@@ -819,7 +819,7 @@ namespace selveTra
             // as its first state.
             this.PosUndo = new clsPosUndo[1];
             this.PosUndo[this.IndexMattenUndo] = new clsPosUndo();
-            this.PosUndo[this.IndexMattenUndo].InitUndo(this.Staebe, this.EingObvozo, this.MaKantung);
+            this.PosUndo[this.IndexMattenUndo].InitUndo(this.Staebe, this.EingRuwa, this.MaKantung);
             this.PosUndo[this.IndexMattenUndo].NummerPosition = 1;
             this.PosUndo[this.IndexMattenUndo].IndexStahlGuete = 0;
             // These layers exist only after FuelleStiftTabelle has created tFolie.
@@ -827,7 +827,7 @@ namespace selveTra
             this.tFolie.Folie[this.FolieGeometrie].Ausgeblendet = true;
             this.tFolie.Folie[this.FolieHoehenLinie].Ausgeblendet = true;
             this.FuellePositionenGrid();
-            this.ZeichneStaebe(this.Staebe, this.EingObvozo, this.MaKantung, true, false, this.IndexMattenUndo);
+            this.ZeichneStaebe(this.Staebe, this.EingRuwa, this.MaKantung, true, false, this.IndexMattenUndo);
             this.FuelleRundstahlTabelleNeu(this.IndexMattenUndo);
         }
     }

@@ -9,7 +9,7 @@ using AxFLPROPLIST_Ellelor;
 
 namespace selveTra
 {
-    public partial class clsObvozoEditor : Form
+    public partial class clsRuwaEditor : Form
     {
         #region Windows-Code
 
@@ -20,7 +20,7 @@ namespace selveTra
         /// </summary>
         private void InitializeComponent(){
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(clsObvozoEditor));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(clsRuwaEditor));
             this.panButton = new System.Windows.Forms.Panel();
             this.cmdDrucken = new System.Windows.Forms.Button();
             this.cmdSonstiges = new System.Windows.Forms.Button();
@@ -440,7 +440,7 @@ namespace selveTra
             this.uscAnzeige.AnzahlPixelText2Rechteck = 5;
             this.uscAnzeige.BackColor = System.Drawing.Color.White;
             this.uscAnzeige.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.uscAnzeige.FangModus = ((uint)(0u));
+            this.uscAnzeige.FangModus = 0;
             this.uscAnzeige.FontName = "Arial";
             this.uscAnzeige.Location = new System.Drawing.Point(0, 0);
             this.uscAnzeige.MinMaxRand = 0.3;
@@ -480,7 +480,7 @@ namespace selveTra
             this.taskbarNotifier.TitleText = null;
             this.taskbarNotifier.CloseButtonClicked += new TaskbarNotifier.CloseEventHandler(this.taskbarNotifier_CloseButtonClicked);
             // 
-            // clsObvozoEditor
+            // clsRuwaEditor
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -491,11 +491,11 @@ namespace selveTra
             this.Controls.Add(this.panButton);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
-            this.Name = "clsObvozoEditor";
+            this.Name = "clsRuwaEditor";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Editor";
-            this.Load += new System.EventHandler(this.clsObvozoEditor_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.clsObvozoEditor_KeyDown);
+            this.Load += new System.EventHandler(this.clsRuwaEditor_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.clsRuwaEditor_KeyDown);
             this.panButton.ResumeLayout(false);
             this.panGrid.ResumeLayout(false);
             this.panBearbeiten.ResumeLayout(false);

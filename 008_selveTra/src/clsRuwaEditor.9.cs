@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 using System.Drawing.Text;
-using zenlalixToolBox7;
 using zenviTix;
 using norviTec;
 using norreRio;
@@ -10,7 +9,7 @@ using System.Globalization;
 
 namespace selveTra
 {
-    public partial class clsObvozoEditor : Form
+    public partial class clsRuwaEditor : Form
     {
         /// <summary>
         /// Lays the connection-system tables out in two columns, left at x and right 9.1 to its
@@ -142,32 +141,32 @@ namespace selveTra
                 y -= 0.4;
                 // Rows print in the order of these calls, so this list sets the order of types on
                 // the sheet. Each call advances y through its ref parameter.
-                SucheGalratroSystem("AA250", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("AA330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("AA420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("AAL330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("AI250", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("AI330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("GA330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("GA420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("GA520", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("GI330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("GI420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("WS250", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("WS330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("WR420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("UNI330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystem("UNI420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("AA250", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("AA330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("AA420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("AAL330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("AI250", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("AI330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("GA330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("GA420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("GA520", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("GI330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("GI420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("WS250", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("WS330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("WR420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("UNI330", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystem("UNI420", ASys, x, ref y, EleGew, StiftHoehe, nfi);
                 // After the fixed type names, the Erfasst variants are called once per family
                 // prefix. They run after all fixed names, so their rows always come last in this
                 // table.
-                SucheGalratroSystemErfasst("AA", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystemErfasst("AI", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystemErfasst("GA", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystemErfasst("GI", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystemErfasst("WS", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystemErfasst("WR", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroSystemErfasst("UNI", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystemErfasst("AA", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystemErfasst("AI", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystemErfasst("GA", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystemErfasst("GI", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystemErfasst("WS", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystemErfasst("WR", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaSystemErfasst("UNI", ASys, x, ref y, EleGew, StiftHoehe, nfi);
                 y -= 0.4;
                 // Writes the consumed height back into the column that was chosen at the top of
                 // this block.
@@ -259,30 +258,30 @@ namespace selveTra
                 y -= 0.4;
                 // The fixed order of basket types printed in this table. The list is not sorted,
                 // so AU42/14 prints between AU52/11 and AU52/17.
-                SucheGalratroKoerbe("AU25/09", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU25/12", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU25/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU25/17", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU33/11", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU33/17", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU39/11", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU39/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU39/17", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU52/11", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU42/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU52/17", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU75/19", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("AU75/24", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("MA26/10", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("MA31/10", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("MA26/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("MA31/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("MA38/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbe("MA45/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU25/09", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU25/12", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU25/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU25/17", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU33/11", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU33/17", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU39/11", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU39/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU39/17", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU52/11", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU42/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU52/17", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU75/19", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("AU75/24", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("MA26/10", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("MA31/10", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("MA26/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("MA31/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("MA38/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbe("MA45/14", ASys, x, ref y, EleGew, StiftHoehe, nfi);
                 // The prefix-based Erfasst searches follow the fixed list, one for AU and one for
                 // MA.
-                SucheGalratroKoerbeErfasst("AU", ASys, x, ref y, EleGew, StiftHoehe, nfi);
-                SucheGalratroKoerbeErfasst("MA", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbeErfasst("AU", ASys, x, ref y, EleGew, StiftHoehe, nfi);
+                SucheForwaKoerbeErfasst("MA", ASys, x, ref y, EleGew, StiftHoehe, nfi);
                 y -= 0.4;
                 if (y1ist_groesser)
                 {

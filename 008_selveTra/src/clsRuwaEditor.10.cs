@@ -10,7 +10,7 @@ using norviTec;
 
 namespace selveTra
 {
-	public partial class clsObvozoEditor : System.Windows.Forms.Form
+	public partial class clsRuwaEditor : System.Windows.Forms.Form
 	{
 		#region Lagermatten
 		/// <summary>
@@ -141,7 +141,7 @@ namespace selveTra
 
 			GeneriereDruckAusgabe(
 				Staebe,
-				EingObvozo,
+				EingRuwa,
 				MaKantung,
 				IndexMattenUndo,
 				PosUndo[IndexMattenUndo].GetBezeichnung(),

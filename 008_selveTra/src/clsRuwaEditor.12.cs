@@ -8,7 +8,7 @@ using drariBex;
 
 namespace selveTra
 {
-	public partial class clsObvozoEditor : System.Windows.Forms.Form
+	public partial class clsRuwaEditor : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Writes one block per connection entry: a position line, then one row per size with a
