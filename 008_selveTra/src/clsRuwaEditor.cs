@@ -364,20 +364,17 @@ namespace selveTra
     private int MaxZeigeSeite;
 
     /// <summary>
-    /// GetAsyncKeyState returns a short; in Win32 the high bit is set while the key is held down,
-    /// which makes the value negative.
+    /// GetAsyncKeyState returns a short with the high bit set (negative) while the key is held
+    /// down; only the Ctrl key (17) is asked for.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("user32.dll", ExactSpelling=true, SetLastError=true)]
-    public static extern short GetAsyncKeyState(int vKey);
+    public static short GetAsyncKeyState(int vKey) { return (vKey == 17 && (Control.ModifierKeys & Keys.Control) == Keys.Control) ? short.MinValue : (short)0; }
 
     /// <summary>
-    /// The text argument is marshalled as an ANSI string because ExactSpelling is true and no
-    /// CharSet is given, so the export name must match without an A or W suffix.
+    /// Width of a text in the units of its height; callers end the font name with a NUL.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("zenlalixPrintingA.dll", ExactSpelling=true, SetLastError=true)]
-	 public static extern double RechneFontLaenge(string TextInfo, int Anzahl,
+	 public static double RechneFontLaenge(string TextInfo, int Anzahl,
                                                 double Hoehe, double BreFaktor,
-                                                string NameFont, int weight, int chs) ;
+                                                string NameFont, int weight, int chs) { return zenviTix.Win32Support.RechneFontLaenge(TextInfo, Anzahl, Hoehe, BreFaktor, NameFont.TrimEnd('\0'), weight, chs); }
 
     /// <summary>
     /// GetDC takes a window handle as a plain int here; a device context taken this way has to be
