@@ -222,12 +222,22 @@ namespace zenlalixPrinting
             if (t.Fett >= 600) stil |= FontStyle.Bold;
             if (t.Kursiv) stil |= FontStyle.Italic;
             if (t.Unterstrichen) stil |= FontStyle.Underline;
+            // Texthoehe is the height of the capitals: the "H" of the font sets the em size, and
+            // its lower edge is the base line.
             float h = X(t.Texthoehe);
-            using (Font schrift = new Font(FontName, h, stil, GraphicsUnit.Millimeter))
+            StringFormat sf = StringFormat.GenericTypographic;
+            RectangleF versal;
+            using (FontFamily ff = new FontFamily(FontName))
+            using (GraphicsPath pfad = new GraphicsPath())
             {
-                StringFormat sf = StringFormat.GenericTypographic;
+                pfad.AddString("H", ff, (int)stil, 1000, PointF.Empty, sf);
+                versal = pfad.GetBounds();
+            }
+            float em = h * 1000 / versal.Height;
+            using (Font schrift = new Font(FontName, em, stil, GraphicsUnit.Millimeter))
+            {
                 float breite = g.MeasureString(t.Text, schrift, PointF.Empty, sf).Width * (float)t.Breitenfaktor;
-                float oberlaenge = h * schrift.FontFamily.GetCellAscent(stil) / schrift.FontFamily.GetEmHeight(stil);
+                float oberlaenge = versal.Bottom * em / 1000;
                 float dx = 0, dy = -oberlaenge;
                 int a = t.Ausrichtung % 3;
                 if (a == 1) dx = -breite / 2;

@@ -19,27 +19,27 @@ namespace selveTra
 		void FuelleMattenGeometrie()
 		{
 			uscMattenGeometrie.Clear();
-			uscMattenGeometrie.AddProperty(idMattenLaenge, KategorieGeometrie, "Länge", EingRuwa.Laenge, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false);
-			uscMattenGeometrie.AddProperty(idMattenBreite, KategorieGeometrie, "Breite", EingRuwa.Breite, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false);
-			uscMattenGeometrie.AddProperty(idMattenUeLaengs, KategorieGeometrie, "Übergreifung längs", EingRuwa.TragLaengs, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false);
-			uscMattenGeometrie.AddProperty(idMattenUeQuer, KategorieGeometrie, "Übergreifung quer", EingRuwa.TragQuer, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false);
-			uscMattenGeometrie.AddPropertyCheckbox(idMattenObenliegend, KategorieGeometrie, "Längsdraht obenliegend", EingRuwa.LDObenLiegend, "", false, eButtonType.nBtnNone, true);
+			uscMattenGeometrie.AddProperty(idMattenLaenge, KategorieGeometrie, "Länge", EingRuwa.Laenge, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
+			uscMattenGeometrie.AddProperty(idMattenBreite, KategorieGeometrie, "Breite", EingRuwa.Breite, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
+			uscMattenGeometrie.AddProperty(idMattenUeLaengs, KategorieGeometrie, "Übergreifung längs", EingRuwa.TragLaengs, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
+			uscMattenGeometrie.AddProperty(idMattenUeQuer, KategorieGeometrie, "Übergreifung quer", EingRuwa.TragQuer, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
+			uscMattenGeometrie.AddPropertyCheckbox(idMattenObenliegend, KategorieGeometrie, "Längsdraht obenliegend", EingRuwa.LDObenLiegend, "", false, eButtonType.ButtonNone, true);
 
-			uscMattenGeometrie.AddProperty(idDrahtTeilungLD, KategorieDraht, "Teilung Längsdraht", EingRuwa.TeilungLD.ToString(), "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscMattenGeometrie.AddPropertyCombobox(idDrahtDurchmesserLD, KategorieDraht, "Durchmesser Längsdraht", HoleDurchmesserListe(), "", (short)(SucheNameRundstahl(EingRuwa.DurchmesserLD) + 1), eButtonType.nBtnNone, true);
-			uscMattenGeometrie.AddProperty(idDrahtTeilungQD, KategorieDraht, "Teilung Querdraht", EingRuwa.TeilungQD.ToString(), "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscMattenGeometrie.AddPropertyCombobox(idDrahtDurchmesserQD, KategorieDraht, "Durchmesser Querdraht", HoleDurchmesserListe(), "", (short)(SucheNameRundstahl(EingRuwa.DurchmesserQD) + 1), eButtonType.nBtnNone, true);
-			uscMattenGeometrie.AddProperty(idDrahtGeneriere, KategorieDraht, "Teilung/Durchmesser variabel", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscMattenGeometrie.AddProperty(idDrahtVerhaeltnis, KategorieDraht, "Verhältnis Durchmesser", 1.0, "", (short)2, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false);
+			uscMattenGeometrie.AddProperty(idDrahtTeilungLD, KategorieDraht, "Teilung Längsdraht", EingRuwa.TeilungLD.ToString(), "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscMattenGeometrie.AddPropertyCombobox(idDrahtDurchmesserLD, KategorieDraht, "Durchmesser Längsdraht", HoleDurchmesserListe(), "", (short)(SucheNameRundstahl(EingRuwa.DurchmesserLD) + 1), eButtonType.ButtonNone, true);
+			uscMattenGeometrie.AddProperty(idDrahtTeilungQD, KategorieDraht, "Teilung Querdraht", EingRuwa.TeilungQD.ToString(), "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscMattenGeometrie.AddPropertyCombobox(idDrahtDurchmesserQD, KategorieDraht, "Durchmesser Querdraht", HoleDurchmesserListe(), "", (short)(SucheNameRundstahl(EingRuwa.DurchmesserQD) + 1), eButtonType.ButtonNone, true);
+			uscMattenGeometrie.AddProperty(idDrahtGeneriere, KategorieDraht, "Teilung/Durchmesser variabel", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscMattenGeometrie.AddProperty(idDrahtVerhaeltnis, KategorieDraht, "Verhältnis Durchmesser", 1.0, "", (short)2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
 
-			uscMattenGeometrie.AddProperty(idMattenUeberstand1, KategorieUeberstand, "Überstand unten", EingRuwa.Ueberstand1, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscMattenGeometrie.AddProperty(idMattenUeberstand2, KategorieUeberstand, "Überstand oben", EingRuwa.Ueberstand2, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscMattenGeometrie.AddProperty(idMattenUeberstand3, KategorieUeberstand, "Überstand rechts", EingRuwa.Ueberstand3, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscMattenGeometrie.AddProperty(idMattenUeberstand4, KategorieUeberstand, "Überstand links", EingRuwa.Ueberstand4, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
+			uscMattenGeometrie.AddProperty(idMattenUeberstand1, KategorieUeberstand, "Überstand unten", EingRuwa.Ueberstand1, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscMattenGeometrie.AddProperty(idMattenUeberstand2, KategorieUeberstand, "Überstand oben", EingRuwa.Ueberstand2, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscMattenGeometrie.AddProperty(idMattenUeberstand3, KategorieUeberstand, "Überstand rechts", EingRuwa.Ueberstand3, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscMattenGeometrie.AddProperty(idMattenUeberstand4, KategorieUeberstand, "Überstand links", EingRuwa.Ueberstand4, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
 
-			uscMattenGeometrie.AddPropertyCombobox(idBerechnungDaten, KategorieBerechnungFEM, "FEM-Lage", new string[0], "", (short)0, eButtonType.nBtnNone, true);
-			uscMattenGeometrie.AddProperty(idBerechnungAusfuehrenLD, KategorieBerechnungFEM, "Längsdraht berechnen", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscMattenGeometrie.AddProperty(idBerechnungAusfuehrenQD, KategorieBerechnungFEM, "Querdraht berechnen", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
+			uscMattenGeometrie.AddPropertyCombobox(idBerechnungDaten, KategorieBerechnungFEM, "FEM-Lage", new string[0], "", (short)0, eButtonType.ButtonNone, true);
+			uscMattenGeometrie.AddProperty(idBerechnungAusfuehrenLD, KategorieBerechnungFEM, "Längsdraht berechnen", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscMattenGeometrie.AddProperty(idBerechnungAusfuehrenQD, KategorieBerechnungFEM, "Querdraht berechnen", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
 			PruefeDuEingabeCombo(Staebe);
 		}
 
@@ -89,12 +89,12 @@ namespace selveTra
 				namen[i] = RundstahlAlle[i].RundstahlName;
 
 			uscRundstahl.Clear();
-			uscRundstahl.AddPropertyCombobox(idRundStahlName, KategorieRundstahl, "Durchmesser", namen, "", (short)0, eButtonType.nBtnNone, true);
-			uscRundstahl.AddProperty(idRundStahlQuerschnitt, KategorieRundstahl, "Querschnitt", RundstahlAlle[0].Querschnitt, "", (short)3, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false);
+			uscRundstahl.AddPropertyCombobox(idRundStahlName, KategorieRundstahl, "Durchmesser", namen, "", (short)0, eButtonType.ButtonNone, true);
+			uscRundstahl.AddProperty(idRundStahlQuerschnitt, KategorieRundstahl, "Querschnitt", RundstahlAlle[0].Querschnitt, "", (short)3, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
 			uscRundstahl.SetUnit(idRundStahlQuerschnitt, "cm²");
-			uscRundstahl.AddProperty(idRundStahlGewicht, KategorieRundstahl, "Gewicht", RundstahlAlle[0].Gewicht, "", (short)3, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false);
+			uscRundstahl.AddProperty(idRundStahlGewicht, KategorieRundstahl, "Gewicht", RundstahlAlle[0].Gewicht, "", (short)3, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
 			uscRundstahl.SetUnit(idRundStahlGewicht, "kg/m");
-			uscRundstahl.AddPropertyCombobox(idRundStahlStift, KategorieRundstahl, "Stift", stifte, "", (short)RundstahlAlle[0].Stift, eButtonType.nBtnButton, true);
+			uscRundstahl.AddPropertyCombobox(idRundStahlStift, KategorieRundstahl, "Stift", stifte, "", (short)RundstahlAlle[0].Stift, eButtonType.ButtonElipsis, true);
 
 			int[] ids = { idFarbenStiftMatte, idFarbenStiftStoesse, idFarbenStiftTextUe, idFarbenStiftDistanz, idFarbenStiftTextDistanz,
 				idFarbenStiftVermassungLD, idFarbenStiftVermassungQD, idFarbenStiftTextVermassung, idFarbenStiftTabelle, idFarbenStiftTextTabelle,
@@ -107,11 +107,11 @@ namespace selveTra
 				StiftTextVermassung, StiftTabelle, StiftTextTabelle, StiftGeometrie, StiftHoehenLinie, StiftSchneiden, StiftMarkieren,
 				StiftHoehenLinieFEM, StiftKantung, StiftKantungSymbol };
 			for (int i = 0; i < ids.Length; i++)
-				uscRundstahl.AddPropertyCombobox(ids[i], KategorieFarben, texte[i], stifte, "", (short)werte[i], eButtonType.nBtnNone, true);
+				uscRundstahl.AddPropertyCombobox(ids[i], KategorieFarben, texte[i], stifte, "", (short)werte[i], eButtonType.ButtonNone, true);
 
 			int[] pruefung = { StiftPruefung1, StiftPruefung2, StiftPruefung3, StiftPruefung4, StiftPruefung5, StiftPruefung6 };
 			for (int i = 0; i < pruefung.Length; i++)
-				uscRundstahl.AddPropertyCombobox(idFarbenRechteck1 + i, KategorieFarbenMarkierung, PruefungTexte[i], stifte, "", (short)(pruefung[i] - 258), eButtonType.nBtnNone, true);
+				uscRundstahl.AddPropertyCombobox(idFarbenRechteck1 + i, KategorieFarbenMarkierung, PruefungTexte[i], stifte, "", (short)(pruefung[i] - 258), eButtonType.ButtonNone, true);
 		}
 
 		void FuelleBearbeitenGrid()
@@ -121,51 +121,51 @@ namespace selveTra
 				namen[i] = Rundstahl[i].RundstahlName;
 
 			uscBearbeiten.Clear();
-			uscBearbeiten.AddPropertyCombobox(idBearbeitenDurchmesser, KategorieBearbeiten, "Durchmesser", namen, "", (short)0, eButtonType.nBtnNone, false);
-			uscBearbeiten.AddProperty(idBearbeitenDistanz, KategorieBearbeiten, "Lage", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnUpDown, false);
-			uscBearbeiten.AddProperty(idBearbeitenAnfang, KategorieBearbeiten, "Anfang", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnUpDown, false);
-			uscBearbeiten.AddProperty(idBearbeitenLaenge, KategorieBearbeiten, "Länge", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnUpDown, false);
-			uscBearbeiten.AddProperty(idBearbeitenStabKopieren, KategorieBearbeiten, "Stab kopieren", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscBearbeiten.AddProperty(idBearbeitenStabLoeschen, KategorieBearbeiten, "Stab löschen", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscBearbeiten.AddProperty(idBearbeitenStabGleich, KategorieBearbeiten, "Gleiche Länge", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscBearbeiten.AddProperty(idBearbeitenStabBuendig, KategorieBearbeiten, "Bündig", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscBearbeiten.AddProperty(idBearbeitenMarkieren, KategorieBearbeiten, "Alle markieren/aufheben", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
+			uscBearbeiten.AddPropertyCombobox(idBearbeitenDurchmesser, KategorieBearbeiten, "Durchmesser", namen, "", (short)0, eButtonType.ButtonNone, false);
+			uscBearbeiten.AddProperty(idBearbeitenDistanz, KategorieBearbeiten, "Lage", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonSpin, false);
+			uscBearbeiten.AddProperty(idBearbeitenAnfang, KategorieBearbeiten, "Anfang", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonSpin, false);
+			uscBearbeiten.AddProperty(idBearbeitenLaenge, KategorieBearbeiten, "Länge", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonSpin, false);
+			uscBearbeiten.AddProperty(idBearbeitenStabKopieren, KategorieBearbeiten, "Stab kopieren", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscBearbeiten.AddProperty(idBearbeitenStabLoeschen, KategorieBearbeiten, "Stab löschen", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscBearbeiten.AddProperty(idBearbeitenStabGleich, KategorieBearbeiten, "Gleiche Länge", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscBearbeiten.AddProperty(idBearbeitenStabBuendig, KategorieBearbeiten, "Bündig", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscBearbeiten.AddProperty(idBearbeitenMarkieren, KategorieBearbeiten, "Alle markieren/aufheben", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
 
-			uscBearbeiten.AddProperty(idBearbeitenSchneiden, KategorieBearbeiten, "Rechteck ausschneiden", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscBearbeiten.AddProperty(idBearbeitenSchneidenBreite, KategorieBearbeiten, "Breite", SchneidenBreite, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscBearbeiten.AddProperty(idBearbeitenSchneidenHoehe, KategorieBearbeiten, "Höhe", SchneidenHoehe, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscBearbeiten.AddProperty(idBearbeitenSchneidenWinkel, KategorieBearbeiten, "Winkel", SchneidenWinkel, "", (short)2, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscBearbeiten.AddProperty(idBearbeitenSchneidenKante, KategorieBearbeiten, "An Geometrie schneiden", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscBearbeiten.AddProperty(idBearbeitenSchneidenAbstand, KategorieBearbeiten, "Abstand", SchneidenAbstand, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscBearbeiten.AddProperty(idBearbeitenSchneidenKreis, KategorieBearbeiten, "Kreis ausschneiden", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscBearbeiten.AddProperty(idBearbeitenSchneidenRadius, KategorieBearbeiten, "Radius", SchneidenRadius, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
+			uscBearbeiten.AddProperty(idBearbeitenSchneiden, KategorieBearbeiten, "Rechteck ausschneiden", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscBearbeiten.AddProperty(idBearbeitenSchneidenBreite, KategorieBearbeiten, "Breite", SchneidenBreite, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscBearbeiten.AddProperty(idBearbeitenSchneidenHoehe, KategorieBearbeiten, "Höhe", SchneidenHoehe, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscBearbeiten.AddProperty(idBearbeitenSchneidenWinkel, KategorieBearbeiten, "Winkel", SchneidenWinkel, "", (short)2, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscBearbeiten.AddProperty(idBearbeitenSchneidenKante, KategorieBearbeiten, "An Geometrie schneiden", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscBearbeiten.AddProperty(idBearbeitenSchneidenAbstand, KategorieBearbeiten, "Abstand", SchneidenAbstand, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscBearbeiten.AddProperty(idBearbeitenSchneidenKreis, KategorieBearbeiten, "Kreis ausschneiden", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscBearbeiten.AddProperty(idBearbeitenSchneidenRadius, KategorieBearbeiten, "Radius", SchneidenRadius, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
 
-			uscBearbeiten.AddProperty(idBearbeitenStabDuplizieren, KategorieBearbeiten, "Stab duplizieren", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true);
-			uscBearbeiten.AddProperty(idBearbeitenStabDuplizierenAbstand, KategorieBearbeiten, "Abstand (+/-)", (int)EingRuwa.TeilungLD, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscBearbeiten.AddPropertyCheckbox(idBearbeitenStabDuplizierenBisEnde, KategorieBearbeiten, "Bis zum Rand", false, "", false, eButtonType.nBtnNone, true);
-			uscBearbeiten.AddProperty(idBearbeitenStabDuplizierenAnzahl, KategorieBearbeiten, "Anzahl", duplizierenAnzahl.ToString(), "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
+			uscBearbeiten.AddProperty(idBearbeitenStabDuplizieren, KategorieBearbeiten, "Stab duplizieren", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			uscBearbeiten.AddProperty(idBearbeitenStabDuplizierenAbstand, KategorieBearbeiten, "Abstand (+/-)", (int)EingRuwa.TeilungLD, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscBearbeiten.AddPropertyCheckbox(idBearbeitenStabDuplizierenBisEnde, KategorieBearbeiten, "Bis zum Rand", false, "", false, eButtonType.ButtonNone, true);
+			uscBearbeiten.AddProperty(idBearbeitenStabDuplizierenAnzahl, KategorieBearbeiten, "Anzahl", duplizierenAnzahl.ToString(), "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
 
 			string[] ursprung = { "links unten", "links oben", "rechts unten", "rechts oben" };
-			uscBearbeiten.AddPropertyCombobox(idVermassungUrsprung, KategorieVermassung, "Ursprung", ursprung, "", (short)UrsprungVermassung, eButtonType.nBtnNone, true);
+			uscBearbeiten.AddPropertyCombobox(idVermassungUrsprung, KategorieVermassung, "Ursprung", ursprung, "", (short)UrsprungVermassung, eButtonType.ButtonNone, true);
 		}
 
 		void FuelleSonstigesGrid()
 		{
 			uscSonstiges.Clear();
-			uscSonstiges.AddProperty(idSonstigesMinLaenge, KategorieSonstiges, "Min. Länge", EingRuwa.MinLaenge, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesMinBreite, KategorieSonstiges, "Min. Breite", EingRuwa.MinBreite, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesMaxLaenge, KategorieSonstiges, "Max. Länge", EingRuwa.MaxLaenge, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesMaxBreite, KategorieSonstiges, "Max. Breite", EingRuwa.MaxBreite, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesMinUeberstandLD, KategorieSonstiges, "Min. Überstand Längsdraht", EingRuwa.MinUeberstandLD, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesMinUeberstandQD, KategorieSonstiges, "Min. Überstand Querdraht", EingRuwa.MinUeberstandQD, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesRasterLD, KategorieSonstiges, "Raster Längsdraht", EingRuwa.RasterLD, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesRasterMinLD, KategorieSonstiges, "Min. Abstand Längsdraht", EingRuwa.RasterMinLD, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddPropertyCheckbox(idSonstigesLDDoppelstabErlaubt, KategorieSonstiges, "Doppelstab Längsdraht", EingRuwa.LDDoppelstabErlaubt, "", false, eButtonType.nBtnNone, false);
-			uscSonstiges.AddPropertyCheckbox(idSonstigesLDDoppelstabVersetzt, KategorieSonstiges, "Doppelstab Längsdraht versetzt", EingRuwa.LDDoppelstabVersetzt, "", false, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesRasterQD, KategorieSonstiges, "Raster Querdraht", EingRuwa.RasterQD, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddProperty(idSonstigesRasterMinQD, KategorieSonstiges, "Min. Abstand Querdraht", EingRuwa.RasterMinQD, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true);
-			uscSonstiges.AddPropertyCheckbox(idSonstigesQDDoppelstabErlaubt, KategorieSonstiges, "Doppelstab Querdraht", EingRuwa.QDDoppelstabErlaubt, "", false, eButtonType.nBtnNone, false);
-			uscSonstiges.AddPropertyCheckbox(idSonstigesQDDoppelstabVersetzt, KategorieSonstiges, "Doppelstab Querdraht versetzt", EingRuwa.QDDoppelstabVersetzt, "", false, eButtonType.nBtnNone, true);
+			uscSonstiges.AddProperty(idSonstigesMinLaenge, KategorieSonstiges, "Min. Länge", EingRuwa.MinLaenge, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesMinBreite, KategorieSonstiges, "Min. Breite", EingRuwa.MinBreite, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesMaxLaenge, KategorieSonstiges, "Max. Länge", EingRuwa.MaxLaenge, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesMaxBreite, KategorieSonstiges, "Max. Breite", EingRuwa.MaxBreite, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesMinUeberstandLD, KategorieSonstiges, "Min. Überstand Längsdraht", EingRuwa.MinUeberstandLD, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesMinUeberstandQD, KategorieSonstiges, "Min. Überstand Querdraht", EingRuwa.MinUeberstandQD, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesRasterLD, KategorieSonstiges, "Raster Längsdraht", EingRuwa.RasterLD, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesRasterMinLD, KategorieSonstiges, "Min. Abstand Längsdraht", EingRuwa.RasterMinLD, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddPropertyCheckbox(idSonstigesLDDoppelstabErlaubt, KategorieSonstiges, "Doppelstab Längsdraht", EingRuwa.LDDoppelstabErlaubt, "", false, eButtonType.ButtonNone, false);
+			uscSonstiges.AddPropertyCheckbox(idSonstigesLDDoppelstabVersetzt, KategorieSonstiges, "Doppelstab Längsdraht versetzt", EingRuwa.LDDoppelstabVersetzt, "", false, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesRasterQD, KategorieSonstiges, "Raster Querdraht", EingRuwa.RasterQD, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddProperty(idSonstigesRasterMinQD, KategorieSonstiges, "Min. Abstand Querdraht", EingRuwa.RasterMinQD, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+			uscSonstiges.AddPropertyCheckbox(idSonstigesQDDoppelstabErlaubt, KategorieSonstiges, "Doppelstab Querdraht", EingRuwa.QDDoppelstabErlaubt, "", false, eButtonType.ButtonNone, false);
+			uscSonstiges.AddPropertyCheckbox(idSonstigesQDDoppelstabVersetzt, KategorieSonstiges, "Doppelstab Querdraht versetzt", EingRuwa.QDDoppelstabVersetzt, "", false, eButtonType.ButtonNone, true);
 		}
 
 		/// <summary>
@@ -175,16 +175,16 @@ namespace selveTra
 		void FuelleDarstellungGrid()
 		{
 			uscDarstellung.Clear();
-			uscDarstellung.AddPropertyCheckbox(idDarstellungHilfslinie, KategorieDarstellung, "Hilfslinien", !tFolie.Folie[FolieHilfslinie].Ausgeblendet, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungLegende, KategorieDarstellung, "Legende", !tFolie.Folie[FolieLegende].Ausgeblendet, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungLaengsstab, KategorieDarstellung, "Längsdrähte", !tFolie.Folie[FolieLD].Ausgeblendet, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungQuerstab, KategorieDarstellung, "Querdrähte", !tFolie.Folie[FolieQD].Ausgeblendet, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungGeometrie, KategorieDarstellung, "Geometrie", false, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungVermassung, KategorieDarstellung, "Vermassung", false, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungTabelle, KategorieDarstellung, "Tabelle", !tFolie.Folie[FolieTabelle].Ausgeblendet, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungHoehenlinie, KategorieDarstellung, "Höhenlinien", false, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungDurchmesser, KategorieDarstellung, "Durchmesser", DurchmesserAnschreiben, "", false, eButtonType.nBtnNone, true);
-			uscDarstellung.AddPropertyCheckbox(idDarstellungKantung, KategorieDarstellung, "Kantung", !tFolie.Folie[FolieKantung].Ausgeblendet, "", false, eButtonType.nBtnNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungHilfslinie, KategorieDarstellung, "Hilfslinien", !tFolie.Folie[FolieHilfslinie].Ausgeblendet, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungLegende, KategorieDarstellung, "Legende", !tFolie.Folie[FolieLegende].Ausgeblendet, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungLaengsstab, KategorieDarstellung, "Längsdrähte", !tFolie.Folie[FolieLD].Ausgeblendet, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungQuerstab, KategorieDarstellung, "Querdrähte", !tFolie.Folie[FolieQD].Ausgeblendet, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungGeometrie, KategorieDarstellung, "Geometrie", false, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungVermassung, KategorieDarstellung, "Vermassung", false, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungTabelle, KategorieDarstellung, "Tabelle", !tFolie.Folie[FolieTabelle].Ausgeblendet, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungHoehenlinie, KategorieDarstellung, "Höhenlinien", false, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungDurchmesser, KategorieDarstellung, "Durchmesser", DurchmesserAnschreiben, "", false, eButtonType.ButtonNone, true);
+			uscDarstellung.AddPropertyCheckbox(idDarstellungKantung, KategorieDarstellung, "Kantung", !tFolie.Folie[FolieKantung].Ausgeblendet, "", false, eButtonType.ButtonNone, true);
 		}
 
 		/// <summary>

@@ -96,10 +96,7 @@ namespace selveTra
 				if (DurchmesserAnschreiben)
 				{
 					double m = (stb[i].Anfang + stb[i].Laenge / 2.0) / 1000.0;
-					clsEleText t = ZeichneText(EleRuwa, stb[i].RundstahlName, quer ? m : d, quer ? d : m, hText * 0.8, quer ? 0 : 90, 4, stift, folie);
-					t.Freigestellt = true;
-					t.StiftHintergrund = 7;
-					t.StiftUmrandung = 7;
+					ZeichneText(EleRuwa, stb[i].RundstahlName, quer ? m : d, quer ? d : m, hText, quer ? 0 : 90, 1, stift, folie);
 				}
 			}
 

@@ -53,31 +53,31 @@ namespace selveTra
 				EnableQuer = false;
 			}
 
-			uscDrucken.AddPropertyCombobox(idDruckenDruckername, KategorieDrucken, "Druckername", StrDrucker, "", (short)IdxDrucker, eButtonType.nBtnNone, EnableDrucker );
-			uscDrucken.AddPropertyCheckbox(idDruckenQuerformat, KategorieDrucken, "Querformat", HochQuerFormat == 2, "", false, eButtonType.nBtnNone, EnableQuer );
-			uscDrucken.AddProperty(idDruckenExemplare, KategorieDrucken, "Exemplare", Exemplare, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnUpDown, EnableExemplare );
+			uscDrucken.AddPropertyCombobox(idDruckenDruckername, KategorieDrucken, "Druckername", StrDrucker, "", (short)IdxDrucker, eButtonType.ButtonNone, EnableDrucker );
+			uscDrucken.AddPropertyCheckbox(idDruckenQuerformat, KategorieDrucken, "Querformat", HochQuerFormat == 2, "", false, eButtonType.ButtonNone, EnableQuer );
+			uscDrucken.AddProperty(idDruckenExemplare, KategorieDrucken, "Exemplare", Exemplare, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonSpin, EnableExemplare );
 
-			uscDrucken.AddProperty(idDruckenEigenschaften, KategorieDrucken, "Eigenschaften", "", "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButton, EnableDrucker );
-			uscDrucken.AddProperty(idDruckenListeDrucken, KategorieDrucken, "Aktuelle Position drucken", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true );
-			uscDrucken.AddProperty(idDruckenAllesDrucken, KategorieDrucken, "Alle Positionen drucken", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true );
+			uscDrucken.AddProperty(idDruckenEigenschaften, KategorieDrucken, "Eigenschaften", "", "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonElipsis, EnableDrucker );
+			uscDrucken.AddProperty(idDruckenListeDrucken, KategorieDrucken, "Aktuelle Position drucken", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true );
+			uscDrucken.AddProperty(idDruckenAllesDrucken, KategorieDrucken, "Alle Positionen drucken", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true );
 
 			// MitTabelle is a bit set; each checkbox shows one bit (1, 64, 128, 2, 8, 4, 32, 256,
 			// 16).
-			uscDrucken.AddPropertyCheckbox(idDruckenMitArtec, KategorieParameter, "Mattenskizze", (MitTabelle & 1) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenLineareVermassung, KategorieParameter, "Lineare Vermassung", (MitTabelle & 64) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenLageVermassung, KategorieParameter, "Lagevermassung", (MitTabelle & 128) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenMitTabelle, KategorieParameter, "Mattentabelle", (MitTabelle & 2) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenMitGewicht, KategorieParameter, "Gesamtgewicht", (MitTabelle & 8) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenMitForwa, KategorieParameter, "Anschlusssysteme", (MitTabelle & 4) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenAlsUnternehmerListe, KategorieParameter, "Als Unternehmerliste", (MitTabelle & 32) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenDateinameAusgeben, KategorieParameter, "Dateiname ausgeben", (MitTabelle & 256) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenMattenStatus, KategorieParameter, "Warnung Fehlerhaft ausgeben", (MitTabelle & idDruckenFaktor) != 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenSeitenWechsel, KategorieParameter, "Seite wechseln", (int)0, "", (short)0, PropAlignment.nNoneEdit, eButtonType.nBtnButtonOnly, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenMitArtec, KategorieParameter, "Mattenskizze", (MitTabelle & 1) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenLineareVermassung, KategorieParameter, "Lineare Vermassung", (MitTabelle & 64) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenLageVermassung, KategorieParameter, "Lagevermassung", (MitTabelle & 128) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenMitTabelle, KategorieParameter, "Mattentabelle", (MitTabelle & 2) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenMitGewicht, KategorieParameter, "Gesamtgewicht", (MitTabelle & 8) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenMitForwa, KategorieParameter, "Anschlusssysteme", (MitTabelle & 4) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenAlsUnternehmerListe, KategorieParameter, "Als Unternehmerliste", (MitTabelle & 32) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenDateinameAusgeben, KategorieParameter, "Dateiname ausgeben", (MitTabelle & 256) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenMattenStatus, KategorieParameter, "Warnung Fehlerhaft ausgeben", (MitTabelle & idDruckenFaktor) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenSeitenWechsel, KategorieParameter, "Seite wechseln", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true );
 			
-			uscDrucken.AddProperty(idDruckenRand, KategorieParameter, "Verschiebung Rand", VerschiebungRand, "", (short)3, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
+			uscDrucken.AddProperty(idDruckenRand, KategorieParameter, "Verschiebung Rand", VerschiebungRand, "", (short)3, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
 			uscDrucken.SetUnit( idDruckenRand, "cm" );
-			uscDrucken.AddProperty(idDruckenFaktor, KategorieParameter, "Zerrfaktor", (double)Zerrfaktor, "", (short)3, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenMitDurchmesser, KategorieParameter, "Mit Durchmesser", (MitTabelle & 16) != 0, "", false, eButtonType.nBtnNone, true );
+			uscDrucken.AddProperty(idDruckenFaktor, KategorieParameter, "Zerrfaktor", (double)Zerrfaktor, "", (short)3, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenMitDurchmesser, KategorieParameter, "Mit Durchmesser", (MitTabelle & 16) != 0, "", false, eButtonType.ButtonNone, true );
 
 			// Font preference is the last family whose name starts with FRUTIGER, then ARIAL, then
 			// the first installed font. AnzDrucker and StrDrucker are reused here for the font
@@ -105,15 +105,15 @@ namespace selveTra
 					i = ListPosArial;
 				}
 			}
-			uscDrucken.AddPropertyCombobox(idDruckenFont, KategorieParameter, "Font", StrDrucker, "", (Int16)i, eButtonType.nBtnNone, true);
+			uscDrucken.AddPropertyCombobox(idDruckenFont, KategorieParameter, "Font", StrDrucker, "", (Int16)i, eButtonType.ButtonNone, true);
 
-			uscDrucken.AddProperty(idDruckenObjekt1, KategorieProjekt, "Objekt (1)", ProjektObjekt1, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenObjekt2, KategorieProjekt, "Objekt (2)", ProjektObjekt2, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenBauteil, KategorieProjekt, "Bauteil", ProjektBauteil, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenIngenieur1, KategorieProjekt, "Ingenieur (1)", ProjektIngenieur1, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenIngenieur2, KategorieProjekt, "Ingenieur (2)", ProjektIngenieur2, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenIngenieur3, KategorieProjekt, "Ingenieur (3)", ProjektIngenieur3, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenIngenieur4, KategorieProjekt, "Ingenieur (4)", ProjektIngenieur4, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
+			uscDrucken.AddProperty(idDruckenObjekt1, KategorieProjekt, "Objekt (1)", ProjektObjekt1, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenObjekt2, KategorieProjekt, "Objekt (2)", ProjektObjekt2, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenBauteil, KategorieProjekt, "Bauteil", ProjektBauteil, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenIngenieur1, KategorieProjekt, "Ingenieur (1)", ProjektIngenieur1, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenIngenieur2, KategorieProjekt, "Ingenieur (2)", ProjektIngenieur2, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenIngenieur3, KategorieProjekt, "Ingenieur (3)", ProjektIngenieur3, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenIngenieur4, KategorieProjekt, "Ingenieur (4)", ProjektIngenieur4, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
 
 			// The start page must be a whole number of at least 1. An empty, non-numeric or
 			// overflowing value, or one below 1, becomes "1".
@@ -128,21 +128,21 @@ namespace selveTra
 			} catch {
 				ProjektSeite = "1";
 			}
-			uscDrucken.AddProperty(idDruckenListeNr, KategorieProjekt, "Liste-Nr", ProjektListeNr, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenSeite, KategorieProjekt, "Startseite", ProjektSeite, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenVerlegeplan, KategorieProjekt, "Verlegeplan-Nr.", ProjektVerlegeplan, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenDatum, KategorieProjekt, "Datum", ProjektDatum, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenGez, KategorieProjekt, "Gezeichnet", ProjektGez, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenKontr, KategorieProjekt, "Kontrolliert", ProjektKontr, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenHaendler, KategorieProjekt, "Händler", ProjektHaendler, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenAuftragsNr, KategorieProjekt, "Auftrags-Nr.", ProjektAuftragsNr, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenUnternehmer1, KategorieProjekt, "Unternehmer (1)", ProjektUnternehmer1, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenUnternehmer2, KategorieProjekt, "Unternehmer (2)", ProjektUnternehmer2, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenUnternehmer3, KategorieProjekt, "Unternehmer (3)", ProjektUnternehmer3, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenLiefertermin, KategorieProjekt, "Liefertermin", ProjektLiefertermin, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
+			uscDrucken.AddProperty(idDruckenListeNr, KategorieProjekt, "Liste-Nr", ProjektListeNr, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenSeite, KategorieProjekt, "Startseite", ProjektSeite, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenVerlegeplan, KategorieProjekt, "Verlegeplan-Nr.", ProjektVerlegeplan, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenDatum, KategorieProjekt, "Datum", ProjektDatum, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenGez, KategorieProjekt, "Gezeichnet", ProjektGez, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenKontr, KategorieProjekt, "Kontrolliert", ProjektKontr, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenHaendler, KategorieProjekt, "Händler", ProjektHaendler, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenAuftragsNr, KategorieProjekt, "Auftrags-Nr.", ProjektAuftragsNr, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenUnternehmer1, KategorieProjekt, "Unternehmer (1)", ProjektUnternehmer1, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenUnternehmer2, KategorieProjekt, "Unternehmer (2)", ProjektUnternehmer2, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenUnternehmer3, KategorieProjekt, "Unternehmer (3)", ProjektUnternehmer3, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenLiefertermin, KategorieProjekt, "Liefertermin", ProjektLiefertermin, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
 			// The crane truck flag is stored as text, and any non-empty value counts as checked.
-			uscDrucken.AddPropertyCheckbox(idDruckenMitKranwagen, KategorieProjekt, "Mit Kranwagen", ProjektMitKranwagen.Length > 0, "", false, eButtonType.nBtnNone, true );
-			uscDrucken.AddProperty(idDruckenBaustelle, KategorieProjekt, "Baustelle", ProjektBaustelle, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenMitKranwagen, KategorieProjekt, "Mit Kranwagen", ProjektMitKranwagen.Length > 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddProperty(idDruckenBaustelle, KategorieProjekt, "Baustelle", ProjektBaustelle, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );
 		}
 
 		/// <summary>
@@ -176,12 +176,12 @@ namespace selveTra
 				StrPos[i] = Posbezeichnung;
 			}
 
-			uscPositionen.AddPropertyCombobox(idPositionenListe, KategoriePositionen, "Position", StrPos, "", (Int16)IndexMattenUndo, eButtonType.nBtnNone, true );
-			uscPositionen.AddProperty(idPositionenBezeichnung, KategoriePositionen, "Bezeichnung", PosUndo[IndexMattenUndo].MattenName, "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false );
-			uscPositionen.AddProperty(idPositionenAnzahl, KategoriePositionen, "Anzahl", PosUndo[IndexMattenUndo].AnzahlMatten(), "", (Int16)0, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false );
+			uscPositionen.AddPropertyCombobox(idPositionenListe, KategoriePositionen, "Position", StrPos, "", (Int16)IndexMattenUndo, eButtonType.ButtonNone, true );
+			uscPositionen.AddProperty(idPositionenBezeichnung, KategoriePositionen, "Bezeichnung", PosUndo[IndexMattenUndo].MattenName, "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, false );
+			uscPositionen.AddProperty(idPositionenAnzahl, KategoriePositionen, "Anzahl", PosUndo[IndexMattenUndo].AnzahlMatten(), "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonNone, false );
 			i = SucheListIndexGuete(PosUndo[IndexMattenUndo].IndexStahlGuete);
-			uscPositionen.AddPropertyCombobox(idPositionenGuete, KategoriePositionen, "Stahlgüte", StahlGueteList, "", (Int16)i, eButtonType.nBtnNone, true );
-			uscPositionen.AddProperty(idDrahtGewicht, KategoriePositionen, "Gewicht", (double)0, "", (Int16)1, PropAlignment.nNoneEdit, eButtonType.nBtnNone, false );
+			uscPositionen.AddPropertyCombobox(idPositionenGuete, KategoriePositionen, "Stahlgüte", StahlGueteList, "", (Int16)i, eButtonType.ButtonNone, true );
+			uscPositionen.AddProperty(idDrahtGewicht, KategoriePositionen, "Gewicht", (double)0, "", (Int16)1, PropAlignment.AlignLeft, eButtonType.ButtonNone, false );
 			uscPositionen.SetUnit(idDrahtGewicht, "kg");
 		}
 
