@@ -151,6 +151,8 @@ namespace selveTra
 
 			MaschinenDaten2Eingabe(MatteRuwa.MaschinenDaten, EingRuwa);
 			InitStaebe(MatteRuwa);
+			SucheUeberstaende(Staebe, EingRuwa);
+			SucheDurchmesser(Staebe, EingRuwa);
 			return ZeigeEditor(true, 1, MatteRuwa.MattenName, ref Dateiname, ps);
 		}
 		
