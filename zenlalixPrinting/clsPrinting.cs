@@ -223,21 +223,22 @@ namespace zenlalixPrinting
             if (t.Kursiv) stil |= FontStyle.Italic;
             if (t.Unterstrichen) stil |= FontStyle.Underline;
             // Texthoehe is the height of the capitals: the "H" of the font sets the em size, and
-            // its lower edge is the base line.
+            // its lower edge is the base line. The text is filled as an outline in page units, so
+            // its size does not depend on the printer's resolution.
             float h = X(t.Texthoehe);
             StringFormat sf = StringFormat.GenericTypographic;
-            RectangleF versal;
             using (FontFamily ff = new FontFamily(FontName))
+            using (GraphicsPath versal = new GraphicsPath())
             using (GraphicsPath pfad = new GraphicsPath())
+            using (Font f1000 = new Font(ff, 1000, stil, GraphicsUnit.Pixel))
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics messen = Graphics.FromImage(bmp))
             {
-                pfad.AddString("H", ff, (int)stil, 1000, PointF.Empty, sf);
-                versal = pfad.GetBounds();
-            }
-            float em = h * 1000 / versal.Height;
-            using (Font schrift = new Font(FontName, em, stil, GraphicsUnit.Millimeter))
-            {
-                float breite = g.MeasureString(t.Text, schrift, PointF.Empty, sf).Width * (float)t.Breitenfaktor;
-                float oberlaenge = versal.Bottom * em / 1000;
+                versal.AddString("H", ff, (int)stil, 1000, PointF.Empty, sf);
+                RectangleF hBox = versal.GetBounds();
+                float em = h * 1000 / hBox.Height;
+                float breite = messen.MeasureString(t.Text, f1000, PointF.Empty, sf).Width * em / 1000;
+                float oberlaenge = hBox.Bottom * em / 1000;
                 float dx = 0, dy = -oberlaenge;
                 int a = t.Ausrichtung % 3;
                 if (a == 1) dx = -breite / 2;
@@ -251,9 +252,13 @@ namespace zenlalixPrinting
                 g.ScaleTransform((float)t.Breitenfaktor, 1);
                 if (t.Freigestellt)
                     using (Brush b = new SolidBrush(hintergrund))
-                        g.FillRectangle(b, dx / (float)t.Breitenfaktor - h * 0.2f, dy + oberlaenge - h * 1.2f, breite / (float)t.Breitenfaktor + h * 0.4f, h * 1.4f);
+                        g.FillRectangle(b, dx - h * 0.2f, dy + oberlaenge - h * 1.2f, breite + h * 0.4f, h * 1.4f);
+                // Laid out at size 1000 and scaled down: small sizes lose their letter spacing.
+                pfad.AddString(t.Text, ff, (int)stil, 1000, PointF.Empty, sf);
+                using (Matrix m = new Matrix(em / 1000, 0, 0, em / 1000, dx, dy))
+                    pfad.Transform(m);
                 using (Brush b = new SolidBrush(farbe))
-                    g.DrawString(t.Text, schrift, b, dx / (float)t.Breitenfaktor, dy, sf);
+                    g.FillPath(b, pfad);
                 g.Restore(zustand);
             }
         }
