@@ -252,6 +252,14 @@ namespace selveTra
 			Panel[] alle = { panMattenGeometrie, panRundstahl, panBearbeiten, panSonstiges, panDrucken };
 			foreach (Panel p in alle)
 				p.Visible = p == pan;
+			// The print list fills the rest of the column below the positions.
+			if (pan == panDrucken)
+			{
+				pan.Dock = DockStyle.None;
+				pan.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+				pan.Height = panGrid.ClientSize.Height - panPositionen.Bottom;
+				pan.Width = panGrid.ClientSize.Width;
+			}
 			pan.Top = panPositionen.Bottom;
 			panDarstellung.Visible = pan != panDrucken;
 			FlagSchneiden = 0;
@@ -287,7 +295,6 @@ namespace selveTra
 		private void cmdDrucken_Click(object sender, EventArgs e)
 		{
 			ZeigeGrid(panDrucken);
-			panDrucken.Top = 0;
 			DruckenAktiv = true;
 			ZeigeSeite = 0;
 			ZeichneDruckAusgabe();

@@ -464,7 +464,21 @@ namespace selveTra
 		/// </summary>
 		private void GeneriereMatte(ref Stabstahl[] stb, clsEingabeObvozo er, bool Ue1, bool Ue2, bool Ue3, bool Ue4, bool NeuLD, bool NeuQD)
 		{
-			GeneriereMatteNeu(ref stb, er, Ue1, Ue2, Ue3, Ue4, new string[] { er.DurchmesserLD }, new string[] { er.DurchmesserQD }, NeuLD, NeuQD);
+			GeneriereMatteNeu(ref stb, er, Ue1, Ue2, Ue3, Ue4, HoleDurchmesserFolge(stb, 0, er.DurchmesserLD), HoleDurchmesserFolge(stb, 1, er.DurchmesserQD), NeuLD, NeuQD);
+		}
+
+		/// <summary>
+		/// The diameter of a direction; where it is DuVariabel, the diameters of its bars in the
+		/// order of their position, so a regenerated mesh keeps the sequence.
+		/// </summary>
+		private string[] HoleDurchmesserFolge(Stabstahl[] stb, int Quer, string Durchmesser)
+		{
+			if (Durchmesser != DuVariabel)
+				return new string[] { Durchmesser };
+			Stabstahl[] richtung = Array.FindAll(stb, s => (s.Bits & 1) == Quer);
+			Array.Sort(richtung, (a, b) => a.Distanz.CompareTo(b.Distanz));
+			string[] folge = Array.ConvertAll(richtung, s => s.RundstahlName);
+			return folge.Length > 0 ? folge : new string[] { Rundstahl[0].RundstahlName };
 		}
 
 		/// <summary>
