@@ -322,7 +322,7 @@ namespace selveTra
 		}
 
 		/// <summary>
-		/// Esc ends a cut mode and clears the selection; Del deletes the selected bars.
+		/// Esc ends a cut mode and clears the selection; Del in the view deletes the selected bars.
 		/// </summary>
 		private void clsRuwaEditor_KeyDown(object sender, KeyEventArgs e)
 		{
@@ -336,7 +336,7 @@ namespace selveTra
 				SetBearbeitenDisabled(0);
 				ZeichneStaebe(Staebe, EingRuwa, MaKantung, false, false, IndexMattenUndo);
 			}
-			else if (e.KeyCode == Keys.Delete && panBearbeiten.Visible)
+			else if (e.KeyCode == Keys.Delete && panBearbeiten.Visible && uscAnzeige.ContainsFocus)
 			{
 				if (LoescheSelektierteStaebe())
 					ZeichneStaebeNeu();

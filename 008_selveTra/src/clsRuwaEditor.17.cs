@@ -420,10 +420,10 @@ namespace selveTra
 				rtf.Append(@"\tx800\tx1600\tx3000\tx4400\tx5800 " + RtfText("Nr.\tØ\tArt\tLage\tAnfang\tLänge") + @"\par" + "\r\n");
 				for (int quer = 0; quer <= 1; quer++)
 				{
-					foreach (Stabstahl s in stb)
+					Stabstahl[] richtung = Array.FindAll(stb, s => (s.Bits & 1) == quer);
+					Array.Sort(richtung, (a, b) => a.StabNummer.CompareTo(b.StabNummer));
+					foreach (Stabstahl s in richtung)
 					{
-						if ((s.Bits & 1) != quer)
-							continue;
 						rtf.Append(RtfText(s.StabNummer + "\t" + s.RundstahlName + "\t" + (quer != 0 ? "Querdraht" : "Längsdraht") + "\t" + s.Distanz
 							+ "\t" + s.Anfang + "\t" + s.Laenge) + @"\par" + "\r\n");
 					}
