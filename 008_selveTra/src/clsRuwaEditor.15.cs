@@ -578,8 +578,8 @@ namespace selveTra
 		/// <summary>
 		/// Lays the bars of one direction from the required steel (cm²/m) of the FEM layer: the
 		/// base bars at the base spacing with the smallest chosen diameter, then for each extra
-		/// layer bars at its spacing wherever the demand in their strip exceeds what the layers
-		/// before carry, lengthened by the anchorage length at both ends. The FEM points are taken
+		/// layer bars at its spacing, half a spacing off, wherever the demand in their strip
+		/// exceeds what the layers before carry, lengthened by the anchorage length at both ends. The FEM points are taken
 		/// into mat coordinates through the placement of this position in the layout.
 		/// </summary>
 		private void BerechneFemStaebe(int IdxLage, EingabeFEM ef, clsEingabeObvozo er, double MaxQuerschnitt, int Quer)
@@ -627,11 +627,16 @@ namespace selveTra
 				int[] lagenStaebe = VerteileStaebe(gesamt, abstand, minUe, ref a, ref b, false, false);
 				double verankerung = clsVerankerung.Verankerung((clsVerankerung.Stahl_LandesNorm)ef.LandesNorm, (clsVerankerung.Stahl_Verbund)ef.Verbund,
 					ef.Betonguete, ef.Stahlguete, Convert.ToDouble(Rundstahl[du].RundstahlName), abstand / 1000.0, MaxQuerschnitt) * 1000.0;
-				foreach (int d in lagenStaebe)
+				foreach (int lageStab in lagenStaebe)
 				{
+					int d = lageStab;
 					int anfang = 0, ende = stabLaenge;
 					if (lage > 0)
 					{
+						// extra bars lie half a spacing off, between the bars laid before
+						d += abstand / 2;
+						if (d > gesamt - minUe)
+							continue;
 						double uMin = double.MaxValue, uMax = double.MinValue;
 						for (int k = 0; k < n; k++)
 						{
