@@ -1,6 +1,4 @@
 using System;
-using System.Drawing.Printing;
-using System.Drawing.Text;
 using System.Windows.Forms;
 using alraNor;
 using valsaNo.Properties;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
 using alraNor;
 using norreRio;
 using calveLio;
-using drariBex;
 
 namespace valsaNo
 {

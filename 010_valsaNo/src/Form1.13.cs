@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
-using norreRio;
-using calveLio;
 using alraNor;
 using System.Xml;
 using System.Globalization;
-using System.Drawing.Drawing2D;
 
 namespace valsaNo
 {

@@ -2,22 +2,15 @@ namespace valsaNo
 {
     using System;
     using System.Collections.Generic;
-    using System.ComponentModel;
-    using System.Data;
     using System.IO;
     using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using isbBemassung;
     using norreRio;
-    using zenlalixMultiSelectTreeView;
     using alraNor;
-    using selveTra;
-    using norviTec;
     using valsaNo.Commands;
     using valsaNo.Commands.Remove;
-    using calveLio;
 
     public partial class Form1 : Form
     {

@@ -5,12 +5,7 @@ namespace valsaNo {
     using alraNor;
     using Matte = alraNor.Matte;
     using AxFLPROPLIST_Ellelor;
-    using System.Xml.Serialization;
-    using zenviTix;
-    using isbBemassung;
     using valsaNo.GridController;
-    using TaskbarNotifier;
-    using norviTec;
     using valsaNo.Commands;
 
     /// <summary>

@@ -1,17 +1,10 @@
 using System;
-using System.ComponentModel;
-using System.Data;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
 using alraNor;
 using raltaVia.Dialoge;
 
-using zenlalixMultiSelectTreeView;
-using calveLio;
-using isbBemassung;
-using selveTra;
 
 namespace valsaNo
 {

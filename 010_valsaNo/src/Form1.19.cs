@@ -1,21 +1,16 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 
 using AxFLPROPLIST_Ellelor;
 
-using norreRio;
 
 
 using alraNor;
 using selveTra;
-using norviTec;
 
-using valsaNo.Utils;
 
-using calveLio;
 
 namespace valsaNo
 {

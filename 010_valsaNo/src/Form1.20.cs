@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Text;
-using System.Windows.Forms;
 using alraNor;
 using calveLio;
 using isbBemassung;

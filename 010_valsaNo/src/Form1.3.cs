@@ -1,20 +1,11 @@
 using System;
-using System.Collections;
-using System.Drawing.Drawing2D;
-using System.Windows.Forms;
-using System.Resources;
 
 
-using System.Xml.XPath;
-using System.Xml.Xsl;
-using System.Xml.Schema;
 using alraNor;
 using alraNor.Utils;
 using alraNor.Anschluesse;
-using isbBemassung;
 using norreRio;
 using zenviTix;
-using norviTec;
 
 
 namespace valsaNo

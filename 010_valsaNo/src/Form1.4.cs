@@ -1,16 +1,7 @@
 #region "using"
-using System;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
-using System.Drawing.Printing;
-using System.Xml.Serialization;
 using alraNor;
-using calveLio;
 using norreRio;
-using drariBex;
-using selveTra;
-using zenviTix;
-using LicProtectorEasyGo;
 #endregion
 
 namespace valsaNo

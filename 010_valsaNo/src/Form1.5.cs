@@ -1,16 +1,12 @@
 using System.Windows.Forms;
 
 
-using isbBemassung;
-using zenviTix;
 using norreRio;
 using alraNor;
-using selveTra;
 using calveLio;
 using valsaNo.Properties;
 
 
-using Microsoft.Win32;
 
 
 namespace valsaNo

@@ -1,14 +1,9 @@
-using System;
 using System.Windows.Forms;
-using LicProtectorEasyGo;
 using zenviTix;
-using calveLio;
 using valsaNo.Properties;
 using alraNor;
 using alraNor.Anschluesse;
 using norreRio;
-using selveTra;
-using isbBemassung;
 
 namespace valsaNo
 {

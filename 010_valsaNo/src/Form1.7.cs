@@ -1,13 +1,7 @@
 using System;
-using System.Windows.Forms;
 
-using AxFLPROPLIST_Ellelor;
-using isbBemassung;
 using norreRio;
 using alraNor;
-using selveTra;
-using valsaNo.Properties;
-using calveLio;
 
 namespace valsaNo
 {

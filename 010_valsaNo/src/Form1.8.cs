@@ -1,11 +1,8 @@
-using System.Windows.Forms;
 
 using isbBemassung;
 using norreRio;
-using drariBex;
 using calveLio;
 using valsaNo.Properties;
-using selveTra;
 
 using alraNor;
 using System.Collections.Generic;

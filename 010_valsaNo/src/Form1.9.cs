@@ -2,7 +2,6 @@ using isbBemassung;
 using norreRio;
 using alraNor;
 using alraNor.Utils;
-using System;
 
 namespace valsaNo
 {

@@ -3,16 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using AxFLPROPLIST_Ellelor;
 
-using isbBemassung;
 using norreRio;
-using zenlalixMultiSelectTreeView;
 using alraNor;
 using alraNor.Anschluesse;
 using alraNor.Utils;
 using valsaNo.Properties;
-using calveLio;
 
 namespace valsaNo
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using alraNor;
-using zenlalixMultiSelectTreeView;
 using valsaNo.Events;
 
 namespace valsaNo

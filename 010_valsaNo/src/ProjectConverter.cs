@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using alraNor;
 using norviTec;
-using isbBemassung;
 using norreRio;
 using calveLio;
 using alraNor.Anschluesse;

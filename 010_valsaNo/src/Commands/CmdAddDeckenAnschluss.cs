@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-using alraNor;
 using alraNor.Anschluesse;
 
 namespace valsaNo.Commands

@@ -1,6 +1,4 @@
-using System.Windows.Forms;
 using alraNor;
-using calveLio;
 
 namespace valsaNo.Commands
 {

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using AxFLPROPLIST_Ellelor;
 using alraNor;
 

@@ -1,4 +1,3 @@
-using AxFLPROPLIST_Ellelor;
 
 namespace valsaNo.Commands
 {

@@ -1,4 +1,3 @@
-using alraNor;
 
 namespace valsaNo.Commands
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 using alraNor;
-using selveTra;
 
 namespace valsaNo.GridController
 {

@@ -2,7 +2,6 @@ using System;
 
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
-using alraNor;
 using alraNor.Anschluesse;
 
 namespace valsaNo.GridController

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 using alraNor;

@@ -1,8 +1,6 @@
-using System.Windows.Forms;
 
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
-using alraNor;
 
 namespace valsaNo.GridController
 {

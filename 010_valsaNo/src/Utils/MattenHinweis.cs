@@ -1,9 +1,4 @@
-using System.Windows.Forms;
-using System.Media;
-using TaskbarNotifier;
-using SC = System.Collections;
 
-using alraNor;
 
 namespace valsaNo.Utils
 {

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using AxFLPROPLIST_Ellelor;
 
 namespace valsaNo.Commands.Edit

@@ -1,5 +1,3 @@
-using valsaNo;
-using AxFLPROPLIST_Ellelor;
 
 namespace valsaNo.Commands.Edit
 {
