@@ -1,4 +1,3 @@
-using raltaVia.Controller;
 
 namespace raltaVia {
   /// <summary>

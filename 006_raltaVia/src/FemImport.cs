@@ -132,7 +132,7 @@ namespace raltaVia
         /// order. An Info string with no matching group is dropped.
         /// </summary>
         private void FemPunkt2Gruppe(string[] FemGruppe, norviTec.clsFemElement[] FemElement,
-             norviTec.FemRuwa fpkt, string Info)
+             norviTec.FemObvozo fpkt, string Info)
         {
             for (int i = 0;  i < FemGruppe.Length; i++)
             {
@@ -157,8 +157,8 @@ namespace raltaVia
                 PruefeFemWinkel(ref FemGruppe, "UX" + DatenFem[i].xWinkel.ToString());
                 PruefeFemWinkel(ref FemGruppe, "UY" + DatenFem[i].yWinkel.ToString());
             }
-            norviTec.FemRuwa fpkt;
-            fpkt = new norviTec.FemRuwa();
+            norviTec.FemObvozo fpkt;
+            fpkt = new norviTec.FemObvozo();
             norviTec.clsFemElement[] FemElement = new norviTec.clsFemElement[FemGruppe.Length];
             for (j = 0; j < FemElement.Length; j++)
             {

@@ -14,11 +14,9 @@ using raltaVia.Utilities;
 using selveTra;
 using norviTec;
 using TaskbarNotifier;
-using raltaVia.Controller.GridController;
 using raltaVia.Dialoge;
 using raltaVia.Exceptions;
 using raltaVia.Undo;
-using raltaVia.ValidatorClasses;
 
 /// <summary>
 /// Namensraum der WelleVik, unterster Namensraum
@@ -147,7 +145,7 @@ namespace raltaVia
             {
                 // The working object is refreshed from the drawing first, otherwise the comparison
                 // would use stale data.
-                UpdateRuwaObject(ruwaTec);
+                UpdateObvozoObject(ruwaTec);
                 if(!ruwaTec.IstGleich(ruwaCompareCopy))
                 {
                     //dialog ueben ob er was speichern will.                                               
@@ -216,7 +214,7 @@ namespace raltaVia
             /* Umriss trennen */
             for (int i = 0; i < CurrentUmriss.AnzahlUmrissElemente; i++)
             {
-                UmrissRuwa uel = new UmrissRuwa();
+                UmrissObvozo uel = new UmrissObvozo();
                 double X = 0, Y = 0, a = 0, xm = 0, ym = 0;
 
                 int tmpulNr = ((_clsPolygonSuchen)CurrentUmriss.Polygon).HoleElement(i, ref X, ref Y, ref a,

@@ -5,14 +5,10 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using norreRio;
-using zenlalixFeldLinienGeometrie;
 using raltaVia.Utilities;
 using norviTec;
-using AbmessungenCOAM;
 using FLPROPLIST_Ellelor;
 using LicProtectorEasyGo;
-using ObvozoWindows;
-using raltaVia.Views;
 using zenlalixToolBox7;
 using calveLio;
 using raltaVia.Exceptions;
@@ -456,7 +452,7 @@ namespace raltaVia
             // they were.
             if (!CurrentUmriss.Polygon.PolygonSchliesse())
             {
-                throw new raltaVia.Exceptions.ObvozoException("Polygon konnte nicht geschlossen werden!");
+                throw new raltaVia.Exceptions.RuwaException("Polygon konnte nicht geschlossen werden!");
             }
 
             ukgc.Modus = raltaVia.Controller.GridController.UKorbGridController.AnzeigeModus.TYPE;
@@ -595,7 +591,7 @@ namespace raltaVia
             {
                 this.PolygonClose();
             }
-            catch (raltaVia.Exceptions.ObvozoException eue)
+            catch (raltaVia.Exceptions.RuwaException eue)
             {
                 MessageBox.Show(eue.Message);
                 return;

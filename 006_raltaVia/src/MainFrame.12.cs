@@ -1,19 +1,14 @@
 using norreRio;
 using raltaVia.Commands;
-using raltaVia.Controller.GridController;
-using raltaVia.Helpers;
-using raltaVia.Persistenz;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
 using raltaVia.States.Tmp;
 using raltaVia.States.Views;
-using raltaVia.UI;
 using raltaVia.Undo;
 using raltaVia.Utilities;
-using raltaVia.Validators;
 using selveTra;
 using norviTec;
-using isbToolBox7;
+using zenlalixToolBox7;
 using calveLio;
 using System;
 using System.Collections.Generic;
@@ -36,7 +31,7 @@ namespace raltaVia
                 originalMatten.Add((clsMatte)selectedMatten[i].Clone());
             }
 
-            norviTec.clsRuwaTec oruwaTec = new norviTec.clsRuwaTec();
+            norviTec.clsObvozoTec oruwaTec = new norviTec.clsObvozoTec();
             oruwaTec = OpenMattenEditor(this.ruwaTec, ref filePath);
             // The editor can change filePath through ref, so the title is rebuilt from it.
             titleZusatzText = " - " + this.filePath;
@@ -201,7 +196,7 @@ namespace raltaVia
                             m.MattenDarstellungsTyp = clsMatte.MattenTyp.LISTENMATTE_DEFINIERT;
 
                             m.UpdateZeichnungsElemente();
-                            this.UpdateRuwaObject(ruwaTec);
+                            this.UpdateObvozoObject(ruwaTec);
                             break;
 
                         default:
@@ -281,7 +276,7 @@ namespace raltaVia
                         }
                     }
 
-                    this.UpdateRuwaObject(ruwaTec);
+                    this.UpdateObvozoObject(ruwaTec);
                 }
             }
 
@@ -838,7 +833,7 @@ namespace raltaVia
         {
             clsElemente ele = new clsElemente();
             clsEleLinie hlinie;
-            isbToolBox7.clsHoehenLinien hl = new clsHoehenLinien();
+            zenlalixToolBox7.clsHoehenLinien hl = new clsHoehenLinien();
 
             hl.Clear();
             hl.Winkel = fe.Winkel;
@@ -849,7 +844,7 @@ namespace raltaVia
             int anzahl = fe.GetAnzahlElemente();
             for (int k = 0; k < anzahl; k++)
             {
-                FemRuwa item = fe.GetFemElement(k);
+                FemObvozo item = fe.GetFemElement(k);
                 // Negative values are raised to zero before they enter the height lines.
                 if (item.a < 0) item.a = 0.0;
 
@@ -900,16 +895,16 @@ namespace raltaVia
         }
 
         //komplettes ruwaTec öffnen und ev. anpassen
-        public norviTec.clsRuwaTec OpenMattenEditor(norviTec.clsRuwaTec ruwaTec, ref string fullPath)
+        public norviTec.clsObvozoTec OpenMattenEditor(norviTec.clsObvozoTec ruwaTec, ref string fullPath)
         {
             var lage = HoleFemLage();
             var printSettings = LesePrintSettings();
 
             // The current state is written into ruwaTec before the editor opens, so the editor
             // shows what the main view shows.
-            this.UpdateRuwaObject(ruwaTec);
+            this.UpdateObvozoObject(ruwaTec);
 
-            norviTec.clsRuwaTec retVal = null;
+            norviTec.clsObvozoTec retVal = null;
             using (var ruwaEditor = new clsRuwaEditor(MaschinenDaten))
                 retVal = ruwaEditor.Zeige(ruwaTec, ref fullPath, lage, printSettings);
 
@@ -926,12 +921,12 @@ namespace raltaVia
         }
 
         //Positionen ansehen, ohne Änderungen vorzunehmen
-        public void OpenMattenEditorPrint(norviTec.clsRuwaTec ruwaTec)
+        public void OpenMattenEditorPrint(norviTec.clsObvozoTec ruwaTec)
         {
             var lage = HoleFemLage();
             var printSettings = LesePrintSettings();
 
-            this.UpdateRuwaObject(ruwaTec);
+            this.UpdateObvozoObject(ruwaTec);
             using (var ruwaEditor = new clsRuwaEditor(MaschinenDaten))
                 ruwaEditor.ZeigePositionen(ruwaTec, ref this.filePath, lage, printSettings);
 

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using raltaVia.States.Selection;
 using zenviTix;
 using calveLio;
-using isbToolBox;
 
 namespace raltaVia
 {

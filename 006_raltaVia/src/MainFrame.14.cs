@@ -12,10 +12,8 @@ using norviTec;
 using zenlalixToolBox7;
 using calveLio;
 using raltaVia.Dialoge;
-using raltaVia.Controls.Properties;
 using norreRio;
 using LicProtectorEasyGo;
-using raltaVia.Interfaces;
 namespace raltaVia
 {
     public partial class MainFrame : Form
@@ -427,7 +425,7 @@ namespace raltaVia
 
         /// <summary>
         /// GetMatte fills the object passed in, so a fresh element is created for each index. The
-        /// first element whose position equals mPos is returned; if none matches, ObvozoException
+        /// first element whose position equals mPos is returned; if none matches, RuwaException
         /// is thrown.
         /// </summary>
         public clsMattenElement GetMattenElement(clsObvozoTec obvozo, int mPos)
@@ -441,7 +439,7 @@ namespace raltaVia
                     return matte;
                 }
             }
-            throw new ObvozoException("Mattenelement nicht gefunden!");
+            throw new RuwaException("Mattenelement nicht gefunden!");
         }
 
         /// <summary>

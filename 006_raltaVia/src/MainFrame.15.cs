@@ -13,16 +13,10 @@ using zenviTix;
 using selveTra;
 using calveLio;
 using norreRio;
-using raltaVia.Tab;
 
 using raltaVia.Commands;
-using raltaVia.Controller.GridController;
-using raltaVia.Dialog;
-using raltaVia.EditCommands;
-using raltaVia.Input;
 using raltaVia.States;
 using raltaVia.States.Edit;
-using raltaVia.States.TmpMode;
 using raltaVia.States.Views;
 using raltaVia.Utilities;
 
@@ -30,107 +24,7 @@ namespace raltaVia
 {
     public partial class MainFrame : Form
     {
-        private string filePath;
-        private string tmpFilePath;
-        private clsObvozoTec obvozoTec;
-
-        private ViewEditModus viewEditMode;
-        private ViewEditModus tmpMode;
-        private ViewState viewState;
-
-        private int einzelMattenViewPos;
-
-        private LayerGridController lgc;
-
-        // welche Matte .. Positionszähler (0,1)
-        private int mattenPositionsZaehler;
-
-        // Anzahl Top/ Bottom für Bemassung des FEM-Gitters
-        private int femGridAnzHL;
-
-        private CommandManager cmdManager;
-
-        private string titleText;
-        private string titleZusatzText;
-
-        private List<clsGeometrie> geometrieListe;
-
-        private List<clsUmriss> umrissListeObenX;
-        private List<clsUmriss> umrissListeObenY;
-        private List<clsUmriss> umrissListeUntenX;
-        private List<clsUmriss> umrissListeUntenY;
-        private clsUmriss currentUmriss;
-        private clsElemente tmpUmrissDrawElements;
-
-        private List<clsUKorbVerteilung> uKorbListeObenX;
-        private List<clsUKorbVerteilung> uKorbListeObenY;
-        private List<clsUKorbVerteilung> uKorbListeUntenX;
-        private List<clsUKorbVerteilung> uKorbListeUntenY;
-        private clsUKorbVerteilung currentDistanzKorbVerteilung;
-
-        private List<clsVerteilung> verteilungsListeObenX;
-        private List<clsVerteilung> verteilungsListeObenY;
-        private List<clsVerteilung> verteilungsListeUntenX;
-        private List<clsVerteilung> verteilungsListeUntenY;
-        private clsVerteilung currentVerteilung;
-        private clsElemente tmpMattenDrawElements;
-        private Positionierung positionierung;
-
-        private List<clsAnschlussVerteilung> anschlussListeObenX;
-        private List<clsAnschlussVerteilung> anschlussListeObenY;
-        private List<clsAnschlussVerteilung> anschlussListeUntenX;
-        private List<clsAnschlussVerteilung> anschlussListeUntenY;
-        private clsAnschlussVerteilung currentAnschlussVerteilung;
-        private clsElemente tmpAnschlussDrawElements;
-
-        private clsRandMarkierung currentRandMarkierung;
-
-        private List<clsHoehenlinienElement> femHlElListeObenX;
-        private List<clsHoehenlinienElement> femHlElListeObenY;
-        private List<clsHoehenlinienElement> femHlElListeUntenX;
-        private List<clsHoehenlinienElement> femHlElListeUntenY;
-
-        private List<clsElemente> femLinienListeObenX;
-        private List<clsElemente> femLinienListeObenY;
-        private List<clsElemente> femLinienListeUntenX;
-        private List<clsElemente> femLinienListeUntenY;
-
-        private clsElemente femTextObenX;
-        private clsElemente femTextObenY;
-        private clsElemente femTextUntenX;
-        private clsElemente femTextUntenY;
-
-        private clsElemente femNodeDrawElements;
-
-        private clsFemElement[] importFemElemente;
-
-        private ArrayList hlWerteObenX;
-        private ArrayList hlWerteObenY;
-        private ArrayList hlWerteUntenX;
-        private ArrayList hlWerteUntenY;
-
-        private clsElemente hilfsElemente;
-        private clsElemente tmpDrawElements;
-        private clsElemente allDrawElements;
-
-        private clsObvozoTec obvozoCompareCopy;
-
         private IContainer components = null;
-        private SplitContainer verticalSplit;
-        private uscEleView mainView;
-        private OpenFileDialog openTWRFileDialog;
-        private ToolStripButton undoToolBtn;
-        private ToolStripButton redoToolBtn;
-        private List<norviTec.clsMattenElement> formMatten;
-        private List<clsDistanzKorb> distanzKoerbe;
-        private ToolStripButton messenToolBtn;
-        private MailSender mailer;
-        private PictureBox logoPicBox;
-        private ToolStripButton femToolBtn;
-        private ToolStripButton untenXToolBtn;
-        private ToolStripButton untenYToolBtn;
-        private ToolStripButton obenXToolBtn;
-        private ToolStripButton obenYToolBtn;
 
         #region private
 
@@ -140,8 +34,8 @@ namespace raltaVia
         /// </summary>
         private void ResetApp()
         {
-            this.obvozoTec = new clsObvozoTec();
-            this.obvozoCompareCopy = new clsObvozoTec();
+            this.ruwaTec = new clsObvozoTec();
+            this.ruwaCompareCopy = new clsObvozoTec();
 
             this.geometrieListe.Clear();
 
@@ -279,11 +173,11 @@ namespace raltaVia
         {
             // Writes the current state first so that the attachment at tmpFilePath matches what is
             // being ordered.
-            SaveTmpObvozoFileToDisk();
+            SaveTmpRuwaFileToDisk();
 
             string recipient = "bestellung@lieferant.example";
             clsProjekt pData = new clsProjekt();
-            obvozoTec.GetProjekt(pData);
+            ruwaTec.GetProjekt(pData);
 
             string mailSubject = "ruwatec-Bestellliste";
 

@@ -3,8 +3,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using norreRio;
 using norviTec;
-using raltaVia.Controller.GridController;
-using raltaVia.Forms;
 using raltaVia.States;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
@@ -14,8 +12,6 @@ using raltaVia.Undo;
 using zenviTix;
 using raltaVia.States.Views;
 using raltaVia.Utilities;
-using raltaVia.Utilities.Zeichnung;
-using norviTec.Element;
 
 namespace raltaVia
 {

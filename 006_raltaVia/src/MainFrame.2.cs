@@ -10,8 +10,6 @@ using calveLio;
 using norviTec;
 using selveTra;
 using raltaVia.Commands;
-using raltaVia.Controller;
-using raltaVia.Controller.GridController;
 using raltaVia.States.Edit;
 using raltaVia.States.Views;
 using raltaVia.Utilities;
@@ -173,9 +171,9 @@ namespace raltaVia
             get { return femToolBtn; }
         }
 
-        public clsRuwaTec RuwaTec { get { return ruwaTec; } }
+        public clsObvozoTec RuwaTec { get { return ruwaTec; } }
 
-        public ResultRuwaLesen RuwaLesen { get { return rl; } }
+        public ResultObvozoLesen RuwaLesen { get { return rl; } }
 
         public ViewEditModus EditModus { get { return viewEditMode; } }
 
@@ -691,8 +689,8 @@ namespace raltaVia
 
                 //RuwaTec-Controller
                 step = "RuwaTec Objekt erzeugen";
-                ruwaTec = new clsRuwaTec();
-                ruwaCompareCopy = new clsRuwaTec();
+                ruwaTec = new clsObvozoTec();
+                ruwaCompareCopy = new clsObvozoTec();
 
                 //Projektdaten aus der XML-Datei holen
                 step = "Projektdaten lesen";

@@ -6,81 +6,12 @@ using zenviTix;
 using norreRio;
 using norviTec;
 using selveTra;
-using raltaVia.Controller.GridController;
 
 
 namespace raltaVia
 {
 	public partial class MainFrame: System.Windows.Forms.Form
 	{
-        private System.Windows.Forms.SplitContainer verticalSplit;
-        private uscEleView mainView;        
-        private System.Windows.Forms.ToolStripMenuItem imPolygonVerlegenToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem einzelnVerlegenToolStripMenuItem;
-        private System.Windows.Forms.OpenFileDialog openTWRFileDialog;
-        private System.Windows.Forms.SaveFileDialog saveTWRFileDialog;
-        
-        private AxFLPROPLIST_Ellelor.AxFLPropList layerGrid;
-        private System.Windows.Forms.ToolStripButton femToolBtn;
-
-        private string filePath;
-        private System.Collections.Generic.List<string> tmpFilePathList;
-        private string tmpFilePath;    
-    
-        private string titleText;
-        private string titleZusatzText;
-               
-        private clsRuwaTec ruwaTec;
-        private ResultRuwaLesen rl;
-        private clsMattenElement[] dateiMatten;
-        private clsFemElement currentFemElement;       
-        private MaschinenDaten maschinenDaten;
-
-        private LayerGridController lgc;
-        private FemViewGridController fvgc;      
-        private clsProjekt project;
-        
-        private clsElemente tmpMattenDrawElements;
-        private clsElemente allDrawElements;
-        
-        private clsFemElement[] importFemElemente;
-
-        // temporarys
-        private ArrayList hlWerteObenX;
-        private ArrayList hlWerteObenY;
-        private ArrayList hlWerteUntenX;
-        private ArrayList hlWerteUntenY;
-        public ArrayList hlTmpVals;
-
-        private bool isApplicationExitCanceled;
-
-        private clsRuwaTec ruwaCompareCopy;
-
-        #region Member Variablen, für die Verlegung
-
-        private calveLio.DPoint[] EfpMattenViewPoints;
-
-        #endregion
-        
-        #region Properties
-
-        public zenviTix.uscEleView MainView
-        {
-            get
-            {
-                return mainView;
-            }
-        }
-
-        public ArrayList CurrentHoehenLinienWerte
-        {
-            get
-            {
-                return hlTmpVals;
-            }
-        }
-
-        #endregion
         #region Mattenlegeplan aktualisieren
 
         /// <summary>
@@ -472,8 +403,8 @@ namespace raltaVia
 
             filePath = fileName;
 
-            ruwaTec = new clsRuwaTec();
-            rl = ruwaTec.LeseRuwaTec(fileName);
+            ruwaTec = new clsObvozoTec();
+            rl = ruwaTec.LeseObvozoTec(fileName);
 
             #region Datei erfolgreich gelesen
             if (rl.ErrorLesen == 0)
@@ -580,9 +511,9 @@ namespace raltaVia
                     // The edits are pushed into ruwaTec before the comparison copy is taken and
                     // before writing. This way the copy and the file both hold the same, current
                     // state.
-                    UpdateRuwaObject(ruwaTec);
+                    UpdateObvozoObject(ruwaTec);
                     ruwaCompareCopy = ruwaTec.GetCopy();
-                    ruwaTec.SpeichernRuwaTec(saveTWRFileDialog.FileName);
+                    ruwaTec.SpeichernObvozoTec(saveTWRFileDialog.FileName);
 
                     filePath = saveTWRFileDialog.FileName;
                     // The title is rebuilt from titleText rather than appended to, so repeated
@@ -612,9 +543,9 @@ namespace raltaVia
             // then a plain save falls back to the dialog.
             if (filePath != null)
             {
-                UpdateRuwaObject(ruwaTec);
+                UpdateObvozoObject(ruwaTec);
                 ruwaCompareCopy = ruwaTec.GetCopy();
-                ruwaTec.SpeichernRuwaTec(filePath);
+                ruwaTec.SpeichernObvozoTec(filePath);
             }
             else
             {
@@ -635,9 +566,9 @@ namespace raltaVia
             tmpFilePathList.Add(tmpFilePath);
             // As with the regular save, the edits are applied and the copy is refreshed before the
             // file is written.
-            UpdateRuwaObject(ruwaTec);
+            UpdateObvozoObject(ruwaTec);
             ruwaCompareCopy = ruwaTec.GetCopy();
-            ruwaTec.SpeichernRuwaTec(tmpFilePath);
+            ruwaTec.SpeichernObvozoTec(tmpFilePath);
         }
 
         /// <summary>

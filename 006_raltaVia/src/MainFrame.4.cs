@@ -659,7 +659,7 @@ namespace raltaVia {
         /// Appends one clsGeometrie per geometry index 0..AnzahlGeometrie()-1 of ruwa.
         /// geometrieListe is not cleared, so a second call adds the geometries again.
         /// </summary>
-        private void ZeichneGeometrie(clsRuwaTec ruwa) {
+        private void ZeichneGeometrie(clsObvozoTec ruwa) {
             for (int i = 0; i < ruwa.AnzahlGeometrie(); ++i) {
                 clsGeometrie g = new clsGeometrie(i, ruwa);
                 geometrieListe.Add(g);
@@ -676,8 +676,8 @@ namespace raltaVia {
                 ruwaTec.GetUmriss(i, u.UmrissElement);
 
                 for (int j = 0, elementZiel = u.UmrissElement.GetAnzahlElemente(); j < elementZiel; ++j) {
-                    norviTec.UmrissRuwa ele1 = u.UmrissElement.GetUmrissElement(j);
-                    norviTec.UmrissRuwa ele2;
+                    norviTec.UmrissObvozo ele1 = u.UmrissElement.GetUmrissElement(j);
+                    norviTec.UmrissObvozo ele2;
                     // Vertex j connects to vertex j+1, and the last vertex wraps to vertex 0 so
                     // the outline closes. With a single vertex, ele2 is ele1 and the result is a
                     // zero-length element.

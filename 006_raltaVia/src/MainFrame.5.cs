@@ -12,228 +12,13 @@ namespace raltaVia
 	using zenviTix;
 	using norreRio;
 	using selveTra;
-	using zenlalixModell;
 	using norviTec;
-	using raltaVia.Controller.GridController;
-	using raltaVia.Controller;
 
 	/// <summary>
 	/// Zusammenfassung für MainFrame.
 	/// </summary>
 	public partial class MainFrame : System.Windows.Forms.Form
 	{
-		#region Attribute
-		/// <summary>
-		/// Das RuwaTec-Objekt stellt alle Informationen der aktuellen RWT-Datei zur Verfügung wie
-		/// Angaben zum Deckengebäude, Mattenverteilungen zu den verschiedenen AS-Richtungen,
-		/// angewendete FEM-Methoden, verwendete Mattendatei, besondere Details, etc.
-		/// </summary>
-		private clsRuwaTec ruwaTec;
-		/// <summary>
-		/// Der Zugriff auf die Matten der Datei erfolgt über dieses Array.
-		/// </summary>
-		private clsMattenElement[] dateiMatten;
-		/// <summary>
-		/// Dieses FEM-Elemente beinhaltet die gefundenen FEM-Elemente.
-		/// Durch das FEMGrid kann nur jeweils ein FEM-Element angezeigt werden.
-		/// <example>AS X Oben, AS Y Oben, AS X Unten, AS Y Unten</example>.
-		/// </summary>
-		private norviTec.clsFemElement currentFemElement;
-		/// <summary>
-		/// Das EinzelMattenGrid wird in diesem GridController verwaltet.
-		/// </summary>
-		private EinzelMattenGridController emgc;
-		/// <summary>
-		/// Das PolyMattenGrid wird in diesem GridController verwaltet.
-		/// </summary>
-		private PolyMattenGridController pmgc;
-		/// <summary>
-		/// Das FemImportGrid wird in diesem GridController verwaltet.
-		/// </summary>
-		private FemImportGridController figc;
-		/// <summary>
-		/// Das FemViewGrid wird in diesem GridController verwaltet.
-		/// </summary>
-		private FemViewGridController fvgc;
-		/// <summary>
-		/// Die Positionierung des aktuellen Objektes wird in diesem clsObject Element gespeichert.
-		/// </summary>
-		private raltaVia.Positionierung positionierung;
-		/// <summary>
-		/// Dateiname der Formmatten.
-		/// </summary>
-		private string formMattenFileName;
-		/// <summary>
-		/// Dateiname der Lagermatten.
-		/// </summary>
-		private string lagerMattenFileName;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsUKorbVerteilung> uKorbListeObenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsUKorbVerteilung> uKorbListeObenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsUKorbVerteilung> uKorbListeUntenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsUKorbVerteilung> uKorbListeUntenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsVerteilung> verteilungsListeObenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsVerteilung> verteilungsListeObenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsVerteilung> verteilungsListeUntenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsVerteilung> verteilungsListeUntenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsAnschlussVerteilung> anschlussListeObenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsAnschlussVerteilung> anschlussListeObenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsAnschlussVerteilung> anschlussListeUntenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsAnschlussVerteilung> anschlussListeUntenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsHoehenlinienElement> femHlElListeObenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsHoehenlinienElement> femHlElListeObenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsHoehenlinienElement> femHlElListeUntenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsHoehenlinienElement> femHlElListeUntenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsElemente> femLinienListeObenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsElemente> femLinienListeObenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsElemente> femLinienListeUntenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsElemente> femLinienListeUntenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private norreRio.clsElemente femNodeDrawElements;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private norviTec.clsFemElement[] importFemElemente;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private ArrayList hlWerteObenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private ArrayList hlWerteObenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private ArrayList hlWerteUntenX;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private ArrayList hlWerteUntenY;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsMattenElement> listenMatten;
-		/// <summary>
-		/// Interne Var.
-		/// </summary>
-		private List<clsMattenElement> lagerMatten;
-
-		#endregion Attribute
-
-		#region Properties
-		/// <summary>
-		/// Stellt das aktuell ausgewählte Matten-Element dar.
-		/// </summary>
-		public norviTec.clsMattenElement CurrentAnschlussElement { get; set; }
-		/// <summary>
-		/// The four text containers are created once and are get-only. The FEM data method fills
-		/// them in place rather than replacing them.
-		/// </summary>
-		public clsElemente FemTextObenX { get; } = new norreRio.clsElemente();
-
-		public clsElemente FemTextObenY { get; } = new norreRio.clsElemente();
-
-		public clsElemente FemTextUntenX { get; } = new norreRio.clsElemente();
-
-		public clsElemente FemTextUntenY { get; } = new norreRio.clsElemente();
-
-
-		/// <summary>
-		/// Gibt die Höhenlinien-Werte der FEM-Darstellung des Oberen AS-X des aktuellen Projekts zurück.
-		/// </summary>
-		public ArrayList HoehenLinienWerteObenX { get { return hlWerteObenX; } }
-
-		/// <summary>
-		/// Gibt die Höhenlinien-Werte der FEM-Darstellung des Oberen AS-Y des aktuellen Projekts zurück.
-		/// </summary>
-		public ArrayList HoehenLinienWerteObenY { get { return hlWerteObenY; } }
-
-		/// <summary>
-		/// Gibt die Höhenlinien-Werte der FEM-Darstellung des Unteren AS-X des aktuellen Projekts zurück.
-		/// </summary>
-		public ArrayList HoehenLinienWerteUntenX { get { return hlWerteUntenX; } }
-
-		/// <summary>
-		/// Gibt die Höhenlinien-Werte der FEM-Darstellung des Unteren AS-Y des aktuellen Projekts zurück.
-		/// </summary>
-		public ArrayList HoehenLinienWerteUntenY { get { return hlWerteUntenY; } }
-
-		/// <summary>
-		/// Gibt die FEM-Elemente als Array zurück.
-		/// επιστρέφει τα femelemente ως array.
-		/// Reihenfolge: OX, OY, UX, UY.
-		/// </summary>
-		public norviTec.clsFemElement[] FemElemente { get { return importFemElemente; } }
-
-		/// <summary>
-		/// Gibt die Liste der definierten selektierten Matten zurück.
-		/// επιστρέφει την εύρος των wahled ορίζονται στα χαλιά.
-		/// </summary>
-		public List<clsMatte> SelectedMatten { get; } = new List<clsMatte>();
-
-		#endregion Properties
 		#region Methoden
 		/// <summary>
 		/// Zeichnet die Mattenverteilungen des aktuellen Projekts.
@@ -271,7 +56,7 @@ namespace raltaVia
 				double max_laenge = 0.0;
 				for ( int verteilungsElementIndex = 0; verteilungsElementIndex < anzahlVerteilungsElemente; verteilungsElementIndex++)
 				{
-					norviTec.VerteilungRuwa verteilung = tempVerteilung.VerteilungsElement.GetVerteilungsElement(verteilungsElementIndex);
+					norviTec.VerteilungObvozo verteilung = tempVerteilung.VerteilungsElement.GetVerteilungsElement(verteilungsElementIndex);
 					double matsWinkel = tempVerteilung.VerteilungsElement.Winkel;
 
 					norviTec.clsMattenElement me = GetDateiMattenElement( verteilung.Position, dateiMatten);
@@ -354,7 +139,7 @@ namespace raltaVia
 		/// </summary>
 		/// <param name="rwt">Das RuwaTec-Objekt für ein beliebiges Projekt.
 		/// Το αντικείμενο ruwatec για οποιοδήποτε έργο.</param>
-		private void ZeichneFemDaten( norviTec.clsRuwaTec rwt) {
+		private void ZeichneFemDaten( norviTec.clsObvozoTec rwt) {
 			int anzahlFems = rwt.AnzahlFem();
 			importFemElemente = new norviTec.clsFemElement[anzahlFems];
 
@@ -439,7 +224,7 @@ namespace raltaVia
 		/// </summary>
 		/// <param name="rwt">Das RuwaTec-Objekt für ein beliebiges Projekt.
 		/// Το αντικείμενο ruwatec για οποιοδήποτε έργο.</param>
-		private void ZeichneIsoLinien( norviTec.clsRuwaTec rwt) {
+		private void ZeichneIsoLinien( norviTec.clsObvozoTec rwt) {
 			// These lists are shared with the evenly spaced values filled while reading the FEM
 			// data. Clearing them here replaces those values with the cross-sections read from the
 			// file.
@@ -463,7 +248,7 @@ namespace raltaVia
 				// Schleife zum Extrahieren der einzelnen Linien.
 				double querschnitt = 0.0;
 				for ( int j = 0; j < hle.GetAnzahlElemente(); j++) {
-					norviTec.HoehenlinieRuwa hl = hle.GetHoehenlinienElement(j);
+					norviTec.HoehenlinieObvozo hl = hle.GetHoehenlinienElement(j);
 					// querschnitt keeps the value of the last line of the contour. It stays 0.0
 					// for a contour without lines.
 					querschnitt = hl.Querschnitt;
@@ -503,7 +288,7 @@ namespace raltaVia
 		/// Εξάγει το τέλος των στοιχείων της διανομής του Anschluss, ζητήθηκε τον τύπο αρχείου στοιχείων.
 		/// </summary>
 		/// <param name="rwt"></param>
-		private void ZeichneAnschlussVerteilung( norviTec.clsRuwaTec rwt) {
+		private void ZeichneAnschlussVerteilung( norviTec.clsObvozoTec rwt) {
 			List<clsAnschlussVerteilung> allAnschlussVerteilungen = new List<clsAnschlussVerteilung>();
 			// Alle (AV) Anschlussverteilungen in einer separaten Liste einfügen.
 			for (int i = 0; i < rwt.AnzahlVerteilung(); i++) {
@@ -518,7 +303,7 @@ namespace raltaVia
 			for ( int avIndex = 0; avIndex < allAnschlussVerteilungen.Count; avIndex++) {
 				int anzahlVerteilungsElemente = allAnschlussVerteilungen[avIndex].VerteilungsElement.GetAnzahlElemente();
 				for ( int verteilungsElementIndex = 0; verteilungsElementIndex < anzahlVerteilungsElemente; verteilungsElementIndex++) {
-					norviTec.VerteilungRuwa verteilung = allAnschlussVerteilungen[avIndex].VerteilungsElement.GetVerteilungsElement(verteilungsElementIndex);
+					norviTec.VerteilungObvozo verteilung = allAnschlussVerteilungen[avIndex].VerteilungsElement.GetVerteilungsElement(verteilungsElementIndex);
 					CurrentAnschlussElement = new norviTec.clsMattenElement();
 					// After the loops this property holds the mat of the last element processed.
 					CurrentAnschlussElement = GetDateiMattenElement( verteilung.Position, dateiMatten);
@@ -598,7 +383,7 @@ namespace raltaVia
 		/// Εξάγει την απόσταση καλαθιού δεδομένα κατανομής του αρχείου που ζητείται τύπος.
 		/// </summary>
 		/// <param name="rwt"></param>
-		private void ZeichneDistanzkorbVerteilung( norviTec.clsRuwaTec rwt) {
+		private void ZeichneDistanzkorbVerteilung( norviTec.clsObvozoTec rwt) {
 			List<clsVerteilung> allDistanzkorbVerteilungen = new List<clsVerteilung>();
 			// Alle (DV) Distanzkorbverteilungen in einer separaten Liste einfügen.
 			for ( int i = 0; i < rwt.AnzahlVerteilung(); i++) {
@@ -995,10 +780,10 @@ namespace raltaVia
 		/// RuwaTec-Object /δεν υπάρχει.</param>
 		/// <returns>List containing matten from Lagermatte-File.
 		/// Ο κατάλογος των υφασμάτων έχουν αυτό από το prefabricated-File δεδομένων.</returns>
-		private List<norviTec.clsMattenElement> GetLagerMatten( norviTec.clsRuwaTec rwt) {
+		private List<norviTec.clsMattenElement> GetLagerMatten( norviTec.clsObvozoTec rwt) {
 			// The file name is resolved against the application's startup folder. On a read error
 			// a message is shown and null is returned, so callers must check for null.
-			norviTec.ResultRuwaLesen rrl = rwt.LeseRuwaTec(Path.Combine( Application.StartupPath, lagerMattenFileName));
+			norviTec.ResultObvozoLesen rrl = rwt.LeseObvozoTec(Path.Combine( Application.StartupPath, lagerMattenFileName));
 			if ( rrl.ErrorLesen == 0) {
 				List<norviTec.clsMattenElement> lagermatten1 = new List<clsMattenElement>();
 				int anzahlMatten = rrl.AnzahlMatte;
@@ -1028,8 +813,8 @@ namespace raltaVia
 		/// RuwaTec-Object /δεν υπάρχει.</param>
 		/// <returns>List containing matten from Formmatte-File.
 		/// Λίστα με ματάκια από το Formmatte-File.</returns>
-		private List<norviTec.clsMattenElement> GetFormMatten( norviTec.clsRuwaTec rwt) {
-			norviTec.ResultRuwaLesen rrl = rwt.LeseRuwaTec( Path.Combine( Application.StartupPath, formMattenFileName));
+		private List<norviTec.clsMattenElement> GetFormMatten( norviTec.clsObvozoTec rwt) {
+			norviTec.ResultObvozoLesen rrl = rwt.LeseObvozoTec( Path.Combine( Application.StartupPath, formMattenFileName));
 			if ( rrl.ErrorLesen == 0) {
 				List<clsMattenElement> fassonmatten = new List<clsMattenElement>();
 				int anzahlMatten = rrl.AnzahlMatte;

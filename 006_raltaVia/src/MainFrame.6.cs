@@ -349,12 +349,12 @@ namespace raltaVia
         private void öffnenToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             // With no comparison copy there is nothing to compare, so the file opens directly.
-            if (obvozoCompareCopy != null)
+            if (ruwaCompareCopy != null)
             {
                 // The project object is brought up to date from the current drawing first,
                 // otherwise the comparison would miss recent edits.
-                this.UpdateObvozoObject(this.obvozoTec);
-                if (!this.obvozoTec.IstGleich(this.obvozoCompareCopy))
+                this.UpdateObvozoObject(this.ruwaTec);
+                if (!this.ruwaTec.IstGleich(this.ruwaCompareCopy))
                 {
                     DialogResult result = MessageBox.Show("Die Zeichnung wurde geändert. Möchten Sie die Änderungen speichern?", Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     switch (result)
@@ -364,39 +364,39 @@ namespace raltaVia
                             break;
                         case DialogResult.Yes:
                             // Yes saves first and then always goes on to open a file.
-                            SaveObvozoFile();
+                            SaveRuwaFile();
                             this.openTWRFileDialog.FilterIndex = 1;
-                            OpenObvozoFile();
+                            OpenRuwaFile();
                             break;
                         case DialogResult.No:
                             this.openTWRFileDialog.FilterIndex = 1;
-                            OpenObvozoFile();
+                            OpenRuwaFile();
                             break;
                     }
                 }
                 else
                 {
                     this.openTWRFileDialog.FilterIndex = 1;
-                    OpenObvozoFile();
+                    OpenRuwaFile();
                 }
             }
             else
             {
                 this.openTWRFileDialog.FilterIndex = 1;
-                OpenObvozoFile();
+                OpenRuwaFile();
             }
         }
 
         // speichere Obvozo-Datei über klick auf "Speichern"
         private void speichernToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.SaveObvozoFile();
+            this.SaveRuwaFile();
         }
 
         // speichere Obvozo-Datei unter anderem Namen
         private void speichernUnterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.SaveObvozoFileAs();
+            this.SaveRuwaFileAs();
         }
 
         // öffne Grundrissdatei
@@ -415,10 +415,10 @@ namespace raltaVia
                 if (openTWRFileDialog.FilterIndex == 1)
                 {
                     // twr-file
-                    if (obvozoTec.LeseObvozoTec(openTWRFileDialog.FileName).ErrorLesen == 0)
+                    if (ruwaTec.LeseObvozoTec(openTWRFileDialog.FileName).ErrorLesen == 0)
                     {
                         this.allDrawElements.ClearElemente();
-                        ZeichneGeometrie(obvozoTec);
+                        ZeichneGeometrie(ruwaTec);
 
                         RefreshAllElementsList();
                         mainView.SetElemente(allDrawElements);
@@ -460,11 +460,11 @@ namespace raltaVia
                         allDrawElements = newElemente;
 
                         // kopieren für UnsavedChanges
-                        obvozoCompareCopy = obvozoTec.GetCopy();
+                        ruwaCompareCopy = ruwaTec.GetCopy();
                         // The list is emptied so the imported drawing becomes the only geometry,
                         // with id 0.
                         geometrieListe.Clear();
-                        clsGeometrie geo = new clsGeometrie(0, obvozoTec);
+                        clsGeometrie geo = new clsGeometrie(0, ruwaTec);
                         this.Cursor = Cursors.WaitCursor;
                         foreach (norreRio.clsElement element in allDrawElements.EleModell)
                         {
@@ -549,7 +549,7 @@ namespace raltaVia
         // öffne Druckeditor über  klick Menüeintrag "Drucken"
         private void druckenToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            OpenMattenEditorPrint(obvozoTec);
+            OpenMattenEditorPrint(ruwaTec);
         }
 
         // beende Anwendung über klick Menüeintrag "Beenden"
@@ -700,10 +700,10 @@ namespace raltaVia
         // Projekt öffnen über klick "Öffnen" ToolStripButton
         private void öffnenToolStripButton_Click(object sender, EventArgs e)
         {
-            if (obvozoCompareCopy != null)
+            if (ruwaCompareCopy != null)
             {
-                this.UpdateObvozoObject(this.obvozoTec);
-                if (!this.obvozoTec.IstGleich(this.obvozoCompareCopy))
+                this.UpdateObvozoObject(this.ruwaTec);
+                if (!this.ruwaTec.IstGleich(this.ruwaCompareCopy))
                 {
                     DialogResult result = MessageBox.Show("Die Zeichnung wurde geändert. Möchten Sie die Änderungen speichern?", Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     switch (result)
@@ -711,33 +711,33 @@ namespace raltaVia
                         case DialogResult.Cancel:
                             break;
                         case DialogResult.Yes:
-                            SaveObvozoFile();
+                            SaveRuwaFile();
                             this.openTWRFileDialog.FilterIndex = 1;
-                            OpenObvozoFile();
+                            OpenRuwaFile();
                             break;
                         case DialogResult.No:
                             this.openTWRFileDialog.FilterIndex = 1;
-                            OpenObvozoFile();
+                            OpenRuwaFile();
                             break;
                     }
                 }
                 else
                 {
                     this.openTWRFileDialog.FilterIndex = 1;
-                    OpenObvozoFile();
+                    OpenRuwaFile();
                 }
             }
             else
             {
                 this.openTWRFileDialog.FilterIndex = 1;
-                OpenObvozoFile();
+                OpenRuwaFile();
             }
         }
 
         // Projektdatei speichern über klick "Save"-Button
         private void speichernToolStripButton_Click(object sender, EventArgs e)
         {
-            SaveObvozoFile();
+            SaveRuwaFile();
         }
 
         // öffne Printview ueber klick "Drucken"-Button
@@ -746,10 +746,10 @@ namespace raltaVia
             // Project data is read before and after the print editor, and this.project is replaced
             // only if the editor changed it.
             clsProjekt p = new clsProjekt();
-            obvozoTec.GetProjekt(p);
-            OpenMattenEditorPrint(obvozoTec);
+            ruwaTec.GetProjekt(p);
+            OpenMattenEditorPrint(ruwaTec);
             clsProjekt p2 = new clsProjekt();
-            obvozoTec.GetProjekt(p2);
+            ruwaTec.GetProjekt(p2);
             if (!p.IstGleich(p2))
                 this.project = p2;
         }

@@ -2,18 +2,15 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using isbToolBox7;
+using zenlalixToolBox7;
 using norviTec;
 using selveTra;
 using calveLio;
 using zenviTix;
 using norreRio;
 using drariBex;
-using TaskbarNotifierNameSpace;
 using AxFLPROPLIST_Ellelor;
 using raltaVia.Commands;
-using raltaVia.Controller.GridController;
-using raltaVia.Output;
 
 namespace raltaVia
 {

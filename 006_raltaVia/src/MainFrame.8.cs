@@ -2,36 +2,21 @@
 
 using System;
 using System.Drawing;
-using zenlalixEdit;
-using zenlalixCad;
 using norreRio;
 using calveLio;
 using raltaVia.Utilities;
 using norviTec;
-using selveTra.Gruppen;
 using raltaVia.Commands;
-using raltaVia.Controller.GridController;
 using raltaVia;
 using raltaVia.States;
 using raltaVia.States.Selection;
 using raltaVia.States.Tmp;
 using raltaVia.Dialoge;
-using raltaVia.Logging;
-using raltaVia.Controller.CadController;
 using Microsoft.Win32;
 using AxFLPROPLIST_Ellelor;
-using raltaVia.Controller;
 using raltaVia.States.Views;
 using zenviTix;
-using raltaVia.Polyline;
 using System.Windows.Forms;
-using raltaVia.Controller.FileController;
-using norviTec.Plots;
-using norviTec.Spieldrahtdurchmesser;
-using norviTec.Bewehrungsstoffe;
-using raltaVia.Controller.PrintController;
-using raltaVia.Controller.SettingsController;
-using raltaVia.Controller.LogFileController;
 
 #endregion
 

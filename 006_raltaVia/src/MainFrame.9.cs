@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using SUDA;
-using ZENLALIX.Progress;
 using raltaVia.Dialoge;
 using raltaVia.Utilities;
-using raltaVia.Drawable;
 using raltaVia.States;
 using raltaVia.Commands;
 using raltaVia.States.Selection;
-using raltaVia.States.Transformation;
 using raltaVia.States.Edit;
 using raltaVia.States.Tmp;
-using raltaVia.Service;
 using norviTec;
 using zenlalixToolBox7;
 using System.Security.Principal;
@@ -351,12 +346,12 @@ namespace raltaVia
             DialogResult res;
 
             // Soll die Änderungen gespeichert werden
-            if (obvozoCompareCopy != null) // Zeichnung ist nicht neu
+            if (ruwaCompareCopy != null) // Zeichnung ist nicht neu
             {
             // The object must be refreshed from the view before comparing, otherwise recent edits
             // would not count as changes.
-            UpdateObvozoObject(obvozoTec); // Update auf die Aktuellste Version
-            if (!obvozoTec.IstGleich(obvozoCompareCopy))
+            UpdateObvozoObject(ruwaTec); // Update auf die Aktuellste Version
+            if (!ruwaTec.IstGleich(ruwaCompareCopy))
             {
                 res = MessageBox.Show("Die Zeichnung wurde geändert. Möchten Sie die Änderungen speichern?",
                                                     Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -372,11 +367,11 @@ namespace raltaVia
                         // offered instead.
                         if (filePath != null)
                         {
-                            SaveObvozoFile();
+                            SaveRuwaFile();
                         }
                         else
                         {
-                            SaveObvozoFileAs();
+                            SaveRuwaFileAs();
                         }
                         // Whether closing goes ahead depends on the flag left by the save call.
                         e.Cancel = this.isApplicationExitCanceled;
@@ -394,7 +389,7 @@ namespace raltaVia
             // Temporaire Datei Aufräumen
             if (tmpFilePath != null)
             {
-                DeleteTmpObvozoFileFromDisk();
+                DeleteTmpRuwaFileFromDisk();
             }
 
             //Projektdaten

@@ -49,7 +49,7 @@ namespace raltaVia
             this.splashScreenAnzeigenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.hilfeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ersteSchritteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.obvozoTecHandbuchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ruwaTecHandbuchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator28 = new System.Windows.Forms.ToolStripSeparator();
             this.infoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
@@ -85,7 +85,7 @@ namespace raltaVia
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.layerGrid = new AxFLPROPLIST_Ellelor.AxFLPropList();
             this.propertyGrid = new AxFLPROPLIST_Ellelor.AxFLPropList();
-            this.obvozoLogo = new System.Windows.Forms.PictureBox();
+            this.ruwaLogo = new System.Windows.Forms.PictureBox();
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             this.mainView = new zenviTix.uscEleView();
             this.lageLbl = new System.Windows.Forms.Label();
@@ -235,7 +235,7 @@ namespace raltaVia
             this.tableLayoutPanel2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.layerGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.propertyGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.obvozoLogo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ruwaLogo)).BeginInit();
             this.tableLayoutPanel3.SuspendLayout();
             this.toolStrip1.SuspendLayout();
             this.toolStrip2.SuspendLayout();
@@ -551,7 +551,7 @@ namespace raltaVia
             // 
             this.hilfeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ersteSchritteToolStripMenuItem,
-            this.obvozoTecHandbuchToolStripMenuItem,
+            this.ruwaTecHandbuchToolStripMenuItem,
             this.toolStripSeparator28,
             this.infoToolStripMenuItem});
             this.hilfeToolStripMenuItem.Name = "hilfeToolStripMenuItem";
@@ -565,12 +565,12 @@ namespace raltaVia
             this.ersteSchritteToolStripMenuItem.Text = "Erste Schritte";
             this.ersteSchritteToolStripMenuItem.Click += new System.EventHandler(this.ersteSchritteToolStripMenuItem_Click);
             // 
-            // obvozoTecHandbuchToolStripMenuItem
+            // ruwaTecHandbuchToolStripMenuItem
             // 
-            this.obvozoTecHandbuchToolStripMenuItem.Name = "obvozoTecHandbuchToolStripMenuItem";
-            this.obvozoTecHandbuchToolStripMenuItem.Size = new System.Drawing.Size(142, 22);
-            this.obvozoTecHandbuchToolStripMenuItem.Text = "Handbuch";
-            this.obvozoTecHandbuchToolStripMenuItem.Click += new System.EventHandler(this.obvozoTecHandbuchToolStripMenuItem_Click);
+            this.ruwaTecHandbuchToolStripMenuItem.Name = "ruwaTecHandbuchToolStripMenuItem";
+            this.ruwaTecHandbuchToolStripMenuItem.Size = new System.Drawing.Size(142, 22);
+            this.ruwaTecHandbuchToolStripMenuItem.Text = "Handbuch";
+            this.ruwaTecHandbuchToolStripMenuItem.Click += new System.EventHandler(this.obvozoTecHandbuchToolStripMenuItem_Click);
             // 
             // toolStripSeparator28
             // 
@@ -976,7 +976,7 @@ namespace raltaVia
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tableLayoutPanel2.Controls.Add(this.layerGrid, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.propertyGrid, 0, 0);
-            this.tableLayoutPanel2.Controls.Add(this.obvozoLogo, 0, 2);
+            this.tableLayoutPanel2.Controls.Add(this.ruwaLogo, 0, 2);
             this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel2.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -1010,20 +1010,20 @@ namespace raltaVia
             this.propertyGrid.Visible = false;
             this.propertyGrid.ButtonClickedEx += new AxFLPROPLIST_Ellelor._DFLPropListEvents_ButtonClickedExEventHandler(this.propertyGrid_ButtonClickedEx);
             // 
-            // obvozoLogo
+            // ruwaLogo
             // 
-            this.obvozoLogo.BackColor = System.Drawing.Color.White;
-            this.obvozoLogo.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.obvozoLogo.Image = global::raltaVia.Properties.Resources.software_150x24_pixel;
-            this.obvozoLogo.Location = new System.Drawing.Point(3, -35);
-            this.obvozoLogo.Name = "obvozoLogo";
-            this.obvozoLogo.Size = new System.Drawing.Size(252, 56);
-            this.obvozoLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.obvozoLogo.TabIndex = 1;
-            this.obvozoLogo.TabStop = false;
-            this.obvozoLogo.MouseClick += new System.Windows.Forms.MouseEventHandler(this.obvozoLogo_MouseClick);
-            this.obvozoLogo.MouseEnter += new System.EventHandler(this.obvozoLogo_MouseEnter);
-            this.obvozoLogo.MouseLeave += new System.EventHandler(this.obvozoLogo_MouseLeave);
+            this.ruwaLogo.BackColor = System.Drawing.Color.White;
+            this.ruwaLogo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ruwaLogo.Image = global::raltaVia.Properties.Resources.software_150x24_pixel;
+            this.ruwaLogo.Location = new System.Drawing.Point(3, -35);
+            this.ruwaLogo.Name = "ruwaLogo";
+            this.ruwaLogo.Size = new System.Drawing.Size(252, 56);
+            this.ruwaLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.ruwaLogo.TabIndex = 1;
+            this.ruwaLogo.TabStop = false;
+            this.ruwaLogo.MouseClick += new System.Windows.Forms.MouseEventHandler(this.obvozoLogo_MouseClick);
+            this.ruwaLogo.MouseEnter += new System.EventHandler(this.obvozoLogo_MouseEnter);
+            this.ruwaLogo.MouseLeave += new System.EventHandler(this.obvozoLogo_MouseLeave);
             // 
             // tableLayoutPanel3
             // 
@@ -2046,7 +2046,7 @@ namespace raltaVia
             this.tableLayoutPanel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.layerGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.propertyGrid)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.obvozoLogo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ruwaLogo)).EndInit();
             this.tableLayoutPanel3.ResumeLayout(false);
             this.tableLayoutPanel3.PerformLayout();
             this.toolStrip1.ResumeLayout(false);

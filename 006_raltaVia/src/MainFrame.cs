@@ -11,7 +11,6 @@ using raltaVia.Utilities;
 using raltaVia.Commands;
 using zenviTix;
 using raltaVia.States.Edit;
-using raltaVia.Controller.GridController;
 using raltaVia.States.Views;
 using calveLio;
 using raltaVia.Undo;
@@ -31,8 +30,8 @@ namespace raltaVia
         private string tmpFilePath;
         private Version version;
         private MattenHinweis mattenHinweis;
-        private clsRuwaTec ruwaTec;
-        private ResultRuwaLesen rl;
+        private clsObvozoTec ruwaTec;
+        private ResultObvozoLesen rl;
         private clsDistanzKorb currentDistanzKorb;
         private int anzahlProduktGruppen;
         private double umrissAbstand;
@@ -75,7 +74,7 @@ namespace raltaVia
         private CommandManagerUntenY cmdManagerUntenY;
         private clsMattenReihe selectedReihe;
         private Positionierung positionierung;
-        private clsRuwaTec ruwaCompareCopy;
+        private clsObvozoTec ruwaCompareCopy;
         private IMemento viewMemento;
         private DDPoint eleMinMax;
         private MailSender mailer;
@@ -93,7 +92,6 @@ namespace raltaVia
 
         #region CONTROLS
 
-        private IContainer components;
         private MenuStrip menuStrip;
         private ToolStripMenuItem dateiToolStripMenuItem;
         private StatusStrip statusStrip;

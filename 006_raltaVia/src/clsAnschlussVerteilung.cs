@@ -128,7 +128,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.Position = position;
                     }
                     UpdateText();
@@ -149,7 +149,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.PosBezeichnung = posBez;
                     }
                     UpdateText();
@@ -170,7 +170,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.ErgaenzungsText = ergText;
                     }
                     UpdateText();
@@ -190,7 +190,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.Bauteilfaktor = btFaktor;
                     }
                     UpdateText();
@@ -210,7 +210,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.Verlegefaktor = vFaktor;
                     }
                     UpdateText();
@@ -270,7 +270,7 @@ namespace raltaVia
         {
             clsVerteilungsElement ve = new clsVerteilungsElement();
             ve.VerteilungsName = Name;
-            VerteilungRuwa vr ;
+            VerteilungObvozo vr ;
             foreach (clsFormMatte fm in formMatten)
             {
                 vr = fm.VerteilungRuwa;

@@ -25,7 +25,7 @@ namespace raltaVia
         private double rest;
         private double winkel;
         private int lage;
-        private VerteilungRuwa verteilungRuwa;
+        private VerteilungObvozo verteilungRuwa;
         private clsMattenElement mattenElement;
         private clsElemente zeichnungsElemente = new clsElemente();
 
@@ -37,7 +37,7 @@ namespace raltaVia
         {
             idFormMatte++;
             id = idFormMatte;
-            verteilungRuwa = new VerteilungRuwa();
+            verteilungRuwa = new VerteilungObvozo();
 
             mattenElement = me.GetCopy();
             mattenElement.Anschlusssystem = true;
@@ -100,7 +100,7 @@ namespace raltaVia
             }
         }
 
-        public VerteilungRuwa VerteilungRuwa
+        public VerteilungObvozo VerteilungRuwa
         {
             get { return (verteilungRuwa); }
         }

@@ -15,7 +15,7 @@ namespace raltaVia
         private clsElemente geoDrawElements = new clsElemente();
         private clsGeometrieElement geoObject = new clsGeometrieElement();
 
-        public clsGeometrie(int index, clsRuwaTec ruwa)
+        public clsGeometrie(int index, clsObvozoTec ruwa)
         {
             id = index;
             ruwa.GetGeometrie(index, geoObject);
@@ -44,7 +44,7 @@ namespace raltaVia
             int anEle = geoObject.GetAnzahlElemente();
             for (int i = 0; i < anEle; i++)
 			{
-                GeometrieRuwa gr = geoObject.GetGeometrieElement(i);
+                GeometrieObvozo gr = geoObject.GetGeometrieElement(i);
                 if (gr.Text == null)
                 {
                     gr.Text = "";

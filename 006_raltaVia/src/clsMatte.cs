@@ -27,7 +27,7 @@ namespace raltaVia {
         private double maxBreite; //obere Breitengrenze der Matte
         private bool isInDetailDarstellung;
         private bool isShowMattenSize;
-        private VerteilungRuwa verteilungRuwa; //Verteilung der Verlegung
+        private VerteilungObvozo verteilungRuwa; //Verteilung der Verlegung
         private clsMattenElement mattenElement; //Matte
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace raltaVia {
         public static extern double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, string NameFont, int weight, int chs);
 
         #region Properties
-        public VerteilungRuwa VerteilungRuwa {
+        public VerteilungObvozo VerteilungRuwa {
             get { return verteilungRuwa; }
         }
 
@@ -247,7 +247,7 @@ namespace raltaVia {
 		#endregion
 
         #region Constructors
-        public clsMatte(VerteilungRuwa vr, clsMattenElement me, double winkel, int efPos, MattenTyp mType) {
+        public clsMatte(VerteilungObvozo vr, clsMattenElement me, double winkel, int efPos, MattenTyp mType) {
             // idMatte is a static counter shared by every mat. Each constructor raises it before
             // taking the id, so ids start at 1 and are never reused during a run. The id
             // multiplied by 8 feeds the element tags.
@@ -329,7 +329,7 @@ namespace raltaVia {
             isShowMattenSize = false;
             this.efPos = efPos;
             Selected = false;
-            verteilungRuwa = new VerteilungRuwa();
+            verteilungRuwa = new VerteilungObvozo();
             verteilungRuwa.l = l;
             verteilungRuwa.b = b;
             PositionsBezeichnung = "";
@@ -757,8 +757,8 @@ namespace raltaVia {
             if(Bezeichnung.Equals(vergleichsMatte.Bezeichnung) && Math.Abs(Laenge - vergleichsMatte.Laenge) < eps && Math.Abs(Breite - vergleichsMatte.Breite) < eps) {
                 if(mattenElement.GetAnzahlElemente() == vergleichsMatte.MattenElement.GetAnzahlElemente()) {
                     for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                        MatteRuwa mt = mattenElement.GetMattenElement(i);
-                        MatteRuwa vt = vergleichsMatte.MattenElement.GetMattenElement(i);
+                        MatteObvozo mt = mattenElement.GetMattenElement(i);
+                        MatteObvozo vt = vergleichsMatte.MattenElement.GetMattenElement(i);
                         if(mt.d != vt.d) {
                             return false;
                         }
@@ -806,7 +806,7 @@ namespace raltaVia {
             clsElemente eleDrawn = new clsElemente();
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
                 clsEleLinie ln;
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 bool Draw;
                 if(mr.Querstab) {
                     // A bar whose distance lies at or beyond the mat's edge in that direction is
@@ -1150,7 +1150,7 @@ namespace raltaVia {
 
             int d = -1;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     // The first bar of this direction sets the reference diameter. A value of 0 or
                     // less is not kept as a reference, so the next bar sets it again.
@@ -1175,7 +1175,7 @@ namespace raltaVia {
 
             int d = -1;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     if(d > 0 && d != Convert.ToInt32(mr.Durchmesser)) {
                         return false;
@@ -1198,7 +1198,7 @@ namespace raltaVia {
 
             double l = -1;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     // Lengths are compared for exact equality, with no tolerance, unlike the
                     // spacings.
@@ -1223,7 +1223,7 @@ namespace raltaVia {
 
             double l = -1;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     if(l > 0 && l != mr.Laenge) {
                         return false;
@@ -1248,7 +1248,7 @@ namespace raltaVia {
             // The first element is taken as the leftmost longitudinal bar and the element just
             // before the first cross bar as the rightmost one. Both edge gaps must agree to within
             // 0.01.
-            MatteRuwa mrLinks = mattenElement.GetMattenElement(0);
+            MatteObvozo mrLinks = mattenElement.GetMattenElement(0);
             r = mrLinks.Distanz;
             // Example: width 2.00, first distance 0.05, last distance 1.95 gives 0.05 on both
             // sides, so the check passes.
@@ -1271,7 +1271,7 @@ namespace raltaVia {
             double r, bb;
             // Index GetAnzahlLaengsstaebe() is taken as the first cross bar and the last element
             // as the final cross bar. This relies on longitudinal bars coming first in the list.
-            MatteRuwa mrLinks = mattenElement.GetMattenElement(GetAnzahlLaengsstaebe());
+            MatteObvozo mrLinks = mattenElement.GetMattenElement(GetAnzahlLaengsstaebe());
             r = mrLinks.Distanz;
             bb = mattenElement.Laenge - mattenElement.GetMattenElement(mattenElement.GetAnzahlElemente() - 1).Distanz;
             if(Math.Abs(r - bb) > 0.01) {
@@ -1289,9 +1289,9 @@ namespace raltaVia {
                 return false;
             }
 
-            List<MatteRuwa> lst = new List<MatteRuwa>();
+            List<MatteObvozo> lst = new List<MatteObvozo>();
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     lst.Add(mr);
                 }
@@ -1307,7 +1307,7 @@ namespace raltaVia {
                             return false;
                         }
                     }
-                    MatteRuwa mrE = lst[i + 1];
+                    MatteObvozo mrE = lst[i + 1];
                     d = mrE.Distanz - lst[i].Distanz;
                 }
             }
@@ -1324,9 +1324,9 @@ namespace raltaVia {
                 return false;
             }
 
-            List<MatteRuwa> lst = new List<MatteRuwa>();
+            List<MatteObvozo> lst = new List<MatteObvozo>();
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     lst.Add(mr);
                 }
@@ -1342,7 +1342,7 @@ namespace raltaVia {
                             return false;
                         }
                     }
-                    MatteRuwa mrE = lst[i + 1];
+                    MatteObvozo mrE = lst[i + 1];
                     d = mrE.Distanz - lst[i].Distanz;
                 }
             }
@@ -1358,7 +1358,7 @@ namespace raltaVia {
         private double GetAbstandLD() {
             double r = 0.0;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     // This takes the gap to the next list element. That gives the bar spacing only
                     // when that element is the next bar of the same direction.
@@ -1377,7 +1377,7 @@ namespace raltaVia {
         private double GetAbstandQD() {
             double r = 0.0;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     r = mattenElement.GetMattenElement(i + 1).Distanz - mr.Distanz;
                     break;
@@ -1394,7 +1394,7 @@ namespace raltaVia {
         private double GetDurchmesserQD() {
             double r = 0.0;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     r = Convert.ToDouble(mr.Durchmesser);
                     break;
@@ -1411,7 +1411,7 @@ namespace raltaVia {
         private double GetDurchmesserLD() {
             double r = 0.0;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     r = Convert.ToDouble(mr.Durchmesser);
                     break;

@@ -86,7 +86,7 @@ namespace raltaVia
         public void AddMatte(clsMatte m)
         {
             matten.Add(m);
-            this.verteilungsElement.AddVerteilungsElement(m.VerteilungObvozo);
+            this.verteilungsElement.AddVerteilungsElement(m.VerteilungRuwa);
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace raltaVia
         public void AddMatteAt(clsMatte m, int index)
         {
             matten.Insert(index, m);
-            this.verteilungsElement.AddVerteilungsElement(m.VerteilungObvozo);
+            this.verteilungsElement.AddVerteilungsElement(m.VerteilungRuwa);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace raltaVia
             for (int i = 0; i < this.verteilungsElement.GetAnzahlElemente(); i++)
             {
                 VerteilungObvozo v = this.verteilungsElement.GetVerteilungsElement(i);
-                if (!v.Equals(m.VerteilungObvozo))
+                if (!v.Equals(m.VerteilungRuwa))
                 {
                     newVerteilungsElement.AddVerteilungsElement(v);
                 }
@@ -134,7 +134,7 @@ namespace raltaVia
             vert.VerteilungsName = this.Name;
             foreach (clsMatte matte in matten)
             {
-                VerteilungObvozo verteilungsMatte = matte.VerteilungObvozo;
+                VerteilungObvozo verteilungsMatte = matte.VerteilungRuwa;
                 vert.AddVerteilungsElement(verteilungsMatte);
             }
             vert.Winkel = this.Winkel;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using raltaVia.Utilities;
-using zenviTix.uscEleView;
+using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using raltaVia.Undo;
 using norviTec;
 using norreRio;

@@ -1,6 +1,5 @@
 using raltaVia.Undo;
 using calveLio;
-using raltaVia.Controller.GridController;
 
 namespace raltaVia.Commands
 {

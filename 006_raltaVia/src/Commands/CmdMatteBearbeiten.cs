@@ -1,5 +1,4 @@
 using raltaVia.Undo;
-using zenviTix.uscEleView;
 
 namespace raltaVia.Commands
 {

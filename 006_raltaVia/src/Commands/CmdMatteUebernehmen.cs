@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using zenviTix.uscEleView;
+using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using norviTec;
 using raltaVia.Undo;
 using norreRio;

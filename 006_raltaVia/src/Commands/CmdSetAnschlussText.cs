@@ -1,5 +1,5 @@
 using raltaVia.Undo;
-using zenviTix.uscEleView;
+using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using norreRio;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;

@@ -1,7 +1,6 @@
-using zenviTix.uscEleView;
+using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using norreRio;
 using raltaVia.Undo;
-using raltaVia.Controller.GridController;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
 

@@ -8,8 +8,6 @@ using norreRio;
 using calveLio;
 using raltaVia.Undo;
 using raltaVia.Utilities;
-using raltaVia.Controller.GridController;
-using raltaVia.Controller.MattenlayoutController;
 
 
 namespace raltaVia.Commands {

@@ -11,8 +11,6 @@ using zenviTix;
 using norviTec;
 using selveTra;
 using raltaVia.Exceptions;
-using norreRio.interfaces;
-using norreRio.handler;
 #endregion
 
 namespace raltaVia.Dialoge
@@ -174,7 +172,7 @@ namespace raltaVia.Dialoge
 
             if (richtung == Richtung.Laengs)
             {
-                MatteRuwa mattenElement;
+                MatteObvozo mattenElement;
 				
                 artecStossPanel.Enabled = false;
 				
@@ -199,7 +197,7 @@ namespace raltaVia.Dialoge
                 
                 asWertLbl.Text = artecStossTabelle[comboBox_stoss.SelectedItem].ToString();
 
-                MatteRuwa mattenElement = GetQuerStabDataLagermatte();
+                MatteObvozo mattenElement = GetQuerStabDataLagermatte();
 				
                 textBox_d.Text = mattenElement.Durchmesser;
 				int abstand = GetQuerStabAbstandLagermatte();
@@ -210,9 +208,9 @@ namespace raltaVia.Dialoge
 		/// <summary>
 		/// Returns the first cross bar. Throws if the mat has none.
 		/// </summary>
-		private MatteRuwa GetQuerStabDataLagermatte()
+		private MatteObvozo GetQuerStabDataLagermatte()
 		{
-			MatteRuwa mattenElement = default(MatteRuwa);
+			MatteObvozo mattenElement = default(MatteObvozo);
 			
 			for (int i = 0; i < mf.CurrentMattenElement.GetAnzahlElemente(); ++i)
             {
@@ -229,9 +227,9 @@ namespace raltaVia.Dialoge
 		/// Returns the fourth longitudinal bar, skipping the first three. Throws if there are fewer
 		/// than four.
 		/// </summary>
-		private MatteRuwa GetLaengsStabDataLagermatte()
+		private MatteObvozo GetLaengsStabDataLagermatte()
 		{
-			MatteRuwa mattenElement = default(MatteRuwa);
+			MatteObvozo mattenElement = default(MatteObvozo);
 			int cnt = 0;
 			
 			for (int i = 0; i < mf.CurrentMattenElement.GetAnzahlElemente(); ++i)
@@ -260,13 +258,13 @@ namespace raltaVia.Dialoge
 
             for (int i = 0; i < mf.CurrentMattenElement.GetAnzahlElemente(); ++i)
             {
-                MatteRuwa mattenElement = mf.CurrentMattenElement.GetMattenElement(i);
+                MatteObvozo mattenElement = mf.CurrentMattenElement.GetMattenElement(i);
                 
 				if (mattenElement.Querstab)
                 {
                     if (cnt > 1)
                     {
-                        MatteRuwa tmpMattenElement = mf.CurrentMattenElement.GetMattenElement(i + 1);
+                        MatteObvozo tmpMattenElement = mf.CurrentMattenElement.GetMattenElement(i + 1);
 
                         double abstand = tmpMattenElement.Distanz - mattenElement.Distanz;
                         // Distance to the next element, rounded to centimetres and given in
@@ -294,13 +292,13 @@ namespace raltaVia.Dialoge
 
             for (int i = 0; i < mf.CurrentMattenElement.GetAnzahlElemente(); ++i)
             {
-                MatteRuwa mattenElement = mf.CurrentMattenElement.GetMattenElement(i);
+                MatteObvozo mattenElement = mf.CurrentMattenElement.GetMattenElement(i);
                 
 				if (!mattenElement.Querstab)
                 {
                     if (cnt > 3)
                     {
-                        MatteRuwa tmpMattenElement = mf.CurrentMattenElement.GetMattenElement(i + 1);
+                        MatteObvozo tmpMattenElement = mf.CurrentMattenElement.GetMattenElement(i + 1);
 
                         double abstand = tmpMattenElement.Distanz - mattenElement.Distanz;
                         double retAbs = 1000 * Math.Round(abstand, 2, MidpointRounding.AwayFromZero);

@@ -1,4 +1,3 @@
-using raltaVia.Controller.GridController;
 
 namespace raltaVia.Undo
 {

@@ -81,7 +81,7 @@ namespace raltaVia.Utilities
 			// converted back to metres.
 			for (int i = 0; i <= anzahlLaengs; i++)
 			{
-				MatteRuwa ruwaTmp = new MatteRuwa();
+				MatteObvozo ruwaTmp = new MatteObvozo();
 				ruwaTmp.Anfang      = 0;
 				ruwaTmp.Laenge      = mattenElement.Laenge;
 				ruwaTmp.Distanz     = Convert.ToDouble((startLaengs + (i * abstandLaengs)) / 1000d);
@@ -113,7 +113,7 @@ namespace raltaVia.Utilities
 			
 			for (int i = 0; i <= anzahlQuer; i++)
 			{
-				MatteRuwa ruwaTmp = new MatteRuwa();
+				MatteObvozo ruwaTmp = new MatteObvozo();
 				ruwaTmp.Anfang      = 0;
 				ruwaTmp.Laenge      = mattenElement.Breite;
 				ruwaTmp.Distanz     = Convert.ToDouble((startQuer + (i * abstandQuer)) / 1000d);

@@ -254,12 +254,12 @@ namespace raltaVia.Utilities
     /// <summary>
     /// Utility class to sort aan MattenRuwa(ProtoElement Wrapper nach sortieren.
     /// </summary>
-    public class SortStabByDistance : IComparer<norviTec.MatteRuwa>
+    public class SortStabByDistance : IComparer<norviTec.MatteObvozo>
     {
-        public int Compare(norviTec.MatteRuwa x, norviTec.MatteRuwa y)
+        public int Compare(norviTec.MatteObvozo x, norviTec.MatteObvozo y)
         {
-            norviTec.MatteRuwa stab1 = (norviTec.MatteRuwa)x;
-            norviTec.MatteRuwa stab2 = (norviTec.MatteRuwa)y;
+            norviTec.MatteObvozo stab1 = (norviTec.MatteObvozo)x;
+            norviTec.MatteObvozo stab2 = (norviTec.MatteObvozo)y;
             if (stab1.Distanz < stab2.Distanz)
                 return -1;
             else if (stab1.Distanz == stab2.Distanz)

@@ -1,6 +1,5 @@
 using zenviTix;
 using norreRio;
-using raltaVia.Controller.GridController;
 using raltaVia.Commands;
 using calveLio;
 using System.Windows.Forms;

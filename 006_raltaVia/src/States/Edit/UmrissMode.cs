@@ -1,10 +1,7 @@
 using norreRio;
 using zenviTix;
 using calveLio;
-using raltaVia.Controller.GridController;
 using raltaVia.Commands;
-using raltaVia.Helpers;
-using raltaVia.Models;
 using System.Windows.Forms;
 using System.Drawing;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using raltaVia.States.Edit;
-using raltaVia.Controller.GridController;
 using zenviTix;
 using norreRio;
 using norviTec;
 using raltaVia.Commands;
-using raltaVia.Helpers;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
@@ -14,8 +12,6 @@ using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 
 namespace raltaVia.States.Selection
 {
-	public delegate void MatteSelectedEventHandler(object sender, MatteSelectedEventArgs e);
-
     /// <summary>
     /// Carries the selected mat together with the distribution it belongs to.
     /// </summary>

@@ -7,13 +7,7 @@ namespace raltaVia.States.Selection
 	using norreRio;
 	using zenviTix;
 	using norviTec;
-	using zenlalixTEC;
 	using raltaVia.States.Edit;
-
-	/// <summary>
-	/// Delegate für verteilung selected.
-	/// </summary>
-	public delegate void VerteilungSelectedEventHandler(Object sender, VerteilungSelectedEventArgs e);
 
 	/// <summary>
 	/// Übergabeargument für eigens definiertes Event.

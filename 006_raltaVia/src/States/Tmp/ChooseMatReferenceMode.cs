@@ -1,9 +1,7 @@
 using zenviTix;
 using norreRio;
 using raltaVia.States.Edit;
-using raltaVia.Controller.GridController;
 using raltaVia.Commands;
-using raltaVia.Helpers;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 
 namespace raltaVia.States.Tmp
