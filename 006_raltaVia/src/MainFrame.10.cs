@@ -40,7 +40,7 @@ namespace raltaVia
             // Every form mat gets it, and it is also the angle for the rotation below.
             currentAnschlussVerteilung.Winkel = calveLio.clsVektor2D.Punkt2Winkel(new calveLio.DDPoint(CurrentRandMarkierung.X0, CurrentRandMarkierung.Y0, CurrentRandMarkierung.X1, CurrentRandMarkierung.Y1));
             currentAnschlussVerteilung.Abstand = abstand;
-            currentAnschlussVerteilung.Bezeichnung = bez + CurrentAnschlussVerteilung.Bezeichnung;
+            currentAnschlussVerteilung.Name = bez + CurrentAnschlussVerteilung.Name;
             currentAnschlussVerteilung.LaengeAnfang = aLaenge;
             currentAnschlussVerteilung.LaengeEnde = eLaenge;
             currentAnschlussVerteilung.Bauteilfaktor = amgc.Bauteilfaktor;
