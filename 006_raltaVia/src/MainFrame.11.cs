@@ -12,6 +12,7 @@ using LicProtectorEasyGo;
 using zenlalixToolBox7;
 using calveLio;
 using raltaVia.Exceptions;
+using raltaVia.Dialoge;
 
 namespace raltaVia
 {

@@ -889,7 +889,7 @@ namespace raltaVia
             using (var ruwaEditor = new clsRuwaEditor(MaschinenDaten))
                 result = ruwaEditor.Zeige(mattenElement, ref this.filePath, printSettings);
 
-            this.SavePrintSettings(printSettings);
+            SavePrintSettings(printSettings);
 
             return result;
         }
@@ -916,7 +916,7 @@ namespace raltaVia
                 MattenZustandChecker.SetMattenZustand(m, this.maschinenDaten);
             }
 
-            this.SavePrintSettings(printSettings);
+            SavePrintSettings(printSettings);
             return retVal;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using norviTec;
@@ -291,22 +290,14 @@ namespace raltaVia
         #region NATIVE FUNCTIONS
 
         /// <summary>
-        /// The DLL is resolved on the first call, not at startup, so a missing cinst.dll or entry
-        /// point shows up as DllNotFoundException or EntryPointNotFoundException at that call.
-        /// ExactSpelling stops the marshaller from also trying an "A" or "W" suffixed name.
-        /// SetLastError lets Marshal.GetLastWin32Error report the native error code right after the
-        /// call.
+        /// cinst.dll lädt hier nicht; der Aufruf geht an ihren Ersatz in stubs/cinst.
         /// </summary>
-        [DllImport("cinst.dll", EntryPoint = "SetProcessID", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern int SetProcessID(int callerID);
+        public static int SetProcessID(int callerID) => cinst.Cinst.SetProcessID(callerID);
 
         /// <summary>
-        /// Shares the ANSI, stdcall and exact-name settings with SetProcessID. With LPStr, the
-        /// StringBuilder goes out as a writable ANSI char buffer, and the text the native side
-        /// writes is converted back into the builder when the call returns.
+        /// Schreibt den Anwendungsdaten-Ordner des Benutzers in path (Ersatz in stubs/cinst).
         /// </summary>
-        [DllImport("cinst.dll", EntryPoint = "UserPath", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        private static extern int UserPath([MarshalAs(UnmanagedType.LPStr)] StringBuilder path);
+        private static int UserPath(StringBuilder path) => cinst.Cinst.UserPath(path);
 
         /// <summary>
         /// Returns the user data folder as written by the native UserPath call. The int that

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using norviTec;
-using System.Runtime.InteropServices;
 using calveLio;
 using norreRio;
 
@@ -14,8 +13,7 @@ namespace raltaVia
     /// </summary>
     public class clsAnschlussVerteilung: ICloneable
     {
-        [DllImport("isbPrintingA.dll", EntryPoint = "RechneFontLaenge", ExactSpelling = true, SetLastError = true)]
-        public static extern double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, String NameFont, int weight, int chs);
+        public static double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, String NameFont, int weight, int chs) => zenviTix.Win32Support.RechneFontLaenge(TextInfo, Anzahl, Hoehe, BreFaktor, NameFont, weight, chs);
 
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using norreRio;
 using raltaVia.Utilities;
@@ -50,8 +49,7 @@ namespace raltaVia {
         }
 		#endregion
 
-        [DllImport("zenlalixPrintingA.dll", EntryPoint = "RechneFontLaenge", ExactSpelling = true, SetLastError = true)]
-        public static extern double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, string NameFont, int weight, int chs);
+        public static double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, string NameFont, int weight, int chs) => zenviTix.Win32Support.RechneFontLaenge(TextInfo, Anzahl, Hoehe, BreFaktor, NameFont, weight, chs);
 
         #region Properties
         public VerteilungObvozo VerteilungRuwa {

@@ -440,9 +440,8 @@ namespace raltaVia
         /// The native text-width function used to place the asterisk next to a custom position
         /// label.
         /// </summary>
-        [System.Runtime.InteropServices.DllImport("isbPrintingA.dll", EntryPoint = "RechneFontLaenge", ExactSpelling = true, SetLastError = true)]
-        public static extern double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe,
+        public static double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe,
                                 double BreFaktor, string NameFont,
-                                     int weight, int chs);
+                                     int weight, int chs) => zenviTix.Win32Support.RechneFontLaenge(TextInfo, Anzahl, Hoehe, BreFaktor, NameFont, weight, chs);
     }
 }

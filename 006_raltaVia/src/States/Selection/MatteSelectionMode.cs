@@ -115,7 +115,7 @@ namespace raltaVia.States.Selection
                     mf.MatteBearbeitenMenuItem.Enabled = true;
                     mf.DetailsAnzeigenMenuItem.Enabled = false;
 
-                    if (mf.SelectedMatten[0].MattenDarstellungsTyp == Enums.MattenDarstellungsTyp.Konstruktion) {
+                    if (mf.SelectedMatten[0].MattenDarstellungsTyp == clsMatte.MattenTyp.LISTENMATTE_DEFINIERT) {
                         mf.DetailsAnzeigenMenuItem.Enabled = true;
                     }
                 }
