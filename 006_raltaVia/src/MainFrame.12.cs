@@ -14,6 +14,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TaskbarNotifier;
+using zenlalixToolBox7.Memento;
+using raltaVia.States;
 
 namespace raltaVia
 {

@@ -13,6 +13,7 @@ using raltaVia.Commands;
 using raltaVia.States.Edit;
 using raltaVia.States.Views;
 using raltaVia.Utilities;
+using raltaVia.States;
 
 namespace raltaVia
 {

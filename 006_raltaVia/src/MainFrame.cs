@@ -13,6 +13,8 @@ using raltaVia.States.Edit;
 using raltaVia.States.Views;
 using calveLio;
 using raltaVia.Undo;
+using zenlalixToolBox7.Memento;
+using raltaVia.States;
 
 namespace raltaVia
 {

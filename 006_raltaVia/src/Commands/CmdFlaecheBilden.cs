@@ -1,5 +1,6 @@
 using raltaVia.Undo;
 using calveLio;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

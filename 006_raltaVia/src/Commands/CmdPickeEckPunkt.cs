@@ -2,6 +2,7 @@ using raltaVia.Undo;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using norreRio;
 using calveLio;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -1,6 +1,7 @@
 using System;
 using raltaVia.Undo;
 using norreRio;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

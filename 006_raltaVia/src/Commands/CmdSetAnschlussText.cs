@@ -3,6 +3,7 @@ using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using norreRio;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -3,6 +3,7 @@ using norreRio;
 using raltaVia.Undo;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

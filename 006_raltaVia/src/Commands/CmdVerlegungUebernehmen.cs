@@ -2,6 +2,7 @@ using raltaVia.Undo;
 using raltaVia.States.Selection;
 using norreRio;
 using raltaVia.States.Edit;
+using zenlalixToolBox7.Memento;
 
 
 namespace raltaVia.Commands

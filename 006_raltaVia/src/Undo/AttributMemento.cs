@@ -4,6 +4,7 @@ using norreRio;
 using norviTec;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo
 {

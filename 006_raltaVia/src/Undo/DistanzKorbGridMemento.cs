@@ -1,3 +1,5 @@
+using raltaVia.Controller.GridController;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo
 {

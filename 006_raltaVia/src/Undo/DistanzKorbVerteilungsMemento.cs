@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using norreRio;
 using norviTec;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using norreRio;
 using norviTec;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo
 {
