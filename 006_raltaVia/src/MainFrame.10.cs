@@ -14,6 +14,7 @@ using raltaVia.Utilities;
 using selveTra;
 using norviTec;
 using TaskbarNotifier;
+using raltaVia.Controller.GridController;
 using raltaVia.Dialoge;
 using raltaVia.Exceptions;
 using raltaVia.Undo;

@@ -1,5 +1,6 @@
 using norreRio;
 using raltaVia.Commands;
+using raltaVia.Controller.GridController;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
 using raltaVia.States.Tmp;

@@ -28,7 +28,7 @@ namespace raltaVia
             {
                 clsElement ele = (clsElement)selectedElements[0];
 
-                if (ele.lw == ElementTyp.LINIE)
+                if (ele.lw == ElementTyp.Linie)
                 {
                     DPoint pl1 = new DPoint(ele.x0, ele.y0);
                     DPoint pl2 = new DPoint(ele.x1, ele.y1);
@@ -64,7 +64,7 @@ namespace raltaVia
                     }
                 }
 
-                if (ele.lw == ElementTyp.BOGEN)
+                if (ele.lw == ElementTyp.Bogen)
                 {
                     DPoint pb1, pb2;
                     pb1 = new DPoint();
@@ -115,7 +115,7 @@ namespace raltaVia
                 // element, until SchnittLinieLinie returns nonzero. With exactly two elements
                 // there is no retry. The loop condition is checked again after each swap, so an
                 // arc picked up here leaves the loop and can reach the line and arc branch below.
-                while (ele1.lw == ElementTyp.LINIE && ele2.lw == ElementTyp.LINIE)
+                while (ele1.lw == ElementTyp.Linie && ele2.lw == ElementTyp.Linie)
                 {
                     int sch = clsVektor2D.SchnittLinieLinie(new DDPoint(ele1.x0, ele1.y0, ele1.x1, ele1.y1), new DDPoint(ele2.x0, ele2.y0, ele2.x1, ele2.y1), ref fangPunkt.x0, ref fangPunkt.y0);
                     if (sch != 0 || selectedElements.Count <= 2)
@@ -124,7 +124,7 @@ namespace raltaVia
                     i++;
                 }
 
-                if (ele1.lw == ElementTyp.LINIE && ele2.lw == ElementTyp.BOGEN)
+                if (ele1.lw == ElementTyp.Linie && ele2.lw == ElementTyp.Bogen)
                 {
                     // SchnittLinieBogen yields two candidates, one in fangPunkt and one in
                     // xm1/ym1. The one nearer the mouse is kept, and on a tie the first stays.
@@ -138,7 +138,7 @@ namespace raltaVia
                     }
                 }
                 //und vice versa: Bogen ist Element 1
-                else if (ele1.lw == ElementTyp.BOGEN && ele2.lw == ElementTyp.LINIE)
+                else if (ele1.lw == ElementTyp.Bogen && ele2.lw == ElementTyp.Linie)
                 {
                     // Same as above with the roles swapped, so the line is always passed first.
                     clsVektor2D.SchnittLinieBogen(new DDPoint(ele2.x0, ele2.y0, ele2.x1, ele2.y1), ele1.x0, ele1.y0, ele1.x1, ele1.y1, ele1.z1, ref fangPunkt.x0, ref fangPunkt.y0, ref xm1, ref ym1);

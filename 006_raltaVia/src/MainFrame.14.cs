@@ -313,7 +313,7 @@ namespace raltaVia
             double max = 0;
             double min = 0;
             double mxL = 0, miL = 0;
-            clsObvozoEditor re = new clsObvozoEditor();
+            clsRuwaEditor re = new clsRuwaEditor();
             re.HoleMattenMinMax(ref miL, ref min, ref mxL, ref max);
             return max;
         }
@@ -323,7 +323,7 @@ namespace raltaVia
             double max = 0;
             double min = 0;
             double mxL = 0, miL = 0;
-            clsObvozoEditor re = new clsObvozoEditor();
+            clsRuwaEditor re = new clsRuwaEditor();
             re.HoleMattenMinMax(ref miL, ref min, ref mxL, ref max);
             return min;
         }
@@ -333,7 +333,7 @@ namespace raltaVia
             double max = 0;
             double min = 0;
             double mxB = 0, miB = 0;
-            clsObvozoEditor re = new clsObvozoEditor();
+            clsRuwaEditor re = new clsRuwaEditor();
             re.HoleMattenMinMax(ref min, ref miB, ref max, ref mxB);
             return max;
         }
@@ -343,7 +343,7 @@ namespace raltaVia
             double max = 0;
             double min = 0;
             double mxB = 0, miB = 0;
-            clsObvozoEditor re = new clsObvozoEditor();
+            clsRuwaEditor re = new clsRuwaEditor();
             re.HoleMattenMinMax(ref min, ref miB, ref max, ref mxB);
             return min;
         }

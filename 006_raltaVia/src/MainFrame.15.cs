@@ -15,6 +15,7 @@ using calveLio;
 using norreRio;
 
 using raltaVia.Commands;
+using raltaVia.Controller.GridController;
 using raltaVia.States;
 using raltaVia.States.Edit;
 using raltaVia.States.Views;

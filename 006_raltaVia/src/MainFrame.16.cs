@@ -3,6 +3,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using norreRio;
 using norviTec;
+using raltaVia.Controller.GridController;
 using raltaVia.States;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;

@@ -10,6 +10,7 @@ using calveLio;
 using norviTec;
 using selveTra;
 using raltaVia.Commands;
+using raltaVia.Controller.GridController;
 using raltaVia.States.Edit;
 using raltaVia.States.Views;
 using raltaVia.Utilities;

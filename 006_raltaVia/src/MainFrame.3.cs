@@ -6,6 +6,7 @@ using zenviTix;
 using norreRio;
 using norviTec;
 using selveTra;
+using raltaVia.Controller.GridController;
 
 
 namespace raltaVia

@@ -13,6 +13,7 @@ namespace raltaVia
 	using norreRio;
 	using selveTra;
 	using norviTec;
+	using raltaVia.Controller.GridController;
 
 	/// <summary>
 	/// Zusammenfassung für MainFrame.

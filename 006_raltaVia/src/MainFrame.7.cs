@@ -11,6 +11,7 @@ using norreRio;
 using drariBex;
 using AxFLPROPLIST_Ellelor;
 using raltaVia.Commands;
+using raltaVia.Controller.GridController;
 
 namespace raltaVia
 {

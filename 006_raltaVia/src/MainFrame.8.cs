@@ -7,6 +7,7 @@ using calveLio;
 using raltaVia.Utilities;
 using norviTec;
 using raltaVia.Commands;
+using raltaVia.Controller.GridController;
 using raltaVia;
 using raltaVia.States;
 using raltaVia.States.Selection;
@@ -35,11 +36,11 @@ namespace raltaVia
             bool aktualisieren = false;
             switch (e.id)
             {
-                case FemViewGridController.PZ_RASTER:
+                case FemViewGridController.idRaster:
                     // Stored only. aktualisieren stays false, so no redraw follows.
                     fvgc.Raster = (double)e.value;
                     break;
-                case FemViewGridController.PZ_ANZAHL_HL:
+                case FemViewGridController.idAnzLines:
                     // femGridAnzHL holds the count last applied, so the grid is rebuilt only when
                     // the count really changes. This case does not redraw the view.
                     if (femGridAnzHL != (int)e.value)
@@ -49,14 +50,14 @@ namespace raltaVia
                         femGridAnzHL = (int)e.value;
                     }
                     break;
-                case FemViewGridController.PZ_BEZIFFERUNG:
+                case FemViewGridController.idShowWerte:
                     {
                         // Numbers are shown only when both this switch and the FEM layer are on.
                         // Turning numbering off hides them whatever the layer state. The PZ_FEM
                         // case in layerGrid_OnPropertyChangedEx keeps the same rule.
-                        if ((bool)femViewGrid.GetValue(FemViewGridController.PZ_BEZIFFERUNG))
+                        if ((bool)femViewGrid.GetValue(FemViewGridController.idShowWerte))
                         {
-                            if ((bool)layerGrid.GetValue(LayerGridController.PZ_FEM))
+                            if ((bool)layerGrid.GetValue(LayerGridController.idFem))
                             {
                                 this.mainViewFolien.Folie[Configuration.FolieFemText].Ausgeblendet = false;
                             }
@@ -70,7 +71,7 @@ namespace raltaVia
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL1:
+                case FemViewGridController.idHL1:
                     {
                         // A value equal to the last applied one in hlTmpVals is ignored, so a
                         // re-sent value causes no rebuild and no redraw. The value goes to the
@@ -79,210 +80,210 @@ namespace raltaVia
                         if (!((double)this.hlTmpVals[0]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(0, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL1, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL1, (double)e.value);
                             ChangeIsoLine(0, (double)e.value, Configuration.StifteFemIsoLinien[0]);
                             hlTmpVals[0] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL1_STIFT:
+                case FemViewGridController.idHL1Stift:
                     {
                         // The pen index comes from the drop-down selection, not from e.value. It
                         // is stored in Configuration, and the isoline is redrawn with its current
                         // value from fvgc.HlWerte.
-                        int stift = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL1_STIFT);
+                        int stift = femViewGrid.GetSelectedIndex(FemViewGridController.idHL1Stift);
                         Configuration.StifteFemIsoLinien[0] = stift;
                         ChangeIsoLine(0, (double)fvgc.HlWerte[0], Configuration.StifteFemIsoLinien[0]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL2:
+                case FemViewGridController.idHL2:
                     {
                         if (!((double)this.hlTmpVals[1]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(1, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL2, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL2, (double)e.value);
                             ChangeIsoLine(1, (double)e.value, fvgc.stifte[1]);
                             hlTmpVals[1] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL2_STIFT:
+                case FemViewGridController.idHL2Stift:
                     {
-                        int stift2 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL2_STIFT);
+                        int stift2 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL2Stift);
                         Configuration.StifteFemIsoLinien[1] = stift2;
                         ChangeIsoLine(1, (double)fvgc.HlWerte[1], Configuration.StifteFemIsoLinien[1]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL3:
+                case FemViewGridController.idHL3:
                     {
                         if (!((double)this.hlTmpVals[2]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(2, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL3, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL3, (double)e.value);
                             ChangeIsoLine(2, (double)e.value, fvgc.stifte[2]);
                             hlTmpVals[2] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL3_STIFT:
+                case FemViewGridController.idHL3Stift:
                     {
-                        int stift3 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL3_STIFT);
+                        int stift3 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL3Stift);
                         Configuration.StifteFemIsoLinien[2] = stift3;
                         ChangeIsoLine(2, (double)fvgc.HlWerte[2], Configuration.StifteFemIsoLinien[2]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL4:
+                case FemViewGridController.idHL4:
                     {
                         if (!((double)this.hlTmpVals[3]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(3, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL4, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL4, (double)e.value);
                             ChangeIsoLine(3, (double)e.value, fvgc.stifte[3]);
                             hlTmpVals[3] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL4_STIFT:
+                case FemViewGridController.idHL4Stift:
                     {
-                        int stift4 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL4_STIFT);
+                        int stift4 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL4Stift);
                         Configuration.StifteFemIsoLinien[3] = stift4;
                         ChangeIsoLine(3, (double)fvgc.HlWerte[3], Configuration.StifteFemIsoLinien[3]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL5:
+                case FemViewGridController.idHL5:
                     {
                         if (!((double)this.hlTmpVals[4]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(4, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL5, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL5, (double)e.value);
                             ChangeIsoLine(4, (double)e.value, fvgc.stifte[4]);
                             hlTmpVals[4] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL5_STIFT:
+                case FemViewGridController.idHL5Stift:
                     {
-                        int stift5 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL5_STIFT);
+                        int stift5 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL5Stift);
                         Configuration.StifteFemIsoLinien[4] = stift5;
                         ChangeIsoLine(4, (double)fvgc.HlWerte[4], Configuration.StifteFemIsoLinien[4]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL6:
+                case FemViewGridController.idHL6:
                     {
                         if (!((double)this.hlTmpVals[5]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(5, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL6, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL6, (double)e.value);
                             ChangeIsoLine(5, (double)e.value, fvgc.stifte[5]);
                             hlTmpVals[5] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL6_STIFT:
+                case FemViewGridController.idHL6Stift:
                     {
-                        int stift6 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL6_STIFT);
+                        int stift6 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL6Stift);
                         Configuration.StifteFemIsoLinien[5] = stift6;
                         ChangeIsoLine(5, (double)fvgc.HlWerte[5], Configuration.StifteFemIsoLinien[5]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL7:
+                case FemViewGridController.idHL7:
                     {
                         if (!((double)this.hlTmpVals[6]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(6, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL7, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL7, (double)e.value);
                             ChangeIsoLine(6, (double)e.value, fvgc.stifte[6]);
                             hlTmpVals[6] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL7_STIFT:
+                case FemViewGridController.idHL7Stift:
                     {
-                        int stift7 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL7_STIFT);
+                        int stift7 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL7Stift);
                         Configuration.StifteFemIsoLinien[6] = stift7;
                         ChangeIsoLine(6, (double)fvgc.HlWerte[6], Configuration.StifteFemIsoLinien[6]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL8:
+                case FemViewGridController.idHL8:
                     {
                         if (!((double)this.hlTmpVals[7]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(7, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL8, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL8, (double)e.value);
                             ChangeIsoLine(7, (double)e.value, fvgc.stifte[7]);
                             hlTmpVals[7] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL8_STIFT:
+                case FemViewGridController.idHL8Stift:
                     {
-                        int stift8 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL8_STIFT);
+                        int stift8 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL8Stift);
                         Configuration.StifteFemIsoLinien[7] = stift8;
                         ChangeIsoLine(7, (double)fvgc.HlWerte[7], Configuration.StifteFemIsoLinien[7]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL9:
+                case FemViewGridController.idHL9:
                     {
                         if (!((double)this.hlTmpVals[8]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(8, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL9, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL9, (double)e.value);
                             ChangeIsoLine(8, (double)e.value, fvgc.stifte[8]);
                             hlTmpVals[8] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL9_STIFT:
+                case FemViewGridController.idHL9Stift:
                     {
-                        int stift9 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL9_STIFT);
+                        int stift9 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL9Stift);
                         Configuration.StifteFemIsoLinien[8] = stift9;
                         ChangeIsoLine(8, (double)fvgc.HlWerte[8], Configuration.StifteFemIsoLinien[8]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL10:
+                case FemViewGridController.idHL10:
                     {
                         if (!((double)this.hlTmpVals[9]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(9, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL10, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL10, (double)e.value);
                             ChangeIsoLine(9, (double)e.value, fvgc.stifte[9]);
                             hlTmpVals[9] = (double)e.value;
                             aktualisieren = true;
                         }
                         break;
                     }
-                case FemViewGridController.PZ_HL10_STIFT:
+                case FemViewGridController.idHL10Stift:
                     {
-                        int stift10 = femViewGrid.GetSelectedIndex(FemViewGridController.PZ_HL10_STIFT);
+                        int stift10 = femViewGrid.GetSelectedIndex(FemViewGridController.idHL10Stift);
                         Configuration.StifteFemIsoLinien[9] = stift10;
                         ChangeIsoLine(9, (double)fvgc.HlWerte[9], Configuration.StifteFemIsoLinien[9]);
                         aktualisieren = true;
                         break;
                     }
-                case FemViewGridController.PZ_HL11:
+                case FemViewGridController.idHL11:
                     {
                         if (!((double)this.hlTmpVals[10]).Equals((double)e.value))
                         {
                             viewState.SetFemViewGridControllerHlWerte(10, (double)e.value);
-                            femViewGrid.SetValue(FemViewGridController.PZ_HL11, (double)e.value);
+                            femViewGrid.SetValue(FemViewGridController.idHL11, (double)e.value);
                             ChangeIsoLine(10, (double)e.value, fvgc.stifte[10]);
                             hlTmpVals[10] = (double)e.value;
                             aktualisieren = true;
@@ -312,7 +313,7 @@ namespace raltaVia
 
             // Regeneration redraws at once but does not end the handler. None of the pen checks
             // below match this id.
-            if (FemViewGridController.PZ_REGENERIEREN == e.id)
+            if (FemViewGridController.idCalcBtn == e.id)
             {
                 viewState.RegeneriereIsoLinien();
                 UpdateMainView();
@@ -323,122 +324,122 @@ namespace raltaVia
 
             // When Zeige returns true, farbe holds the chosen pen, which is stored, drawn and
             // shown in the grid. Otherwise nothing changes for this line.
-            if ((int)FemViewGridController.PZ_HL1_STIFT == e.id)
+            if ((int)FemViewGridController.idHL1Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[0];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[0] = farbe;
                     ChangeIsoLine(0, (double)fvgc.HlWerte[0], Configuration.StifteFemIsoLinien[0]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL1_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL1Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL2_STIFT == e.id)
+            if ((int)FemViewGridController.idHL2Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[1];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[1] = farbe;
                     ChangeIsoLine(1, (double)fvgc.HlWerte[1], Configuration.StifteFemIsoLinien[1]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL2_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL2Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL3_STIFT == e.id)
+            if ((int)FemViewGridController.idHL3Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[2];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[2] = farbe;
                     ChangeIsoLine(2, (double)fvgc.HlWerte[2], Configuration.StifteFemIsoLinien[2]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL3_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL3Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL4_STIFT == e.id)
+            if ((int)FemViewGridController.idHL4Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[3];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[3] = farbe;
                     ChangeIsoLine(3, (double)fvgc.HlWerte[3], Configuration.StifteFemIsoLinien[3]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL4_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL4Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL5_STIFT == e.id)
+            if ((int)FemViewGridController.idHL5Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[4];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[4] = farbe;
                     ChangeIsoLine(4, (double)fvgc.HlWerte[4], Configuration.StifteFemIsoLinien[4]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL5_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL5Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL6_STIFT == e.id)
+            if ((int)FemViewGridController.idHL6Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[5];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[5] = farbe;
                     ChangeIsoLine(5, (double)fvgc.HlWerte[5], Configuration.StifteFemIsoLinien[5]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL6_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL6Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL7_STIFT == e.id)
+            if ((int)FemViewGridController.idHL7Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[6];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[6] = farbe;
                     ChangeIsoLine(6, (double)fvgc.HlWerte[6], Configuration.StifteFemIsoLinien[6]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL7_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL7Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL8_STIFT == e.id)
+            if ((int)FemViewGridController.idHL8Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[7];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[7] = farbe;
                     ChangeIsoLine(7, (double)fvgc.HlWerte[7], Configuration.StifteFemIsoLinien[7]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL8_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL8Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL9_STIFT == e.id)
+            if ((int)FemViewGridController.idHL9Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[8];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[8] = farbe;
                     ChangeIsoLine(8, (double)fvgc.HlWerte[8], Configuration.StifteFemIsoLinien[8]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL9_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL9Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.PZ_HL10_STIFT == e.id)
+            if ((int)FemViewGridController.idHL10Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[9];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[9] = farbe;
                     ChangeIsoLine(9, (double)fvgc.HlWerte[9], Configuration.StifteFemIsoLinien[9]);
-                    femViewGrid.SetValue((int)FemViewGridController.PZ_HL10_STIFT, farbe);
+                    femViewGrid.SetValue((int)FemViewGridController.idHL10Stift, farbe);
                     aktualisieren = true;
                 }
             }
@@ -463,11 +464,11 @@ namespace raltaVia
         {
             switch (e.id)
             {
-                case LayerGridController.PZ_GEOMETRIE:
+                case LayerGridController.idGeo:
                     {
                         // Geometry has no layer of its own here. Each drawing element of every
                         // geometry is shown or hidden through NichtDarstellen.
-                        if ((bool)layerGrid.GetValue(LayerGridController.PZ_GEOMETRIE))
+                        if ((bool)layerGrid.GetValue(LayerGridController.idGeo))
                         {
                             foreach (clsGeometrie geometrie in geometrieListe)
                             {
@@ -489,9 +490,9 @@ namespace raltaVia
                         }
                         break;
                     }
-                case LayerGridController.PZ_UMRISSE:
+                case LayerGridController.idUmriss:
                     {
-                        if ((bool)layerGrid.GetValue(LayerGridController.PZ_UMRISSE))
+                        if ((bool)layerGrid.GetValue(LayerGridController.idUmriss))
                         {
                             mainViewFolien.Folie[Configuration.FolieUmriss].Ausgeblendet = false;
                         }
@@ -501,9 +502,9 @@ namespace raltaVia
                         }
                         break;
                     }
-                case LayerGridController.PZ_NETZMATTEN:
+                case LayerGridController.idMatten:
                     {
-                        if ((bool)layerGrid.GetValue(LayerGridController.PZ_NETZMATTEN))
+                        if ((bool)layerGrid.GetValue(LayerGridController.idMatten))
                         {
                             mainViewFolien.Folie[Configuration.FolieMatten].Ausgeblendet = false;
                         }
@@ -513,14 +514,14 @@ namespace raltaVia
                         }
                         break;
                     }
-                case LayerGridController.PZ_FEM:
+                case LayerGridController.idFem:
                     {
-                        if ((bool)layerGrid.GetValue(LayerGridController.PZ_FEM))
+                        if ((bool)layerGrid.GetValue(LayerGridController.idFem))
                         {
                             // Showing FEM brings back the numbers only if numbering is switched
                             // on.
                             mainViewFolien.Folie[Configuration.FolieFem].Ausgeblendet = false;
-                            if ((bool)femViewGrid.GetValue(FemViewGridController.PZ_BEZIFFERUNG))
+                            if ((bool)femViewGrid.GetValue(FemViewGridController.idShowWerte))
                             {
                                 mainViewFolien.Folie[Configuration.FolieFemText].Ausgeblendet = false;
                             }
@@ -534,9 +535,9 @@ namespace raltaVia
                         }
                         break;
                     }
-                case LayerGridController.PZ_UMRISSKORB:
+                case LayerGridController.idUKorb:
                     {
-                        if ((bool)layerGrid.GetValue(LayerGridController.PZ_UMRISSKORB))
+                        if ((bool)layerGrid.GetValue(LayerGridController.idUKorb))
                         {
                             mainViewFolien.Folie[Configuration.FolieUKorb].Ausgeblendet = false;
                         }
@@ -546,9 +547,9 @@ namespace raltaVia
                         }
                         break;
                     }
-                case LayerGridController.PZ_MATTEN_AN:
+                case LayerGridController.idAnschluss:
                     {
-                        if ((bool)layerGrid.GetValue(LayerGridController.PZ_MATTEN_AN))
+                        if ((bool)layerGrid.GetValue(LayerGridController.idAnschluss))
                         {
                             mainViewFolien.Folie[Configuration.FolieAnschlussMatten].Ausgeblendet = false;
                         }
@@ -558,9 +559,9 @@ namespace raltaVia
                         }
                         break;
                     }
-                case LayerGridController.PZ_HILFSELEMENTE:
+                case LayerGridController.idHilfen:
                     {
-                        if ((bool)layerGrid.GetValue(LayerGridController.PZ_HILFSELEMENTE))
+                        if ((bool)layerGrid.GetValue(LayerGridController.idHilfen))
                         {
                             mainViewFolien.Folie[Configuration.HILFSELEMENTE_FOLIE].Ausgeblendet = false;
                         }
@@ -593,12 +594,12 @@ namespace raltaVia
 
             switch (e.id)
             {
-                case PropertyGridController.PZ_WERTEZUORDNUNG:
+                case PropertyGridController.idGeoColor:
                     farbeX = Configuration.StiftGeo;
                     if (stiftWahl.Zeige(ref farbeX, ref farbPal))
                     {
                         Configuration.StiftGeo = farbeX;
-                        propertyGrid.SetValue(PropertyGridController.PZ_WERTEZUORDNUNG, farbeX);
+                        propertyGrid.SetValue(PropertyGridController.idGeoColor, farbeX);
                         // The new pen is applied to all existing geometry elements, not only to
                         // ones drawn later.
                         foreach (clsGeometrie geometrie in geometrieListe)
@@ -610,7 +611,7 @@ namespace raltaVia
                         }
                     }
                     break;
-                case PropertyGridController.PZ_MAT_UMRISS:
+                case PropertyGridController.idUmrissColor:
                     farbeX = Configuration.StiftUmriss;
                     // The pen table entry is set with 1 before the dialog and with 3 after a
                     // confirmed choice. The table is passed to the view even when the dialog is
@@ -620,17 +621,17 @@ namespace raltaVia
                     {
                         Configuration.StiftUmriss = farbeX;
                         tStifte.SetPen(farbeX, clsFarbauswahl.GetFarbeAC(farbeX), 3);
-                        propertyGrid.SetValue(PropertyGridController.PZ_MAT_UMRISS, farbeX);
+                        propertyGrid.SetValue(PropertyGridController.idUmrissColor, farbeX);
                     }
                     mainView.SetStiftTabelle(tStifte);
                     break;
-                case PropertyGridController.PZ_ANSCH_MAT:
+                case PropertyGridController.idMattenColor:
                     farbeX = Configuration.StiftLagerMatte;
                     if (stiftWahl.Zeige(ref farbeX, ref farbPal))
                     {
                         // Only the setting is stored; no existing element is repainted here.
                         Configuration.StiftLagerMatte = farbeX;
-                        propertyGrid.SetValue(PropertyGridController.PZ_ANSCH_MAT, farbeX);
+                        propertyGrid.SetValue(PropertyGridController.idMattenColor, farbeX);
                     }
                     break;
                 default:
@@ -648,8 +649,8 @@ namespace raltaVia
             // sets the same flags, so UpdateGrid shows the option as selected again.
             switch (e.id)
             {
-                case SelectionGridController.PZ_MATTE:
-                    if ((bool)selectionGrid.GetValue(SelectionGridController.PZ_MATTE))
+                case SelectionGridController.idMatte:
+                    if ((bool)selectionGrid.GetValue(SelectionGridController.idMatte))
                     {
                         this.ChangeViewEditMode(new MatteSelectionMode(this));
                         this.sgc.SelectMatte = true;
@@ -669,8 +670,8 @@ namespace raltaVia
                         this.sgc.SelectDKorb = false;
                     }
                     break;
-                case SelectionGridController.PZ_REIHE:
-                    if ((bool)selectionGrid.GetValue(SelectionGridController.PZ_REIHE))
+                case SelectionGridController.idReihe:
+                    if ((bool)selectionGrid.GetValue(SelectionGridController.idReihe))
                     {
                         this.ChangeViewEditMode(new ReiheSelectionMode(this));
                         this.sgc.SelectMatte = false;
@@ -690,8 +691,8 @@ namespace raltaVia
                         this.sgc.SelectDKorb = false;
                     }
                     break;
-                case SelectionGridController.PZ_POSITION:
-                    if ((bool)selectionGrid.GetValue(SelectionGridController.PZ_POSITION))
+                case SelectionGridController.idPosition:
+                    if ((bool)selectionGrid.GetValue(SelectionGridController.idPosition))
                     {
                         this.ChangeViewEditMode(new PositionSelectionMode(this));
                         this.sgc.SelectMatte = false;
@@ -711,8 +712,8 @@ namespace raltaVia
                         this.sgc.SelectDKorb = false;
                     }
                     break;
-                case SelectionGridController.PZ_VERTEILUNG:
-                    if ((bool)selectionGrid.GetValue(SelectionGridController.PZ_VERTEILUNG))
+                case SelectionGridController.idVerteilung:
+                    if ((bool)selectionGrid.GetValue(SelectionGridController.idVerteilung))
                     {
                         this.ChangeViewEditMode(new VerteilungSelectionMode(this));
                         this.sgc.SelectMatte = false;
@@ -732,8 +733,8 @@ namespace raltaVia
                         this.sgc.SelectDKorb = false;
                     }
                     break;
-                case SelectionGridController.PZ_ANSCHLUSS:
-                    if ((bool)selectionGrid.GetValue(SelectionGridController.PZ_ANSCHLUSS))
+                case SelectionGridController.idAnschluss:
+                    if ((bool)selectionGrid.GetValue(SelectionGridController.idAnschluss))
                     {
                         this.ChangeViewEditMode(new AnschlussSelectionMode(this));
                         this.sgc.SelectMatte = false;
@@ -753,8 +754,8 @@ namespace raltaVia
                         this.sgc.SelectDKorb = false;
                     }
                     break;
-                case SelectionGridController.PZ_UMRISSKORB:
-                    if ((bool)selectionGrid.GetValue(SelectionGridController.PZ_UMRISSKORB))
+                case SelectionGridController.idDKorb:
+                    if ((bool)selectionGrid.GetValue(SelectionGridController.idDKorb))
                     {
                         this.ChangeViewEditMode(new DKorbSelectionMode(this));
                         this.sgc.SelectMatte = false;
@@ -789,19 +790,19 @@ namespace raltaVia
         {
             switch (e.id)
             {
-                case SelectionGridController.PZ_DELETESELECTION:
+                case SelectionGridController.idDelBtn:
                     // Deletion runs through the command manager, not directly on the selection.
                     this.cmdManager.ExecuteCommand(new CmdDeleteSelection(this));
                     break;
-                case SelectionGridController.PZ_REFERENCESELECTION:
-                    selectionGrid.GetEnabled(SelectionGridController.PZ_REFERENCESELECTION);
+                case SelectionGridController.idRefBtn:
+                    selectionGrid.GetEnabled(SelectionGridController.idRefBtn);
                     // The reference pick depends on whether mats or rows are selected. Other
                     // selection modes start nothing.
-                    if ((bool)this.selectionGrid.GetValue(SelectionGridController.PZ_MATTE))
+                    if ((bool)this.selectionGrid.GetValue(SelectionGridController.idMatte))
                     {
                         this.ChangeTmpState(new ChooseMatReferenceMode(this));
                     }
-                    else if ((bool)this.selectionGrid.GetValue(SelectionGridController.PZ_REIHE))
+                    else if ((bool)this.selectionGrid.GetValue(SelectionGridController.idReihe))
                     {
                         this.ChangeTmpState(new ChooseRowReferenceMode(this));
                     }
@@ -827,7 +828,7 @@ namespace raltaVia
 
             switch (e.id)
             {
-                case AnschlussMattenGridController.PZ_POSITION:
+                case AnschlussMattenGridController.idPosBez:
                     // Only a changed label starts a new layout, so re-sending the same text does
                     // nothing.
                     if (amgc.PositionsBezeichnung != (string)e.value)
@@ -836,11 +837,11 @@ namespace raltaVia
                         rechnen = 1;
                     }
                     break;
-                case AnschlussMattenGridController.PZ_POS_ABSTAND:
+                case AnschlussMattenGridController.idAbstand:
                     // Stored only. rechnen stays 0, so no layout and no redraw follow.
                     amgc.Abstand = (double)e.value;
                     break;
-                case AnschlussMattenGridController.PZ_ANFANG_ABSTAND:
+                case AnschlussMattenGridController.idEck1:
                     amgc.AbstandAnfang = (double)e.value;
                     // The offset also goes to the marker, because the usable length below is read
                     // from the marker and not from amgc.
@@ -848,18 +849,18 @@ namespace raltaVia
                     CurrentRandMarkierung.ZeichneMarkierung();
                     rechnen = 1;
                     break;
-                case AnschlussMattenGridController.PZ_ENDE_ABSTAND:
+                case AnschlussMattenGridController.idEck2:
                     amgc.AbstandEnde = (double)e.value;
                     // The offset also goes to the marker, for the same reason as the start offset.
                     CurrentRandMarkierung.AbstandEnde = amgc.AbstandEnde;
                     CurrentRandMarkierung.ZeichneMarkierung();
                     rechnen = 1;
                     break;
-                case AnschlussMattenGridController.PZ_MATTEN_ABSTAND:
+                case AnschlussMattenGridController.idMattenAbstand:
                     amgc.MattenAbstand = (double)e.value;
                     rechnen = 1;
                     break;
-                case AnschlussMattenGridController.PZ_MATTEN_ENDE:
+                case AnschlussMattenGridController.idMattenEnde:
                     amgc.MattenEnde = (double)e.value;
                     // Derives the spacing that fits the entered end length with the current count.
                     // Four mats of 2.5 over 10 with an end of 2 give (10 - 7.5 - 2) / 3 = 0.1667.
@@ -870,16 +871,16 @@ namespace raltaVia
                     amgc.MattenAbstand = (amgc.GesamtLaenge - ((amgc.MattenAnzahl - 1) * amgc.MattenLaenge) - amgc.MattenEnde) / (amgc.MattenAnzahl - 1);
                     rechnen = 1;
                     break;
-                case AnschlussMattenGridController.PZ_ANSCH_DIAG:
+                case AnschlussMattenGridController.idDiagonaleCB:
                     // The index is read from the grid's selection, not from e.value.
-                    amgc.DiagonalLage = this.AnschlussMattenGridController.Grid.GetSelectedIndex(AnschlussMattenGridController.PZ_ANSCH_DIAG);
+                    amgc.DiagonalLage = this.AnschlussMattenGridController.Grid.GetSelectedIndex(AnschlussMattenGridController.idDiagonaleCB);
                     rechnen = 1;
                     break;
-                case AnschlussMattenGridController.PZ_BAUTEILFAKTOR:
+                case AnschlussMattenGridController.idBauteilFaktor:
                     amgc.Bauteilfaktor = (int)e.value;
                     rechnen = 1;
                     break;
-                case AnschlussMattenGridController.PZ_VERLEGEFAKTOR:
+                case AnschlussMattenGridController.idVerlegeFaktor:
                     amgc.Verlegefaktor = (int)e.value;
                     rechnen = 1;
                     break;
@@ -943,7 +944,7 @@ namespace raltaVia
         {
             switch (e.id)
             {
-                case AnschlussMattenGridController.PZ_MATTEN_AUSWAHL:
+                case AnschlussMattenGridController.idMattenAuswahl:
                     {
                         AnschlussMattenAuswahlDlg dlg = new AnschlussMattenAuswahlDlg(this.formMatten);
                         switch (dlg.ShowDialog())
@@ -999,10 +1000,10 @@ namespace raltaVia
                         }
                     }
                     break;
-                case AnschlussMattenGridController.PZ_ANFANG_PUNKT:
+                case AnschlussMattenGridController.idEck1PickBtn:
                     // GetEnabled returns non-zero while the button is enabled, so a click on a
                     // disabled button changes nothing.
-                    int anfang = amgc.Grid.GetEnabled(AnschlussMattenGridController.PZ_ANFANG_PUNKT);
+                    int anfang = amgc.Grid.GetEnabled(AnschlussMattenGridController.idEck1PickBtn);
                     if (!anfang.Equals(0))
                     {
                         // The offset is reset so that the picked point itself becomes the start.
@@ -1017,8 +1018,8 @@ namespace raltaVia
                         mode = AnschlussMode.STARTPUNKT;
                     }
                     break;
-                case AnschlussMattenGridController.PZ_ENDE_PUNKT:
-                    int ende = amgc.Grid.GetEnabled(AnschlussMattenGridController.PZ_ENDE_PUNKT);
+                case AnschlussMattenGridController.idEck2PickBtn:
+                    int ende = amgc.Grid.GetEnabled(AnschlussMattenGridController.idEck2PickBtn);
                     if (!ende.Equals(0))
                     {
                         // Same as for the start point: the offset is reset and mode records that
@@ -1032,11 +1033,11 @@ namespace raltaVia
                         mode = AnschlussMode.ENDPUNKT;
                     }
                     break;
-                case AnschlussMattenGridController.PZ_TEILRAUM_ZUSTAND:
+                case AnschlussMattenGridController.idVerlegeBtn:
                     this.EditAnschlussReihe();
                     break;
-                case AnschlussMattenGridController.PZ_UEBERNEHMEN:
-                    int uebernehmen = amgc.Grid.GetEnabled(AnschlussMattenGridController.PZ_UEBERNEHMEN);
+                case AnschlussMattenGridController.idUebernehmenBtn:
+                    int uebernehmen = amgc.Grid.GetEnabled(AnschlussMattenGridController.idUebernehmenBtn);
                     if (!uebernehmen.Equals(0))
                     {
                         // The chosen type is written to the element before the command runs, so it
@@ -1045,7 +1046,7 @@ namespace raltaVia
                         CommandManager.ExecuteCommand(new CmdAnschlussUebernehmen(this));
                     }
                     break;
-                case AnschlussMattenGridController.PZ_TEILRAUM:
+                case AnschlussMattenGridController.idDarstellungCB:
                     break;
                 default:
                     break;
@@ -1068,31 +1069,31 @@ namespace raltaVia
             // cage Gewicht of 1.2.
             switch (e.id)
             {
-                case UKorbGridController.PZ_ABSTAND:
+                case UKorbGridController.idAbstand:
                     ukgc.Abstand = (double)e.value;
                     // The spacing is also kept in CurrentUmrissAbstand for use outside this grid.
                     CurrentUmrissAbstand = ukgc.Abstand;
                     break;
-                case UKorbGridController.PZ_FAKTOR:
+                case UKorbGridController.idFaktor:
                     ukgc.Faktor = (double)e.value;
                     // Faktor 3 gives Lfm 7.5.
                     ukgc.Lfm = matteLaenge * ukgc.Faktor;
                     ukgc.Anzahl = BerechneUKorbAnzahl(matteLaenge);
                     break;
                     
-                case UKorbGridController.PZ_LFM:
+                case UKorbGridController.idLfm:
                     ukgc.Lfm = (double)e.value;
                     // Lfm 5 gives Faktor 2.
                     ukgc.Faktor = ukgc.Lfm / matteLaenge;
                     ukgc.Anzahl = BerechneUKorbAnzahl(matteLaenge);
                     break;
-                case UKorbGridController.PZ_BAUTEILFAKTOR:
+                case UKorbGridController.idBauteilFaktor:
                     ukgc.Bauteilfaktor = (int)e.value;
                     break;
-                case UKorbGridController.PZ_VERLEGEFAKTOR:
+                case UKorbGridController.idVerlegeFaktor:
                     ukgc.Verlegefaktor = (int)e.value;
                     break;
-                case UKorbGridController.PZ_POSITION:
+                case UKorbGridController.idPosBez:
                     ukgc.PositionsBezeichnung = (string)e.value;
                     break;
                 default:

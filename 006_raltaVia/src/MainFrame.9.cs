@@ -868,11 +868,11 @@ namespace raltaVia
                 if (tmpMatte.Breite < MaschinenDaten.MinBreite * 0.001 ||
                     tmpMatte.Laenge < MaschinenDaten.MinLaenge * 0.001)
                 {
-                    tmpMatte.Zustand = MattenZustand.MATTE_UNGUELTIG;
+                    tmpMatte.Zustand = MattenZustand.FatalerFehler;
                 }
                 else
                 {
-                    tmpMatte.Zustand = MattenZustand.MATTE_UNDEFINIERT;
+                    tmpMatte.Zustand = MattenZustand.Ok;
                 }
 
                 tmpMatte.ZeichnungsElemente = tmpMatte.ErstelleMattenElemente(tmpMatte.X, tmpMatte.Y, 0, uebL, uebQ,

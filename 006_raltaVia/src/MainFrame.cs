@@ -10,6 +10,7 @@ using raltaVia.Utilities;
 using raltaVia.Commands;
 using zenviTix;
 using raltaVia.States.Edit;
+using raltaVia.Controller.GridController;
 using raltaVia.States.Views;
 using calveLio;
 using raltaVia.Undo;

@@ -52,16 +52,16 @@ namespace raltaVia
 
             maxQueruberstand = minQuerstab - maxQuerstab;
 
-            mattenElement.Zustand = MattenZustand.OK; // return value
+            mattenElement.Zustand = MattenZustand.Ok; // return value
 
             if (breiteMatte < maschinenDaten.MinBreite)
             {
-                mattenElement.Zustand = MattenZustand.Fehler;
+                mattenElement.Zustand = MattenZustand.FatalerFehler;
             }
 
             if (laengeMatte < maschinenDaten.MinLaenge)
             {
-                mattenElement.Zustand = MattenZustand.Fehler;
+                mattenElement.Zustand = MattenZustand.FatalerFehler;
             }
             
             // Kontrolle der Stababschnitte
@@ -85,13 +85,13 @@ namespace raltaVia
                     int maxEnde = anf + laenge;
 
                     if (laenge < maschinenDaten.MinBreite)
-                        mattenElement.Zustand = MattenZustand.Fehler;
+                        mattenElement.Zustand = MattenZustand.FatalerFehler;
 
                     if (laenge > maschinenDaten.MaxBreite)
                     {
-                        if (mattenElement.Zustand != MattenZustand.Fehler)
+                        if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                         {
-                            mattenElement.Zustand = MattenZustand.Warnung;
+                            mattenElement.Zustand = MattenZustand.Fehlerhaft;
                         }
                     }
 
@@ -103,13 +103,13 @@ namespace raltaVia
                             maxEnde = anfd + laengeD;
 
                         if (laengeD < maschinenDaten.MinBreite)
-                            mattenElement.Zustand = MattenZustand.Fehler;
+                            mattenElement.Zustand = MattenZustand.FatalerFehler;
 
                         if (laengeD > maschinenDaten.MaxBreite)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
                     }
@@ -119,7 +119,7 @@ namespace raltaVia
 
                     if (punckte.Length < 2)
                     {
-                        mattenElement.Zustand = MattenZustand.Fehler;
+                        mattenElement.Zustand = MattenZustand.FatalerFehler;
                     }
                     
                     if (punckte.Length > 0)
@@ -127,35 +127,35 @@ namespace raltaVia
                         //ÜberstandKontrolle
                         if (punckte[0] < maschinenDaten.MinUeberstandQd)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
 
                         // Overhang at the far end is the bar span minus the last weld point.
                         if (((maxEnde - minAnfang) - punckte[punckte.Length - 1]) < maschinenDaten.MinUeberstandQd)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
 
                         //Punkteabstände kontrollieren
                         if (punckte[0] > maxQueruberstand)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
 
                         if (((maxEnde - minAnfang) - punckte[punckte.Length - 1]) > maxQueruberstand)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
                     }
@@ -177,7 +177,7 @@ namespace raltaVia
 
                         if (min < maxEnde || minAnfang > min)
                         {
-                            mattenElement.Zustand = MattenZustand.Fehler;
+                            mattenElement.Zustand = MattenZustand.FatalerFehler;
                         }
                     }
                 }
@@ -190,13 +190,13 @@ namespace raltaVia
                     int maxEnde = anf + laenge;
 
                     if (laenge < maschinenDaten.MinLaenge)
-                        mattenElement.Zustand = MattenZustand.Fehler;
+                        mattenElement.Zustand = MattenZustand.FatalerFehler;
 
                     if (laenge > maschinenDaten.MaxLaenge)
                     {
-                        if (mattenElement.Zustand != MattenZustand.Fehler)
+                        if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                         {
-                            mattenElement.Zustand = MattenZustand.Warnung;
+                            mattenElement.Zustand = MattenZustand.Fehlerhaft;
                         }
                     }
 
@@ -208,13 +208,13 @@ namespace raltaVia
                             maxEnde = anfd + laengeD;
 
                         if (laengeD < maschinenDaten.MinLaenge)
-                            mattenElement.Zustand = MattenZustand.Fehler;
+                            mattenElement.Zustand = MattenZustand.FatalerFehler;
 
                         if (laengeD > maschinenDaten.MaxLaenge)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
                     }
@@ -224,7 +224,7 @@ namespace raltaVia
 
                     if (punckte.Length < 2)
                     {
-                        mattenElement.Zustand = MattenZustand.Fehler;
+                        mattenElement.Zustand = MattenZustand.FatalerFehler;
                     }
 
                     if (punckte.Length > 0)
@@ -232,17 +232,17 @@ namespace raltaVia
                         //ÜberstandKontrolle
                         if (punckte[0] < maschinenDaten.MinUeberstandLd)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
 
                         if (((maxEnde - minAnfang) - punckte[punckte.Length - 1]) < maschinenDaten.MinUeberstandLd)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
 
@@ -250,9 +250,9 @@ namespace raltaVia
                         if (punckte[0] > maxSchweissPAufstand
                             && ((maxEnde - minAnfang) - punckte[punckte.Length - 1]) > maxSchweissPAufstand)
                         {
-                            if (mattenElement.Zustand != MattenZustand.Fehler)
+                            if (mattenElement.Zustand != MattenZustand.FatalerFehler)
                             {
-                                mattenElement.Zustand = MattenZustand.Warnung;
+                                mattenElement.Zustand = MattenZustand.Fehlerhaft;
                             }
                         }
                     }
@@ -275,7 +275,7 @@ namespace raltaVia
 
                         if (min < maxEnde || minAnfang > min)
                         {
-                            mattenElement.Zustand = MattenZustand.Fehler;
+                            mattenElement.Zustand = MattenZustand.FatalerFehler;
                         }
                     }
                 }

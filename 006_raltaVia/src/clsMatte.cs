@@ -660,7 +660,7 @@ namespace raltaVia {
 
             // The error cross and the error text are also kept in ZustandZeichnungsElemente. That
             // list is never cleared here, so each rebuild of a faulty mat appends to it again.
-            if(Zustand != MattenZustand.NULL) {
+            if(Zustand != MattenZustand.Ok) {
                 double winkel = 0.0;
                 clsElement linien5 = eleMatte.AddLinie();
                 // This uses the opposite diagonal to linien4, so together with it the two lines
@@ -700,10 +700,10 @@ namespace raltaVia {
                 EleText6.y0 = ty4;
                 EleText6.Texthoehe = Configuration.mattenTextSize * 1.2;
                 switch(Zustand) {
-                    case MattenZustand.FEHLERHAFT:
+                    case MattenZustand.Fehlerhaft:
                         EleText6.Text = "Fehlerhaft";
                         break;
-                    case MattenZustand.NICHTPRODUZIERBAR:
+                    case MattenZustand.FatalerFehler:
                         EleText6.Text = "Matte nicht produzierbar";
                         break;
                     default:
@@ -738,7 +738,7 @@ namespace raltaVia {
             // A selected mat stays highlighted after a redraw because the new elements take over
             // the selection.
             if(Selected) {
-                foreach(var e in eleMatte.EleModell) {
+                foreach(clsElement e in eleMatte.EleModell) {
                     e.Markiert = true;
                 }
             }

@@ -156,6 +156,12 @@ namespace norviTec
     /// </summary>
     public class clsFemElement
     {
+        /// <summary>
+        /// Kreis in 36 Segmente (10 Grad). Als Richtung an Bogen2Ausbuchtung übergeben (nicht 0):
+        /// der Bogen wird vom End- zum Anfangspunkt mit negativer Ausbuchtung gespeichert;
+        /// Ausbuchtung2Bogen gibt denselben Bogen zurück.
+        /// </summary>
+        public const int KreisSegmente36 = 36;
         public string FemName = "";
         public double Winkel = -360;
         public string TypUmriss = "";

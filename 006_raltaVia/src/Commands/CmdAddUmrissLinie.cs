@@ -1,6 +1,7 @@
 using norreRio;
 using zenviTix;
 using raltaVia.Undo;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {
@@ -83,7 +84,7 @@ namespace raltaVia.Commands
 
         private void AddUmrissLinie(uscEleView.MausEventArgs args)
         {
-            if (mf.UmrissEingabeStatus == MainFrame.UmrissModus.BEREIT)
+            if (mf.UmrissEingabeStatus == MainFrame.UmrissMode.ON)
             {
                 System.Collections.ArrayList gElements = args.Elemente;
                 // A click with no element under it does nothing.

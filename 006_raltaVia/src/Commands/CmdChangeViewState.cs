@@ -1,5 +1,6 @@
 using raltaVia.Undo;
 using raltaVia.States.Views;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

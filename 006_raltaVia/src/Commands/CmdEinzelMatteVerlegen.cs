@@ -6,6 +6,7 @@ using raltaVia.Undo;
 using norviTec;
 using norreRio;
 using calveLio;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -1,5 +1,6 @@
 using raltaVia.Undo;
 using calveLio;
+using raltaVia.Controller.GridController;
 using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands

@@ -1,4 +1,5 @@
 using raltaVia.Undo;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -5,6 +5,7 @@ using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using norviTec;
 using raltaVia.Undo;
 using norreRio;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

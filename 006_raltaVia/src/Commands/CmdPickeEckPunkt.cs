@@ -76,7 +76,7 @@ namespace raltaVia.Commands
             if (eleList.Count == 1)
             {
                 clsElement ele = (clsElement)eleList[0];
-                if (ele.lw == ElementTyp.LINIE)
+                if (ele.lw == ElementTyp.Linie)
                 {
                     DDPoint eleLine = new DDPoint(ele.x0, ele.y0, ele.x1, ele.y1);
                     double xs = 0;

@@ -1,6 +1,7 @@
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using norreRio;
 using raltaVia.Undo;
+using raltaVia.Controller.GridController;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
 using zenlalixToolBox7.Memento;

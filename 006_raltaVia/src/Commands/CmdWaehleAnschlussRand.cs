@@ -8,6 +8,7 @@ using norreRio;
 using calveLio;
 using raltaVia.Undo;
 using raltaVia.Utilities;
+using raltaVia.Controller.GridController;
 using zenlalixToolBox7.Memento;
 
 

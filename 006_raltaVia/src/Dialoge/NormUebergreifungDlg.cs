@@ -398,8 +398,8 @@ namespace raltaVia.Dialoge
 
             bool SIA_NORM = true;
 
-            double uebergreif = clsVerankerung.Uebergreifung(clsVerankerung.Stahl_LandesNorm.SIA,
-                                                         clsVerankerung.Stahl_Verbund.gut,
+            double uebergreif = clsVerankerung.Uebergreifung(clsVerankerung.Stahl_LandesNorm.Norm_SIA,
+                                                         clsVerankerung.Stahl_Verbund.Verbund_I,
                                                          fcbeta_cyl,
                                                          fSteel,
                                                          d,

@@ -163,7 +163,7 @@ namespace raltaVia.Utilities
                     // Undersized mats are marked as faulty in place; the state is never reset
                     // here, so a mat stays marked after it is enlarged unless other code clears
                     // it.
-                    matte.Zustand = norviTec.MattenZustand.Fehler;
+                    matte.Zustand = norviTec.MattenZustand.FatalerFehler;
                 }
                 // Length above 9.0 m or width above 2.5 m triggers a hint; widths above 3.0 m
                 // escalate it to a warning. Bounds are strict, so exactly 9.0 m by 2.5 m gives no

@@ -79,8 +79,8 @@ namespace raltaVia.Utilities
 
 			}
 
-			tmpElement.Stift = MainFrame.Configuration.StiftRandMarkierung;
-			tmpElement.LinienTyp = MainFrame.Configuration.LineTypeDurchgehend;
+			tmpElement.Stift = Configuration.StiftRandMarkierung;
+			tmpElement.LinienTyp = Configuration.LineTypeDurchgehend;
 
 
 			clsEleKreis tmpStart = this.zeichnungsElemente.AddKreis();
@@ -103,16 +103,16 @@ namespace raltaVia.Utilities
 					break;
 			}
 			tmpStart.Radius = 0.1;
-			tmpStart.Stift = MainFrame.Configuration.StiftRandMarkierung;
-			tmpStart.LinienTyp = MainFrame.Configuration.LineTypeDurchgehend;
+			tmpStart.Stift = Configuration.StiftRandMarkierung;
+			tmpStart.LinienTyp = Configuration.LineTypeDurchgehend;
 
 			clsElement tmpS = this.zeichnungsElemente.AddLinie();
 			tmpS.x0 = tmpElement.x1;  
 			tmpS.y0 = tmpElement.y1;
 			tmpS.x1 = tmpElement.x1 + 0.4;  
 			tmpS.y1 = tmpElement.y1;
-			tmpS.Stift = MainFrame.Configuration.StiftRandMarkierung;
-			tmpS.LinienTyp = MainFrame.Configuration.LineTypeDurchgehend;
+			tmpS.Stift = Configuration.StiftRandMarkierung;
+			tmpS.LinienTyp = Configuration.LineTypeDurchgehend;
 			// The strokes sit at winkel+150 and winkel+210, 30 either side of the reverse
 			// direction, and form an arrowhead of length 0.4. For winkel 0 both point back toward
 			// the start.
@@ -123,8 +123,8 @@ namespace raltaVia.Utilities
 			tmpE.y0 = tmpElement.y1;
 			tmpE.x1 = tmpElement.x1 + 0.4;  
 			tmpE.y1 = tmpElement.y1;
-			tmpE.Stift = MainFrame.Configuration.StiftRandMarkierung;
-			tmpE.LinienTyp = MainFrame.Configuration.LineTypeDurchgehend;
+			tmpE.Stift = Configuration.StiftRandMarkierung;
+			tmpE.LinienTyp = Configuration.LineTypeDurchgehend;
 			clsVektor2D.DrehePunktXY(winkel + 210, tmpElement.x1, tmpElement.y1, ref tmpE.x1, ref tmpE.y1);
 		}
 

@@ -146,63 +146,63 @@ namespace raltaVia.Controller.GridController {
       grid.Clear();
 
       grid.AddProperty(idAbstand, catRand, "Randabstand", randAbstand,
-       "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+       "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
       grid.SetUnit(idAbstand, "m");
 
       grid.AddProperty(idElemInfo, catRand, "Element wählen", "",
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, false);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, false);
 
       grid.AddProperty(idGesamtLaenge, catRand, "Gesamtlänge", gesamtLaenge,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, false);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, false);
       grid.SetUnit(idGesamtLaenge, "m");
 
       grid.AddProperty(idEck1PickBtn, catEck1, "ausrichten an ->", 0,
-        "", (Int16)2, PropAlignment.Right, eButtonType.PickButton, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonPick, true);
 
       grid.AddProperty(idEck1, catEck1, "Eckabstand Anfang", eckAbstandStart,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
       grid.SetUnit(idEck1, "m");
 
       grid.AddProperty(idEck2PickBtn, catEck2, "ausrichten an ->", 0,
-        "", (Int16)2, PropAlignment.Right, eButtonType.PickButton, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonPick, true);
 
       grid.AddProperty(idEck2, catEck2, "Eckabstand Ende", eckAbstandEnde,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
       grid.SetUnit(idEck2, "m");
 
       grid.AddProperty(idMattenAuswahl, catMatte, "Mattenauswahl", mattenAuswahl,
-         "", (Int16)2, PropAlignment.Right, eButtonType.DropdownList, true);
+         "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonElipsis, true);
 
       grid.AddProperty(idPosBez, catMatte, "altern. Positionsbezeichnung", posBez,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true); // 20 positionsbezeichnung
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true); // 20 positionsbezeichnung
 
       grid.AddProperty(idMattenLaenge, catMatte, "Mattenlänge", mattenLaenge,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, false);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, false);
       grid.SetUnit(idMattenLaenge, "m");
 
       grid.AddProperty(idMattenAbstand, catMatte, "Mattenabstand / -stoss", mattenAbstand,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
       grid.SetUnit(idMattenAbstand, "m");
 
       grid.AddProperty(idMattenAnfang, catMatte, "Mattenlänge (Anfang)", mattenAnfang,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
       grid.SetUnit(idMattenAnfang, "m");
 
       grid.AddProperty(idMattenEnde, catMatte, "Mattenlänge (Ende)", mattenEnde,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
       grid.SetUnit(idMattenEnde, "m");
 
       grid.AddProperty(idMattenAnzahl, catMatte, "Mattenanzahl", mattenAnzahl,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, false);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, false);
 
       grid.AddProperty(idBauteilFaktor, catMatte, "Bauteilfaktor", btFaktor,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 
       grid.AddProperty(idVerlegeFaktor, catMatte, "Verlegefaktor", vFaktor,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 
       grid.AddProperty(idUebernehmenBtn, catMatte, "Übernehmen", 0,
-        "", (Int16)2, PropAlignment.Right, eButtonType.PickButton, false);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonPick, false);
     }
     public void UpdateGrid() {
       grid.SetValue(idAbstand, randAbstand);

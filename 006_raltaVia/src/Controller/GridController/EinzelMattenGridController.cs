@@ -442,7 +442,7 @@ namespace raltaVia.Controller.GridController
 			selectedAuswahlIndex = 0;
 			// Reads the min/max mesh sizes once per controller. InitGrid shows maxL and maxB in
 			// the labels with two decimals, so 6 appears as "6.00".
-			clsObvozoEditor re = new clsObvozoEditor();
+			clsRuwaEditor re = new clsRuwaEditor();
 			re.HoleMattenMinMax(ref minL, ref minB, ref maxL, ref maxB);
 			re.Dispose();
 
@@ -457,18 +457,18 @@ namespace raltaVia.Controller.GridController
 		{
 			// Clearing first keeps repeated calls from adding a second row with the same id.
 			grid.Clear();
-			grid.AddPropertyCombobox(idTyp,catMatte,"Mattenart",mMattenTyp,"",0,eButtonType.nobutton,true);
+			grid.AddPropertyCombobox(idTyp,catMatte,"Mattenart",mMattenTyp,"",0,eButtonType.ButtonNone,true);
 			grid.SetSelectedIndex(idTyp,(short)selectedTypIndex);
 
-			grid.AddProperty(idBez,catMatte,"Mattenbezeichnung",Bezeichnung,"",(short) FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,false);
-			grid.AddPropertyCombobox(idAuswahl,catMatte,"Mattenauswahl",mattenAuswahl,"",0,eButtonType.nobutton,true);
+			grid.AddProperty(idBez,catMatte,"Mattenbezeichnung",Bezeichnung,"",(short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,false);
+			grid.AddPropertyCombobox(idAuswahl,catMatte,"Mattenauswahl",mattenAuswahl,"",0,eButtonType.ButtonNone,true);
 
 			grid.AddProperty(idPosBez,catMatte,"altern. Positionsbezeichnung",posBez,"",
-				(short)FLPropListAlignment.AlignRightShowRed,PropAlignment.AlignLeft,eButtonType.nobutton,true);
+				(short)2,PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 
-			grid.AddProperty(idWinkel,catMatte,"Winkel",winkel,"",(short)FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,true);
+			grid.AddProperty(idWinkel,catMatte,"Winkel",winkel,"",(short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 			grid.SetUnit(idWinkel,"°");
 
 			// Only type index 0 shows the length limit. The label is fixed here, and UpdateGrid
@@ -477,61 +477,61 @@ namespace raltaVia.Controller.GridController
 				lText = "Länge (max. " + maxL.ToString("0.00") + " m)";
 			else
 				lText = "Länge";
-			grid.AddProperty(idLaenge,catMatte,lText,laenge,"",(short)FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,true);
+			grid.AddProperty(idLaenge,catMatte,lText,laenge,"",(short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 			grid.SetUnit(idLaenge,"m");
 
 			if (selectedTypIndex == 0)//ruwatec -Matte
 				bText = "Breite (max. " + maxB.ToString("0.00") + " m)";
 			else
 				bText = "Breite";
-			grid.AddProperty(idBreite,catMatte,bText,breite,"",(short)FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,true);
+			grid.AddProperty(idBreite,catMatte,bText,breite,"",(short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 			grid.SetUnit(idBreite,"m");
 
-			grid.AddProperty(idLUeb,catMatte,"Längsstoss",lUeb,"",(short)FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,true);
+			grid.AddProperty(idLUeb,catMatte,"Längsstoss",lUeb,"",(short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 			grid.SetUnit(idLUeb,"m");
 
-			grid.AddProperty(idQUeb,catMatte,"Querstoss",qUeb,"",(short)FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,true);
+			grid.AddProperty(idQUeb,catMatte,"Querstoss",qUeb,"",(short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 			grid.SetUnit(idQUeb,"m");
 
 			grid.AddPropertyCheckbox(idDiag,catMatte,"Diagonale drehen",switchDiagonal,"",false,
-				eButtonType.nobutton, true);
+				eButtonType.ButtonNone, true);
 
-			grid.AddProperty(idBauteilFaktor, catMatte, "Bauteilfaktor", btFaktor, "", (short) FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,true);
-			grid.AddProperty(idVerlegeFaktor, catMatte, "Verlegefaktor", vFaktor, "", (short) FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,true);
+			grid.AddProperty(idBauteilFaktor, catMatte, "Bauteilfaktor", btFaktor, "", (short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
+			grid.AddProperty(idVerlegeFaktor, catMatte, "Verlegefaktor", vFaktor, "", (short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 
 			grid.AddPropertyCheckbox(idGrundBewehrung,catMatte,"Grundbewehrung erzeugen",grundBewehrung,"",false,
-				eButtonType.nobutton, true);
+				eButtonType.ButtonNone, true);
 
-			grid.AddPropertyCombobox(idStahlguete,catMatte,"Stahlgüte",stahlGueteList,"",0,eButtonType.nobutton,true);
+			grid.AddPropertyCombobox(idStahlguete,catMatte,"Stahlgüte",stahlGueteList,"",0,eButtonType.ButtonNone,true);
 			grid.SetSelectedIndex(idStahlguete,(short)selectedStahlguetenIndex);
 
-			grid.AddPropertyCombobox(idDurchmesserLaengs, catMatte, "LD-Durchmesser",durchmesserList, "",0, eButtonType.nobutton,true);
+			grid.AddPropertyCombobox(idDurchmesserLaengs, catMatte, "LD-Durchmesser",durchmesserList, "",0, eButtonType.ButtonNone,true);
 			grid.SetSelectedIndex(idDurchmesserLaengs,(short)selectedLangsDurchmesserIndex);
 
 			grid.AddProperty(idAbstandLaengs,catMatte,"LD-Teilung",abstandLaengs,"",
-				(short)FLPropListAlignment.AlignRightShowRed,PropAlignment.AlignLeft,eButtonType.nobutton,true);
+				(short)2,PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 			grid.SetUnit(idAbstandLaengs,"mm");
 
-			grid.AddPropertyCombobox(idDurchmesserQuer, catMatte, "QD-Durchmesser",durchmesserList, "",0, eButtonType.nobutton,true);
+			grid.AddPropertyCombobox(idDurchmesserQuer, catMatte, "QD-Durchmesser",durchmesserList, "",0, eButtonType.ButtonNone,true);
 			grid.SetSelectedIndex(idDurchmesserQuer,(short)selectedQuerDurchmesserIndex);
 
-			grid.AddProperty(idAbstandQuer,catMatte,"QD-Teilung",abstandQuer,"", (short)FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.nobutton,true);
+			grid.AddProperty(idAbstandQuer,catMatte,"QD-Teilung",abstandQuer,"", (short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
 			grid.SetUnit(idAbstandQuer,"mm");
 
 			// Only the two offset rows use numericwithbutton and the Position category.
-			grid.AddProperty(idDeltaX,catPosition,"delta x",dx,"",(short)FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.numericwithbutton,true);
+			grid.AddProperty(idDeltaX,catPosition,"delta x",dx,"",(short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonSpin,true);
 			grid.SetUnit(idDeltaX,"m");
 
-			grid.AddProperty(idDeltaY,catPosition,"delta y",dy,"",(short)FLPropListAlignment.AlignRightShowRed,
-				PropAlignment.AlignLeft,eButtonType.numericwithbutton,true);
+			grid.AddProperty(idDeltaY,catPosition,"delta y",dy,"",(short)2,
+				PropAlignment.AlignLeft,eButtonType.ButtonSpin,true);
 			grid.SetUnit(idDeltaY,"m");
 		}
 

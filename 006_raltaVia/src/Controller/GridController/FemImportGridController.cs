@@ -30,11 +30,11 @@ namespace raltaVia.Controller.GridController {
       winkel = 0.0;
 
       this.grid.AddProperty(idMass, catImp, "Maßstabsfaktor", mFaktor,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
       this.grid.SetUnit(idMass, "m");
 
       this.grid.AddProperty(idWinkel, catImp, "Winkel", winkel,
-        "", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
       this.grid.SetUnit(idWinkel, "°");
     }
 

@@ -20,6 +20,28 @@ namespace raltaVia.Controller.GridController {
     public const int idShowWerte = 4;
     public const int idCalcBtn = 5;
     // ab idHL = 6 sind die dynamisch generierten eingaben für Höenlinien.
+    // Höhenlinie n hat die Zeilen 4 + 2n (Wert) und 5 + 2n (Farbe).
+    public const int idHL1 = 6;
+    public const int idHL1Stift = 7;
+    public const int idHL2 = 8;
+    public const int idHL2Stift = 9;
+    public const int idHL3 = 10;
+    public const int idHL3Stift = 11;
+    public const int idHL4 = 12;
+    public const int idHL4Stift = 13;
+    public const int idHL5 = 14;
+    public const int idHL5Stift = 15;
+    public const int idHL6 = 16;
+    public const int idHL6Stift = 17;
+    public const int idHL7 = 18;
+    public const int idHL7Stift = 19;
+    public const int idHL8 = 20;
+    public const int idHL8Stift = 21;
+    public const int idHL9 = 22;
+    public const int idHL9Stift = 23;
+    public const int idHL10 = 24;
+    public const int idHL10Stift = 25;
+    public const int idHL11 = 26;
 
     private AxFLPropList grid;
 
@@ -69,20 +91,20 @@ namespace raltaVia.Controller.GridController {
 
       // Ansichts Block
       this.grid.AddProperty(idMaxAs, catAns, "max. as", maxAs,
-          "Beschreibung", (Int16)3, PropAlignment.Right, eButtonType.OneLineEdit, false);
+          "Beschreibung", (Int16)3, PropAlignment.AlignRight, eButtonType.ButtonNone, false);
       this.grid.SetUnit(idMaxAs, "cm²/m");
 
       this.grid.AddProperty(idRaster, catAns, "Rasterweite", raster,
-        "Beschreibung", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "Beschreibung", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 
       this.grid.AddProperty(idAnzLines, catAns, "Anzahl Höhenlinien", anzHL,
-        "Beschreibung", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "Beschreibung", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 
       this.grid.AddPropertyCheckbox(idShowWerte, catAns, "Werte einblenden",
-        showWerte, "", false, eButtonType.OneLineEdit, true);
+        showWerte, "", false, eButtonType.ButtonNone, true);
 
       this.grid.AddProperty(idCalcBtn, catAns, "neu berechnen", 0,
-      "", (Int16)0, PropAlignment.Left, eButtonType.PickButton, true);
+      "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonPick, true);
     }
 
     /// <summary>
@@ -100,20 +122,20 @@ namespace raltaVia.Controller.GridController {
 
       // Ansichts Block
       grid.AddProperty(idMaxAs, catAns, "max. as", maxAs,
-          "Beschreibung", (Int16)3, PropAlignment.Right, eButtonType.OneLineEdit, false);
+          "Beschreibung", (Int16)3, PropAlignment.AlignRight, eButtonType.ButtonNone, false);
       grid.SetUnit(idMaxAs, "cm²/m");
 
       grid.AddProperty(idRaster, catAns, "Rasterweite", raster,
-        "Beschreibung", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "Beschreibung", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 
       grid.AddProperty(idAnzLines, catAns, "Anzahl Höhenlinien", anzHL,
-        "Beschreibung", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "Beschreibung", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 
       grid.AddPropertyCheckbox(idShowWerte, catAns, "Werte einblenden",
-        showWerte, "", false, eButtonType.OneLineEdit, true);
+        showWerte, "", false, eButtonType.ButtonNone, true);
 
       grid.AddProperty(idCalcBtn, catAns, "neu berechnen", 0,
-      "", (Int16)0, PropAlignment.Left, eButtonType.PickButton, true);
+      "", (Int16)0, PropAlignment.AlignLeft, eButtonType.ButtonPick, true);
 
       // Darstellungs Block
       idHLs.Clear();
@@ -139,7 +161,7 @@ namespace raltaVia.Controller.GridController {
 
       for (i = 0; i < anzHL; i++) {
         grid.AddProperty(idHL, catDar, "as", hlWerte[i],
-        "Beschreibung", (Int16)2, PropAlignment.Right, eButtonType.OneLineEdit, true);
+        "Beschreibung", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
         grid.SetUnit(idHL, "cm²/m");
         // idHLs lists value and colour ids in turn, so even positions are values and odd positions
         // are colours.
@@ -148,7 +170,7 @@ namespace raltaVia.Controller.GridController {
 
         cc = new ClassAcColor();
         grid.AddProperty(idHL, catDar, "Farbe", cc.sColor,
-          "", (short)0, PropAlignment.Right, eButtonType.ComboBox, true);
+          "", (short)0, PropAlignment.AlignRight, eButtonType.ButtonColorCombo, true);
         // The colour is always taken from the configuration, not from stifte, so a change made
         // through the indexer does not appear here.
         grid.SetSelectedIndex(idHL, (short)Configuration.StifteFemIsoLinien[i]);

@@ -32,13 +32,13 @@ namespace raltaVia.Controller.GridController
 			// Rows are added in the order 1, 2, 3, 5, 4, 6, 7, so FEM is listed after the
 			// connection systems but keeps id 4. FEM starts unchecked; all other layers start
 			// checked.
-			layerGrid.AddPropertyCheckbox(1, catDarstellung, "Geometrie", true, "", false, eButtonType.ibtStateAuto, true);
-            layerGrid.AddPropertyCheckbox(2, catDarstellung, "Umrisse", true, "", false, eButtonType.ibtStateAuto, true);
-			layerGrid.AddPropertyCheckbox(3, catDarstellung, "Matten", true, "", false, eButtonType.ibtStateAuto, true);
-            layerGrid.AddPropertyCheckbox(5, catDarstellung, "Anschlusssysteme", true, "", false, eButtonType.ibtStateAuto, true);
-            layerGrid.AddPropertyCheckbox(4, catDarstellung, "FEM", false, "", false, eButtonType.ibtStateAuto, true);
-            layerGrid.AddPropertyCheckbox(6, catDarstellung, "Distanzkörbe", true, "", false, eButtonType.ibtStateAuto, true);
-			layerGrid.AddPropertyCheckbox(7, catDarstellung, "Hilfen", true, "", false, eButtonType.ibtStateAuto, true);
+			layerGrid.AddPropertyCheckbox(1, catDarstellung, "Geometrie", true, "", false, eButtonType.ButtonNone, true);
+            layerGrid.AddPropertyCheckbox(2, catDarstellung, "Umrisse", true, "", false, eButtonType.ButtonNone, true);
+			layerGrid.AddPropertyCheckbox(3, catDarstellung, "Matten", true, "", false, eButtonType.ButtonNone, true);
+            layerGrid.AddPropertyCheckbox(5, catDarstellung, "Anschlusssysteme", true, "", false, eButtonType.ButtonNone, true);
+            layerGrid.AddPropertyCheckbox(4, catDarstellung, "FEM", false, "", false, eButtonType.ButtonNone, true);
+            layerGrid.AddPropertyCheckbox(6, catDarstellung, "Distanzkörbe", true, "", false, eButtonType.ButtonNone, true);
+			layerGrid.AddPropertyCheckbox(7, catDarstellung, "Hilfen", true, "", false, eButtonType.ButtonNone, true);
 		}
 
         /// <summary>

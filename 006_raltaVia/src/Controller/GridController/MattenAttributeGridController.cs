@@ -77,16 +77,16 @@ namespace raltaVia.Controller.GridController {
       grid.Clear();
       grid.AddProperty(idPositionsBezeichnung, catAttribute,
         "altern. Positionsbezeichnung", posBez, "", 2,
-        PropAlignment.propSetting, eButtonType.propNone, true);
+        PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
       grid.AddProperty(idErgaenzungstext, catAttribute,
         "Ergänzungstext", ergaenzungsText, "", 2,
-        PropAlignment.propSetting, eButtonType.propNone, true);
+        PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
       grid.AddProperty(idBauteilfaktor, catAttribute,
         "Bauteilfaktor", btFaktor, "", 2,
-        PropAlignment.propSetting, eButtonType.propNone, true);
+        PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
       grid.AddProperty(idVerlegefaktor, catAttribute,
         "Verlegefaktor", vFaktor, "", 2,
-        PropAlignment.propSetting, eButtonType.propNone, true);
+        PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
       grid.AddPropertyCheckbox(idMatteGebogenText, catAttribute,
         "Matte gebogen", showMatteGebogenText, "", false,
         (eButtonType)1, true);

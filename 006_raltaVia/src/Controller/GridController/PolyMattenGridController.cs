@@ -345,7 +345,7 @@ namespace raltaVia.Controller.GridController
 			this.selectedMattenTypIndex			=	mattenTypIndex;
 			this.selectedMattenAuswahlIndex		=	0;                      // Default erste Matte ist angewählt
 
-            clsObvozoEditor reditor = new clsObvozoEditor();
+            clsRuwaEditor reditor = new clsRuwaEditor();
             // The limits must be loaded before InitGrid, because InitGrid writes them into the
             // length and width labels.
             reditor.HoleMattenMinMax(ref minL, ref minB, ref maxL, ref maxB);
@@ -362,21 +362,21 @@ namespace raltaVia.Controller.GridController
 		{
 			this.grid.Clear();
 
-			this.grid.AddProperty(idAuflTiefe,				catGeometrie,  "Schalkantenabstand",  this.auflagerTiefe,		"Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idAuflTiefe,				catGeometrie,  "Schalkantenabstand",  this.auflagerTiefe,		"Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetUnit(idAuflTiefe, "m");
 			this.grid.AddProperty(idElemInfo,				catGeometrie,  "Elemente wählen",		this.elementInfo,		"");
-			this.grid.AddProperty(idPolyCloseBtn,			catGeometrie,  "Polygon schließen",	10,	"", 3, PropAlignment.paLeft, eButtonType.btButton, false);
+			this.grid.AddProperty(idPolyCloseBtn,			catGeometrie,  "Polygon schließen",	10,	"", 3, PropAlignment.AlignLeft, eButtonType.ButtonButton, false);
 			this.grid.SetCurrentItemId( idAuflTiefe, false);
             this.grid.SetEnabled(idElemInfo, 0);
 
-			this.grid.AddPropertyCombobox(idMattenTyp,		catMatte,  "Mattentyp",				this.mMattenTyp, "Beschreibung", 1, eButtonType.btNone, true);
+			this.grid.AddPropertyCombobox(idMattenTyp,		catMatte,  "Mattentyp",				this.mMattenTyp, "Beschreibung", 1, eButtonType.ButtonNone, true);
 			this.grid.SetSelectedIndex(idMattenTyp, (short)this.selectedMattenTypIndex);
-			this.grid.AddProperty(idMattenBez,				catMatte,  "Mattenbezeichnung",		this.mattenBez,		"Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
-			this.grid.AddPropertyCombobox(idMattenAuswahl,	catMatte,  "Mattenauswahl",			this.mattenAuswahl, "Beschreibung", 1, eButtonType.btNone, true);
+			this.grid.AddProperty(idMattenBez,				catMatte,  "Mattenbezeichnung",		this.mattenBez,		"Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
+			this.grid.AddPropertyCombobox(idMattenAuswahl,	catMatte,  "Mattenauswahl",			this.mattenAuswahl, "Beschreibung", 1, eButtonType.ButtonNone, true);
 			// Always selects the first mesh, whatever selectedMattenAuswahlIndex holds; UpdateGrid
 			// applies the stored index.
 			this.grid.SetSelectedIndex(idMattenAuswahl, 0);
-            this.grid.AddProperty(idVerlWnkl,              catMatte, "Verlegewinkel",           this.verlegeWinkel, "Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+            this.grid.AddProperty(idVerlWnkl,              catMatte, "Verlegewinkel",           this.verlegeWinkel, "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
             this.grid.SetUnit(idVerlWnkl, "°");
 
 			// Mesh type 0 shows the upper limit in the label, for example "Länge (max. 6.00 m)"
@@ -385,53 +385,53 @@ namespace raltaVia.Controller.GridController
 				lText = String.Concat("Länge (max. ", maxL.ToString("0.00"), " m)"); 
 			else
 				lText = "Länge"; 
-			this.grid.AddProperty(idMattenLaenge, catMatte, lText,     this.laenge,		"Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idMattenLaenge, catMatte, lText,     this.laenge,		"Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetUnit(idMattenLaenge, "m");
 			if(this.selectedMattenTypIndex == 0)
 				bText = String.Concat("Breite (max. ", maxB.ToString("0.00"), " m)"); 
 			else
 				bText = "Breite"; 
-			this.grid.AddProperty(idMattenBreite, catMatte, bText,     this.breite,		"Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idMattenBreite, catMatte, bText,     this.breite,		"Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetUnit(idMattenBreite, "m");
 
-		    this.grid.AddProperty(idMattenLUeb, catMatte, "Längsstoss", this.lUeb, "Beschreibung", 2, PropAlignment.paRight, eButtonType.btDotDot, true);
+		    this.grid.AddProperty(idMattenLUeb, catMatte, "Längsstoss", this.lUeb, "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonElipsis, true);
 		    this.grid.SetUnit(idMattenLUeb, "m");
-		    this.grid.AddProperty(idMattenQUeb, catMatte, "Querstoss",  this.qUeb, "Beschreibung", 2, PropAlignment.paRight, eButtonType.btDotDot, true);
+		    this.grid.AddProperty(idMattenQUeb, catMatte, "Querstoss",  this.qUeb, "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonElipsis, true);
 		    this.grid.SetUnit(idMattenQUeb, "m");
 
-			this.grid.AddPropertyCheckbox(idMattenDiagLage, catMatte, "Diagonale drehen",		this.lage,		"Beschreibung", false, eButtonType.btNone, true);
+			this.grid.AddPropertyCheckbox(idMattenDiagLage, catMatte, "Diagonale drehen",		this.lage,		"Beschreibung", false, eButtonType.ButtonNone, true);
 		    // Added with AddProperty and an array instead of AddPropertyCombobox, yet it is used
 		    // through SetSelectedIndex like the other combos.
-		    this.grid.AddProperty(idMattenVert, catMatte, "Beginn der Verteilung", this.mVerteilung, "Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+		    this.grid.AddProperty(idMattenVert, catMatte, "Beginn der Verteilung", this.mVerteilung, "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetSelectedIndex(idMattenVert, (short)(this.verteilung-1));
 
 			//Berechnungsfaktor
-			this.grid.AddProperty(idBauteilfaktor, catMatte, "Bauteilfaktor",   this.btFaktor, "Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
-		    this.grid.AddProperty(idVerlegeFaktor, catMatte, "Verlegefaktor",   this.vFaktor, "Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idBauteilfaktor, catMatte, "Bauteilfaktor",   this.btFaktor, "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
+		    this.grid.AddProperty(idVerlegeFaktor, catMatte, "Verlegefaktor",   this.vFaktor, "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			//Grundbewehrung
-			this.grid.AddPropertyCheckbox(idGrundBewehrung, catMatte, "Grundbewehrung erzeugen", this.grundBewehrung, "", false, eButtonType.btNone, true);
-			this.grid.AddPropertyCombobox(idStahlguete, catMatte, "Stahlgüte", this.stahlGueteList, "", 0, eButtonType.btNone, true);
+			this.grid.AddPropertyCheckbox(idGrundBewehrung, catMatte, "Grundbewehrung erzeugen", this.grundBewehrung, "", false, eButtonType.ButtonNone, true);
+			this.grid.AddPropertyCombobox(idStahlguete, catMatte, "Stahlgüte", this.stahlGueteList, "", 0, eButtonType.ButtonNone, true);
 			this.grid.SetSelectedIndex(idStahlguete, (short)this.selectedStahlguetenIndex);
-			this.grid.AddPropertyCombobox(idDurchmesserLaengs, catMatte, "LD-Durchmesser", this.durchmesserList, "", 0, eButtonType.btNone, true);
+			this.grid.AddPropertyCombobox(idDurchmesserLaengs, catMatte, "LD-Durchmesser", this.durchmesserList, "", 0, eButtonType.ButtonNone, true);
 			this.grid.SetSelectedIndex(idDurchmesserLaengs, (short)this.selectedLangsDurchmesserIndex);
-			this.grid.AddProperty(idAbstandLaengs, catMatte, "LD-Teilung"  , this.abstandLaengs, "", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idAbstandLaengs, catMatte, "LD-Teilung"  , this.abstandLaengs, "", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetUnit(idAbstandLaengs, "mm");
-			this.grid.AddPropertyCombobox(idDurchmesserQuer, catMatte, "QD-Durchmesser", this.durchmesserList, "", 0, eButtonType.btNone, true);
+			this.grid.AddPropertyCombobox(idDurchmesserQuer, catMatte, "QD-Durchmesser", this.durchmesserList, "", 0, eButtonType.ButtonNone, true);
 			this.grid.SetSelectedIndex(idDurchmesserQuer, (short)this.selectedQuerDurchmesserIndex);
-			this.grid.AddProperty(idAbstandQuer, catMatte, "QD-Teilung"  , this.abstandQuer, "", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idAbstandQuer, catMatte, "QD-Teilung"  , this.abstandQuer, "", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetUnit(idAbstandQuer, "mm");
 			//Verlegebreite
-			this.grid.AddProperty(idVerlegeHilfeBtn,		catMatte,  "Verlegehilfe ...", 10,		"", 3, PropAlignment.paLeft, eButtonType.btButton, true);
-			this.grid.AddProperty(idAnzReihen, catMatte, "Anzahl Reihen", this.anzR,	 "Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
-			this.grid.AddProperty(idVerlegeBreite, catMatte, "Verlegebreite", this.vBreite,	 "Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idVerlegeHilfeBtn,		catMatte,  "Verlegehilfe ...", 10,		"", 3, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
+			this.grid.AddProperty(idAnzReihen, catMatte, "Anzahl Reihen", this.anzR,	 "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
+			this.grid.AddProperty(idVerlegeBreite, catMatte, "Verlegebreite", this.vBreite,	 "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetUnit(idVerlegeBreite, "m");
-			this.grid.AddProperty(idVerlegeAnfang,  catMatte, "Breite A", this.aBreite, "Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idVerlegeAnfang,  catMatte, "Breite A", this.aBreite, "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetUnit(idVerlegeAnfang, "m");
-			this.grid.AddProperty(idVerlegeEnde,   catMatte, "Breite E",  this.eBreite,  "Beschreibung", 2, PropAlignment.paRight, eButtonType.btNone, true);
+			this.grid.AddProperty(idVerlegeEnde,   catMatte, "Breite E",  this.eBreite,  "Beschreibung", 2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 			this.grid.SetUnit(idVerlegeEnde, "m");
 
 			//Übernehmen
-			this.grid.AddProperty(idUebernehmenBtn,     catMatte, "Übernehmen", 10, "", 3, PropAlignment.paLeft, eButtonType.btButton, true);
+			this.grid.AddProperty(idUebernehmenBtn,     catMatte, "Übernehmen", 10, "", 3, PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
 		}
 
 		/// <summary>

@@ -46,14 +46,14 @@ namespace raltaVia.Controller.GridController {
       grid.Clear();
       grid.AddProperty(idStartPos, catPositionierung,
         "Startposition", startPosition, "", 1,
-        PropAlignment.propSetting, eButtonType.propNone, true);
+        PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
       grid.AddPropertyCheckbox(idClose, catPositionierung,
         "Lücken schließen", close, "", true,
-        eButtonType.propNone, true);
+        eButtonType.ButtonNone, true);
       // Button row with a fixed value of 0, which UpdateGrid never writes.
       grid.AddProperty(idNewBtn, catPositionierung,
         "neu positionieren", 0, "", 0, 
-        PropAlignment.propLeft, eButtonType.propButton, true);
+        PropAlignment.AlignLeft, eButtonType.ButtonButton, true);
     }
 
     public void UpdateGrid() {

@@ -34,9 +34,9 @@ namespace raltaVia.Controller.GridController
 			this.grid.Clear();
 
 			// von Configuration.cs
-            this.grid.AddProperty(idGeoColor,        catGeo,      "Farbe",        Configuration.StiftGeo,            "", 0, PropAlignment.paRight, eButtonType.btDotDot, true);
-            this.grid.AddProperty(idUmrissColor,     catUmrisse,  "Farbe",        Configuration.StiftUmriss,         "", 0, PropAlignment.paRight, eButtonType.btDotDot, true);
-			this.grid.AddProperty(idMattenColor,	catMatten,	"Farbe",		Configuration.StiftLagerMatte,	"", 0, PropAlignment.paRight, eButtonType.btDotDot, true);
+            this.grid.AddProperty(idGeoColor,        catGeo,      "Farbe",        Configuration.StiftGeo,            "", 0, PropAlignment.AlignRight, eButtonType.ButtonElipsis, true);
+            this.grid.AddProperty(idUmrissColor,     catUmrisse,  "Farbe",        Configuration.StiftUmriss,         "", 0, PropAlignment.AlignRight, eButtonType.ButtonElipsis, true);
+			this.grid.AddProperty(idMattenColor,	catMatten,	"Farbe",		Configuration.StiftLagerMatte,	"", 0, PropAlignment.AlignRight, eButtonType.ButtonElipsis, true);
 	   }
 	}
 }

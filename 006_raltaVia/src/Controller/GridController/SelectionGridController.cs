@@ -143,21 +143,21 @@ namespace raltaVia.Controller.GridController
 
                 // The ids double as the keys the grid uses for later SetEnabled, SetUnit and value
                 // lookups, so each id must stay unique within this grid.
-                grid.AddPropertyCheckbox(idMatte, catSelektion, "Matte", selectMatte, "", false, eButtonType.eButtonNone, true);
+                grid.AddPropertyCheckbox(idMatte, catSelektion, "Matte", selectMatte, "", false, eButtonType.ButtonNone, true);
                 debugInfo.AppendLine(this.ToString());
                 debugInfo.AppendLine(grid.ToString());
                 debugInfo.AppendLine(selectMatte.ToString());
                 debugInfo.AppendLine("Checkbox Matte hinzugefügt");
                 debugInfo.AppendLine("--------------------------------------------------");
 
-                grid.AddPropertyCheckbox(idReihe, catSelektion, "Reihe", selectReihe, "", false, eButtonType.eButtonNone, true);
+                grid.AddPropertyCheckbox(idReihe, catSelektion, "Reihe", selectReihe, "", false, eButtonType.ButtonNone, true);
                 debugInfo.AppendLine(this.ToString());
                 debugInfo.AppendLine(grid.ToString());
                 debugInfo.AppendLine(selectReihe.ToString());
                 debugInfo.AppendLine("Checkbox Reihe hinzugefügt");
                 debugInfo.AppendLine("--------------------------------------------------");
 
-                grid.AddPropertyCheckbox(idPosition, catSelektion, "Position", selectPosition, "", false, eButtonType.eButtonNone, true);
+                grid.AddPropertyCheckbox(idPosition, catSelektion, "Position", selectPosition, "", false, eButtonType.ButtonNone, true);
                 debugInfo.AppendLine(this.ToString());
                 debugInfo.AppendLine(grid.ToString());
                 debugInfo.AppendLine(selectPosition.ToString());
@@ -165,7 +165,7 @@ namespace raltaVia.Controller.GridController
                 debugInfo.AppendLine("--------------------------------------------------");
 
 
-                grid.AddPropertyCheckbox(idVerteilung, catSelektion, "Mattenverteilung", selectVerteilung, "", false, eButtonType.eButtonNone, true);
+                grid.AddPropertyCheckbox(idVerteilung, catSelektion, "Mattenverteilung", selectVerteilung, "", false, eButtonType.ButtonNone, true);
                 debugInfo.AppendLine(this.ToString());
                 debugInfo.AppendLine(grid.ToString());
                 debugInfo.AppendLine(selectVerteilung.ToString());
@@ -173,28 +173,28 @@ namespace raltaVia.Controller.GridController
                 debugInfo.AppendLine("--------------------------------------------------");
 
 
-                grid.AddPropertyCheckbox(idAnschluss, catSelektion, "Anschlussverteilung", selectAnschluss, "", false, eButtonType.eButtonNone, true);
+                grid.AddPropertyCheckbox(idAnschluss, catSelektion, "Anschlussverteilung", selectAnschluss, "", false, eButtonType.ButtonNone, true);
                 debugInfo.AppendLine(this.ToString());
                 debugInfo.AppendLine(grid.ToString());
                 debugInfo.AppendLine(selectAnschluss.ToString());
                 debugInfo.AppendLine("Checkbox Anschlussverteilung hinzugefügt");
                 debugInfo.AppendLine("--------------------------------------------------");
 
-                grid.AddPropertyCheckbox(idDKorb, catSelektion, "Distanzkörbe", selectDKorb, "", false, eButtonType.eButtonNone, true);
+                grid.AddPropertyCheckbox(idDKorb, catSelektion, "Distanzkörbe", selectDKorb, "", false, eButtonType.ButtonNone, true);
                 debugInfo.AppendLine(this.ToString());
                 debugInfo.AppendLine(grid.ToString());
                 debugInfo.AppendLine(selectDKorb.ToString());
                 debugInfo.AppendLine("Checkbox Distanzkörbe hinzugefügt");
                 debugInfo.AppendLine("--------------------------------------------------");
 
-                grid.AddProperty(idDelBtn, catSelektion, "Löschen", 0, "", 0, PropAlignment.propalign_center, eButtonType.eButtonEnter, true);
+                grid.AddProperty(idDelBtn, catSelektion, "Löschen", 0, "", 0, PropAlignment.AlignCenter, eButtonType.ButtonButton, true);
                 debugInfo.AppendLine(this.ToString());
                 debugInfo.AppendLine(grid.ToString());
                 debugInfo.AppendLine("Button Löschen hinzugefügt");
                 debugInfo.AppendLine("--------------------------------------------------");
 
 
-                grid.AddProperty(idRefBtn, catSelektion, "Übernehmen von", 0, "", 0, PropAlignment.propalign_center, eButtonType.eButtonEnter, true);
+                grid.AddProperty(idRefBtn, catSelektion, "Übernehmen von", 0, "", 0, PropAlignment.AlignCenter, eButtonType.ButtonButton, true);
                 debugInfo.AppendLine(this.ToString());
                 debugInfo.AppendLine(grid.ToString());
                 debugInfo.AppendLine("Button Übernehmen von hinzugefügt");
@@ -222,14 +222,14 @@ namespace raltaVia.Controller.GridController
 
                     // mattenBez is null until a mat has been selected. The row is still added in
                     // that case.
-                    grid.AddProperty(idMattenBez, catInfo, "Bezeichnung", mattenBez, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idMattenBez, catInfo, "Bezeichnung", mattenBez, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                     debugInfo.AppendLine(this.ToString());
                     debugInfo.AppendLine(grid.ToString());
                     debugInfo.AppendLine("Textbox Mattenbezeichnung hinzugefügt");
                     debugInfo.AppendLine(mattenBez);
                     debugInfo.AppendLine("--------------------------------------------------");
 
-                    grid.AddProperty(idLaenge, catInfo, "Länge", laenge, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idLaenge, catInfo, "Länge", laenge, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                     debugInfo.AppendLine(this.ToString());
                     debugInfo.AppendLine(grid.ToString());
                     debugInfo.AppendLine("Textbox Länge hinzugefügt");
@@ -242,7 +242,7 @@ namespace raltaVia.Controller.GridController
                     debugInfo.AppendLine("Einheit Länge gesetzt");
                     debugInfo.AppendLine("--------------------------------------------------");
 
-                    grid.AddProperty(idBreite, catInfo, "Breite", breite, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idBreite, catInfo, "Breite", breite, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                     debugInfo.AppendLine(this.ToString());
                     debugInfo.AppendLine(grid.ToString());
                     debugInfo.AppendLine("Textbox Breite hinzugefügt");
@@ -255,7 +255,7 @@ namespace raltaVia.Controller.GridController
                     debugInfo.AppendLine("Einheit Breite gesetzt");
                     debugInfo.AppendLine("--------------------------------------------------");
 
-                    grid.AddProperty(idCurrentPos, catInfo, "Position", currentPos, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idCurrentPos, catInfo, "Position", currentPos, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                     debugInfo.AppendLine(this.ToString());
                     debugInfo.AppendLine(grid.ToString());
                     debugInfo.AppendLine("Textbox Position hinzugefügt");
@@ -263,7 +263,7 @@ namespace raltaVia.Controller.GridController
                     debugInfo.AppendLine("--------------------------------------------------");
 
 
-                    grid.AddProperty(idQUeb, catInfo, "Querstoss", qUeb, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idQUeb, catInfo, "Querstoss", qUeb, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                     debugInfo.AppendLine(this.ToString());
                     debugInfo.AppendLine(grid.ToString());
                     debugInfo.AppendLine("Textbox Querstoss hinzugefügt");
@@ -278,7 +278,7 @@ namespace raltaVia.Controller.GridController
                     debugInfo.AppendLine("Einheit Querstoss gesetzt");
                     debugInfo.AppendLine("--------------------------------------------------");
 
-                    grid.AddProperty(idLUeb, catInfo, "Längsstoss", lUeb, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idLUeb, catInfo, "Längsstoss", lUeb, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                     debugInfo.AppendLine(this.ToString());
                     debugInfo.AppendLine(grid.ToString());
                     debugInfo.AppendLine("Textbox Längsstoss hinzugefügt");
@@ -301,12 +301,12 @@ namespace raltaVia.Controller.GridController
                     debugInfo.AppendLine("ENTER Reiheninfos");
                     debugInfo.AppendLine("--------------------------------------------------");
 
-                    grid.AddProperty(idReihenNr, catInfo, "Reihennummer", reihenNr, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
-                    grid.AddProperty(idGesamtL, catInfo, "Gesamtlänge", gesL, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idReihenNr, catInfo, "Reihennummer", reihenNr, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
+                    grid.AddProperty(idGesamtL, catInfo, "Gesamtlänge", gesL, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                     grid.SetUnit(idGesamtL, "m");
-                    grid.AddProperty(idReihenLUeb, catInfo, "Längsstoss", reiheLUeb, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idReihenLUeb, catInfo, "Längsstoss", reiheLUeb, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                     grid.SetUnit(idReihenLUeb, "m");
-                    grid.AddProperty(idAnzMattenInReihe, catInfo, "Mattenanzahl", anzMatten, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idAnzMattenInReihe, catInfo, "Mattenanzahl", anzMatten, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                 }
 
                 // Position fields are never reset here, so they keep showing the last selected
@@ -318,9 +318,9 @@ namespace raltaVia.Controller.GridController
                     debugInfo.AppendLine("ENTER Positionsinfos");
                     debugInfo.AppendLine("--------------------------------------------------");
 
-                    grid.AddProperty(idPosNr_pos, catInfo, "Positionsnummer", posNr_pos, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
-                    grid.AddProperty(idMattenBez_pos, catInfo, "Mattenbezeichnung", mattenBez_pos, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
-                    grid.AddProperty(idAnz_pos, catInfo, "Mattenanzahl", anz_pos, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+                    grid.AddProperty(idPosNr_pos, catInfo, "Positionsnummer", posNr_pos, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
+                    grid.AddProperty(idMattenBez_pos, catInfo, "Mattenbezeichnung", mattenBez_pos, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
+                    grid.AddProperty(idAnz_pos, catInfo, "Mattenanzahl", anz_pos, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
                 }
 
                 debugInfo.AppendLine(this.ToString());

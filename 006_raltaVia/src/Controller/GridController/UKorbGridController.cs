@@ -270,26 +270,26 @@ namespace raltaVia.Controller.GridController
             this.grid.Clear();
             // Unlike the selection grid, this one is built once. Later changes go through SetValue
             // in UpdateGrid, so both methods must use the same set of ids.
-            this.grid.AddProperty(idAbstand, catArea, "Schalkantenabstand", this.abstand, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, true);
+            this.grid.AddProperty(idAbstand, catArea, "Schalkantenabstand", this.abstand, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
             this.grid.SetUnit(idAbstand, "m");
             this.grid.AddProperty(idElemInfo, catArea, "Elemente wählen", this.elementInfo, "");
             // The three button rows pass idVerlegeFaktor as their displayed value rather than a
             // field of this class.
-            this.grid.AddProperty(idPolyCloseBtn, catArea, "Umriss schließen", idVerlegeFaktor, "", 3, PropAlignment.propalign_center, eButtonType.eButtonEnter, false);
-            this.grid.AddProperty(idFlaeche, catArea, catArea, this.flaeche, "Beschreibung", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, true);
+            this.grid.AddProperty(idPolyCloseBtn, catArea, "Umriss schließen", idVerlegeFaktor, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
+            this.grid.AddProperty(idFlaeche, catArea, catArea, this.flaeche, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
             this.grid.SetUnit(idFlaeche, "m²");
-            this.grid.AddProperty(idTyp, catKorb, "Typ", this.typ, "", 2, PropAlignment.propalign_left, eButtonType.eButtonRotx, true);
-            this.grid.AddProperty(idPosBez, catKorb, "altern. Positionsbezeichnung", this.posBez, "", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, true);
-            this.grid.AddProperty(idFaktor, catKorb, "Stück/m²", this.faktor, "", 1, PropAlignment.propalign_left, eButtonType.eButtonNone, true);
-            this.grid.AddProperty(idLfm, catKorb, "lfm/m²", this.lfm, "", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, true);
-            this.grid.AddProperty(idBauteilFaktor, catKorb, "Bauteilfaktor", this.btFaktor, "", 1, PropAlignment.propalign_left, eButtonType.eButtonNone, true);
-            this.grid.AddProperty(idVerlegeFaktor, catKorb, "Verlegefaktor", this.vFaktor, "", 1, PropAlignment.propalign_left, eButtonType.eButtonNone, true);
-            this.grid.AddProperty(idAnzahl, catKorb, "Anzahl", this.anzahl, "", 0, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
-            this.grid.AddProperty(idGewicht, catKorb, "Gesamtgewicht", this.gewicht, "", 2, PropAlignment.propalign_left, eButtonType.eButtonNone, false);
+            this.grid.AddProperty(idTyp, catKorb, "Typ", this.typ, "", 2, PropAlignment.AlignLeft, eButtonType.ButtonElipsis, true);
+            this.grid.AddProperty(idPosBez, catKorb, "altern. Positionsbezeichnung", this.posBez, "", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+            this.grid.AddProperty(idFaktor, catKorb, "Stück/m²", this.faktor, "", 1, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+            this.grid.AddProperty(idLfm, catKorb, "lfm/m²", this.lfm, "", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+            this.grid.AddProperty(idBauteilFaktor, catKorb, "Bauteilfaktor", this.btFaktor, "", 1, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+            this.grid.AddProperty(idVerlegeFaktor, catKorb, "Verlegefaktor", this.vFaktor, "", 1, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
+            this.grid.AddProperty(idAnzahl, catKorb, "Anzahl", this.anzahl, "", 0, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
+            this.grid.AddProperty(idGewicht, catKorb, "Gesamtgewicht", this.gewicht, "", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
             this.grid.SetUnit(idGewicht, "kg");
-            this.grid.AddProperty(idUebernehmenBtn, catKorb, "Übernehmen", idVerlegeFaktor, "", 3, PropAlignment.propalign_center, eButtonType.eButtonEnter, false);
-            this.grid.AddPropertyCombobox(idFlaecheCB, catKorb, "vorh. Flächen", this.flaechenNamen, "", 0, eButtonType.eButtonNone, true);
-            this.grid.AddProperty(idDelBtn, catKorb, "Löschen", idVerlegeFaktor, "", 3, PropAlignment.propalign_center, eButtonType.eButtonEnter, false);
+            this.grid.AddProperty(idUebernehmenBtn, catKorb, "Übernehmen", idVerlegeFaktor, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
+            this.grid.AddPropertyCombobox(idFlaecheCB, catKorb, "vorh. Flächen", this.flaechenNamen, "", 0, eButtonType.ButtonNone, true);
+            this.grid.AddProperty(idDelBtn, catKorb, "Löschen", idVerlegeFaktor, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
         }
 
         #endregion

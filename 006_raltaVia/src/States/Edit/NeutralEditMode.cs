@@ -1,5 +1,6 @@
 using zenviTix;
 using norreRio;
+using raltaVia.Controller.GridController;
 using raltaVia.Commands;
 using calveLio;
 using System.Windows.Forms;

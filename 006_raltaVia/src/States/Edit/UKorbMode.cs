@@ -2,6 +2,7 @@ using System;
 using zenviTix;
 using norreRio;
 using calveLio;
+using raltaVia.Controller.GridController;
 using raltaVia.Commands;
 using System.Windows.Forms;
 using System.Drawing;

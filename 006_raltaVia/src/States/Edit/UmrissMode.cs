@@ -1,6 +1,7 @@
 using norreRio;
 using zenviTix;
 using calveLio;
+using raltaVia.Controller.GridController;
 using raltaVia.Commands;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using raltaVia.States.Edit;
+using raltaVia.Controller.GridController;
 using zenviTix;
 using norreRio;
 using norviTec;

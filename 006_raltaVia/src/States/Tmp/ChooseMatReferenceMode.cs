@@ -1,6 +1,7 @@
 using zenviTix;
 using norreRio;
 using raltaVia.States.Edit;
+using raltaVia.Controller.GridController;
 using raltaVia.Commands;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 
