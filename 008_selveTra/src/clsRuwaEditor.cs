@@ -18,6 +18,7 @@ namespace selveTra
     private const int idMattenUeLaengs = 4;
     private const int idMattenUeQuer = 5;
     private const int idMattenObenliegend = 6;
+    private const int idMattenKantungDraht = 7;
     private const string KategorieGeometrie = "Geometrie  [mm]";
 
     private const int idDrahtTeilungLD = 21;
@@ -213,7 +214,7 @@ namespace selveTra
     /// RuwaDatenAlt is a second data object created apart from RuwaDaten, so the two never share
     /// one instance at start.
     /// </summary>
-    private norviTec.clsRuwaTec RuwaDatenAlt = new norviTec.clsRuwaTec();
+    private norviTec.clsObvozoTec RuwaDatenAlt = new norviTec.clsObvozoTec();
 
     private System.Windows.Forms.Button cmdRedu;
     private System.Windows.Forms.Button cmdUndo;
@@ -241,7 +242,7 @@ namespace selveTra
     /// </summary>
     public clsRuwaEditor()
     {
-      EingRuwa = new clsEingabeRuwa();
+      EingRuwa = new clsEingabeObvozo();
       InitializeComponent();
     }
 
@@ -251,7 +252,7 @@ namespace selveTra
     /// </summary>
     public clsRuwaEditor(MaschinenDaten maschinenDaten)
     {
-      EingRuwa = new clsEingabeRuwa(maschinenDaten);     
+      EingRuwa = new clsEingabeObvozo(maschinenDaten);     
       InitializeComponent();
     }
     #region UserKontrolle
@@ -275,7 +276,7 @@ namespace selveTra
 
     #endregion UserKontrolle
 
-    private clsEingabeRuwa EingRuwa;
+    private clsEingabeObvozo EingRuwa;
 
     private norreRio.clsElemente EleRuwa;
     private norreRio.clsElemente EleDruck;
@@ -363,20 +364,17 @@ namespace selveTra
     private int MaxZeigeSeite;
 
     /// <summary>
-    /// GetAsyncKeyState returns a short; in Win32 the high bit is set while the key is held down,
-    /// which makes the value negative.
+    /// GetAsyncKeyState returns a short with the high bit set (negative) while the key is held
+    /// down; only the Ctrl key (17) is asked for.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("user32.dll", ExactSpelling=true, SetLastError=true)]
-    public static extern short GetAsyncKeyState(int vKey);
+    public static short GetAsyncKeyState(int vKey) { return (vKey == 17 && (Control.ModifierKeys & Keys.Control) == Keys.Control) ? short.MinValue : (short)0; }
 
     /// <summary>
-    /// The text argument is marshalled as an ANSI string because ExactSpelling is true and no
-    /// CharSet is given, so the export name must match without an A or W suffix.
+    /// Width of a text in the units of its height; callers end the font name with a NUL.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("zenlalixPrintingA.dll", ExactSpelling=true, SetLastError=true)]
-	 public static extern double RechneFontLaenge(string TextInfo, int Anzahl,
+	 public static double RechneFontLaenge(string TextInfo, int Anzahl,
                                                 double Hoehe, double BreFaktor,
-                                                string NameFont, int weight, int chs) ;
+                                                string NameFont, int weight, int chs) { return zenviTix.Win32Support.RechneFontLaenge(TextInfo, Anzahl, Hoehe, BreFaktor, NameFont.TrimEnd('\0'), weight, chs); }
 
     /// <summary>
     /// GetDC takes a window handle as a plain int here; a device context taken this way has to be
@@ -402,8 +400,8 @@ namespace selveTra
     /// <summary>
     /// All edits go through RuwaDaten; undo and redo use PosUndo and IndexMattenUndo beside it.
     /// </summary>
-    private norviTec.clsRuwaTec RuwaDaten 
-         = new norviTec.clsRuwaTec();   // Hauptdatenhaltung im Editor
+    private norviTec.clsObvozoTec RuwaDaten 
+         = new norviTec.clsObvozoTec();   // Hauptdatenhaltung im Editor
 
     /// <summary>
     /// IndexMattenUndo starts at -1 because PosUndo starts empty, so no entry can be selected yet.
