@@ -1,7 +1,5 @@
 namespace raltaVia
 {
-    using raltaVia.States.Selection;
-    using Dialoge;
 
     /// <summary>
     /// None is value zero, so a default-initialised field reads as None, not a direction.

@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Resources;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using norreRio;
 using raltaVia.Utilities;
 using norviTec;
-using FLPROPLIST_Ellelor;
-using LicProtectorEasyGo;
-using zenlalixToolBox7;
 using calveLio;
-using raltaVia.Exceptions;
 using raltaVia.Dialoge;
 
 namespace raltaVia

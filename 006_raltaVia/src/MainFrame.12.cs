@@ -1,6 +1,4 @@
 using norreRio;
-using raltaVia.Commands;
-using raltaVia.Controller.GridController;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
 using raltaVia.States.Tmp;
@@ -10,11 +8,9 @@ using raltaVia.Utilities;
 using selveTra;
 using norviTec;
 using zenlalixToolBox7;
-using calveLio;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TaskbarNotifier;
 using zenlalixToolBox7.Memento;
 using raltaVia.States;
 

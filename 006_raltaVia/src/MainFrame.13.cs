@@ -1,11 +1,8 @@
-using System;
 using System.Collections;
-using System.Windows.Forms;
 using norreRio;
 using System.Collections.Generic;
 
 using raltaVia.States.Selection;
-using zenviTix;
 using calveLio;
 
 namespace raltaVia

@@ -1,19 +1,13 @@
-using System;
 using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using zenviTix;
 using raltaVia.Exceptions;
 using selveTra;
 using norviTec;
-using zenlalixToolBox7;
-using calveLio;
 using raltaVia.Dialoge;
 using norreRio;
-using LicProtectorEasyGo;
 namespace raltaVia
 {
     public partial class MainFrame : Form

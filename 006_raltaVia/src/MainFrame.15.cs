@@ -1,22 +1,13 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using System.Drawing.Printing;
-using System.Drawing.Imaging;
 
 using norviTec;
-using zenviTix;
 using selveTra;
 using calveLio;
-using norreRio;
 
-using raltaVia.Commands;
-using raltaVia.Controller.GridController;
-using raltaVia.States;
 using raltaVia.States.Edit;
 using raltaVia.States.Views;
 using raltaVia.Utilities;

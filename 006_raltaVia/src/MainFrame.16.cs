@@ -1,19 +1,3 @@
-using System.Windows.Forms;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Xml.Serialization;
-using norreRio;
-using norviTec;
-using raltaVia.Controller.GridController;
-using raltaVia.States;
-using raltaVia.States.Edit;
-using raltaVia.States.Selection;
-using raltaVia.States.Tmp;
-using raltaVia.Commands;
-using raltaVia.Undo;
-using zenviTix;
-using raltaVia.States.Views;
-using raltaVia.Utilities;
-
 namespace raltaVia
 {
 	public partial class MainFrame : System.Windows.Forms.Form

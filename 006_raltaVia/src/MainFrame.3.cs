@@ -1,12 +1,8 @@
 using System;
-using System.Collections;
 using System.Windows.Forms;
 
-using zenviTix;
 using norreRio;
 using norviTec;
-using selveTra;
-using raltaVia.Controller.GridController;
 
 
 namespace raltaVia

@@ -2,18 +2,10 @@ namespace raltaVia
 {
 	using System;
 	using System.IO;
-	using System.Collections;
 	using System.Collections.Generic;
 	using System.Windows.Forms;
-	using System.Configuration;
-	using System.Xml.Serialization;
-	using Forms = System.Windows.Forms;
 
-	using zenviTix;
-	using norreRio;
-	using selveTra;
 	using norviTec;
-	using raltaVia.Controller.GridController;
 
 	/// <summary>
 	/// Zusammenfassung für MainFrame.

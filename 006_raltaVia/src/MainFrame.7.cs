@@ -1,14 +1,8 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
-using System.Xml.Schema;
-using zenlalixToolBox7;
 using norviTec;
-using selveTra;
 using calveLio;
 using zenviTix;
-using norreRio;
-using drariBex;
 using AxFLPROPLIST_Ellelor;
 using raltaVia.Commands;
 using raltaVia.Controller.GridController;

@@ -1,21 +1,13 @@
 #region Referencies / Benutzte Namensräume                                       |
 
-using System;
 using System.Drawing;
 using norreRio;
-using calveLio;
-using raltaVia.Utilities;
-using norviTec;
 using raltaVia.Commands;
 using raltaVia.Controller.GridController;
-using raltaVia;
-using raltaVia.States;
 using raltaVia.States.Selection;
 using raltaVia.States.Tmp;
 using raltaVia.Dialoge;
-using Microsoft.Win32;
 using AxFLPROPLIST_Ellelor;
-using raltaVia.States.Views;
 using zenviTix;
 using System.Windows.Forms;
 

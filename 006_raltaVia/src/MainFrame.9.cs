@@ -1,17 +1,13 @@
 using System;
 using System.Windows.Forms;
-using System.Data;
 using raltaVia.Dialoge;
 using raltaVia.Utilities;
-using raltaVia.States;
 using raltaVia.Commands;
 using raltaVia.States.Selection;
 using raltaVia.States.Edit;
 using raltaVia.States.Tmp;
 using norviTec;
 using zenlalixToolBox7;
-using System.Security.Principal;
-using LicProtectorEasyGo;
 using Microsoft.Win32;
 using System.Diagnostics;
 

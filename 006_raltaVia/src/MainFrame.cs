@@ -9,11 +9,9 @@ using norreRio;
 using raltaVia.Utilities;
 using raltaVia.Commands;
 using zenviTix;
-using raltaVia.States.Edit;
 using raltaVia.Controller.GridController;
 using raltaVia.States.Views;
 using calveLio;
-using raltaVia.Undo;
 using zenlalixToolBox7.Memento;
 using raltaVia.States;
 

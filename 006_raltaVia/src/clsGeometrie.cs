@@ -1,4 +1,3 @@
-using System;
 using norreRio;
 using norviTec;
 using calveLio;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using norreRio;
 using raltaVia.Utilities;
 using calveLio;
 using norviTec;
-using raltaVia;
 
 namespace raltaVia {
 

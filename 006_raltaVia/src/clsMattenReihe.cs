@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System;
-using System.Linq;
 using calveLio;
-using zenviTix;
-using norreRio;
 using raltaVia.Exceptions;
 
 namespace raltaVia

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using System.Xml.Serialization;
-using System.Collections;
 using norreRio;
 using norviTec;
 using zenlalixToolBox7;

@@ -1,10 +1,8 @@
-using System;
 using System.Collections;
 using raltaVia.Utilities;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using raltaVia.Undo;
 using norviTec;
-using norreRio;
 using calveLio;
 using zenlalixToolBox7.Memento;
 

@@ -1,5 +1,4 @@
 using raltaVia.Undo;
-using calveLio;
 using raltaVia.Controller.GridController;
 using zenlalixToolBox7.Memento;
 

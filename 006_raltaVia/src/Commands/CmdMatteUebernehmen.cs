@@ -1,8 +1,5 @@
-using System;
 using System.Collections;
-using System.Windows.Forms;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
-using norviTec;
 using raltaVia.Undo;
 using norreRio;
 using zenlalixToolBox7.Memento;

@@ -1,4 +1,3 @@
-using System;
 using raltaVia.Undo;
 using norreRio;
 using zenlalixToolBox7.Memento;

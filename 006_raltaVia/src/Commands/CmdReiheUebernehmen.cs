@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
-using norviTec;
 using raltaVia.Undo;
 using norreRio;
 using zenlalixToolBox7.Memento;

@@ -1,5 +1,4 @@
 using raltaVia.Undo;
-using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using norreRio;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;

@@ -1,5 +1,3 @@
-using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
-using norreRio;
 using raltaVia.Undo;
 using raltaVia.Controller.GridController;
 using raltaVia.States.Edit;

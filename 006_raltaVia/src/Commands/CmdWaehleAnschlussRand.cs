@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using norviTec;
 using zenlalixToolBox7;
 using zenviTix;
 using norreRio;

@@ -1,4 +1,3 @@
-using raltaVia.Undo;
 using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands

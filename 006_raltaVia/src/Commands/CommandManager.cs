@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using raltaVia.Undo;
 
 namespace raltaVia.Commands
 {

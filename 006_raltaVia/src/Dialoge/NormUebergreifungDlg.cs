@@ -1,13 +1,9 @@
 #region using
 using System;
-using System.ComponentModel;
-using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 
-using zenviTix;
 using norviTec;
 using selveTra;
 using raltaVia.Exceptions;

@@ -1,9 +1,5 @@
 using System;
 using System.Collections;
-using norreRio;
-using norviTec;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Xml.Serialization;
 using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo

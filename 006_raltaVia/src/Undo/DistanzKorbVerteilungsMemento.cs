@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using norreRio;
-using norviTec;
 using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo

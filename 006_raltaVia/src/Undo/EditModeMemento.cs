@@ -1,7 +1,3 @@
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Xml.Serialization;
-using norreRio;
-using norviTec;
 using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo

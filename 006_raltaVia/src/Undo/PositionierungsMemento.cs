@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using norreRio;
-using norviTec;
 using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo

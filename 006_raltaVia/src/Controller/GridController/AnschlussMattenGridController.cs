@@ -3,7 +3,6 @@ using System;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 using norviTec;
-using raltaVia;
 
 namespace raltaVia.Controller.GridController {
   /// <summary>

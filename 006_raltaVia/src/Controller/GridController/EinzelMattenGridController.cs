@@ -3,7 +3,6 @@ namespace raltaVia.Controller.GridController
 	using System;
 	using norviTec;
 	using selveTra;
-	using zenviTix;
 	using AxFLPROPLIST_Ellelor;
 	using FLPROPLIST_Ellelor;
 

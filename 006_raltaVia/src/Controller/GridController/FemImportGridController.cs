@@ -1,6 +1,5 @@
 using System;
 
-using zenlalixToolBox7;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 

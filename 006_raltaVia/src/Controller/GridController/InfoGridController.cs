@@ -1,5 +1,4 @@
 using AxFLPROPLIST_Ellelor;
-using FLPROPLIST_Ellelor;
 
 namespace raltaVia.Controller.GridController {
   /// <summary>

@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-using zenviTix;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 

@@ -1,4 +1,3 @@
-using System;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 

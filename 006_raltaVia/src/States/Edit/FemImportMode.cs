@@ -1,4 +1,3 @@
-using zenviTix;
 using raltaVia.States.Selection;
 using norreRio;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;

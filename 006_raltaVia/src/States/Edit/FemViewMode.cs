@@ -1,6 +1,3 @@
-using zenviTix;
-using raltaVia.States.Selection;
-using norreRio;
 
 namespace raltaVia.States.Edit
 {

@@ -1,7 +1,5 @@
 using System;
-using zenviTix;
 using raltaVia.States.Selection;
-using norreRio;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 
 namespace raltaVia.States.Edit

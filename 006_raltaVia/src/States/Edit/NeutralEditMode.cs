@@ -1,9 +1,3 @@
-using zenviTix;
-using norreRio;
-using raltaVia.Controller.GridController;
-using raltaVia.Commands;
-using calveLio;
-using System.Windows.Forms;
 
 namespace raltaVia.States.Edit
 {

@@ -1,7 +1,5 @@
-using zenviTix;
 using norreRio;
 using System.Collections;
-using raltaVia.States.Selection;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 
 namespace raltaVia.States.Edit

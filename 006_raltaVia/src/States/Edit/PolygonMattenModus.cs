@@ -1,7 +1,4 @@
-using System.Windows.Forms;
-using raltaVia;
 using zenviTix;
-using norviTec;
 using norreRio;
 using raltaVia.Commands;
 using raltaVia.States.Selection;

@@ -1,10 +1,5 @@
 using System;
-using zenviTix;
-using norreRio;
-using calveLio;
-using raltaVia.Controller.GridController;
 using raltaVia.Commands;
-using System.Windows.Forms;
 using System.Drawing;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 

@@ -1,9 +1,4 @@
-using norreRio;
-using zenviTix;
-using calveLio;
-using raltaVia.Controller.GridController;
 using raltaVia.Commands;
-using System.Windows.Forms;
 using System.Drawing;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 

@@ -1,8 +1,6 @@
 namespace raltaVia.States.Edit
 {
-	using System;
 	using System.Collections;
-	using System.Windows.Forms;
 	using norviTec;
 	using norreRio;
 	using zenviTix;

@@ -1,9 +1,5 @@
-using System;
-using raltaVia.States.Edit;
 using norreRio;
-using zenviTix;
 using System.Collections;
-using System.Windows.Forms;
 using System.Drawing;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 

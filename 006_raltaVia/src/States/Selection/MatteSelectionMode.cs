@@ -1,11 +1,5 @@
-using System;
-using System.Collections.Generic;
-using raltaVia.States.Edit;
-using raltaVia.Controller.GridController;
-using zenviTix;
 using norreRio;
 using norviTec;
-using raltaVia.Commands;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;

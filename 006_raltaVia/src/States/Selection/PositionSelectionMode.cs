@@ -1,11 +1,7 @@
-using System;
 using System.Collections;
 using System.Windows.Forms;
-using raltaVia.States.Edit;
-using norviTec;
 using zenviTix;
 using norreRio;
-using raltaVia.Utilities;
 
 namespace raltaVia.States.Selection
 {

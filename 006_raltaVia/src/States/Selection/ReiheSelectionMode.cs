@@ -1,8 +1,4 @@
-using System;
 using System.Windows.Forms;
-using raltaVia.States;
-using norviTec;
-using raltaVia.States.Edit;
 using System.Collections;
 using zenviTix;
 using norreRio;

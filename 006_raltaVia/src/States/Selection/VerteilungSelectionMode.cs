@@ -7,7 +7,6 @@ namespace raltaVia.States.Selection
 	using norreRio;
 	using zenviTix;
 	using norviTec;
-	using raltaVia.States.Edit;
 
 	/// <summary>
 	/// Übergabeargument für eigens definiertes Event.

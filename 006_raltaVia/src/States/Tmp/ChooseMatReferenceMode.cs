@@ -1,7 +1,3 @@
-using zenviTix;
-using norreRio;
-using raltaVia.States.Edit;
-using raltaVia.Controller.GridController;
 using raltaVia.Commands;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 

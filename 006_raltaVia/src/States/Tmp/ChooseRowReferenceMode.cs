@@ -1,6 +1,4 @@
 using zenviTix;
-using raltaVia.States.Edit;
-using raltaVia.States.Selection;
 using raltaVia.Commands;
 
 namespace raltaVia.States.Tmp

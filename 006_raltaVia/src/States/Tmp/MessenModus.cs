@@ -1,8 +1,3 @@
-using norreRio;
-using raltaVia.States.Edit;
-using raltaVia.Commands;
-using System.Windows.Forms;
-using zenviTix;
 using System.Collections;
 using calveLio;
 using System.Globalization;

@@ -1,4 +1,3 @@
-using raltaVia;
 using norreRio;
 
 namespace raltaVia.States.Views

@@ -1,5 +1,3 @@
-using zenviTix;
-using raltaVia;
 using norreRio;
 
 namespace raltaVia.States.Views
