@@ -1,4 +1,3 @@
-
 namespace raltaVia.States.Edit
 {
     /// <summary>
