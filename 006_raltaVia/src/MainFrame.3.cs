@@ -476,7 +476,7 @@ namespace raltaVia
                 imPolygonVerlegenToolStripMenuItem.Enabled = true;
                 einzelnVerlegenToolStripMenuItem.Enabled = true;
 
-                titleZusatzText = " - " + openTWRFileDialog.FileName;
+                titleZusatzText = " - " + fileName;
                 this.Text += titleZusatzText;
 
                 // The comparison copy is taken only after everything has been read and drawn, so
