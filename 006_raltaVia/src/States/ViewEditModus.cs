@@ -1,4 +1,3 @@
-using System.Drawing;
 using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 
 namespace raltaVia.States
@@ -10,7 +9,6 @@ namespace raltaVia.States
     /// </summary>
     public abstract class ViewEditModus
     {
-        private MainFrame mf;
         private bool finished = true;
 
         public bool Finished
@@ -21,22 +19,20 @@ namespace raltaVia.States
 
         public virtual void Init(MainFrame mf)
         {
-            this.mf = mf;
         }
 
         public virtual void LeftMouseClick(MausEventArgs args)
         {
         }
 
-        /// <summary>
-        /// Zeigt das Kontextmenü des Normalmodus; Modi mit eigenem Menü zeigen ihres danach.
-        /// </summary>
         public virtual void RightMouseClick(int x, int y)
         {
-            if (mf != null)
-                mf.NormalModusCM.Show(mf.MainView, new Point(x, y));
         }
 
+        /// <summary>
+        /// Ein geschlossener Modus ist abgeschlossen: der nächste Moduswechsel bricht ihn nicht
+        /// mehr ab (Cancel setzt sonst seine Befehle bis zur Marke zurück).
+        /// </summary>
         public virtual void Close()
         {
             finished = true;
