@@ -7,18 +7,11 @@ using norreRio;
 using zenviTix;
 using zenlalixToolBox7;
 using drariBex;
-using LicProtectorEasyGo;
-using System.Xml.Serialization;
-using raltaVia;
 using raltaVia.Utilities;
-using selveTra;
 using norviTec;
-using TaskbarNotifier;
-using raltaVia.Controller.GridController;
 using raltaVia.Dialoge;
 using raltaVia.Exceptions;
 using raltaVia.Undo;
-using raltaVia.ValidatorClasses;
 
 /// <summary>
 /// Namensraum der WelleVik, unterster Namensraum
@@ -42,7 +35,7 @@ namespace raltaVia
             // Every form mat gets it, and it is also the angle for the rotation below.
             currentAnschlussVerteilung.Winkel = calveLio.clsVektor2D.Punkt2Winkel(new calveLio.DDPoint(CurrentRandMarkierung.X0, CurrentRandMarkierung.Y0, CurrentRandMarkierung.X1, CurrentRandMarkierung.Y1));
             currentAnschlussVerteilung.Abstand = abstand;
-            currentAnschlussVerteilung.Bezeichnung = bez + CurrentAnschlussVerteilung.Bezeichnung;
+            currentAnschlussVerteilung.Name = bez + CurrentAnschlussVerteilung.Name;
             currentAnschlussVerteilung.LaengeAnfang = aLaenge;
             currentAnschlussVerteilung.LaengeEnde = eLaenge;
             currentAnschlussVerteilung.Bauteilfaktor = amgc.Bauteilfaktor;
@@ -147,7 +140,7 @@ namespace raltaVia
             {
                 // The working object is refreshed from the drawing first, otherwise the comparison
                 // would use stale data.
-                UpdateRuwaObject(ruwaTec);
+                UpdateObvozoObject(ruwaTec);
                 if(!ruwaTec.IstGleich(ruwaCompareCopy))
                 {
                     //dialog ueben ob er was speichern will.                                               
@@ -216,7 +209,7 @@ namespace raltaVia
             /* Umriss trennen */
             for (int i = 0; i < CurrentUmriss.AnzahlUmrissElemente; i++)
             {
-                UmrissRuwa uel = new UmrissRuwa();
+                UmrissObvozo uel = new UmrissObvozo();
                 double X = 0, Y = 0, a = 0, xm = 0, ym = 0;
 
                 int tmpulNr = ((_clsPolygonSuchen)CurrentUmriss.Polygon).HoleElement(i, ref X, ref Y, ref a,

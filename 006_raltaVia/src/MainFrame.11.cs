@@ -1,21 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Resources;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using norreRio;
-using zenlalixFeldLinienGeometrie;
 using raltaVia.Utilities;
 using norviTec;
-using AbmessungenCOAM;
-using FLPROPLIST_Ellelor;
-using LicProtectorEasyGo;
-using ObvozoWindows;
-using raltaVia.Views;
-using zenlalixToolBox7;
 using calveLio;
-using raltaVia.Exceptions;
+using raltaVia.Dialoge;
 
 namespace raltaVia
 {
@@ -456,7 +446,7 @@ namespace raltaVia
             // they were.
             if (!CurrentUmriss.Polygon.PolygonSchliesse())
             {
-                throw new raltaVia.Exceptions.ObvozoException("Polygon konnte nicht geschlossen werden!");
+                throw new raltaVia.Exceptions.RuwaException("Polygon konnte nicht geschlossen werden!");
             }
 
             ukgc.Modus = raltaVia.Controller.GridController.UKorbGridController.AnzeigeModus.TYPE;
@@ -595,7 +585,7 @@ namespace raltaVia
             {
                 this.PolygonClose();
             }
-            catch (raltaVia.Exceptions.ObvozoException eue)
+            catch (raltaVia.Exceptions.RuwaException eue)
             {
                 MessageBox.Show(eue.Message);
                 return;

@@ -1,24 +1,18 @@
 using norreRio;
-using raltaVia.Commands;
-using raltaVia.Controller.GridController;
-using raltaVia.Helpers;
-using raltaVia.Persistenz;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
 using raltaVia.States.Tmp;
 using raltaVia.States.Views;
-using raltaVia.UI;
 using raltaVia.Undo;
 using raltaVia.Utilities;
-using raltaVia.Validators;
 using selveTra;
 using norviTec;
-using isbToolBox7;
-using calveLio;
+using zenlalixToolBox7;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TaskbarNotifier;
+using zenlalixToolBox7.Memento;
+using raltaVia.States;
 
 namespace raltaVia
 {
@@ -36,7 +30,7 @@ namespace raltaVia
                 originalMatten.Add((clsMatte)selectedMatten[i].Clone());
             }
 
-            norviTec.clsRuwaTec oruwaTec = new norviTec.clsRuwaTec();
+            norviTec.clsObvozoTec oruwaTec = new norviTec.clsObvozoTec();
             oruwaTec = OpenMattenEditor(this.ruwaTec, ref filePath);
             // The editor can change filePath through ref, so the title is rebuilt from it.
             titleZusatzText = " - " + this.filePath;
@@ -201,7 +195,7 @@ namespace raltaVia
                             m.MattenDarstellungsTyp = clsMatte.MattenTyp.LISTENMATTE_DEFINIERT;
 
                             m.UpdateZeichnungsElemente();
-                            this.UpdateRuwaObject(ruwaTec);
+                            this.UpdateObvozoObject(ruwaTec);
                             break;
 
                         default:
@@ -281,7 +275,7 @@ namespace raltaVia
                         }
                     }
 
-                    this.UpdateRuwaObject(ruwaTec);
+                    this.UpdateObvozoObject(ruwaTec);
                 }
             }
 
@@ -838,7 +832,7 @@ namespace raltaVia
         {
             clsElemente ele = new clsElemente();
             clsEleLinie hlinie;
-            isbToolBox7.clsHoehenLinien hl = new clsHoehenLinien();
+            zenlalixToolBox7.clsHoehenLinien hl = new clsHoehenLinien();
 
             hl.Clear();
             hl.Winkel = fe.Winkel;
@@ -849,7 +843,7 @@ namespace raltaVia
             int anzahl = fe.GetAnzahlElemente();
             for (int k = 0; k < anzahl; k++)
             {
-                FemRuwa item = fe.GetFemElement(k);
+                FemObvozo item = fe.GetFemElement(k);
                 // Negative values are raised to zero before they enter the height lines.
                 if (item.a < 0) item.a = 0.0;
 
@@ -894,22 +888,22 @@ namespace raltaVia
             using (var ruwaEditor = new clsRuwaEditor(MaschinenDaten))
                 result = ruwaEditor.Zeige(mattenElement, ref this.filePath, printSettings);
 
-            this.SavePrintSettings(printSettings);
+            SavePrintSettings(printSettings);
 
             return result;
         }
 
         //komplettes ruwaTec öffnen und ev. anpassen
-        public norviTec.clsRuwaTec OpenMattenEditor(norviTec.clsRuwaTec ruwaTec, ref string fullPath)
+        public norviTec.clsObvozoTec OpenMattenEditor(norviTec.clsObvozoTec ruwaTec, ref string fullPath)
         {
             var lage = HoleFemLage();
             var printSettings = LesePrintSettings();
 
             // The current state is written into ruwaTec before the editor opens, so the editor
             // shows what the main view shows.
-            this.UpdateRuwaObject(ruwaTec);
+            this.UpdateObvozoObject(ruwaTec);
 
-            norviTec.clsRuwaTec retVal = null;
+            norviTec.clsObvozoTec retVal = null;
             using (var ruwaEditor = new clsRuwaEditor(MaschinenDaten))
                 retVal = ruwaEditor.Zeige(ruwaTec, ref fullPath, lage, printSettings);
 
@@ -921,17 +915,17 @@ namespace raltaVia
                 MattenZustandChecker.SetMattenZustand(m, this.maschinenDaten);
             }
 
-            this.SavePrintSettings(printSettings);
+            SavePrintSettings(printSettings);
             return retVal;
         }
 
         //Positionen ansehen, ohne Änderungen vorzunehmen
-        public void OpenMattenEditorPrint(norviTec.clsRuwaTec ruwaTec)
+        public void OpenMattenEditorPrint(norviTec.clsObvozoTec ruwaTec)
         {
             var lage = HoleFemLage();
             var printSettings = LesePrintSettings();
 
-            this.UpdateRuwaObject(ruwaTec);
+            this.UpdateObvozoObject(ruwaTec);
             using (var ruwaEditor = new clsRuwaEditor(MaschinenDaten))
                 ruwaEditor.ZeigePositionen(ruwaTec, ref this.filePath, lage, printSettings);
 

@@ -1,21 +1,13 @@
-using System;
 using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using zenviTix;
 using raltaVia.Exceptions;
 using selveTra;
 using norviTec;
-using zenlalixToolBox7;
-using calveLio;
 using raltaVia.Dialoge;
-using raltaVia.Controls.Properties;
 using norreRio;
-using LicProtectorEasyGo;
-using raltaVia.Interfaces;
 namespace raltaVia
 {
     public partial class MainFrame : Form
@@ -315,7 +307,7 @@ namespace raltaVia
             double max = 0;
             double min = 0;
             double mxL = 0, miL = 0;
-            clsObvozoEditor re = new clsObvozoEditor();
+            clsRuwaEditor re = new clsRuwaEditor();
             re.HoleMattenMinMax(ref miL, ref min, ref mxL, ref max);
             return max;
         }
@@ -325,7 +317,7 @@ namespace raltaVia
             double max = 0;
             double min = 0;
             double mxL = 0, miL = 0;
-            clsObvozoEditor re = new clsObvozoEditor();
+            clsRuwaEditor re = new clsRuwaEditor();
             re.HoleMattenMinMax(ref miL, ref min, ref mxL, ref max);
             return min;
         }
@@ -335,7 +327,7 @@ namespace raltaVia
             double max = 0;
             double min = 0;
             double mxB = 0, miB = 0;
-            clsObvozoEditor re = new clsObvozoEditor();
+            clsRuwaEditor re = new clsRuwaEditor();
             re.HoleMattenMinMax(ref min, ref miB, ref max, ref mxB);
             return max;
         }
@@ -345,7 +337,7 @@ namespace raltaVia
             double max = 0;
             double min = 0;
             double mxB = 0, miB = 0;
-            clsObvozoEditor re = new clsObvozoEditor();
+            clsRuwaEditor re = new clsRuwaEditor();
             re.HoleMattenMinMax(ref min, ref miB, ref max, ref mxB);
             return min;
         }
@@ -427,7 +419,7 @@ namespace raltaVia
 
         /// <summary>
         /// GetMatte fills the object passed in, so a fresh element is created for each index. The
-        /// first element whose position equals mPos is returned; if none matches, ObvozoException
+        /// first element whose position equals mPos is returned; if none matches, RuwaException
         /// is thrown.
         /// </summary>
         public clsMattenElement GetMattenElement(clsObvozoTec obvozo, int mPos)
@@ -441,7 +433,7 @@ namespace raltaVia
                     return matte;
                 }
             }
-            throw new ObvozoException("Mattenelement nicht gefunden!");
+            throw new RuwaException("Mattenelement nicht gefunden!");
         }
 
         /// <summary>

@@ -1,22 +1,3 @@
-using System.Windows.Forms;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Xml.Serialization;
-using norreRio;
-using norviTec;
-using raltaVia.Controller.GridController;
-using raltaVia.Forms;
-using raltaVia.States;
-using raltaVia.States.Edit;
-using raltaVia.States.Selection;
-using raltaVia.States.Tmp;
-using raltaVia.Commands;
-using raltaVia.Undo;
-using zenviTix;
-using raltaVia.States.Views;
-using raltaVia.Utilities;
-using raltaVia.Utilities.Zeichnung;
-using norviTec.Element;
-
 namespace raltaVia
 {
 	public partial class MainFrame : System.Windows.Forms.Form

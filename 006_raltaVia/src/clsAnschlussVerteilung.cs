@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using norviTec;
-using System.Runtime.InteropServices;
 using calveLio;
 using norreRio;
 
@@ -14,8 +13,7 @@ namespace raltaVia
     /// </summary>
     public class clsAnschlussVerteilung: ICloneable
     {
-        [DllImport("isbPrintingA.dll", EntryPoint = "RechneFontLaenge", ExactSpelling = true, SetLastError = true)]
-        public static extern double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, String NameFont, int weight, int chs);
+        public static double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, String NameFont, int weight, int chs) => zenviTix.Win32Support.RechneFontLaenge(TextInfo, Anzahl, Hoehe, BreFaktor, NameFont, weight, chs);
 
 
         /// <summary>
@@ -128,7 +126,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.Position = position;
                     }
                     UpdateText();
@@ -149,7 +147,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.PosBezeichnung = posBez;
                     }
                     UpdateText();
@@ -170,7 +168,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.ErgaenzungsText = ergText;
                     }
                     UpdateText();
@@ -190,7 +188,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.Bauteilfaktor = btFaktor;
                     }
                     UpdateText();
@@ -210,7 +208,7 @@ namespace raltaVia
                 {
                     for (int i = 0; i < verteilungsElement.GetAnzahlElemente(); i++)
                     {
-                        VerteilungRuwa vr = verteilungsElement.GetVerteilungsElement(i);
+                        VerteilungObvozo vr = verteilungsElement.GetVerteilungsElement(i);
                         vr.Verlegefaktor = vFaktor;
                     }
                     UpdateText();
@@ -270,7 +268,7 @@ namespace raltaVia
         {
             clsVerteilungsElement ve = new clsVerteilungsElement();
             ve.VerteilungsName = Name;
-            VerteilungRuwa vr ;
+            VerteilungObvozo vr ;
             foreach (clsFormMatte fm in formMatten)
             {
                 vr = fm.VerteilungRuwa;

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
-using System.Windows.Forms;
 using norreRio;
 using raltaVia.Utilities;
 using calveLio;
 using norviTec;
-using raltaVia;
 
 namespace raltaVia {
 
@@ -27,7 +24,7 @@ namespace raltaVia {
         private double maxBreite; //obere Breitengrenze der Matte
         private bool isInDetailDarstellung;
         private bool isShowMattenSize;
-        private VerteilungRuwa verteilungRuwa; //Verteilung der Verlegung
+        private VerteilungObvozo verteilungRuwa; //Verteilung der Verlegung
         private clsMattenElement mattenElement; //Matte
 
         /// <summary>
@@ -50,11 +47,10 @@ namespace raltaVia {
         }
 		#endregion
 
-        [DllImport("zenlalixPrintingA.dll", EntryPoint = "RechneFontLaenge", ExactSpelling = true, SetLastError = true)]
-        public static extern double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, string NameFont, int weight, int chs);
+        public static double RechneFontLaenge(string TextInfo, int Anzahl, double Hoehe, double BreFaktor, string NameFont, int weight, int chs) => zenviTix.Win32Support.RechneFontLaenge(TextInfo, Anzahl, Hoehe, BreFaktor, NameFont, weight, chs);
 
         #region Properties
-        public VerteilungRuwa VerteilungRuwa {
+        public VerteilungObvozo VerteilungRuwa {
             get { return verteilungRuwa; }
         }
 
@@ -247,7 +243,7 @@ namespace raltaVia {
 		#endregion
 
         #region Constructors
-        public clsMatte(VerteilungRuwa vr, clsMattenElement me, double winkel, int efPos, MattenTyp mType) {
+        public clsMatte(VerteilungObvozo vr, clsMattenElement me, double winkel, int efPos, MattenTyp mType) {
             // idMatte is a static counter shared by every mat. Each constructor raises it before
             // taking the id, so ids start at 1 and are never reused during a run. The id
             // multiplied by 8 feeds the element tags.
@@ -329,7 +325,7 @@ namespace raltaVia {
             isShowMattenSize = false;
             this.efPos = efPos;
             Selected = false;
-            verteilungRuwa = new VerteilungRuwa();
+            verteilungRuwa = new VerteilungObvozo();
             verteilungRuwa.l = l;
             verteilungRuwa.b = b;
             PositionsBezeichnung = "";
@@ -662,7 +658,7 @@ namespace raltaVia {
 
             // The error cross and the error text are also kept in ZustandZeichnungsElemente. That
             // list is never cleared here, so each rebuild of a faulty mat appends to it again.
-            if(Zustand != MattenZustand.NULL) {
+            if(Zustand != MattenZustand.Ok) {
                 double winkel = 0.0;
                 clsElement linien5 = eleMatte.AddLinie();
                 // This uses the opposite diagonal to linien4, so together with it the two lines
@@ -702,10 +698,10 @@ namespace raltaVia {
                 EleText6.y0 = ty4;
                 EleText6.Texthoehe = Configuration.mattenTextSize * 1.2;
                 switch(Zustand) {
-                    case MattenZustand.FEHLERHAFT:
+                    case MattenZustand.Fehlerhaft:
                         EleText6.Text = "Fehlerhaft";
                         break;
-                    case MattenZustand.NICHTPRODUZIERBAR:
+                    case MattenZustand.FatalerFehler:
                         EleText6.Text = "Matte nicht produzierbar";
                         break;
                     default:
@@ -740,7 +736,7 @@ namespace raltaVia {
             // A selected mat stays highlighted after a redraw because the new elements take over
             // the selection.
             if(Selected) {
-                foreach(var e in eleMatte.EleModell) {
+                foreach(clsElement e in eleMatte.EleModell) {
                     e.Markiert = true;
                 }
             }
@@ -757,8 +753,8 @@ namespace raltaVia {
             if(Bezeichnung.Equals(vergleichsMatte.Bezeichnung) && Math.Abs(Laenge - vergleichsMatte.Laenge) < eps && Math.Abs(Breite - vergleichsMatte.Breite) < eps) {
                 if(mattenElement.GetAnzahlElemente() == vergleichsMatte.MattenElement.GetAnzahlElemente()) {
                     for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                        MatteRuwa mt = mattenElement.GetMattenElement(i);
-                        MatteRuwa vt = vergleichsMatte.MattenElement.GetMattenElement(i);
+                        MatteObvozo mt = mattenElement.GetMattenElement(i);
+                        MatteObvozo vt = vergleichsMatte.MattenElement.GetMattenElement(i);
                         if(mt.d != vt.d) {
                             return false;
                         }
@@ -806,7 +802,7 @@ namespace raltaVia {
             clsElemente eleDrawn = new clsElemente();
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
                 clsEleLinie ln;
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 bool Draw;
                 if(mr.Querstab) {
                     // A bar whose distance lies at or beyond the mat's edge in that direction is
@@ -1150,7 +1146,7 @@ namespace raltaVia {
 
             int d = -1;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     // The first bar of this direction sets the reference diameter. A value of 0 or
                     // less is not kept as a reference, so the next bar sets it again.
@@ -1175,7 +1171,7 @@ namespace raltaVia {
 
             int d = -1;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     if(d > 0 && d != Convert.ToInt32(mr.Durchmesser)) {
                         return false;
@@ -1198,7 +1194,7 @@ namespace raltaVia {
 
             double l = -1;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     // Lengths are compared for exact equality, with no tolerance, unlike the
                     // spacings.
@@ -1223,7 +1219,7 @@ namespace raltaVia {
 
             double l = -1;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     if(l > 0 && l != mr.Laenge) {
                         return false;
@@ -1248,7 +1244,7 @@ namespace raltaVia {
             // The first element is taken as the leftmost longitudinal bar and the element just
             // before the first cross bar as the rightmost one. Both edge gaps must agree to within
             // 0.01.
-            MatteRuwa mrLinks = mattenElement.GetMattenElement(0);
+            MatteObvozo mrLinks = mattenElement.GetMattenElement(0);
             r = mrLinks.Distanz;
             // Example: width 2.00, first distance 0.05, last distance 1.95 gives 0.05 on both
             // sides, so the check passes.
@@ -1271,7 +1267,7 @@ namespace raltaVia {
             double r, bb;
             // Index GetAnzahlLaengsstaebe() is taken as the first cross bar and the last element
             // as the final cross bar. This relies on longitudinal bars coming first in the list.
-            MatteRuwa mrLinks = mattenElement.GetMattenElement(GetAnzahlLaengsstaebe());
+            MatteObvozo mrLinks = mattenElement.GetMattenElement(GetAnzahlLaengsstaebe());
             r = mrLinks.Distanz;
             bb = mattenElement.Laenge - mattenElement.GetMattenElement(mattenElement.GetAnzahlElemente() - 1).Distanz;
             if(Math.Abs(r - bb) > 0.01) {
@@ -1289,9 +1285,9 @@ namespace raltaVia {
                 return false;
             }
 
-            List<MatteRuwa> lst = new List<MatteRuwa>();
+            List<MatteObvozo> lst = new List<MatteObvozo>();
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     lst.Add(mr);
                 }
@@ -1307,7 +1303,7 @@ namespace raltaVia {
                             return false;
                         }
                     }
-                    MatteRuwa mrE = lst[i + 1];
+                    MatteObvozo mrE = lst[i + 1];
                     d = mrE.Distanz - lst[i].Distanz;
                 }
             }
@@ -1324,9 +1320,9 @@ namespace raltaVia {
                 return false;
             }
 
-            List<MatteRuwa> lst = new List<MatteRuwa>();
+            List<MatteObvozo> lst = new List<MatteObvozo>();
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     lst.Add(mr);
                 }
@@ -1342,7 +1338,7 @@ namespace raltaVia {
                             return false;
                         }
                     }
-                    MatteRuwa mrE = lst[i + 1];
+                    MatteObvozo mrE = lst[i + 1];
                     d = mrE.Distanz - lst[i].Distanz;
                 }
             }
@@ -1358,7 +1354,7 @@ namespace raltaVia {
         private double GetAbstandLD() {
             double r = 0.0;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     // This takes the gap to the next list element. That gives the bar spacing only
                     // when that element is the next bar of the same direction.
@@ -1377,7 +1373,7 @@ namespace raltaVia {
         private double GetAbstandQD() {
             double r = 0.0;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     r = mattenElement.GetMattenElement(i + 1).Distanz - mr.Distanz;
                     break;
@@ -1394,7 +1390,7 @@ namespace raltaVia {
         private double GetDurchmesserQD() {
             double r = 0.0;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(mr.Querstab) {
                     r = Convert.ToDouble(mr.Durchmesser);
                     break;
@@ -1411,7 +1407,7 @@ namespace raltaVia {
         private double GetDurchmesserLD() {
             double r = 0.0;
             for(int i = 0; i < mattenElement.GetAnzahlElemente(); i++) {
-                MatteRuwa mr = mattenElement.GetMattenElement(i);
+                MatteObvozo mr = mattenElement.GetMattenElement(i);
                 if(!mr.Querstab) {
                     r = Convert.ToDouble(mr.Durchmesser);
                     break;

@@ -1,11 +1,10 @@
-using System;
 using System.Collections;
 using raltaVia.Utilities;
-using zenviTix.uscEleView;
+using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using raltaVia.Undo;
 using norviTec;
-using norreRio;
 using calveLio;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -1,5 +1,5 @@
 using raltaVia.Undo;
-using zenviTix.uscEleView;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -1,10 +1,8 @@
-using System;
 using System.Collections;
-using System.Windows.Forms;
-using zenviTix.uscEleView;
-using norviTec;
+using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using raltaVia.Undo;
 using norreRio;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

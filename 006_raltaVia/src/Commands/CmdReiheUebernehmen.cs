@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
-using zenviTix.uscEleView;
-using norviTec;
+using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 using raltaVia.Undo;
 using norreRio;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -1,8 +1,8 @@
 using raltaVia.Undo;
-using zenviTix.uscEleView;
 using norreRio;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -1,9 +1,8 @@
-using zenviTix.uscEleView;
-using norreRio;
 using raltaVia.Undo;
 using raltaVia.Controller.GridController;
 using raltaVia.States.Edit;
 using raltaVia.States.Selection;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

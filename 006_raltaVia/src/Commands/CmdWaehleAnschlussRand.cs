@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using norviTec;
 using zenlalixToolBox7;
 using zenviTix;
 using norreRio;
@@ -9,7 +8,7 @@ using calveLio;
 using raltaVia.Undo;
 using raltaVia.Utilities;
 using raltaVia.Controller.GridController;
-using raltaVia.Controller.MattenlayoutController;
+using zenlalixToolBox7.Memento;
 
 
 namespace raltaVia.Commands {

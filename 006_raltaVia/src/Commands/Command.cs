@@ -1,4 +1,4 @@
-using raltaVia.Undo;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Commands
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using norreRio;
-using norviTec;
+using zenlalixToolBox7.Memento;
 
 namespace raltaVia.Undo
 {

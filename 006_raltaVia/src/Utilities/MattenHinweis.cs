@@ -163,7 +163,7 @@ namespace raltaVia.Utilities
                     // Undersized mats are marked as faulty in place; the state is never reset
                     // here, so a mat stays marked after it is enlarged unless other code clears
                     // it.
-                    matte.Zustand = norviTec.MattenZustand.Fehler;
+                    matte.Zustand = norviTec.MattenZustand.FatalerFehler;
                 }
                 // Length above 9.0 m or width above 2.5 m triggers a hint; widths above 3.0 m
                 // escalate it to a warning. Bounds are strict, so exactly 9.0 m by 2.5 m gives no
@@ -254,12 +254,12 @@ namespace raltaVia.Utilities
     /// <summary>
     /// Utility class to sort aan MattenRuwa(ProtoElement Wrapper nach sortieren.
     /// </summary>
-    public class SortStabByDistance : IComparer<norviTec.MatteRuwa>
+    public class SortStabByDistance : IComparer<norviTec.MatteObvozo>
     {
-        public int Compare(norviTec.MatteRuwa x, norviTec.MatteRuwa y)
+        public int Compare(norviTec.MatteObvozo x, norviTec.MatteObvozo y)
         {
-            norviTec.MatteRuwa stab1 = (norviTec.MatteRuwa)x;
-            norviTec.MatteRuwa stab2 = (norviTec.MatteRuwa)y;
+            norviTec.MatteObvozo stab1 = (norviTec.MatteObvozo)x;
+            norviTec.MatteObvozo stab2 = (norviTec.MatteObvozo)y;
             if (stab1.Distanz < stab2.Distanz)
                 return -1;
             else if (stab1.Distanz == stab2.Distanz)

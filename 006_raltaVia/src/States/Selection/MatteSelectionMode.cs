@@ -1,12 +1,5 @@
-using System;
-using System.Collections.Generic;
-using raltaVia.States.Edit;
-using raltaVia.Controller.GridController;
-using zenviTix;
 using norreRio;
 using norviTec;
-using raltaVia.Commands;
-using raltaVia.Helpers;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
@@ -14,8 +7,6 @@ using MausEventArgs = zenviTix.uscEleView.MausEventArgs;
 
 namespace raltaVia.States.Selection
 {
-	public delegate void MatteSelectedEventHandler(object sender, MatteSelectedEventArgs e);
-
     /// <summary>
     /// Carries the selected mat together with the distribution it belongs to.
     /// </summary>
@@ -119,7 +110,7 @@ namespace raltaVia.States.Selection
                     mf.MatteBearbeitenMenuItem.Enabled = true;
                     mf.DetailsAnzeigenMenuItem.Enabled = false;
 
-                    if (mf.SelectedMatten[0].MattenDarstellungsTyp == Enums.MattenDarstellungsTyp.Konstruktion) {
+                    if (mf.SelectedMatten[0].MattenDarstellungsTyp == clsMatte.MattenTyp.LISTENMATTE_DEFINIERT) {
                         mf.DetailsAnzeigenMenuItem.Enabled = true;
                     }
                 }
