@@ -10,23 +10,17 @@ using valsaNo;
 using Xunit;
 using zenviTix;
 
-// The wall program's main window, built as Program builds it. Its Load handler is the licence check,
-// which the stand-in always refuses; a window shown behind the check is shown without it.
-static class WandFenster
+/// <summary>
+/// The main window of the wall program as Program builds it (new Form1() or Form1(file), the file
+/// lower-cased), shown without its Load handler, the licence check that closes it here. It reads its
+/// lists from the application base, the tests' output folder, so it is built in this process.
+/// </summary>
+public static class WallWindow
 {
-    const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
-
-    // Program: the first .rtw argument (lower-cased) goes to Form1(string), no argument to Form1().
-    public static Form1 Baue(string datei = null)
+    public static Form1 Zeige(string datei = null)
     {
-        return datei == null ? new Form1() : new Form1(datei.ToLower());
-    }
-
-    public static Form1 ZeigeOhneLizenzpruefung(string datei = null)
-    {
-        Form1 f = Baue(datei);
-        MethodInfo load = typeof(Form1).GetMethod("Form1_Load", Privat);
-        f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, load);
+        Form1 f = datei == null ? new Form1() : new Form1(datei.ToLower());
+        f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, "Form1_Load");
         f.Show();
         Application.DoEvents();
         return f;
@@ -34,7 +28,7 @@ static class WandFenster
 
     public static T Feld<T>(Form1 f, string name)
     {
-        return (T)typeof(Form1).GetField(name, Privat).GetValue(f);
+        return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
     }
 }
 
@@ -61,20 +55,20 @@ public class ValsaNoTests
     [Fact]
     public void HinterDerPruefungStehtDasFensterMitNeuemProjekt()
     {
-        Form1 f = WandFenster.ZeigeOhneLizenzpruefung();
+        Form1 f = WallWindow.Zeige();
         try
         {
             foreach (string gc in new[] { "pgc", "wgc", "wagc", "wsgc", "awgc", "sgc", "mgc", "bvgc", "agc", "bagc", "pogc" })
-                Assert.NotNull(WandFenster.Feld<object>(f, gc));
+                Assert.NotNull(WallWindow.Feld<object>(f, gc));
             // Mat lists and connection elements from the data files beside the program
-            Assert.Contains(WandFenster.Feld<IList>(f, "artec500List").Cast<Matte>(), m => m.Bezeichnung == "Q188");
-            Assert.Contains(WandFenster.Feld<IList>(f, "forwa2000List").Cast<Matte>(), m => m.Bezeichnung.StartsWith("AU"));
+            Assert.Contains(WallWindow.Feld<IList>(f, "artec500List").Cast<Matte>(), m => m.Bezeichnung == "Q188");
+            Assert.Contains(WallWindow.Feld<IList>(f, "forwa2000List").Cast<Matte>(), m => m.Bezeichnung.StartsWith("AU"));
             Assert.NotEmpty(f.EbeaListe);
-            TreeView tree = WandFenster.Feld<TreeView>(f, "treeView");
+            TreeView tree = WallWindow.Feld<TreeView>(f, "treeView");
             Assert.Single(tree.Nodes);
             Assert.Same(f.CurrentProjectElements.CurrentProjekt, tree.Nodes[0].Tag);
             // Drawing tables of the view: pens for every colour in three widths, layers up to the helper layer
-            uscEleView view = WandFenster.Feld<uscEleView>(f, "mainView");
+            uscEleView view = WallWindow.Feld<uscEleView>(f, "mainView");
             var stifte = (clsStiftTabelle)typeof(uscEleView).GetField("myStiftTabelle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
             Assert.Equal(3 * clsFarbauswahl.FarbeAC.Length + 1, stifte.Pens.Length);
         }
@@ -98,7 +92,7 @@ public class ValsaNoTests
         projekt.AddWand(wand);
         new ObvozoWandFileWriter(datei, projekt, PositionsVerwaltung.GetInstance()).SaveFile();
 
-        Form1 f = WandFenster.ZeigeOhneLizenzpruefung(datei);
+        Form1 f = WallWindow.Zeige(datei);
         try
         {
             Wand gelesen = f.CurrentProjectElements.CurrentWand;
@@ -106,7 +100,7 @@ public class ValsaNoTests
             // Codes read back as written: bearing at the back, rectangular opening
             Assert.Equal(DeckenLager.EndLagerHinten, gelesen.DeckenLagerung);
             Assert.Equal(WandAussparung.Typ.RECHTECK, gelesen.WandAussparungen[0].AussparungsTyp);
-            Assert.Equal("W1", WandFenster.Feld<TreeView>(f, "treeView").Nodes[0].Nodes[0].Text);
+            Assert.Equal("W1", WallWindow.Feld<TreeView>(f, "treeView").Nodes[0].Nodes[0].Text);
         }
         finally
         {
