@@ -1,0 +1,176 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using alraNor;
+using AxFLPROPLIST_Ellelor;
+using valsaNo;
+using Xunit;
+using Xunit.Abstractions;
+using zenviTix;
+using norreRio;
+
+[Collection("Bildschirm")]
+public class WallGridsTests
+{
+    private readonly ITestOutputHelper aus;
+    public WallGridsTests(ITestOutputHelper aus) { this.aus = aus; }
+
+    /// <summary>Calls one of Form1's event handlers as a click does.</summary>
+    static void Klick(Form1 f, string handler, EventArgs e = null)
+    {
+        typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, e ?? EventArgs.Empty });
+        Application.DoEvents();
+    }
+
+    /// <summary>Raises OnPropertyChangedEx of a grid as the property list does after an edit.</summary>
+    static void Aendere(Form1 f, string grid, int id, object wert)
+    {
+        bool processed = false;
+        new AxFLPropListEventMulticaster(WallWindow.Feld<AxFLPropList>(f, grid)).OnPropertyChangedEx(id, "", "", wert, ref processed);
+        Application.DoEvents();
+    }
+
+    static int Elemente(Form1 f) => f.AllDrawElements.EleModell.Count;
+
+    static void Knopf(Form1 f, string grid, int id)
+    {
+        bool processed = false; object wert = null;
+        new AxFLPropListEventMulticaster(WallWindow.Feld<AxFLPropList>(f, grid)).ButtonClickedEx(id, "", "", 0, ref wert, ref processed);
+        Application.DoEvents();
+    }
+
+    void Baum(TreeNodeCollection nodes, string ein = "")
+    {
+        foreach (TreeNode n in nodes) { aus.WriteLine(ein + n.Text + " [" + (n.Tag == null ? "" : n.Tag.GetType().Name) + "]"); Baum(n.Nodes, ein + "  "); }
+    }
+
+    static void Waehle(Form1 f, string grid, int id, short index)
+    {
+        WallWindow.Feld<AxFLPropList>(f, grid).SetSelectedIndex(id, index);
+        Aendere(f, grid, id, index);
+    }
+
+    static void KnotenKlick(Form1 f, TreeNode n, MouseButtons b = MouseButtons.Left)
+    {
+        WallWindow.Feld<TreeView>(f, "treeView").SelectedNode = n;
+        Klick(f, "treeView_NodeMouseClick", new TreeNodeMouseClickEventArgs(n, b, 1, 0, 0));
+    }
+
+    static TreeNode Knoten(Form1 f, string text)
+    {
+        return Alle(WallWindow.Feld<TreeView>(f, "treeView").Nodes).First(n => n.Text == text);
+    }
+
+    static System.Collections.Generic.IEnumerable<TreeNode> Alle(TreeNodeCollection nodes)
+    {
+        foreach (TreeNode n in nodes) { yield return n; foreach (TreeNode k in Alle(n.Nodes)) yield return k; }
+    }
+
+    void Schritt(string was, Action a)
+    {
+        try { a(); aus.WriteLine("OK " + was); }
+        catch (Exception e) { aus.WriteLine("FEHLER " + was + ": " + (e.InnerException ?? e)); }
+    }
+
+    /// <summary>Acts on the modal dialog of type T once it is shown (from a timer, as the dialog blocks the caller).</summary>
+    static void BeiDialog<T>(Action<T> tun) where T : Form
+    {
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            T dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
+            if (dlg == null || !dlg.Visible) return;
+            timer.Stop();
+            timer.Dispose();
+            tun(dlg);
+        };
+        timer.Start();
+    }
+
+    static void Rufe(object o, string methode, params object[] args)
+    {
+        o.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+    }
+
+    static T Feld<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    static double RechterRand(Form1 f) => f.AllDrawElements.EleModell.Cast<clsElement>().Max(e => Math.Max(e.x0, e.x1));
+
+    static TreeView Baum(Form1 f) => WallWindow.Feld<TreeView>(f, "treeView");
+
+    /// <summary>A wall of 5 x 3 x 0.3 m added and sized through the wall grid.</summary>
+    static Form1 FensterMitWand()
+    {
+        Form1 f = WallWindow.Zeige();
+        Klick(f, "toolStripAddWandBtn_Click");
+        Aendere(f, "wandGrid", 2, 5.0);
+        Aendere(f, "wandGrid", 3, 3.0);
+        Aendere(f, "wandGrid", 4, 0.3);
+        return f;
+    }
+
+    /// <summary>Mats laid over the whole front of the wall (range laying, "Übernehmen").</summary>
+    static void VerlegeVorne(Form1 f)
+    {
+        Klick(f, "toolStripAddMattenBereich_Click");
+        Knopf(f, "bereichsGrid", 21);
+    }
+
+    [Fact]
+    public void BauteileImGridAendernErreichtModellBaumUndZeichnungUndUndoNimmtZurueck()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            double rechts = RechterRand(f);
+            Aendere(f, "wandGrid", 1, "W7");
+            Aendere(f, "wandGrid", 2, 6.0);
+            Assert.Equal(6.0, w.Laenge);
+            Assert.Equal("W7", Baum(f).Nodes[0].Nodes[0].Text);
+            Assert.Equal(rechts + 1.0, RechterRand(f), 3);
+
+            Klick(f, "toolStripAddAussparungBtn_Click");
+            int vorher = Elemente(f);
+            Aendere(f, "aussparungsGrid", 4, 1.0);
+            Aendere(f, "aussparungsGrid", 5, 1.5);
+            Waehle(f, "aussparungsGrid", 1, 1);
+            Assert.Equal(WandAussparung.Typ.KREIS, f.CurrentProjectElements.CurrentWandAussparung.AussparungsTyp);
+            Assert.NotNull(Knoten(f, "1.00 x 1.50"));
+            Assert.NotEqual(vorher, Elemente(f));
+
+            Klick(f, "toolStripAddSchlitzBtn_Click");
+            Aendere(f, "wandSchlitzGrid", 3, 0.2);
+            Waehle(f, "wandSchlitzGrid", 6, 1);
+            Assert.Equal(WandSeite.Innen, f.CurrentProjectElements.CurrentWandSchlitz.Seite);
+            Assert.NotNull(Knoten(f, "0.20 x 0.00 x 0.00"));
+
+            Klick(f, "toolStripAddAbgWandBtn_Click");
+            Aendere(f, "abgehendeWandGrid", 1, 2.5);
+            Assert.NotNull(Knoten(f, "Lage: 2.50 m"));
+
+            Klick(f, "toolStripAddSchnittAdd_Click");
+            vorher = Elemente(f);
+            Waehle(f, "wandSchnittGrid", 3, 1);
+            Aendere(f, "wandSchnittGrid", 1, "A");
+            Assert.Equal(Ausrichtung.Vertikal, f.CurrentProjectElements.CurrentWandSchnitt.Richtung);
+            Assert.NotNull(Knoten(f, "Vertikal: A - A"));
+            Assert.NotEqual(vorher, Elemente(f));
+
+            // Undo takes the section's name back, then (eight steps on) the opening's shape, and the wall's
+            Klick(f, "undoBtn_Click");
+            Assert.NotNull(Knoten(f, "Vertikal: Schnitt - Schnitt"));
+            for (int i = 0; i < 8; i++) Klick(f, "undoBtn_Click");
+            Assert.Equal(WandAussparung.Typ.RECHTECK, f.CurrentProjectElements.CurrentWand.WandAussparungen[0].AussparungsTyp);
+            for (int i = 0; i < 5; i++) Klick(f, "undoBtn_Click");
+            Assert.Equal(5.0, f.CurrentProjectElements.CurrentWand.Laenge);
+            Assert.Equal("Wand", Baum(f).Nodes[0].Nodes[0].Text);
+        }
+        finally { f.Close(); }
+    }
+}
