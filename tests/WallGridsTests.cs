@@ -75,12 +75,12 @@ public class WallGridsTests
     }
 
     /// <summary>Acts on the modal dialog of type T once it is shown (from a timer, as the dialog blocks the caller).</summary>
-    static void BeiDialog<T>(Action<T> tun) where T : Form
+    static void BeiDialog<T>(Action<T> tun, Func<T, bool> welcher = null) where T : Form
     {
         var timer = new Timer { Interval = 100 };
         timer.Tick += delegate
         {
-            T dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
+            T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(d => welcher == null || welcher(d));
             if (dlg == null || !dlg.Visible) return;
             timer.Stop();
             timer.Dispose();
@@ -96,7 +96,7 @@ public class WallGridsTests
 
     static T Feld<T>(object o, string name)
     {
-        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        return (T)o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 
     static double RechterRand(Form1 f) => f.AllDrawElements.EleModell.Cast<clsElement>().Max(e => Math.Max(e.x0, e.x1));
@@ -170,6 +170,31 @@ public class WallGridsTests
             for (int i = 0; i < 5; i++) Klick(f, "undoBtn_Click");
             Assert.Equal(5.0, f.CurrentProjectElements.CurrentWand.Laenge);
             Assert.Equal("Wand", Baum(f).Nodes[0].Nodes[0].Text);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void ProjektGridBenenntBaumwurzelUndWeistLeerzeichenZurueck()
+    {
+        Form1 f = WallWindow.Zeige();
+        string name = f.CurrentProjectElements.CurrentProjekt.Bezeichnung;
+        try
+        {
+            Aendere(f, "projektGrid", 1, "Haus7");
+            Assert.Equal("Haus7", Baum(f).Nodes[0].Text);
+            // A name with a space: warning, the old name stays and the name row gets the focus back
+            string warnung = null;
+            BeiDialog<Form>(d => { warnung = d.Text; d.Close(); }, d => d.GetType().Name == "MessageBoxForm");
+            Aendere(f, "projektGrid", 1, "Haus 8");
+            Assert.Equal("Warnung", warnung);
+            Assert.Equal("Haus7", f.CurrentProjectElements.CurrentProjekt.Bezeichnung);
+            Assert.Equal("Haus7", WallWindow.Feld<AxFLPropList>(f, "projektGrid").GetValue(1));
+            object ocx = WallWindow.Feld<AxFLPropList>(f, "projektGrid").Controls[0];
+            Assert.Equal(1, Feld<int>(Feld<object>(ocx, "current"), "Id"));
+            Klick(f, "undoBtn_Click");
+            Klick(f, "undoBtn_Click");
+            Assert.Equal(name, Baum(f).Nodes[0].Text);
         }
         finally { f.Close(); }
     }

@@ -129,13 +129,9 @@ namespace valsaNo.GridController
             grid.SetCurrentItemId(1, false);
         }
 
-        /// <summary>
-        /// The id argument is not used; this always selects item 0, and no row in this list has
-        /// that id.
-        /// </summary>
         public void SetFocusOnElement(int id)
         {
-            grid.SetCurrentItemId(0, false);
+            grid.SetCurrentItemId(id, false);
         }
     }
 }
