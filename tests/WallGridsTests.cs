@@ -101,6 +101,9 @@ public class WallGridsTests
 
     static double RechterRand(Form1 f) => f.AllDrawElements.EleModell.Cast<clsElement>().Max(e => Math.Max(e.x0, e.x1));
 
+    /// <summary>True if the drawing holds an element ending at x.</summary>
+    static bool BeiX(Form1 f, double x) => f.AllDrawElements.EleModell.Cast<clsElement>().Any(e => Math.Abs(e.x0 - x) < 1e-6 || Math.Abs(e.x1 - x) < 1e-6);
+
     static TreeView Baum(Form1 f) => WallWindow.Feld<TreeView>(f, "treeView");
 
     /// <summary>A wall of 5 x 3 x 0.3 m added and sized through the wall grid.</summary>
@@ -195,6 +198,76 @@ public class WallGridsTests
             Klick(f, "undoBtn_Click");
             Klick(f, "undoBtn_Click");
             Assert.Equal(name, Baum(f).Nodes[0].Text);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void MattenUndBereichImGridAendern()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            // Range: its end at 3 m leaves two mats to lay instead of three
+            Klick(f, "toolStripAddMattenBereich_Click");
+            Assert.Equal(3, f.ZuVerlegendeMatten.Count);
+            Aendere(f, "bereichsGrid", 4, 3.0);
+            Assert.Equal(2, f.ZuVerlegendeMatten.Count);
+            Knopf(f, "bereichsGrid", 21);
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Assert.Equal(2, w.MattenVorne.Count);
+
+            // Mat: name into the tree, position into the drawing
+            TreeNode knoten = Knoten(f, "Vordere Bewehrungslage").Nodes[0];
+            KnotenKlick(f, knoten);
+            Matte m = (Matte)knoten.Tag;
+            Assert.Same(m, f.CurrentProjectElements.CurrentMatte);
+            Aendere(f, "matteGrid", 2, "M1");
+            Assert.Equal("M1", m.Bezeichnung);
+            Assert.EndsWith("M1", Knoten(f, "Vordere Bewehrungslage").Nodes[0].Text);
+            Aendere(f, "matteGrid", 12, 3.0);
+            Assert.Equal(3.0, m.X);
+            Assert.True(BeiX(f, 5.5));
+
+            Klick(f, "undoBtn_Click");
+            Assert.Equal(0.0, f.CurrentProjectElements.CurrentWand.MattenVorne[0].X);
+            Assert.False(BeiX(f, 5.5));
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void MatteBiegen()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            Klick(f, "toolStripAddSchnittAdd_Click");
+            Waehle(f, "wandSchnittGrid", 3, 1);
+            Aendere(f, "wandSchnittGrid", 2, 1.0);
+            VerlegeVorne(f);
+            KnotenKlick(f, Knoten(f, "Vordere Bewehrungslage").Nodes[0]);
+            Matte m = f.CurrentProjectElements.CurrentMatte;
+            // The vertical section shows the mat straight over the wall's height ...
+            Func<bool> schenkel = () => f.AllDrawElements.EleModell.OfType<clsEleLinie>().Any(l =>
+                Math.Abs(l.y0 - 1.25) < 1e-6 && Math.Abs(l.y1 - 1.25) < 1e-6 && Math.Abs(Math.Abs(l.x1 - l.x0) - 1.75) < 1e-6);
+            Assert.False(schenkel());
+            BeiDialog<valsaNo.Dialoge.MattenBiegungDlg>(d =>
+            {
+                Rufe(d, "addBtn_Click", d, EventArgs.Empty);
+                Feld<TrackBar>(d, "trackBarWinkel").Value = 90;
+                Feld<Button>(d, "button1").PerformClick();
+            });
+            Knopf(f, "matteGrid", 8);
+            Assert.Single(m.QuerBiegungen);
+            Assert.Equal(90, m.QuerBiegungen[0].BiegeWinkel);
+            Assert.Equal(0.5 * m.Breite, m.QuerBiegungen[0].Position);
+            // ... and bent: the leg above the bend (3 m - 1.25 m) lies at right angles
+            Assert.True(schenkel());
+
+            Klick(f, "undoBtn_Click");
+            Assert.Empty(f.CurrentProjectElements.CurrentWand.MattenVorne[0].QuerBiegungen);
+            Assert.False(schenkel());
         }
         finally { f.Close(); }
     }
