@@ -271,4 +271,94 @@ public class WallGridsTests
         }
         finally { f.Close(); }
     }
+
+    /// <summary>Picks the variant named in the connection dialog's list and confirms it.</summary>
+    static void WaehleAnschluss(Form1 f, string art, Action<valsaNo.Dialoge.AnschlussAuswahlDlg> vorOk = null)
+    {
+        BeiDialog<valsaNo.Dialoge.AnschlussAuswahlDlg>(d =>
+        {
+            ListView lv = Feld<ListView>(d, "listView");
+            lv.Items[art].Selected = true;
+            Rufe(d, "listView_MouseClick", lv, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            vorOk?.Invoke(d);
+            d.AcceptButton.PerformClick();
+        });
+        Knopf(f, "anschlussGrid", 2);
+    }
+
+    [Fact]
+    public void WandAnschlussAnTStossUndDeckenanschluss()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            // A wall going off at 2.5 m without a joint: a T-junction
+            Klick(f, "toolStripAddAbgWandBtn_Click");
+            Aendere(f, "abgehendeWandGrid", 1, 2.5);
+            Aendere(f, "abgehendeWandGrid", 5, false);
+            VerlegeVorne(f);
+            Klick(f, "toolStripAddAnschlussBtn_Click");
+            Assert.Equal(GridStatus.Anschluss, f.CurrentGridStatus);
+            var bereiche = WallWindow.Feld<IList>(f, "moeglicheBereiche").Cast<AnschlussBereich>().ToList();
+            Assert.Equal(new[] { AnschlussBereichsTyp.ENDE_LINKS, AnschlussBereichsTyp.TKREUZ_AUSSEN, AnschlussBereichsTyp.ENDE_RECHTS },
+                bereiche.Select(b => b.AnschlussBereichsTyp).ToArray());
+            Waehle(f, "anschlussGrid", 1, 1);
+            Assert.Same(bereiche[1], f.CurrentProjectElements.CurrentAnschlussBereich);
+
+            string[] arten = null;
+            WaehleAnschluss(f, "AnschlussTKreuzTypI", d => arten = Feld<ListView>(d, "listView").Items.Cast<ListViewItem>().Select(i => i.Name).ToArray());
+            Assert.Equal(new[] { "AnschlussTKreuzTypI", "AnschlussTKreuzTypII" }, arten);
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            AnschlussBereich bereich = Assert.Single(w.WandAnschlussBereiche);
+            Assert.IsType<alraNor.Anschluesse.AnschlussTKreuzTypI>(Assert.Single(bereich.Anschluesse));
+            Assert.NotEmpty(Knoten(f, "Wandbereich").Nodes);
+
+            // Ceiling connection: a wall end on the ceiling
+            BeiDialog<valsaNo.Dialoge.DeckenAnschlussAuswahlDlg>(d => d.AcceptButton.PerformClick());
+            Knopf(f, "anschlussGrid", 3);
+            Assert.IsType<alraNor.Anschluesse.Decke.AnschlussDeckeEnde>(w.DeckenAnschluss);
+            Assert.NotEmpty(Knoten(f, "Deckenbereich").Nodes);
+
+            Klick(f, "undoBtn_Click");
+            Klick(f, "undoBtn_Click");
+            Assert.Empty(f.CurrentProjectElements.CurrentWand.WandAnschlussBereiche);
+            Assert.Empty(Knoten(f, "Wandbereich").Nodes);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void WandendeUndFugeMitBewehrungselement()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            Klick(f, "toolStripAddAbgWandBtn_Click");
+            Aendere(f, "abgehendeWandGrid", 1, 2.5);
+            VerlegeVorne(f);
+            Klick(f, "toolStripAddAnschlussBtn_Click");
+            // Wall end on the left, then the joint at the wall going off (it has a joint by default)
+            WaehleAnschluss(f, "AnschlussEnde");
+            Klick(f, "toolStripAddAnschlussBtn_Click");
+            Waehle(f, "anschlussGrid", 1, 1);
+            Assert.Equal(AnschlussBereichsTyp.TKREUZ_AUSSEN_FUGE, f.CurrentProjectElements.CurrentAnschlussBereich.AnschlussBereichsTyp);
+            WaehleAnschluss(f, "AnschlussFuge");
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Assert.Equal(2, w.WandAnschlussBereiche.Count);
+            Assert.Contains(w.WandAnschlussBereiche, b => b.Anschluesse.Any(a => a is alraNor.Anschluesse.AnschlussEnde));
+
+            // The joint's reinforcement element: its node opens the grid, the choice lays the elements again
+            TreeNode knoten = Alle(Baum(f).Nodes).First(n => n.Tag is alraNor.Anschluesse.BewehrungsAnschluss);
+            var ba = (alraNor.Anschluesse.BewehrungsAnschluss)knoten.Tag;
+            KnotenKlick(f, knoten);
+            Assert.Equal(GridStatus.BewehrungsAnschluss, f.CurrentGridStatus);
+            AxFLPropList grid = WallWindow.Feld<AxFLPropList>(f, "bewehrungsGrid");
+            Assert.Equal(new[] { "A1", "A2" }, (string[])grid.GetValue(1));
+            Waehle(f, "bewehrungsGrid", 1, 1);
+            Assert.Equal("A2", ba.ElementBezeichnung);
+            Assert.Equal(ba.Bezeichnung, knoten.Text);
+            Assert.Contains("A2", knoten.Text);
+        }
+        finally { f.Close(); }
+    }
 }

@@ -186,6 +186,14 @@ namespace valsaNo
             bvgc = new BereichsVerlegungGridController(bereichsGrid);
             agc = new AnschlussGridController(anschlussGrid);
             bagc = new BewehrungsAnschlussGridController(bewehrungsGrid);
+            // Zur Auswahl im Bewehrungsgrid: die verschiedenen Bezeichnungen der Elemente
+            List<string> ebeaBezeichnungen = new List<string>();
+            foreach (BewehrungsAnschlussElement bae in ebeaList)
+            {
+                if (!ebeaBezeichnungen.Contains(bae.Bezeichnung))
+                    ebeaBezeichnungen.Add(bae.Bezeichnung);
+            }
+            bagc.Bezeichnungen = ebeaBezeichnungen.ToArray();
             pogc = new PositionierungsGridController(positionierungsGrid, positionsVerwaltung);
 
             mattenHinweis = new MattenHinweis(taskbarNotifier);
