@@ -361,4 +361,48 @@ public class WallGridsTests
         }
         finally { f.Close(); }
     }
+
+    [Fact]
+    public void BaumKlickWaehltGridUndZeichnungRechtsklickOeffnetMenue()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            Klick(f, "toolStripAddAussparungBtn_Click");
+            Aendere(f, "aussparungsGrid", 4, 1.0);
+            Klick(f, "toolStripAddWandBtn_Click");
+            Aendere(f, "wandGrid", 2, 2.0);
+            Wand zweite = f.CurrentProjectElements.CurrentWand;
+            Assert.False(BeiX(f, 5.0));
+
+            // Left click on the first wall, then its opening: wall and opening current, its grid shown, its drawing
+            TreeNode erste = Baum(f).Nodes[0].Nodes[0];
+            KnotenKlick(f, erste);
+            KnotenKlick(f, erste.Nodes[0].Nodes[0]);
+            Assert.Same(erste.Tag, f.CurrentProjectElements.CurrentWand);
+            Assert.Same(erste.Nodes[0].Nodes[0].Tag, f.CurrentProjectElements.CurrentWandAussparung);
+            Assert.True(WallWindow.Feld<Panel>(f, "aussparungsGridPanel").Visible);
+            Assert.False(WallWindow.Feld<Panel>(f, "wandGridPanel").Visible);
+            Assert.Equal(1.0, WallWindow.Feld<AxFLPropList>(f, "aussparungsGrid").GetValue(4));
+            Assert.True(BeiX(f, 5.0));
+
+            KnotenKlick(f, Baum(f).Nodes[0].Nodes[1]);
+            Assert.Same(zweite, f.CurrentProjectElements.CurrentWand);
+            Assert.True(WallWindow.Feld<Panel>(f, "wandGridPanel").Visible);
+            Assert.Equal(2.0, WallWindow.Feld<AxFLPropList>(f, "wandGrid").GetValue(2));
+            Assert.False(BeiX(f, 5.0));
+
+            // Right click: the node's context menu
+            var menue = WallWindow.Feld<ContextMenuStrip>(f, "cmWand");
+            KnotenKlick(f, erste, MouseButtons.Right);
+            Assert.True(menue.Visible);
+            Assert.Same(erste.Tag, f.CurrentProjectElements.CurrentWand);
+            menue.Close();
+            var gruppe = WallWindow.Feld<ContextMenuStrip>(f, "cmAussparungGruppe");
+            KnotenKlick(f, erste.Nodes[0], MouseButtons.Right);
+            Assert.True(gruppe.Visible);
+            gruppe.Close();
+        }
+        finally { f.Close(); }
+    }
 }
