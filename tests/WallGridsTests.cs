@@ -405,4 +405,62 @@ public class WallGridsTests
         }
         finally { f.Close(); }
     }
+
+    [Fact]
+    public void PositionenNeuNummerieren()
+    {
+        Form1 f = FensterMitWand();
+        PositionsVerwaltung pv = PositionsVerwaltung.GetInstance();
+        int start = pv.StartPosition;
+        try
+        {
+            VerlegeVorne(f);
+            Assert.Equal(new[] { "Pos. 1 - ", "Pos. 1 - ", "Pos. 2 - " }, Knoten(f, "Vordere Bewehrungslage").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Klick(f, "toolStripPositionierung_Click");
+            Assert.True(WallWindow.Feld<Panel>(f, "positionierungsGridPanel").Visible);
+            Aendere(f, "positionierungsGrid", 1, 5);
+            Knopf(f, "positionierungsGrid", 3);
+            Assert.Equal(new[] { 5, 5, 6 }, f.CurrentProjectElements.CurrentWand.MattenVorne.Select(m => m.PositionsNummer).ToArray());
+            Assert.Equal(new[] { "Pos. 5 - ", "Pos. 5 - ", "Pos. 6 - " }, Knoten(f, "Vordere Bewehrungslage").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Klick(f, "undoBtn_Click");
+            Assert.Equal(new[] { 1, 1, 2 }, f.CurrentProjectElements.CurrentWand.MattenVorne.Select(m => m.PositionsNummer).ToArray());
+        }
+        finally { pv.StartPosition = start; f.Close(); }
+    }
+
+    [Fact]
+    public void HilfselementeEinUndAusblenden()
+    {
+        Form1 f = FensterMitWand();
+        var punkte = new[] { "koordinatensysteme", "einfügepunkteDerMatten", "betondeckung" }
+            .Select(p => WallWindow.Feld<ToolStripMenuItem>(f, p + "ToolStripMenuItem")).ToArray();
+        try
+        {
+            Klick(f, "toolStripAddSchnittAdd_Click");
+            Aendere(f, "wandSchnittGrid", 2, 1.5);
+            VerlegeVorne(f);
+            int alle = Elemente(f);
+            foreach (var menue in punkte)
+            {
+                menue.PerformClick();
+                Assert.False(menue.Checked);
+                Assert.True(Elemente(f) < alle, menue.Text);
+                menue.PerformClick();
+                Assert.Equal(alle, Elemente(f));
+            }
+            // "alle Hilfselemente anzeigen" switches the three together
+            var alleMenue = WallWindow.Feld<ToolStripMenuItem>(f, "hilfselementeAnzeigenToolStripMenuItem");
+            alleMenue.PerformClick();
+            Assert.All(punkte, m => Assert.False(m.Checked));
+            Assert.True(Elemente(f) < alle - 2);
+            alleMenue.PerformClick();
+            Assert.All(punkte, m => Assert.True(m.Checked));
+            Assert.Equal(alle, Elemente(f));
+        }
+        finally
+        {
+            foreach (var menue in punkte) menue.Checked = true;
+            f.Close();
+        }
+    }
 }

@@ -893,6 +893,17 @@ namespace valsaNo
         }
 
         /// <summary>
+        /// Ein-/Ausblendung aller Hilfselemente: Koordinatensysteme, Einfügepunkte der Matten und Betondeckung.
+        /// </summary>
+        private void hilfselementeAnzeigenToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            hilfselementeAnzeigenToolStripMenuItem.Checked = !hilfselementeAnzeigenToolStripMenuItem.Checked;
+            koordinatensystemeToolStripMenuItem.Checked = hilfselementeAnzeigenToolStripMenuItem.Checked;
+            einfügepunkteDerMattenToolStripMenuItem.Checked = hilfselementeAnzeigenToolStripMenuItem.Checked;
+            betondeckungToolStripMenuItem.Checked = hilfselementeAnzeigenToolStripMenuItem.Checked;
+        }
+
+        /// <summary>
         /// Wand wird hinzugefügt.
         /// </summary>
         private void wandHinzufügenToolStripMenuItem_Click(object sender, EventArgs e)

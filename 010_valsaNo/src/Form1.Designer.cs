@@ -466,6 +466,7 @@ namespace valsaNo
         this.hilfselementeAnzeigenToolStripMenuItem.Name = "hilfselementeAnzeigenToolStripMenuItem";
         this.hilfselementeAnzeigenToolStripMenuItem.Size = new System.Drawing.Size(218, 22);
         this.hilfselementeAnzeigenToolStripMenuItem.Text = "alle Hilfselemente anzeigen";
+        this.hilfselementeAnzeigenToolStripMenuItem.Click += new System.EventHandler(this.hilfselementeAnzeigenToolStripMenuItem_Click);
         // 
         // projektToolStripMenuItem
         // 
