@@ -463,4 +463,43 @@ public class WallGridsTests
             f.Close();
         }
     }
+
+    [Fact]
+    public void ZeichnungMitAnsichtenSchnittenUndMassen()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            Klick(f, "toolStripAddSchnittAdd_Click");
+            Aendere(f, "wandSchnittGrid", 1, "A");
+            Aendere(f, "wandSchnittGrid", 2, 1.5);
+            Klick(f, "toolStripAddSchnittAdd_Click");
+            Waehle(f, "wandSchnittGrid", 3, 1);
+            Aendere(f, "wandSchnittGrid", 1, "B");
+            Aendere(f, "wandSchnittGrid", 2, 1.0);
+            VerlegeVorne(f);
+            KnotenKlick(f, Baum(f).Nodes[0].Nodes[0]);
+            Aendere(f, "wandGrid", 11, true);
+            string[] texte = f.AllDrawElements.EleModell.OfType<clsEleText>().Select(t => t.Text).ToArray();
+            // Front and back view, the horizontal section A and the vertical section B
+            Assert.Contains("Ansicht vorne", texte);
+            Assert.Contains("Ansicht hinten", texte);
+            Assert.Contains("Schnitt A - A", texte);
+            Assert.Contains("Schnitt B - B", texte);
+            // Dimensions of the wall's length and height and the mats' positions
+            Assert.Contains("5.00", texte);
+            Assert.Contains("3.00", texte);
+            Assert.Equal(2, texte.Count(t => t == "3.00 x 2.50"));
+            Assert.NotEmpty(f.MassLinienListe);
+            // The wall edit zoomed the view to hold the whole drawing with a margin of 0.3 m
+            uscEleView view = WallWindow.Feld<uscEleView>(f, "mainView");
+            var flaeche = Feld<calveLio.DDPoint[]>(view, "ZoomWerte")[1];
+            var alle = f.AllDrawElements.EleModell.Cast<clsElement>().ToList();
+            Assert.True(flaeche.x0 <= alle.Min(e => Math.Min(e.x0, e.x1)) - 0.3 + 1e-6);
+            Assert.True(flaeche.x0 + flaeche.x1 >= alle.Max(e => Math.Max(e.x0, e.x1)) + 0.3 - 1e-6);
+            Assert.True(flaeche.y0 <= alle.Min(e => Math.Min(e.y0, e.y1)) - 0.3 + 1e-6);
+            Assert.True(flaeche.y0 + flaeche.y1 >= alle.Max(e => Math.Max(e.y0, e.y1)) + 0.3 - 1e-6);
+        }
+        finally { f.Close(); }
+    }
 }
