@@ -502,4 +502,44 @@ public class WallGridsTests
         }
         finally { f.Close(); }
     }
+
+    [Fact]
+    public void SpezialmatteImEditorBearbeiten()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            // One mat over 2.5 m, made a special mat in its grid, selected, then "Bearbeiten" in its menu
+            Klick(f, "toolStripAddMattenBereich_Click");
+            Aendere(f, "bereichsGrid", 4, 2.5);
+            Knopf(f, "bereichsGrid", 21);
+            KnotenKlick(f, Knoten(f, "Vordere Bewehrungslage").Nodes[0]);
+            Waehle(f, "matteGrid", 1, 0);
+            KnotenKlick(f, Knoten(f, "Vordere Bewehrungslage").Nodes[0]);
+            Matte m = f.CurrentProjectElements.CurrentMatte;
+            Assert.Equal(MattenArt.SPEZIALMATTE, m.MattenArt);
+            Assert.Empty(m.MattenStaebe);
+            Exception fehler = null;
+            BeiDialog<selveTra.clsRuwaEditor>(ed =>
+            {
+                try
+                {
+                    var grid = Feld<AxFLPropList>(ed, "uscMattenGeometrie");
+                    grid.SetValue(24, "300");   // pitch of the bars across the mat
+                    bool erledigt = false;
+                    new AxFLPropListEventMulticaster(grid).OnPropertyChangedEx(24, "", "", "300", ref erledigt);
+                }
+                catch (Exception e) { fehler = e; }
+                ed.Close();
+            });
+            Klick(f, "bearbeitenToolStripMenuItem1_Click");
+            Assert.Null(fehler);
+            // Back in the wall: bars across the 2.5 m width, every 300 mm over the 3 m length
+            Assert.Equal(new[] { 150.0, 450, 750, 1050, 1350, 1650, 1950, 2250, 2550, 2850 }, m.MattenStaebe.Select(st => st.Lage).ToArray());
+            Assert.All(m.MattenStaebe, st => Assert.Equal(2500, st.Laenge));
+            Klick(f, "undoBtn_Click");
+            Assert.Empty(f.CurrentProjectElements.CurrentWand.MattenVorne[0].MattenStaebe);
+        }
+        finally { f.Close(); }
+    }
 }
