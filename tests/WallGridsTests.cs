@@ -542,4 +542,33 @@ public class WallGridsTests
         }
         finally { f.Close(); }
     }
+
+    [Fact]
+    public void HandbuchInfoUndLogo()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            // No manual shipped beside the program: the opener's "not found" is shown
+            string meldung = null;
+            BeiDialog<Form>(d => { meldung = Feld<string>(d, "msgbox_text"); d.Close(); }, d => d.GetType().Name == "MessageBoxForm");
+            Klick(f, "handbuchToolStripMenuItem_Click");
+            Assert.NotNull(meldung);
+            Assert.EndsWith(".", meldung);
+
+            Klick(f, "infoMenuItem_Click");
+            Form info = Application.OpenForms.Cast<Form>().Single(o => o.GetType().Name == "InfoDlg");
+            Assert.Contains("Version " + Assembly.GetAssembly(typeof(Form1)).GetName().Version, info.Controls.Cast<Control>().Select(c => c.Text));
+            info.Close();
+
+            // The logo shows its address in the status bar while the pointer is over it
+            var status = WallWindow.Feld<ToolStripStatusLabel>(f, "statusLabel");
+            Klick(f, "obvozoLogoMenuItem_MouseEnter");
+            Assert.StartsWith("http://", status.Text);
+            Assert.Equal(Cursors.Hand, f.Cursor);
+            Klick(f, "obvozoLogoMenuItem_MouseLeave");
+            Assert.Equal("", status.Text.Trim());
+        }
+        finally { f.Close(); }
+    }
 }
