@@ -571,4 +571,49 @@ public class WallGridsTests
         }
         finally { f.Close(); }
     }
+
+    [Fact]
+    public void UndoRedoStapelAnzeigen()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Klick(f, "toolStripAddWandBtn_Click");
+            Klick(f, "toolStripAddAussparungBtn_Click");
+            Klick(f, "undoBtn_Click");
+            Klick(f, "undoRedoStackToolStripMenuItem_Click");
+            var form = Application.OpenForms.OfType<UndoRedoTestForm>().Single();
+            Func<string, string[]> liste = n => Feld<ListBox>(form, n).Items.Cast<string>().ToArray();
+            Assert.Equal(new[] { "CmdAddWand" }, liste("undoListBox"));
+            Assert.Equal(new[] { "CmdAddAussparung" }, liste("redoListBox"));
+            // Activated again after a redo (as the window system does), it shows the stacks anew
+            Klick(f, "redoBtn_Click");
+            Rufe(form, "UndoRedoTestForm_Activated", form, EventArgs.Empty);
+            Assert.Equal(new[] { "CmdAddAussparung", "CmdAddWand" }, liste("undoListBox"));
+            Assert.Empty(liste("redoListBox"));
+            form.Close();
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void HinweisAufGrosseMatten()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            VerlegeVorne(f);
+            KnotenKlick(f, Knoten(f, "Vordere Bewehrungslage").Nodes[0]);
+            var notifier = WallWindow.Feld<TaskbarNotifier.TaskbarNotifier>(f, "taskbarNotifier");
+            Func<Form> fenster = () => Feld<Form>(notifier, "fenster");
+            Aendere(f, "matteGrid", 4, 9.5);
+            Assert.True(fenster() != null && fenster().Visible);
+            Assert.Contains("9.00m x 2.80m", notifier.ContentText);
+            Aendere(f, "matteGrid", 4, 9.0);
+            Assert.True(fenster() == null || !fenster().Visible);
+            Aendere(f, "matteGrid", 5, 3.0);
+            Assert.True(fenster() != null && fenster().Visible);
+        }
+        finally { f.Close(); }
+    }
 }
