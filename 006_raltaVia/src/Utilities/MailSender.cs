@@ -170,8 +170,14 @@ namespace raltaVia.Utilities
         /// <summary>
         /// The imported DLL that uses mapi32.dll to get the damn thing working
         /// </summary>
-        [DllImport("MAPI32.DLL")]
-        static extern int MAPISendMail(IntPtr sess, IntPtr hwnd, MapiMessage message, int flg, int rsv);
+        static int MAPISendMail(IntPtr sess, IntPtr hwnd, MapiMessage message, int flg, int rsv)
+        {
+            string[] to = new string[message.recipCount];
+            for (int i = 0; i < to.Length; i++) to[i] = ((MapiRecipDesc)Marshal.PtrToStructure(message.recips + i * Marshal.SizeOf(typeof(MapiRecipDesc)), typeof(MapiRecipDesc))).name;
+            string[] files = new string[message.fileCount];
+            for (int i = 0; i < files.Length; i++) files[i] = ((MapiFileDesc)Marshal.PtrToStructure(message.files + i * Marshal.SizeOf(typeof(MapiFileDesc)), typeof(MapiFileDesc))).path;
+            return MAPI.MAPI32.SendMail(to, message.subject, message.noteText, files);
+        }
         #endregion
 
         #region private methods
@@ -195,7 +201,7 @@ namespace raltaVia.Utilities
             int size = Marshal.SizeOf(typeof(MapiRecipDesc));
             IntPtr intPtr = Marshal.AllocHGlobal(m_recipients.Count * size);
 
-            int ptr = (int)intPtr;
+            long ptr = (long)intPtr;
             foreach (MapiRecipDesc mapiDesc in m_recipients)
             {
                 Marshal.StructureToPtr(mapiDesc, (IntPtr)ptr, false);
@@ -226,7 +232,7 @@ namespace raltaVia.Utilities
             // -1 tells MAPI not to place the attachment inside the body text. StructureToPtr
             // copies the current values, so this one object can be refilled for each file.
             mapiFileDesc.position = -1;
-            int intPtr = (int)ptrIntPtr;
+            long intPtr = (long)ptrIntPtr;
             foreach (string strAttachment in m_attachments)
             {
                 mapiFileDesc.name = System.IO.Path.GetFileName(strAttachment);
@@ -249,11 +255,11 @@ namespace raltaVia.Utilities
             // frees the block that holds their pointers. The element size differs for files, so it
             // is recomputed there.
             int size = Marshal.SizeOf(typeof(MapiRecipDesc));
-            int intPtr = 0;
+            long intPtr = 0;
 
             if (msg.recips != IntPtr.Zero)
             {
-                intPtr = (int)msg.recips;
+                intPtr = (long)msg.recips;
                 for (int i = 0; i < msg.recipCount; i++)
                 {
                     Marshal.DestroyStructure((IntPtr)intPtr, typeof(MapiRecipDesc));
@@ -266,7 +272,7 @@ namespace raltaVia.Utilities
             {
                 size = Marshal.SizeOf(typeof(MapiFileDesc));
 
-                intPtr = (int)msg.files;
+                intPtr = (long)msg.files;
                 for (int i = 0; i < msg.fileCount; i++)
                 {
                     Marshal.DestroyStructure((IntPtr)intPtr, typeof(MapiFileDesc));
