@@ -530,14 +530,12 @@ namespace raltaVia
             this.extrasToolStripMenuItem.Name = "extrasToolStripMenuItem";
             this.extrasToolStripMenuItem.Size = new System.Drawing.Size(49, 20);
             this.extrasToolStripMenuItem.Text = "Extras";
-            this.extrasToolStripMenuItem.Visible = false;
             // 
             // einstellungenToolStripMenuItem
             // 
             this.einstellungenToolStripMenuItem.Name = "einstellungenToolStripMenuItem";
             this.einstellungenToolStripMenuItem.Size = new System.Drawing.Size(193, 22);
             this.einstellungenToolStripMenuItem.Text = "Einstellungen ...";
-            this.einstellungenToolStripMenuItem.Visible = false;
             this.einstellungenToolStripMenuItem.Click += new System.EventHandler(this.einstellungenToolStripMenuItem_Click);
             // 
             // splashScreenAnzeigenToolStripMenuItem
