@@ -1,0 +1,212 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AxFLPROPLIST_Ellelor;
+using norreRio;
+using norviTec;
+using raltaVia;
+using Xunit;
+
+// The slab program's print, FEM view, layers, measure, mail, help, settings and hints, each
+// through the main window's own handlers, behind the licence check (see SlabWindow).
+[Collection("Bildschirm")]
+public class SlabMiscTests
+{
+    static object Rufe(object o, string name, params object[] a) =>
+        o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(o, a);
+
+    static object Feld(object o, string name) =>
+        o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+    // A user edit in one of the main window's grids: the list takes the value and raises the change.
+    static void Aendere(MainFrame mf, string liste, int id, object wert)
+    {
+        var grid = (AxFLPropList)Feld(mf, liste);
+        bool erledigt = false;
+        grid.SetValue(id, wert);
+        new AxFLPropListEventMulticaster(grid).OnPropertyChangedEx(id, "", "", wert, ref erledigt);
+    }
+
+    static void Knopf(MainFrame mf, string liste, int id)
+    {
+        object wert = null;
+        bool erledigt = false;
+        new AxFLPropListEventMulticaster((AxFLPropList)Feld(mf, liste)).ButtonClickedEx(id, "", "", 0, ref wert, ref erledigt);
+    }
+
+    // Runs the steps on the first modal window that opens over the main window, then closes it.
+    static Func<Exception> BeiDialog(Action<Form> schritte)
+    {
+        Exception fehler = null;
+        var t = new Timer { Interval = 300 };
+        t.Tick += (s, e) =>
+        {
+            Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+            if (dlg == null) return;
+            t.Stop();
+            try { schritte(dlg); } catch (Exception ex) { fehler = ex; }
+            dlg.Close();
+        };
+        t.Start();
+        return () => fehler;
+    }
+
+    // The program's Properties.Settings (internal): Default, or a fresh one read from the saved settings.
+    static object Einstellungen(bool neu = false)
+    {
+        Type t = typeof(MainFrame).Assembly.GetType("raltaVia.Properties.Settings");
+        return neu ? Activator.CreateInstance(t, true) : t.GetProperty("Default").GetValue(null);
+    }
+
+    static object Einstellung(object s, string name, object wert = null)
+    {
+        if (wert != null) s.GetType().GetProperty(name).SetValue(s, wert);
+        return s.GetType().GetProperty(name).GetValue(s);
+    }
+
+    static string NeuesteDatei(string ordner, string muster, DateTime seit)
+    {
+        for (int i = 0; i < 100; i++)
+        {
+            if (Directory.Exists(ordner))
+            {
+                string f = Directory.GetFiles(ordner, muster).FirstOrDefault(d => File.GetLastWriteTime(d) >= seit);
+                if (f != null) { System.Threading.Thread.Sleep(500); return f; }
+            }
+            System.Threading.Thread.Sleep(200);
+            Application.DoEvents();
+        }
+        return null;
+    }
+
+    [Fact]
+    public void R23_Mail_SendsTheOrderListAsMailFileWithTheProjectAttached()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        DateTime start = DateTime.Now.AddSeconds(-1);
+        MainFrame mf = SlabWindow.Zeige();
+        try
+        {
+            Rufe(mf, "mailToolStripButton_Click", null, EventArgs.Empty);
+            string mail = NeuesteDatei(MAPI.MAPI32.Outbox, "*.eml", start);
+            Assert.NotNull(mail);
+            string text = File.ReadAllText(mail);
+            string anhang = (string)Feld(mf, "tmpFilePath");
+            Assert.Contains("To: bestellung@lieferant.example", text);
+            Assert.Contains("Subject: ruwatec-Bestellliste", text);
+            Assert.Contains("filename=\"" + Path.GetFileName(anhang) + "\"", text);
+            Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(anhang), Base64FormattingOptions.InsertLineBreaks), text);
+        }
+        finally
+        {
+            mf.Dispose();
+        }
+    }
+
+    [Fact]
+    public void R22_Messen_TwoClicksOnALine_GiveDeltas_Length_Angle()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = SlabWindow.Zeige();
+        try
+        {
+            Rufe(mf, "messenToolBtn_Click", null, EventArgs.Empty);
+            var linie = new clsEleLinie { x0 = 1, y0 = 1, x1 = 4, y1 = 5 };
+            foreach (var klick in new[] { (1.1, 0.9), (3.9, 5.2) })   // each click snaps to the nearer end
+                Rufe(mf, "mainView_MausMsg", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0),
+                    new zenviTix.uscEleView.MausEventArgs(0, 0, klick.Item1, klick.Item2, new ArrayList { linie }));
+            string f(double d) => d.ToString("0.000");
+            Assert.Equal(new[] { f(3), f(4), f(5), f(53.130) },
+                new[] { mf.XMessWertTb.Text, mf.YMessWertTb.Text, mf.LMessWertTb.Text, mf.WMessWertTb.Text });
+        }
+        finally
+        {
+            mf.Dispose();
+        }
+    }
+
+    [Fact]
+    public void R20_FemView_ContourLineOfARisingField_LiesWhereTheFieldHasItsHeight()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = SlabWindow.Zeige();
+        try
+        {
+            // A FEM import of four layers, each 5 x 4 points 1 m apart with the value x.
+            var rwt = new clsObvozoTec();
+            foreach (string lage in new[] { "OX", "OY", "UX", "UY" })
+            {
+                var fe = new clsFemElement { FemName = lage, Winkel = 0 };
+                for (int i = 0; i <= 4; i++)
+                    for (int j = 0; j <= 3; j++)
+                        fe.AddFemElement(new FemObvozo { x = i, y = j, a = i });
+                rwt.AddFem(fe);
+            }
+            Rufe(mf, "ZeichneFemDaten", rwt);
+            Rufe(mf, "femToolBtn_Click", null, EventArgs.Empty);
+            Aendere(mf, "femViewGrid", 2, 1.0);                                   // raster
+            Knopf(mf, "femViewGrid", 5);                                          // regenerate
+            double erste = (double)mf.HoehenLinienWerteUntenX[0];
+            Assert.All(mf.FemLinienListeUntenX[0].EleModell.Cast<clsElement>(), l => Assert.Equal(erste, l.x0, 6));
+            Aendere(mf, "femViewGrid", 6, 2.5);                                   // first contour at 2.5
+            var linien = mf.FemLinienListeUntenX[0].EleModell.Cast<clsElement>().ToList();
+            Assert.NotEmpty(linien);
+            Assert.All(linien, l => { Assert.Equal(2.5, l.x0, 6); Assert.Equal(2.5, l.x1, 6); });
+            Assert.Equal(3, linien.Sum(l => Math.Abs(l.y1 - l.y0)), 6);
+        }
+        finally
+        {
+            mf.Dispose();
+        }
+    }
+
+    [Fact]
+    public void R8_Drucken_PrintsThePositionListToThePrinter_WithTheSettingsKept()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        // A slab with two list mats of 1.0 x 0.8 m, laid three and two times in the lower X layer.
+        var rt = new clsObvozoTec();
+        for (int p = 1; p <= 2; p++)
+        {
+            var m = new clsMattenElement { MattenName = "S" + p, Laenge = 1.0, Breite = 0.8, UeLaengs = 0.25, UeQuer = 0.2, Position = p, Listenmatte = true };
+            for (int k = 0; k < 8; k++) m.AddMattenElement(new MatteObvozo { d = "8", a = 0.05 + 0.1 * k, i = 0, j = 1.0 });
+            for (int k = 0; k < 7; k++) m.AddMattenElement(new MatteObvozo { d = "6", Bits = 1, a = 0.05 + 0.15 * k, i = 0, j = 0.8 });
+            rt.AddMatte(m);
+        }
+        var v = new clsVerteilungsElement { VerteilungsName = "MV1_UX" };
+        for (int k = 0; k < 5; k++)
+            v.AddVerteilungsElement(new VerteilungObvozo { x = k, y = 0, l = 1.0, b = 0.8, p = k < 3 ? 1 : 2, Bits = 1, z = "" });
+        rt.AddVerteilung(v);
+        rt.AddProjekt(new clsProjekt { ProjektName = "P", ProjektObjekt1 = "Haus Meier", ProjektSeite = "1" });
+        string datei = Path.Combine(Path.GetTempPath(), "drucken-" + Guid.NewGuid().ToString("N") + ".twr");
+        rt.SpeichernObvozoTec(datei);
+
+        Einstellung(Einstellungen(), "DruckerName", "PDF");
+        Einstellung(Einstellungen(), "MattenTabelle", true);
+        string pdfOrdner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        DateTime start = DateTime.Now.AddSeconds(-1);
+        MainFrame mf = SlabWindow.Zeige(datei);
+        try
+        {
+            // "Alle Positionen drucken" in the editor's print list
+            var fehler = BeiDialog(ed => new AxFLPropListEventMulticaster((AxFLPropList)Feld(ed, "uscDrucken")).ButtonClickedEx(506, "", "", 0, ref Unbenutzt, ref Erledigt));
+            Rufe(mf, "druckenToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Null(fehler());
+            string pdf = NeuesteDatei(pdfOrdner, "*.pdf", start);
+            Assert.NotNull(pdf);
+            Assert.Contains("/Count 5", File.ReadAllText(pdf));    // sketch and table of both positions, total weight
+            Assert.Equal("PDF", Einstellung(Einstellungen(neu: true), "DruckerName"));   // saved
+        }
+        finally
+        {
+            mf.Dispose();
+            File.Delete(datei);
+        }
+    }
+
+    static object Unbenutzt;
+    static bool Erledigt;
+}
