@@ -207,6 +207,95 @@ public class SlabMiscTests
         }
     }
 
+    [Fact]
+    public void R21_Layers_HideAndShowMats_GeometryPenFromTheColourDialog()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = SlabWindow.Zeige();
+        try
+        {
+            Aendere(mf, "layerGrid", 3, false);                                   // mats
+            Assert.True(mf.MainViewFolien.Folie[Configuration.FolieMatten].Ausgeblendet);
+            Aendere(mf, "layerGrid", 3, true);
+            Assert.False(mf.MainViewFolien.Folie[Configuration.FolieMatten].Ausgeblendet);
+
+            // The geometry pen: a click on colour 3 of the palette.
+            var fehler = BeiDialog(dlg =>
+            {
+                int[] x = (int[])Feld(dlg, "myXrgb"), y = (int[])Feld(dlg, "myYrgb");
+                Rufe(dlg, "panPalette_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, x[3] + 1, y[3] + 1, 0));
+            });
+            Knopf(mf, "propertyGrid", 1);
+            Assert.Null(fehler());
+            Assert.Equal(3, Configuration.StiftGeo);
+        }
+        finally
+        {
+            mf.Dispose();
+        }
+    }
+
+    [Fact]
+    public void R26_MattenHinweis_PopsUpForAnUndersizedMat_NotForAValidOne_CloseButtonHidesIt()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = SlabWindow.Zeige();
+        try
+        {
+            var hinweis = (raltaVia.Utilities.MattenHinweis)Feld(mf, "mattenHinweis");
+            Func<double, clsVerteilung> verlegung = laenge =>
+            {
+                var v = new clsVerteilung();
+                v.AddMatte(new clsMatte(new VerteilungObvozo { l = laenge, b = 2.0 }, new clsMattenElement { MattenName = "B257.63" }, 0, 0, clsMatte.MattenTyp.LAGERMATTE));
+                return v;
+            };
+            Func<bool> offen = () => Application.OpenForms.Cast<Form>().Any(f => f.TopMost && f.FormBorderStyle == FormBorderStyle.None);
+
+            hinweis.CheckAbmessungen(verlegung(2.0));
+            Assert.False(offen());
+            hinweis.CheckAbmessungen(verlegung(0.6));
+            Assert.True(offen());
+            Rufe(mf, "taskbarNotifier_CloseButtonClicked");
+            Assert.False(offen());
+        }
+        finally
+        {
+            mf.Dispose();
+        }
+    }
+
+    [Fact]
+    public void R24_R25_Info_Einstellungen_SplashToggle_KeptInSettings()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = SlabWindow.Zeige();
+        try
+        {
+            Rufe(mf, "infoToolStripMenuItem_Click", null, EventArgs.Empty);
+            Form info = Application.OpenForms.Cast<Form>().Single(f => f.Name == "InfoDlg");
+            Assert.Equal("Version " + typeof(MainFrame).Assembly.GetName().Version, ((Label)Feld(info, "versionLbl")).Text);
+            info.Close();
+
+            Rufe(mf, "einstellungenToolStripMenuItem_Click", null, EventArgs.Empty);
+            Form dlg = Application.OpenForms.Cast<Form>().Single(f => f.Name == "EinstellungenDlg");
+            var skizze = (CheckBox)Feld(dlg, "mattenSkizzeCb");
+            bool vorher = skizze.Checked;
+            skizze.Checked = !vorher;
+            ((Button)Feld(dlg, "ok_btn")).PerformClick();
+            Assert.Equal(!vorher, Einstellung(Einstellungen(neu: true), "MattenSkizze"));
+
+            bool ohneSplash = (bool)Einstellung(Einstellungen(neu: true), "HideSplashScreen");
+            Rufe(mf, "splashScreenAnzeigenToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(!ohneSplash, Einstellung(Einstellungen(neu: true), "HideSplashScreen"));
+            Rufe(mf, "splashScreenAnzeigenToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(ohneSplash, Einstellung(Einstellungen(neu: true), "HideSplashScreen"));
+        }
+        finally
+        {
+            mf.Dispose();
+        }
+    }
+
     static object Unbenutzt;
     static bool Erledigt;
 }
