@@ -1,8 +1,6 @@
-using System.Windows.Forms;
 
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
-using alraNor;
 
 namespace valsaNo.GridController
 {
@@ -43,8 +41,8 @@ namespace valsaNo.GridController
         public void InitGrid()
         {
             grid.AddProperty(idStartPosition, catPositionierung, "Startposition", posVerw.StartPosition,
-                                "", 0, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 0, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
 
             grid.AddPropertyCheckbox(idLueckenFuellen,
                                     catPositionierung,
@@ -52,7 +50,7 @@ namespace valsaNo.GridController
                                     posVerw.LueckenFuellen,
                                     "",
                                     false,
-                                    eButtonType.btTypeDisabled,
+                                    eButtonType.ButtonNone,
                                     true);
 
             grid.AddProperty(idNeuBtn, catPositionierung, 
@@ -60,8 +58,8 @@ namespace valsaNo.GridController
                                     0,
                                     "",
                                     0, 
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypePlus, 
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonElipsis, 
                                     true);
         }
 

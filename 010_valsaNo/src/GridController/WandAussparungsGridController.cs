@@ -1,4 +1,5 @@
 using AxFLPROPLIST_Ellelor;
+using FLPROPLIST_Ellelor;
 using alraNor;
 
 namespace valsaNo.GridController
@@ -44,15 +45,15 @@ namespace valsaNo.GridController
         private void InitGrid()
         {
             grid.AddPropertyCombobox(idTyp, catWandAussparung, "Typ", typen, "");
-            grid.AddProperty(idBreite, catWandAussparung, "Breite", wa.Breite, "Breite der Aussparung", 3, PropAlignment.paLeft);
+            grid.AddProperty(idBreite, catWandAussparung, "Breite", wa.Breite, "Breite der Aussparung", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idBreite, "m");
-            grid.AddProperty(idHoehe, catWandAussparung, "Hoehe", wa.Hoehe, "Höhe der Aussparung", 3, PropAlignment.paLeft);
+            grid.AddProperty(idHoehe, catWandAussparung, "Hoehe", wa.Hoehe, "Höhe der Aussparung", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idHoehe, "m");
             grid.AddProperty(idX, catWandAussparung, "X", wa.X, "Abstand in x-Richtung vom linken Rand der Wand bis zum linken Rand der Aussparung",
-                             3, PropAlignment.paLeft);
+                             3, PropAlignment.AlignLeft);
             grid.SetUnit(idX, "m");
             grid.AddProperty(idY, catWandAussparung, "Y", wa.Y, "Abstand in y-Richtung vom untern Rand der Wand bis zum unteren Rand der Aussparung",
-                              3, PropAlignment.paLeft);
+                              3, PropAlignment.AlignLeft);
             grid.SetUnit(idY, "m");
         }
 
@@ -60,12 +61,12 @@ namespace valsaNo.GridController
         {
             // For a circle only Breite is editable and the height row is disabled; a type other
             // than these two leaves both the selection and the enabled state as they were.
-            if (wa.AussparungsTyp == WandAussparung.Typ.Rechteck)
+            if (wa.AussparungsTyp == WandAussparung.Typ.RECHTECK)
             {
                 grid.SetSelectedIndex(idTyp, 0);
                 grid.SetEnabled(idHoehe, 1);
             }
-            if (wa.AussparungsTyp == WandAussparung.Typ.Kreis)
+            if (wa.AussparungsTyp == WandAussparung.Typ.KREIS)
             {
                 grid.SetSelectedIndex(idTyp, 1);
                 grid.SetEnabled(idHoehe, 0);

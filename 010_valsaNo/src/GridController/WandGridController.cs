@@ -1,5 +1,6 @@
 using System;
 using AxFLPROPLIST_Ellelor;
+using FLPROPLIST_Ellelor;
 using alraNor;
 
 namespace valsaNo.GridController
@@ -37,7 +38,7 @@ namespace valsaNo.GridController
 
         /// <summary>
         /// The combobox index is tied to this order: keine 0, durchlaufend 1, vorne 2, hinten 3,
-        /// which UpdateGrid maps from DeckenLager.keine, durchlaufend, links and rechts.
+        /// which UpdateGrid maps from DeckenLager.None, Durchlaufend, EndLagerVorne and EndLagerHinten.
         /// </summary>
         private String[] lagerung = {
                                 "keine",
@@ -59,23 +60,23 @@ namespace valsaNo.GridController
         {            
             grid.AddProperty(idBezeichnung, catWand, "Bezeichnung", wand.Bezeichnung, "");            
             // Shown with 1 decimal place, while the lengths use 3 places in metres.
-            grid.AddProperty(idBauteilFaktor, catWand, "Herstellungsanzahl", wand.BauteilFaktor, "", 1, PropAlignment.paLeft);
-            grid.AddProperty(idNomCAussen, catWand, "Betonüberdeckung außen", wand.BetonUeberdeckungAussen, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idBauteilFaktor, catWand, "Herstellungsanzahl", wand.BauteilFaktor, "", 1, PropAlignment.AlignLeft);
+            grid.AddProperty(idNomCAussen, catWand, "Betonüberdeckung außen", wand.BetonUeberdeckungAussen, "", 3, PropAlignment.AlignLeft);
             // 9 and 10 are the values of idNomCAussen and idNomCInnen; the units must stay on
             // those rows if the ids change.
             grid.SetUnit(9, "m");
-            grid.AddProperty(idNomCInnen, catWand, "Betonüberdeckung innen", wand.BetonUeberdeckungInnen, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idNomCInnen, catWand, "Betonüberdeckung innen", wand.BetonUeberdeckungInnen, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(10, "m");
-            grid.AddProperty(idLaenge, catWand, "Länge", wand.Laenge, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idLaenge, catWand, "Länge", wand.Laenge, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idLaenge, "m");
-            grid.AddProperty(idHoehe, catWand, "Höhe", wand.Hoehe, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idHoehe, catWand, "Höhe", wand.Hoehe, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idHoehe, "m");
-            grid.AddProperty(idDicke, catWand, "Dicke",wand.Dicke, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idDicke, catWand, "Dicke",wand.Dicke, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idDicke, "m");            
-            grid.AddProperty(idDeckeOben, catWand, "Deckenstärke oben", wand.DeckenDickeOben, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idDeckeOben, catWand, "Deckenstärke oben", wand.DeckenDickeOben, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idDeckeOben, "m");            
             grid.AddPropertyCombobox(idDeckenLagerung, catWand, "Deckenlagerung", lagerung, "");
-            grid.AddProperty(idDeckeUnten, catWand, "Deckenstärke unten", wand.DeckenDickeUnten, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idDeckeUnten, catWand, "Deckenstärke unten", wand.DeckenDickeUnten, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idDeckeUnten, "m");
             grid.AddPropertyCheckbox(idShowBack, catWand, "Hinteransicht anzeigen", wand.ZeigeHinteransicht, "");
         }
@@ -98,19 +99,19 @@ namespace valsaNo.GridController
                 grid.SetValue(idDeckeUnten, wand.DeckenDickeUnten);
                 // A DeckenLager value not listed here leaves the previous combobox selection in
                 // place.
-                if (wand.DeckenLagerung.Equals(DeckenLager.keine))
+                if (wand.DeckenLagerung.Equals(DeckenLager.None))
                 {
                     grid.SetSelectedIndex(idDeckenLagerung, 0);
                 }
-                else if (wand.DeckenLagerung.Equals(DeckenLager.durchlaufend))
+                else if (wand.DeckenLagerung.Equals(DeckenLager.Durchlaufend))
                 {
                     grid.SetSelectedIndex(idDeckenLagerung, 1);
                 }
-                else if (wand.DeckenLagerung.Equals(DeckenLager.links))
+                else if (wand.DeckenLagerung.Equals(DeckenLager.EndLagerVorne))
                 {
                     grid.SetSelectedIndex(idDeckenLagerung, 2);
                 }
-                else if (wand.DeckenLagerung.Equals(DeckenLager.rechts))
+                else if (wand.DeckenLagerung.Equals(DeckenLager.EndLagerHinten))
                 {
                     grid.SetSelectedIndex(idDeckenLagerung, 3);
                 } 
