@@ -67,17 +67,19 @@ public class SlabMiscTests
         return s.GetType().GetProperty(name).GetValue(s);
     }
 
-    static string NeuesteDatei(string ordner, string muster, DateTime seit)
+    // The first file written into ordner since seit that holds the text (the printer and the
+    // outbox are shared with other tests and programs).
+    static string NeueDatei(string ordner, string muster, DateTime seit, string text)
     {
-        for (int i = 0; i < 100; i++)
+        for (int i = 0; i < 150; i++)
         {
-            if (Directory.Exists(ordner))
-            {
-                string f = Directory.GetFiles(ordner, muster).FirstOrDefault(d => File.GetLastWriteTime(d) >= seit);
-                if (f != null) { System.Threading.Thread.Sleep(500); return f; }
-            }
             System.Threading.Thread.Sleep(200);
             Application.DoEvents();
+            if (Directory.Exists(ordner))
+            {
+                string f = Directory.GetFiles(ordner, muster).FirstOrDefault(d => File.GetLastWriteTime(d) >= seit && File.ReadAllText(d).Contains(text));
+                if (f != null) return f;
+            }
         }
         return null;
     }
@@ -91,12 +93,11 @@ public class SlabMiscTests
         try
         {
             Rufe(mf, "mailToolStripButton_Click", null, EventArgs.Empty);
-            string mail = NeuesteDatei(MAPI.MAPI32.Outbox, "*.eml", start);
+            string mail = NeueDatei(MAPI.MAPI32.Outbox, "*.eml", start, "Subject: ruwatec-Bestellliste");
             Assert.NotNull(mail);
             string text = File.ReadAllText(mail);
             string anhang = (string)Feld(mf, "tmpFilePath");
             Assert.Contains("To: bestellung@lieferant.example", text);
-            Assert.Contains("Subject: ruwatec-Bestellliste", text);
             Assert.Contains("filename=\"" + Path.GetFileName(anhang) + "\"", text);
             Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(anhang), Base64FormattingOptions.InsertLineBreaks), text);
         }
@@ -167,9 +168,9 @@ public class SlabMiscTests
     public void R8_Drucken_PrintsThePositionListToThePrinter_WithTheSettingsKept()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
-        // A slab with two list mats of 1.0 x 0.8 m, laid three and two times in the lower X layer.
+        // A slab with three list mats of 1.0 x 0.8 m, laid in the lower X layer.
         var rt = new clsObvozoTec();
-        for (int p = 1; p <= 2; p++)
+        for (int p = 1; p <= 3; p++)
         {
             var m = new clsMattenElement { MattenName = "S" + p, Laenge = 1.0, Breite = 0.8, UeLaengs = 0.25, UeQuer = 0.2, Position = p, Listenmatte = true };
             for (int k = 0; k < 8; k++) m.AddMattenElement(new MatteObvozo { d = "8", a = 0.05 + 0.1 * k, i = 0, j = 1.0 });
@@ -178,7 +179,7 @@ public class SlabMiscTests
         }
         var v = new clsVerteilungsElement { VerteilungsName = "MV1_UX" };
         for (int k = 0; k < 5; k++)
-            v.AddVerteilungsElement(new VerteilungObvozo { x = k, y = 0, l = 1.0, b = 0.8, p = k < 3 ? 1 : 2, Bits = 1, z = "" });
+            v.AddVerteilungsElement(new VerteilungObvozo { x = k, y = 0, l = 1.0, b = 0.8, p = k < 3 ? k + 1 : 1, Bits = 1, z = "" });
         rt.AddVerteilung(v);
         rt.AddProjekt(new clsProjekt { ProjektName = "P", ProjektObjekt1 = "Haus Meier", ProjektSeite = "1" });
         string datei = Path.Combine(Path.GetTempPath(), "drucken-" + Guid.NewGuid().ToString("N") + ".twr");
@@ -186,6 +187,7 @@ public class SlabMiscTests
 
         Einstellung(Einstellungen(), "DruckerName", "PDF");
         Einstellung(Einstellungen(), "MattenTabelle", true);
+        Einstellung(Einstellungen(), "MattenSkizze", true);
         string pdfOrdner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
         DateTime start = DateTime.Now.AddSeconds(-1);
         MainFrame mf = SlabWindow.Zeige(datei);
@@ -195,9 +197,8 @@ public class SlabMiscTests
             var fehler = BeiDialog(ed => new AxFLPropListEventMulticaster((AxFLPropList)Feld(ed, "uscDrucken")).ButtonClickedEx(506, "", "", 0, ref Unbenutzt, ref Erledigt));
             Rufe(mf, "druckenToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Null(fehler());
-            string pdf = NeuesteDatei(pdfOrdner, "*.pdf", start);
-            Assert.NotNull(pdf);
-            Assert.Contains("/Count 5", File.ReadAllText(pdf));    // sketch and table of both positions, total weight
+            // sketch and table of each position, and the total weight
+            Assert.NotNull(NeueDatei(pdfOrdner, "*.pdf", start, "/Count 7"));
             Assert.Equal("PDF", Einstellung(Einstellungen(neu: true), "DruckerName"));   // saved
         }
         finally
