@@ -30,11 +30,11 @@ public class SlabMiscTests
         new AxFLPropListEventMulticaster(grid).OnPropertyChangedEx(id, "", "", wert, ref erledigt);
     }
 
-    static void Knopf(MainFrame mf, string liste, int id)
+    static void Knopf(Form fenster, string liste, int id)
     {
         object wert = null;
         bool erledigt = false;
-        new AxFLPropListEventMulticaster((AxFLPropList)Feld(mf, liste)).ButtonClickedEx(id, "", "", 0, ref wert, ref erledigt);
+        new AxFLPropListEventMulticaster((AxFLPropList)Feld(fenster, liste)).ButtonClickedEx(id, "", "", 0, ref wert, ref erledigt);
     }
 
     // Runs the steps on the first modal window that opens over the main window, then closes it.
@@ -194,7 +194,7 @@ public class SlabMiscTests
         try
         {
             // "Alle Positionen drucken" in the editor's print list
-            var fehler = BeiDialog(ed => new AxFLPropListEventMulticaster((AxFLPropList)Feld(ed, "uscDrucken")).ButtonClickedEx(506, "", "", 0, ref Unbenutzt, ref Erledigt));
+            var fehler = BeiDialog(ed => Knopf(ed, "uscDrucken", 506));
             Rufe(mf, "druckenToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Null(fehler());
             // sketch and table of each position, and the total weight
@@ -296,7 +296,4 @@ public class SlabMiscTests
             mf.Dispose();
         }
     }
-
-    static object Unbenutzt;
-    static bool Erledigt;
 }
