@@ -148,7 +148,7 @@ public class EditorTests
         {
             System.Threading.Thread.Sleep(200);
             if (Directory.Exists(ordner))
-                pdf = Directory.GetFiles(ordner, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start);
+                pdf = Directory.GetFiles(ordner, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start && File.ReadAllText(f).Contains("%%EOF"));   // written to the end
         }
         Assert.NotNull(pdf);
         // sketch and table of both positions, and the total weight
