@@ -587,6 +587,7 @@ namespace raltaVia
         // wechsele View State UntenX über klick Menüeintrag "Untere Lage"
         private void untereLageInXToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            ChangeCommandManager(cmdManagerUntenX);
             ChangeViewState(new States.Views.ViewUntenXState(this));
             UpdateMainView();
         }
@@ -594,6 +595,7 @@ namespace raltaVia
         // wechsele View State UntenYüber klick Menüeintrag "Untere Lage"
         private void untereLageInYToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            ChangeCommandManager(cmdManagerUntenY);
             ChangeViewState(new States.Views.ViewUntenYState(this));
             UpdateMainView();
         }
@@ -601,6 +603,7 @@ namespace raltaVia
         // wechsele View State ObenX über klick Menüeintrag "Obere Lage"
         private void obereLageInXToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            ChangeCommandManager(cmdManagerObenX);
             ChangeViewState(new States.Views.ViewObenXState(this));
             UpdateMainView();
         }
@@ -608,6 +611,7 @@ namespace raltaVia
         // wechsele View State ObenY über klick Menüeintrag "Obere Lage"
         private void obereLageInYToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            ChangeCommandManager(cmdManagerObenY);
             ChangeViewState(new States.Views.ViewObenYState(this));
             UpdateMainView();
         }
@@ -823,8 +827,7 @@ namespace raltaVia
         private void obenXToolBtn_Click(object sender, System.EventArgs e)
         {
             // The command manager is switched before the view, so each layer and direction keeps
-            // its own undo history. The menu entries for the layers change the view without
-            // switching managers.
+            // its own undo history.
             ChangeCommandManager(cmdManagerObenX);
             ChangeViewState(new States.Views.ViewObenXState(this));
             UpdateMainView();

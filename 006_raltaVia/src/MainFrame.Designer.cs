@@ -406,6 +406,7 @@ namespace raltaVia
             this.rückgängigToolStripMenuItem.Name = "rückgängigToolStripMenuItem";
             this.rückgängigToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
             this.rückgängigToolStripMenuItem.Text = "Rückgängig";
+            this.rückgängigToolStripMenuItem.Click += new System.EventHandler(this.undoToolBtn_Click);
             // 
             // wiederholenToolStripMenuItem1
             // 
@@ -413,6 +414,7 @@ namespace raltaVia
             this.wiederholenToolStripMenuItem1.Name = "wiederholenToolStripMenuItem1";
             this.wiederholenToolStripMenuItem1.Size = new System.Drawing.Size(166, 22);
             this.wiederholenToolStripMenuItem1.Text = "Wiederholen";
+            this.wiederholenToolStripMenuItem1.Click += new System.EventHandler(this.redoToolBtn_Click);
             // 
             // toolStripSeparator5
             // 
