@@ -45,12 +45,71 @@ public class SlabLayingTests
         Application.DoEvents();
     }
 
+    /// <summary>Presses a key in the main window (its KeyDown handler, the window previews keys).</summary>
+    static void Taste(MainFrame mf, Keys taste)
+    {
+        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mf, new object[] { new KeyEventArgs(taste) });
+        Application.DoEvents();
+    }
+
+    /// <summary>Ticks a check box row of a side grid, as a click in it does.</summary>
+    static void Haken(MainFrame mf, string grid, int id, bool wert)
+    {
+        var g = Feld<AxFLPROPLIST_Ellelor.AxFLPropList>(mf, grid);
+        g.SetValue(id, wert);
+        bool erledigt = false;
+        new AxFLPROPLIST_Ellelor.AxFLPropListEventMulticaster(g).OnPropertyChangedEx(id, "", "", wert, ref erledigt);
+    }
+
+    /// <summary>Clicks the button of a side grid's row.</summary>
+    static void Knopf(MainFrame mf, string grid, int id)
+    {
+        object wert = null;
+        bool erledigt = false;
+        new AxFLPROPLIST_Ellelor.AxFLPropListEventMulticaster(Feld<AxFLPROPLIST_Ellelor.AxFLPropList>(mf, grid)).ButtonClickedEx(id, "", "", 0, ref wert, ref erledigt);
+    }
+
+    /// <summary>Runs the steps in the modal dialog of type T once it is up, then closes it with the result.</summary>
+    static Func<Exception> ImDialog<T>(Action<T> schritte, DialogResult ergebnis) where T : Form
+    {
+        Exception fehler = null;
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is T dlg && f.Visible)
+                {
+                    t.Stop();
+                    try { schritte(dlg); } catch (Exception ex) { fehler = ex; }
+                    dlg.DialogResult = ergebnis;
+                    return;
+                }
+        };
+        t.Start();
+        return () => { t.Stop(); return fehler; };
+    }
+
+    static int AnzahlMatten(MainFrame mf)
+    {
+        int n = 0;
+        foreach (clsVerteilung v in mf.CurrentVerteilungsListe) n += v.MattenListe.Count;
+        return n;
+    }
+
     /// <summary>Draws the slab's outline in polygon mode and closes it from the context menu.</summary>
     static void UmrissZeichnen(MainFrame mf)
     {
         Klicke(mf, "polyStripButton");
         Maus(mf, 5, 0); Maus(mf, 10, 3); Maus(mf, 5, 6); Maus(mf, 0, 3);
         Klicke(mf, "schließenToolStripMenuItem");
+    }
+
+    /// <summary>Lays the slab's mats in polygon mode and accepts them; then selects mats.</summary>
+    static void Verlegen(MainFrame mf)
+    {
+        UmrissZeichnen(mf);
+        Klicke(mf, "übernehmenToolStripMenuItem");
+        Klicke(mf, "selectionStripButton");
     }
 
     [Fact]
@@ -63,9 +122,100 @@ public class SlabLayingTests
             UmrissZeichnen(mf);
             Assert.Equal(4, mf.CurrentUmriss.AnzahlUmrissElemente);
             Assert.NotEmpty(mf.CurrentVerteilung.MattenListe);
-            Console.WriteLine(mf.CurrentVerteilung.MattenListe.Count);
             Klicke(mf, "übernehmenToolStripMenuItem");
             Assert.Single(mf.CurrentVerteilungsListe);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R9_PolygonMode_ContextUndoRemovesALine_EscCancelsTheOutline()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Klicke(mf, "polyStripButton");
+            Maus(mf, 5, 0); Maus(mf, 10, 3); Maus(mf, 5, 6);
+            Klicke(mf, "zurückToolStripMenuItem");
+            Assert.Equal(2, mf.CurrentUmriss.AnzahlUmrissElemente);
+            Taste(mf, Keys.Escape);
+            Assert.IsType<raltaVia.States.Selection.MatteSelectionMode>(mf.EditModus);
+            Assert.Empty(mf.CurrentUmrissListe);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R13_R16_R17_SelectAMatAndARow_Delete_UndoRedoFromTheBearbeitenMenu()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Maus(mf, 3, 2.5 - 3 * 2.5 / 9);   // on the diagonal of the first mat
+            Assert.Single(mf.SelectedMatten);
+            Assert.Equal(9.0, mf.SelectedMatten[0].Laenge);
+            Taste(mf, Keys.Delete);
+            Assert.Equal(5, AnzahlMatten(mf));
+            Klicke(mf, "rückgängigToolStripMenuItem");
+            Assert.Equal(6, AnzahlMatten(mf));
+            Klicke(mf, "wiederholenToolStripMenuItem1");
+            Assert.Equal(5, AnzahlMatten(mf));
+            Klicke(mf, "rückgängigToolStripMenuItem");
+
+            // A row: both mats of the second row.
+            Haken(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idReihe, true);
+            Maus(mf, 3, 4.8 - 3 * 2.5 / 9);
+            Assert.Equal(2, mf.SelectedMatten.Count);
+            Knopf(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idDelBtn);
+            Assert.Equal(4, AnzahlMatten(mf));
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R19_EachLayerKeepsItsOwnUndoHistory_AlsoWhenSwitchedFromTheAnsichtMenu()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);                                   // lower layer in X
+            Klicke(mf, "untereLageInYToolStripMenuItem");
+            Assert.Empty(mf.CurrentVerteilungsListe);
+            Verlegen(mf);                                   // lower layer in Y
+            Klicke(mf, "untereLageInXToolStripMenuItem");
+            Klicke(mf, "undoToolBtn");                      // takes back the X layer's laying only
+            Assert.Empty(mf.CurrentVerteilungsListe);
+            Taste(mf, Keys.Escape);                         // leaves the polygon mode the undo went back to
+            Klicke(mf, "untereLageInYToolStripMenuItem");
+            Assert.Single(mf.CurrentVerteilungsListe);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R14_EditARow_EqualLengthsFromVerteilungReiheDlg()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
+            Klicke(mf, "reiheWählenToolStripMenuItem");
+            Assert.Equal(2, mf.SelectedMatten.Count);
+            var fehler = ImDialog<raltaVia.Dialoge.VerteilungReiheDlg>(d =>
+            {
+                Assert.Equal("10.000", d.TB_Gesamtlaenge.Text);
+                d.CB_Optimierung.Checked = true;
+            }, DialogResult.OK);
+            Klicke(mf, "reiheBearbeitenToolStripMenuItem");
+            Assert.Null(fehler());
+            // (10 m + 1 overlap of 0.25 m) / 2 mats
+            Assert.All(mf.CurrentVerteilungsListe[0].MattenListe.FindAll(m => m.Reihe == 1), m => Assert.Equal(5.125, m.Laenge, 6));
         }
         finally { mf.Dispose(); }
     }

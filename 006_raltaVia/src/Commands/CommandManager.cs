@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace raltaVia.Commands
 {
     /// <summary>
-    /// The stacks are static, so every subclass shares one undo and one redo history. The base
-    /// methods do nothing.
+    /// Each manager (one per layer view) has its own undo and redo history. The base methods do
+    /// nothing.
     /// </summary>
     public abstract class CommandManager
     {
@@ -14,8 +14,8 @@ namespace raltaVia.Commands
         /// The top of commandStack is the next command to undo. The top of undoneStack is the next
         /// command to redo.
         /// </summary>
-        protected static Stack<Command> commandStack = new Stack<Command>();
-        protected static Stack<Command> undoneStack = new Stack<Command>();
+        protected Stack<Command> commandStack = new Stack<Command>();
+        protected Stack<Command> undoneStack = new Stack<Command>();
 
         #endregion
 
