@@ -219,4 +219,33 @@ public class SlabLayingTests
         }
         finally { mf.Dispose(); }
     }
+
+    [Fact]
+    public void R9_OverlapByNorm_AndLayingAcrossTheWidthInVerlegeDlg_LayTheMatsAgain()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            UmrissZeichnen(mf);
+            double norm = 0;
+            var fehler = ImDialog<raltaVia.Dialoge.NormUebergreifungDlg>(d => norm = d.Uebergreifung, DialogResult.OK);
+            Knopf(mf, "polyMattenGrid", 29);                // overlap along the mats by norm
+            Assert.Null(fehler());
+            Assert.True(norm > 0.25);
+            Assert.Equal(9 - norm, mf.CurrentVerteilung.MattenListe[1].X, 6);
+
+            // Three rows of equal width: (6 m + 2 overlaps of 0.2 m) / 3.
+            fehler = ImDialog<raltaVia.Dialoge.VerlegeDlg>(d =>
+            {
+                Assert.Equal("3", d.TB_AnzahlReihen.Text);
+                d.CB_Optimierung.Checked = true;
+            }, DialogResult.OK);
+            Knopf(mf, "polyMattenGrid", 23);
+            Assert.Null(fehler());
+            Assert.Equal(6, mf.CurrentVerteilung.MattenListe.Count);
+            Assert.All(mf.CurrentVerteilung.MattenListe, m => Assert.Equal(6.4 / 3, m.Breite, 6));
+        }
+        finally { mf.Dispose(); }
+    }
 }
