@@ -11,8 +11,8 @@ using Xunit;
 [Collection("Bildschirm")]
 public class SlabLayingTests
 {
-    // A slab outline of 10 m by 6 m as geometry of a .twr file.
-    const string Platte = "[GEOMETRIE]\r\nx0 y0 x10 y0\r\nx10 y0 x10 y6\r\nx10 y6 x0 y6\r\nx0 y6 x0 y0\r\n\r\n";
+    // A slab outline of 10 m by 6 m as geometry of a .twr file, and a wall crossing its lower edge at x = 2.
+    const string Platte = "[GEOMETRIE]\r\nx0 y0 x10 y0\r\nx10 y0 x10 y6\r\nx10 y6 x0 y6\r\nx0 y6 x0 y0\r\nx2 y-1 x2 y1\r\n\r\n";
 
     static MainFrame Oeffne()
     {
@@ -245,6 +245,65 @@ public class SlabLayingTests
             Assert.Null(fehler());
             Assert.Equal(6, mf.CurrentVerteilung.MattenListe.Count);
             Assert.All(mf.CurrentVerteilung.MattenListe, m => Assert.Equal(6.4 / 3, m.Breite, 6));
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R10_SingleMat_SpinDeltaX_LaidWhereClicked_DetailsOpenTheMatEditor()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Klicke(mf, "einzelStripButton");
+            var grid = new AxFLPROPLIST_Ellelor.AxFLPropListEventMulticaster(Feld<AxFLPROPLIST_Ellelor.AxFLPropList>(mf, "einzelMattenGrid"));
+            double dx = mf.EinzelMattenGridController.DeltaX + 0.01;
+            object wert = mf.EinzelMattenGridController.DeltaX;
+            grid.SpinButtonClicked(20, "", "", 0, 1, ref wert);   // ΔX one step up
+            Assert.Equal(dx, mf.EinzelMattenGridController.DeltaX, 6);
+            Maus(mf, 2, 2);
+            clsMatte matte = Assert.Single(Assert.Single(mf.CurrentVerteilungsListe).MattenListe);
+            Assert.Equal(2 + dx, matte.X, 1);
+            Assert.Equal(mf.EinzelMattenGridController.Laenge, matte.Laenge);
+
+            bool gezeigt = false;
+            var fehler = ImDialog<selveTra.clsRuwaEditor>(ed => gezeigt = true, DialogResult.OK);
+            Knopf(mf, "einzelMattenGrid", 4);                                  // Details
+            Assert.Null(fehler());
+            Assert.True(gezeigt);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R11_ConnectionSystem_Edge_Corner_DistributionDialog_Accept_Text()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            var amgc = mf.AnschlussMattenGridController;
+            Klicke(mf, "anschlussStripButton");
+            Maus(mf, 5, 0);                                               // the lower edge
+            Assert.Equal(new[] { 10, 3, 0.5 }, new[] { amgc.GesamtLaenge, amgc.MattenAnzahl, amgc.MattenEnde });   // 5 + 5 + 0.5 - 2 × 0.25
+            Knopf(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idEck1PickBtn);
+            Maus(mf, 2, 0.5);                                             // start of the system at the wall
+            Assert.Equal(new[] { 8, 2, 3.25 }, new[] { amgc.GesamtLaenge, amgc.MattenAnzahl, amgc.MattenEnde });
+
+            var fehler = ImDialog<raltaVia.Dialoge.AnschlussMattenVerteilungDlg>(d =>
+            {
+                d.TB_Laenge_Anfang.Text = "1.000";
+                d.RB_Laenge_Ende.Checked = true;
+                Feld<Button>(d, "apply_btn").PerformClick();
+            }, DialogResult.OK);
+            Knopf(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idVerlegeBtn);
+            Assert.Null(fehler());
+            Assert.Equal(7.25, amgc.MattenEnde, 6);                     // 8 - 1 + 0.25: the end takes the rest
+
+            Knopf(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idUebernehmenBtn);
+            Maus(mf, 5, 1);                                               // the text
+            Assert.Single(mf.CurrentAnschlussListe);
         }
         finally { mf.Dispose(); }
     }

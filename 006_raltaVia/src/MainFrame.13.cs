@@ -853,6 +853,7 @@ namespace raltaVia
                     amgc.Grid.SetEnabled(10, 1);
                     amgc.Grid.SetEnabled(11, 1);
                     amgc.Grid.SetEnabled(12, 1);
+                    amgc.Grid.SetEnabled(16, 0);
                     amgc.Grid.SetEnabled(19, 0);
                     break;
                 case AnschlussMode.TEXT:
@@ -866,6 +867,7 @@ namespace raltaVia
                     amgc.Grid.SetEnabled(10, 0);
                     amgc.Grid.SetEnabled(11, 0);
                     amgc.Grid.SetEnabled(12, 0);
+                    amgc.Grid.SetEnabled(16, 0);
                     amgc.Grid.SetEnabled(19, 0);
                     break;
             }

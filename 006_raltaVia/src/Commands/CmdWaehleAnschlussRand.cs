@@ -125,8 +125,9 @@ namespace raltaVia.Commands {
             mf.AnschlussMattenGridController.MattenAnzahl,
             mf.AnschlussMattenGridController.DiagonalLage);
 
-          // The accept button is enabled only once mats have been laid for a line.
+          // The accept and distribution buttons are enabled only once mats have been laid for a line.
           mf.AnschlussMattenGridController.Grid.SetEnabled(AnschlussMattenGridController.idUebernehmenBtn, 1);
+          mf.AnschlussMattenGridController.Grid.SetEnabled(AnschlussMattenGridController.idVerlegeBtn, 1);
 
           mf.UpdateMainView();
         }

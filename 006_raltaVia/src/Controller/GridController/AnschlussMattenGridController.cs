@@ -200,6 +200,9 @@ namespace raltaVia.Controller.GridController {
       grid.AddProperty(idVerlegeFaktor, catMatte, "Verlegefaktor", vFaktor,
         "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonNone, true);
 
+      grid.AddProperty(idVerlegeBtn, catMatte, "Verteilung bearbeiten", 0,
+        "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonElipsis, false);
+
       grid.AddProperty(idUebernehmenBtn, catMatte, "Übernehmen", 0,
         "", (Int16)2, PropAlignment.AlignRight, eButtonType.ButtonPick, false);
     }
