@@ -307,4 +307,29 @@ public class SlabLayingTests
         }
         finally { mf.Dispose(); }
     }
+
+    [Fact]
+    public void R12_SpacerBaskets_Area_BasketFromUKorbAuswahlDlg_Accept_Text()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            var ukgc = mf.UKorbGridController;
+            Klicke(mf, "uKorbStripButton");
+            Maus(mf, 5, 0); Maus(mf, 10, 3); Maus(mf, 5, 6); Maus(mf, 0, 3);
+            Knopf(mf, "uKorbGrid", 3);                                    // close the area
+            Assert.Equal(60, ukgc.Flaeche, 6);
+            Assert.Equal(30, ukgc.Anzahl);                                // 60 m² × 1.25 m/m² in baskets of 2.5 m
+            var fehler = ImDialog<raltaVia.Dialoge.UKorbAuswahlDlg>(d => Feld<ListBox>(d, "koerbeListBox").SelectedIndex = 1, DialogResult.OK);
+            Knopf(mf, "uKorbGrid", 5);
+            Assert.Null(fehler());
+            Assert.Equal("KUFU Typ 80", mf.CurrentDistanzKorb.Bezeichnung);
+            Assert.Equal(30 * 2.5 * mf.CurrentDistanzKorb.Gewicht, ukgc.Gewicht, 6);
+            Knopf(mf, "uKorbGrid", 12);                                   // accept
+            Maus(mf, 5, 3);                                               // the text
+            Assert.Single(mf.CurrentUKorbListe);
+        }
+        finally { mf.Dispose(); }
+    }
 }
