@@ -332,4 +332,28 @@ public class SlabLayingTests
         }
         finally { mf.Dispose(); }
     }
+
+    [Fact]
+    public void R13_SelectPositionsAndDistributions_CopyAMatFromAPickedReference()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Haken(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idPosition, true);
+            Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
+            Assert.Equal(2, mf.SelectedMatten.Count);                    // both 9 m × 2.5 m mats share a position
+            Haken(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idVerteilung, true);
+            Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
+            Assert.Equal(6, mf.SelectedMatten.Count);
+            Haken(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idMatte, true);
+            Maus(mf, 9.5, 2.5);
+            Assert.Equal(1.25, Assert.Single(mf.SelectedMatten).Laenge);  // the short mat at the end of row 1
+            Knopf(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idRefBtn);
+            Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
+            Assert.Equal(9, Assert.Single(mf.SelectedMatten).Laenge);     // takes over the picked mat
+        }
+        finally { mf.Dispose(); }
+    }
 }
