@@ -356,4 +356,34 @@ public class SlabLayingTests
         }
         finally { mf.Dispose(); }
     }
+
+    [Fact]
+    public void R14_EditAMatInTheMatEditor_ThenItsDetailView()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Maus(mf, 3, 6 - 3 * 1.4 / 9);                                  // the 9 m × 1.4 m mat of row 3
+            clsMatte matte = Assert.Single(mf.SelectedMatten);
+            Assert.Equal(0, matte.MattenElement.GetAnzahlElemente());
+            var fehler = ImDialog<selveTra.clsRuwaEditor>(ed =>
+            {
+                var grid = Feld<AxFLPROPLIST_Ellelor.AxFLPropList>(ed, "uscMattenGeometrie");
+                grid.SetValue(21, "200");                                   // pitch of the longitudinal bars
+                bool erledigt = false;
+                new AxFLPROPLIST_Ellelor.AxFLPropListEventMulticaster(grid).OnPropertyChangedEx(21, "", "", "200", ref erledigt);
+            }, DialogResult.OK);
+            Klicke(mf, "bearbeitenToolStripMenuItem1");                     // context menu: Matte bearbeiten
+            Assert.Null(fehler());
+            Assert.True(matte.MattenElement.GetAnzahlElemente() > 0);       // the bars the editor generated
+            Assert.Equal(clsMatte.MattenTyp.LISTENMATTE_DEFINIERT, matte.MattenDarstellungsTyp);
+            int normal = matte.ZeichnungsElemente.EleModell.Count;
+            Klicke(mf, "detaildarstellungToolStripMenuItem");
+            Assert.True(matte.IsInDetailDarstellung);
+            Assert.True(matte.ZeichnungsElemente.EleModell.Count > normal); // drawn with its bars
+        }
+        finally { mf.Dispose(); }
+    }
 }
