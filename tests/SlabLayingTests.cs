@@ -52,8 +52,8 @@ public class SlabLayingTests
         Application.DoEvents();
     }
 
-    /// <summary>Ticks a check box row of a side grid, as a click in it does.</summary>
-    static void Haken(MainFrame mf, string grid, int id, bool wert)
+    /// <summary>Enters a value in (or ticks) a row of a side grid, as the user does.</summary>
+    static void Setze(MainFrame mf, string grid, int id, object wert)
     {
         var g = Feld<AxFLPROPLIST_Ellelor.AxFLPropList>(mf, grid);
         g.SetValue(id, wert);
@@ -166,7 +166,7 @@ public class SlabLayingTests
             Klicke(mf, "rückgängigToolStripMenuItem");
 
             // A row: both mats of the second row.
-            Haken(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idReihe, true);
+            Setze(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idReihe, true);
             Maus(mf, 3, 4.8 - 3 * 2.5 / 9);
             Assert.Equal(2, mf.SelectedMatten.Count);
             Knopf(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idDelBtn);
@@ -341,13 +341,13 @@ public class SlabLayingTests
         try
         {
             Verlegen(mf);
-            Haken(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idPosition, true);
+            Setze(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idPosition, true);
             Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
             Assert.Equal(2, mf.SelectedMatten.Count);                    // both 9 m × 2.5 m mats share a position
-            Haken(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idVerteilung, true);
+            Setze(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idVerteilung, true);
             Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
             Assert.Equal(6, mf.SelectedMatten.Count);
-            Haken(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idMatte, true);
+            Setze(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idMatte, true);
             Maus(mf, 9.5, 2.5);
             Assert.Equal(1.25, Assert.Single(mf.SelectedMatten).Laenge);  // the short mat at the end of row 1
             Knopf(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idRefBtn);
@@ -383,6 +383,34 @@ public class SlabLayingTests
             Klicke(mf, "detaildarstellungToolStripMenuItem");
             Assert.True(matte.IsInDetailDarstellung);
             Assert.True(matte.ZeichnungsElemente.EleModell.Count > normal); // drawn with its bars
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R15_R18_MatAttributes_ThenNewPositionNumbers()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Maus(mf, 3, 6 - 3 * 1.4 / 9);
+            clsMatte matte = Assert.Single(mf.SelectedMatten);
+            Klicke(mf, "mattenattributeToolStripMenuItem");
+            Setze(mf, "mattenAttributeGrid", raltaVia.Controller.GridController.MattenAttributeGridController.idBauteilfaktor, "3");
+            Setze(mf, "mattenAttributeGrid", raltaVia.Controller.GridController.MattenAttributeGridController.idPositionsBezeichnung, "P7");
+            Assert.Equal(3, matte.Bauteilfaktor);
+            Assert.Equal("P7", matte.PositionsBezeichnung);
+            Klicke(mf, "undoToolBtn");                                      // each change is a step of its own
+            Assert.Equal(3, matte.Bauteilfaktor);
+            Assert.Equal("", matte.PositionsBezeichnung);
+
+            Klicke(mf, "positionierungStripButton");
+            Setze(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idStartPos, 10);
+            Knopf(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idNewBtn);
+            // Equal mats share a number: rows 1 and 2 alike, row 3 its own.
+            Assert.Equal(new[] { 10, 11, 10, 11, 12, 13 }, mf.CurrentVerteilungsListe[0].MattenListe.ConvertAll(m => m.Position));
         }
         finally { mf.Dispose(); }
     }
