@@ -414,4 +414,28 @@ public class SlabLayingTests
         }
         finally { mf.Dispose(); }
     }
+
+    [Fact]
+    public void R14_EditAWholeDistribution_LaidAgainAtAnotherAngle()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Setze(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idVerteilung, true);
+            Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
+            Klicke(mf, "verlegungBearbeitenToolStripMenuItem1");          // context menu of a distribution
+            Assert.IsType<raltaVia.States.Edit.PolygonMattenModus>(mf.EditModus);
+            Assert.Empty(mf.CurrentVerteilungsListe);                       // taken out while it is laid again
+            Setze(mf, "polyMattenGrid", 7, 90.0);                             // laying angle
+            Klicke(mf, "übernehmenToolStripMenuItem");
+            clsVerteilung v = Assert.Single(mf.CurrentVerteilungsListe);
+            Assert.Equal(90, v.Winkel);
+            // Across 10 m: rows of 2.5 m overlapping by 0.2 m, each mat 6 m long.
+            Assert.Equal(5, v.MattenListe.Count);
+            Assert.All(v.MattenListe, m => Assert.Equal(6, m.Laenge, 6));
+        }
+        finally { mf.Dispose(); }
+    }
 }
