@@ -277,7 +277,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R11_ConnectionSystem_Edge_Corner_DistributionDialog_Accept_Text()
+    public void R11_ConnectionSystem_Edge_Corner_DistributionDialog_Accept_Text_SelectDelete()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -304,12 +304,19 @@ public class SlabLayingTests
             Knopf(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idUebernehmenBtn);
             Maus(mf, 5, 1);                                               // the text
             Assert.Single(mf.CurrentAnschlussListe);
+
+            // Selected and deleted from the context menu.
+            Setze(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idAnschluss, true);
+            Maus(mf, 5, 0);
+            Assert.Single(mf.SelectedAnschluesse);
+            Klicke(mf, "löschenToolStripMenuItem");
+            Assert.Empty(mf.CurrentAnschlussListe);
         }
         finally { mf.Dispose(); }
     }
 
     [Fact]
-    public void R12_SpacerBaskets_Area_BasketFromUKorbAuswahlDlg_Accept_Text()
+    public void R12_SpacerBaskets_Area_BasketFromUKorbAuswahlDlg_Accept_Text_SelectDelete()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -329,6 +336,13 @@ public class SlabLayingTests
             Knopf(mf, "uKorbGrid", 12);                                   // accept
             Maus(mf, 5, 3);                                               // the text
             Assert.Single(mf.CurrentUKorbListe);
+
+            // Selected and deleted from the Bearbeiten menu.
+            Setze(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idDKorb, true);
+            Maus(mf, 5, 3);
+            Assert.Single(mf.SelectedDistanzKoerbe);
+            Klicke(mf, "selektionLöschenToolStripMenuItem");
+            Assert.Empty(mf.CurrentUKorbListe);
         }
         finally { mf.Dispose(); }
     }
