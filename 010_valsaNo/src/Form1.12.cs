@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
 using alraNor;
 using norreRio;
 using calveLio;
-using drariBex;
 
 namespace valsaNo
 {
@@ -30,7 +28,7 @@ namespace valsaNo
             List<MattenStab> schnittMS = new List<MattenStab>();
             foreach (MattenStab stab in m.MattenStaebe)
             {
-                if (stab.Typ == StabTyp.Laengs)
+                if (stab.Typ == StabTyp.Laengsstab)
                 {
                     double lage = stab.Lage/1000; //lage vom Anfang
                     // The viewing window is half-open. With schnittLageAnMatte 2.0 and
@@ -68,7 +66,7 @@ namespace valsaNo
             gitterA.Add(new DPoint(xe, ye));
             foreach (MattenStab stab in m.MattenStaebe)
             {
-                if (stab.Typ == StabTyp.Quer)
+                if (stab.Typ == StabTyp.Querstab)
                 {
                     // Bar values are divided by 1000 to match the units of l and
                     // schnittLageAnMatte.
@@ -131,7 +129,7 @@ namespace valsaNo
                 int iStab = 0;
                 foreach (MattenStab stab in m.MattenStaebe)
                 {
-                    if (stab.Typ == StabTyp.Quer)
+                    if (stab.Typ == StabTyp.Querstab)
                     {
                         double r = stab.Durchmesser * 0.5 / 1000;
                         double xb = biegeA[iStab].x0;
@@ -332,7 +330,7 @@ namespace valsaNo
             List<MattenStab> schnittMS = new List<MattenStab>();
             foreach (MattenStab stab in m.MattenStaebe)
             {
-                if (stab.Typ == StabTyp.Quer)
+                if (stab.Typ == StabTyp.Querstab)
                 {
                     double lage = stab.Lage / 1000; //lage vom Anfang
                     if (yzSpiegelung)
@@ -374,7 +372,7 @@ namespace valsaNo
             gitterA.Add(new DPoint(xe, ye));
             foreach (MattenStab stab in m.MattenStaebe)
             {
-                if (stab.Typ == StabTyp.Laengs)
+                if (stab.Typ == StabTyp.Laengsstab)
                 {
                     double r = stab.Durchmesser * 0.5 / 1000;
                     double ym = y + (stab.Lage / 1000);
@@ -422,7 +420,7 @@ namespace valsaNo
                 int iStab = 0;
                 foreach (MattenStab stab in m.MattenStaebe)
                 {
-                    if (stab.Typ == StabTyp.Laengs)
+                    if (stab.Typ == StabTyp.Laengsstab)
                     {
                         double r = stab.Durchmesser * 0.5 / 1000;
                         double xb = biegeA[iStab].x0;

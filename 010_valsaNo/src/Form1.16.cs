@@ -5,14 +5,7 @@ namespace valsaNo {
     using alraNor;
     using Matte = alraNor.Matte;
     using AxFLPROPLIST_Ellelor;
-    using System.Xml.Serialization;
-    using zenviTix;
-    using zenlalixBemassung;
-    using norviTec.Forwa2000.Forwa2000Data;
     using valsaNo.GridController;
-    using alraNor.Fundament;
-    using TaskbarNotifier;
-    using norviTec;
     using valsaNo.Commands;
 
     /// <summary>
@@ -150,9 +143,9 @@ namespace valsaNo {
             // The wall side comes from the selected node's label. A node with any other label adds
             // no Matte.
             if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.VordereBewehrungslage))
-                commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.VORNE));
+                commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Aussen));
             else if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.HintereBewehrungslage))
-                commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.HINTEN));
+                commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Innen));
         }
 
         /// <summary>
@@ -161,9 +154,9 @@ namespace valsaNo {
         private void mattenInBereichHinzufügenToolStripMenuItem_Click(object sender, EventArgs e) {
             // The side is chosen as in "Matte hinzufügen". Other labels run no command.
             if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.VordereBewehrungslage))
-                commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.VORNE));
+                commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Aussen));
             else if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.HintereBewehrungslage))
-                commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.HINTEN));
+                commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Innen));
         }
 
         /// <summary>
@@ -520,10 +513,10 @@ namespace valsaNo {
                         // The choice list depends on MattenArt: LD gets the stock mesh names,
                         // FORWA gets names from forwa2000List. Any other kind keeps the list
                         // already in the grid.
-                        if (this.projectStatus.CurrentMatte.MattenArt == MattenArt.LD) {
+                        if (this.projectStatus.CurrentMatte.MattenArt == MattenArt.LAGERMATTE) {
                             mgc.MattenAuswahl = GetLagerMattenNames();
                         }
-                        else if (this.projectStatus.CurrentMatte.MattenArt == MattenArt.FORWA) {
+                        else if (this.projectStatus.CurrentMatte.MattenArt == MattenArt.FORWA2000) {
                             mgc.MattenAuswahl = GetLagerMattenNames(this.forwa2000List);
                         }
 
@@ -718,9 +711,9 @@ namespace valsaNo {
 
         private void matteGrid_ButtonClickedEx(object sender, _DFLPropListEvents_ButtonClickedExEvent e) {
 
-            // Only MatteAuseinanderBiegen is handled, but the view is redrawn after any button.
+            // Only the bend button is handled, but the view is redrawn after any button.
             switch (e.id) {
-                case (int)ElementId.MatteAuseinanderBiegen:
+                case MatteGridController.idBiegung:
                     commandManager.ExecuteCommand(new Commands.Edit.CmdBiegeMatte(this));
                     break;
             }
@@ -743,20 +736,20 @@ namespace valsaNo {
         private void bereichsGrid_ButtonClickedEx(object sender, _DFLPropListEvents_ButtonClickedExEvent e) {
             // The selected index is read before the switch but passed only to
             // CmdUebernehmeBereichsVerlegung.
-            int selectedIndex = this.bereichsGrid.GetSelectedIndex((int)ElementId.TPMafls); // gibt den index des selektierten richtungszieles an.
+            int selectedIndex = this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage); // gibt den index des selektierten richtungszieles an.
 
             switch (e.id) {
-                case (int)ElementId.BereichsuebergreifendBiegen:
+                case BereichsVerlegungGridController.idBiegung:
                     commandManager.ExecuteCommand(new Commands.Edit.CmdBiegeMatte(this));
                     break;
-                case (int)ElementId.BereichVerschieben:
+                case BereichsVerlegungGridController.idQuerUeb:
                     // This step is called directly instead of through commandManager.
                     BestimmeQuerUebergreifung();
                     break;
-                case (int) ElementId.TeilhalterungVerlegen:
+                case BereichsVerlegungGridController.idHilfeBtn:
                     commandManager.ExecuteCommand(new Commands.Edit.CmdVerlegeHilfeMattenBereich(this));
                     break;
-                case (int)ElementId.VerlegungUebernehmen:
+                case BereichsVerlegungGridController.idUebernehmenBtn:
                     commandManager.ExecuteCommand(new CmdUebernehmeBereichsVerlegung(this, selectedIndex));
                     break;
             }
@@ -764,10 +757,10 @@ namespace valsaNo {
 
         private void anschlussGrid_OnPropertyChangedEx(object sender, _DFLPropListEvents_OnPropertyChangedExEvent e) {
 
-            // The index is read before the switch, but only AnschlussSelectElement uses it.
-            int selectedIndex = this.anschlussGrid.GetSelectedIndex((int)ElementId.AnschlussSelectElement);
+            // The index is read before the switch, but only the area choice uses it.
+            int selectedIndex = this.anschlussGrid.GetSelectedIndex(AnschlussGridController.idBereich);
             switch (e.id) {
-                case (int)ElementId.AnschlussSelectElement:
+                case AnschlussGridController.idBereich:
                     // selectedIndex is used against moeglicheBereiche, so the choices shown in
                     // anschlussGrid must stay in the same order as that list. The list is filled
                     // when an Anschluss is added from the tree menus.
@@ -785,7 +778,7 @@ namespace valsaNo {
         private void anschlussGrid_ButtonClickedEx(object sender, _DFLPropListEvents_ButtonClickedExEvent e) {
 
             switch (e.id) {
-                case (int)ElementId.AnschlussBestimmen:
+                case AnschlussGridController.idTyp:
                     valsaNo.Dialoge.AnschlussAuswahlDlg anschlussDialog = new Dialoge.AnschlussAuswahlDlg(this);
                     // OK passes the dialog's Anschluss to CmdAddWandAnschluss. Cancel only
                     // disposes the dialog, and any other result does neither. The view is redrawn
@@ -803,7 +796,7 @@ namespace valsaNo {
                     UpdateView();
                     break;
 
-                case (int)ElementId.AnschlussDecketeilAnschluss:
+                case AnschlussGridController.idDecke:
                     valsaNo.Dialoge.DeckenAnschlussAuswahlDlg deckenAnschlussDialog = new Dialoge.DeckenAnschlussAuswahlDlg(this);
                     // OK adds a Deckenanschluss through CmdAddDeckenAnschluss. Cancel disposes the
                     // dialog. The view is redrawn whatever the result.
@@ -830,11 +823,11 @@ namespace valsaNo {
             // These settings are written straight to positionsVerwaltung, not through a command.
             // Only the two ids listed are handled.
             switch (e.id) {
-                case (int)ElementId.PositionsStart:
+                case PositionierungsGridController.idStartPosition:
                     // The grid value must be an int, or the cast throws.
                     this.positionsVerwaltung.StartPosition = (int)e.value;
                     break;
-                case (int)ElementId.StartPositionZweiseitig:
+                case PositionierungsGridController.idLueckenFuellen:
                     this.positionsVerwaltung.LueckenFuellen = (bool)e.value;
                     break;
             }
@@ -842,7 +835,7 @@ namespace valsaNo {
 
         private void positionierungsGrid_ButtonClickedEx(object sender, _DFLPropListEvents_ButtonClickedExEvent e) {
             switch (e.id) {
-                case (int)ElementId.Positionieren:
+                case PositionierungsGridController.idNeuBtn:
                     // Renumbering runs as a command. It uses positionsVerwaltung, whose settings
                     // come from the grid edits above.
                     commandManager.ExecuteCommand(new CmdNeuPositionieren(this));

@@ -1,28 +1,21 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using System.Xml.Serialization;
 using System.Diagnostics;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
-using norreRio;
-using zenlalixBemassung;
 using alraNor;
 using alraNor.Utils;
 using alraNor.Anschluesse;
 using valsaNo.Events;
-using valsaNo.Dialoge;
+using valsaNo.GridController;
 using selveTra;
 using norviTec;
-using calveLio;
-using zenviTix;
-using zenlalixMultiSelectTreeView;
-using zenlalixTools;
-using LicProtectorEasyGo;
 using valsaNo.Properties;
 using raltaVia.Utilities;
+using raltaVia.Dialoge;
 
 namespace valsaNo
 {
@@ -41,10 +34,10 @@ namespace valsaNo
             // Konvertieren der Daten vor dem Aufruf des Editors
             ProjectConverter conv = new ProjectConverter(this);
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
 
             string aDateiKopf = this.filePath;
-            clsObvozoTec pObvozoTec = conv.ConvertObvozoWandToObvozoTec();
+            clsObvozoTec pObvozoTec = conv.ConvertRuwaWandToRuwaTec();
             PrintSettings pPrintSettings = LesePrintSettings();
 
             // Aufruf des Editors mit anschliessender Konvertierung der Daten
@@ -115,10 +108,10 @@ namespace valsaNo
             // Konvertieren der Daten vor dem Aufruf des Editors
             ProjectConverter conv = new ProjectConverter(this);
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
 
             string aDateiKopf = this.filePath;
-            clsObvozoTec pObvozoTec = conv.ConvertObvozoWandToObvozoTec();
+            clsObvozoTec pObvozoTec = conv.ConvertRuwaWandToRuwaTec();
             PrintSettings pPrintSettings = LesePrintSettings();
 
             // Aufruf des Editors mit anschliessender Konvertierung der Daten
@@ -143,7 +136,7 @@ namespace valsaNo
             DoDialogBreiteResult(vDlg);
         }
 
-        private void DoDialogBreiteResult(valsaNo.Dialoge.VerlegeDlg vDlg)
+        private void DoDialogBreiteResult(raltaVia.Dialoge.VerlegeDlg vDlg)
         {
             // Convert throws a FormatException when a text box doesn't hold a number in the
             // current culture.
@@ -181,14 +174,14 @@ namespace valsaNo
 
                 // Lage index 0 places the mats on the lower side and 1 on the upper side. Any
                 // other index places nothing.
-                if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 0) // Uns
+                if (this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage) == 0) // Uns
                 {
-                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Unten);
+                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Aussen);
                 }
 
-                if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 1) // Os
+                if (this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage) == 1) // Os
                 {
-                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Oben);
+                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, bvgc.Matte.Breite, bvgc.QuerUebergreifung, alraNor.WandSeite.Innen);
                 }
 
                 UpdateView();
@@ -204,14 +197,14 @@ namespace valsaNo
 
                 double anfangBreite = Convert.ToDouble(vDlg.TB_Breite_Anfang.Text);
                 double endBreite = Convert.ToDouble(vDlg.TB_Breite_Ende.Text);
-                if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 0) // Uns
+                if (this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage) == 0) // Uns
                 {
-                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Unten);
+                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Aussen);
                 }
 
-                if (this.bereichsGrid.GetSelectedIndex((int)BereichsGrid.PropEnum.Lage) == 1) // Os
+                if (this.bereichsGrid.GetSelectedIndex(BereichsVerlegungGridController.idBewLage) == 1) // Os
                 {
-                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Oben);
+                    VerlegeMattenInBereich(bvgc.XVon, bvgc.XBis, bvgc.Matte, anfangBreite, bvgc.QuerUebergreifung, alraNor.WandSeite.Innen);
                 }
             }
 
@@ -262,7 +255,7 @@ namespace valsaNo
                         m.Breite = currentMattenBreite;
                     }
 
-                    if (bewLage == alraNor.WandSeite.Unten)
+                    if (bewLage == alraNor.WandSeite.Aussen)
                     {
                         m.X = currentX;
                         m.Y = matte.Y;
@@ -271,7 +264,7 @@ namespace valsaNo
 
                     // On the upper side the mat is turned by 180 degrees, so its X is its right
                     // edge rather than its left edge.
-                    if (bewLage == alraNor.WandSeite.Oben)
+                    if (bewLage == alraNor.WandSeite.Innen)
                     {
                         m.YRotation = 180.0;
                         m.X = currentX + m.Breite;
@@ -292,7 +285,7 @@ namespace valsaNo
 
                         // After the width is shortened, the right-edge X of an upper mat has to be
                         // moved to match.
-                        if (bewLage == alraNor.WandSeite.Oben)
+                        if (bewLage == alraNor.WandSeite.Innen)
                         {
                             m.X = currentX + m.Breite;
                         }
@@ -647,7 +640,7 @@ namespace valsaNo
             // 0.00 with width 2.30, next X 2.00 gives 0.30.
             bvgc.QuerUebergreifung = ((((Matte)this.ZuVerlegendeMatten[0]).X + ((Matte)this.ZuVerlegendeMatten[0]).Breite) - ((Matte)this.ZuVerlegendeMatten[1]).X);
 
-            if (((Matte)this.ZuVerlegendeMatten[0]).MattenArt == MattenArt.SMatte)
+            if (((Matte)this.ZuVerlegendeMatten[0]).MattenArt == MattenArt.LAGERMATTE)
             {
                 bvgc.MattenBezeichnungen = GetLagerMattenNames();
             }
@@ -808,7 +801,7 @@ namespace valsaNo
             double MatteB_min = 0;
             double MatteB_max = 0;
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
             Editor.HoleMattenMinMax(ref MatteB_min, ref MatteL_min, ref MatteB_max, ref MatteL_max);
 
             return MatteL_max;
@@ -825,7 +818,7 @@ namespace valsaNo
             double MatteB_min = 0;
             double MatteB_max = 0;
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
             Editor.HoleMattenMinMax(ref MatteB_min, ref MatteL_min, ref MatteB_max, ref MatteL_max);
 
             return MatteL_min;
@@ -842,7 +835,7 @@ namespace valsaNo
             double MatteB_min = 0;
             double MatteB_max = 0;
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
             Editor.HoleMattenMinMax(ref MatteB_min, ref MatteL_min, ref MatteB_max, ref MatteL_max);
 
             return MatteB_max;
@@ -859,7 +852,7 @@ namespace valsaNo
             double MatteB_min = 0;
             double MatteB_max = 0;
 
-            clsObvozoEditor Editor = new clsObvozoEditor(maschinenDaten);
+            clsRuwaEditor Editor = new clsRuwaEditor(maschinenDaten);
             Editor.HoleMattenMinMax(ref MatteB_min, ref MatteL_min, ref MatteB_max, ref MatteL_max);
 
             return MatteB_min;
@@ -921,8 +914,8 @@ namespace valsaNo
                 // 1180C82B    00.10.2007
                 if (myCRC != "1180C82B")
                 {
-                    this.g_BustIt = true;
-                    this.g_BustIt2 = true;
+                    g_BustIt = true;
+                    g_BustIt2 = true;
                 }
             }
             catch (System.Exception x)
@@ -982,11 +975,11 @@ namespace valsaNo
                 // The tag value is read as milliseconds. If it isn't an integer, 5000 ms is used.
                 try
                 {
-                    this.g_nTagValue = Convert.ToInt32(sTagData);
+                    g_nTagValue = Convert.ToInt32(sTagData);
                 }
                 catch (System.Exception x)
                 {
-                    this.g_nTagValue = 5000;
+                    g_nTagValue = 5000;
                     // wartezeit in millisecs
                 }
             }

@@ -1,18 +1,12 @@
 using System.Windows.Forms;
 
-using EllelorInform;
-using LicProtectorSDK;
 
-using zenlalixBemassung;
-using zenviTix;
 using norreRio;
 using alraNor;
-using selveTra;
 using calveLio;
 using valsaNo.Properties;
 
 
-using Microsoft.Win32;
 
 
 namespace valsaNo
@@ -33,7 +27,7 @@ namespace valsaNo
             // Inner slots are cut down from the face at y + Dicke/2, and all other sides are cut
             // up from y - Dicke/2. Example: Dicke 0.30, Tiefe 0.05 and y 0 give an inner slot from
             // 0.15 to 0.10.
-            if(ws.Seite==WandSeite.innen)
+            if(ws.Seite==WandSeite.Innen)
             {
                 o = allDrawElements.AddLinie();
                 o.x0 = ws.X;

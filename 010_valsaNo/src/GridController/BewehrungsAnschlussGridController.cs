@@ -2,7 +2,6 @@ using System;
 
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
-using alraNor;
 using alraNor.Anschluesse;
 
 namespace valsaNo.GridController
@@ -57,7 +56,7 @@ namespace valsaNo.GridController
         {
             grid.AddPropertyCombobox(idBez, catTitle, "Bezeichnung", mBez,
                                 "", 0,
-                                eButtonType.btTypeDisabled, true);
+                                eButtonType.ButtonNone, true);
         }
 
         /// <summary>
