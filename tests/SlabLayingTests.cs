@@ -69,15 +69,18 @@ public class SlabLayingTests
         new AxFLPROPLIST_Ellelor.AxFLPropListEventMulticaster(Feld<AxFLPROPLIST_Ellelor.AxFLPropList>(mf, grid)).ButtonClickedEx(id, "", "", 0, ref wert, ref erledigt);
     }
 
-    /// <summary>Runs the steps in the modal dialog of type T once it is up, then closes it with the result.</summary>
-    static Func<Exception> ImDialog<T>(Action<T> schritte, DialogResult ergebnis) where T : Form
+    /// <summary>
+    /// Runs the steps in the modal dialog of type T (or of the type named, for the dialogs the wall
+    /// program shares) once it is up, then closes it with the result.
+    /// </summary>
+    static Func<Exception> ImDialog<T>(Action<T> schritte, DialogResult ergebnis, string typName = null) where T : Form
     {
         Exception fehler = null;
         var t = new Timer { Interval = 200 };
         t.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms)
-                if (f is T dlg && f.Visible)
+                if (f is T dlg && f.Visible && (typName == null || f.GetType().Name == typName))
                 {
                     t.Stop();
                     try { schritte(dlg); } catch (Exception ex) { fehler = ex; }
@@ -121,7 +124,10 @@ public class SlabLayingTests
         {
             UmrissZeichnen(mf);
             Assert.Equal(4, mf.CurrentUmriss.AnzahlUmrissElemente);
-            Assert.NotEmpty(mf.CurrentVerteilung.MattenListe);
+            // 10 m × 6 m in mats of 9 m × 2.5 m overlapping 0.25 m along and 0.2 m across:
+            // three rows of a 9 m mat and a 1.25 m rest, the last row 1.4 m wide.
+            Assert.Equal(new[] { "9x2.5", "1.25x2.5", "9x2.5", "1.25x2.5", "9x1.4", "1.25x1.4" },
+                mf.CurrentVerteilung.MattenListe.ConvertAll(m => $"{Math.Round(m.Laenge, 3)}x{Math.Round(m.Breite, 3)}"));
             Klicke(mf, "übernehmenToolStripMenuItem");
             Assert.Single(mf.CurrentVerteilungsListe);
         }
@@ -229,18 +235,18 @@ public class SlabLayingTests
         {
             UmrissZeichnen(mf);
             double norm = 0;
-            var fehler = ImDialog<raltaVia.Dialoge.NormUebergreifungDlg>(d => norm = d.Uebergreifung, DialogResult.OK);
+            var fehler = ImDialog<Form>(d => norm = (double)d.GetType().GetProperty("Uebergreifung").GetValue(d), DialogResult.OK, "NormUebergreifungDlg");
             Knopf(mf, "polyMattenGrid", 29);                // overlap along the mats by norm
             Assert.Null(fehler());
             Assert.True(norm > 0.25);
             Assert.Equal(9 - norm, mf.CurrentVerteilung.MattenListe[1].X, 6);
 
             // Three rows of equal width: (6 m + 2 overlaps of 0.2 m) / 3.
-            fehler = ImDialog<raltaVia.Dialoge.VerlegeDlg>(d =>
+            fehler = ImDialog<Form>(d =>
             {
-                Assert.Equal("3", d.TB_AnzahlReihen.Text);
-                d.CB_Optimierung.Checked = true;
-            }, DialogResult.OK);
+                Assert.Equal("3", Feld<TextBox>(d, "TB_AnzahlReihen").Text);
+                Feld<CheckBox>(d, "CB_Optimierung").Checked = true;
+            }, DialogResult.OK, "VerlegeDlg");
             Knopf(mf, "polyMattenGrid", 23);
             Assert.Null(fehler());
             Assert.Equal(6, mf.CurrentVerteilung.MattenListe.Count);
@@ -451,5 +457,32 @@ public class SlabLayingTests
             Assert.All(v.MattenListe, m => Assert.Equal(6, m.Laenge, 6));
         }
         finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void VerteilungReiheDlg_SolvesTheRowForTheValueLeftOpen()
+    {
+        // A row of 5 m, 5 m and 4 m mats, each overlapping the one before by 0.25 m: 13.5 m long.
+        var me = new norviTec.clsMattenElement { Laenge = 5, Breite = 2, Listenmatte = true };
+        var reihe = new clsMattenReihe(new List<clsMatte>
+        {
+            new clsMatte(0, 0, 5, 2, 0, false, 0, me, clsMatte.MattenTyp.LISTENMATTE_UNDEFINIERT),
+            new clsMatte(4.75, 0, 5, 2, 0, false, 0, me, clsMatte.MattenTyp.LISTENMATTE_UNDEFINIERT),
+            new clsMatte(9.5, 0, 4, 2, 0, false, 0, me, clsMatte.MattenTyp.LISTENMATTE_UNDEFINIERT),
+        });
+        var dlg = new raltaVia.Dialoge.VerteilungReiheDlg(null);
+        dlg.Init(reihe);
+        Assert.Equal(new[] { "3", "13.500", "5.000", "4.000", "0.250" },
+            new[] { dlg.TB_AnzahlMatten.Text, dlg.TB_Gesamtlaenge.Text, dlg.TB_Laenge_Anfang.Text, dlg.TB_Laenge_Ende.Text, dlg.TB_Uebergreifung.Text });
+
+        // Half a metre longer: the end, or the start, takes it up, or the overlaps shrink to 0.
+        dlg.TB_Gesamtlaenge.Text = "14.000";
+        Assert.Equal(4.5, dlg.BerechneLaengeEnde(), 6);
+        Assert.Equal(5.5, dlg.BerechneLaengeAnfang(), 6);
+        Assert.Equal(0, dlg.BerechneUebergreifung(), 6);
+
+        // One mat alone is the whole row.
+        dlg.TB_AnzahlMatten.Text = "1";
+        Assert.Equal(14, dlg.BerechneLaengeAnfang(), 6);
     }
 }
