@@ -203,7 +203,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R14_EditARow_EqualLengthsFromVerteilungReiheDlg()
+    public void R14_EditARow_EqualLengthsFromVerteilungReiheDlg_AnotherRowCopiesIt()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -221,7 +221,13 @@ public class SlabLayingTests
             Klicke(mf, "reiheBearbeitenToolStripMenuItem");
             Assert.Null(fehler());
             // (10 m + 1 overlap of 0.25 m) / 2 mats
-            Assert.All(mf.CurrentVerteilungsListe[0].MattenListe.FindAll(m => m.Reihe == 1), m => Assert.Equal(5.125, m.Laenge, 6));
+            Assert.Equal(new[] { 5.125, 5.125 }, mf.CurrentVerteilungsListe[0].MattenListe.FindAll(m => m.Reihe == 1).ConvertAll(m => Math.Round(m.Laenge, 6)));
+
+            // Row 2 takes over row 1 as its reference (R13).
+            Maus(mf, 3, 4.8 - 3 * 2.5 / 9);                                   // selects row 2
+            Knopf(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idRefBtn);
+            Maus(mf, 1, 2.5 - 1 * 2.5 / 5.125);                               // picks row 1
+            Assert.Equal(new[] { 5.125, 5.125 }, mf.CurrentVerteilungsListe[0].MattenListe.FindAll(m => m.Reihe == 2).ConvertAll(m => Math.Round(m.Laenge, 6)));
         }
         finally { mf.Dispose(); }
     }
