@@ -284,6 +284,8 @@ public class SlabLayingTests
             Knopf(mf, "einzelMattenGrid", 4);                                  // Details
             Assert.Null(fehler());
             Assert.True(gezeigt);
+            Klicke(mf, "einzelverlegungBeendenToolStripMenuItem");          // context menu: end single laying
+            Assert.IsType<raltaVia.States.Selection.MatteSelectionMode>(mf.EditModus);
         }
         finally { mf.Dispose(); }
     }
@@ -409,6 +411,9 @@ public class SlabLayingTests
             Klicke(mf, "detaildarstellungToolStripMenuItem");
             Assert.True(matte.IsInDetailDarstellung);
             Assert.True(matte.ZeichnungsElemente.EleModell.Count > normal); // drawn with its bars
+            Klicke(mf, "detailToolStripBtn");                               // the toolbar switches all mats back
+            Assert.False(matte.IsInDetailDarstellung);
+            Assert.Equal(normal, matte.ZeichnungsElemente.EleModell.Count);
         }
         finally { mf.Dispose(); }
     }
