@@ -406,6 +406,7 @@ namespace raltaVia
             this.rückgängigToolStripMenuItem.Name = "rückgängigToolStripMenuItem";
             this.rückgängigToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
             this.rückgängigToolStripMenuItem.Text = "Rückgängig";
+            this.rückgängigToolStripMenuItem.Click += new System.EventHandler(this.undoToolBtn_Click);
             // 
             // wiederholenToolStripMenuItem1
             // 
@@ -413,6 +414,7 @@ namespace raltaVia
             this.wiederholenToolStripMenuItem1.Name = "wiederholenToolStripMenuItem1";
             this.wiederholenToolStripMenuItem1.Size = new System.Drawing.Size(166, 22);
             this.wiederholenToolStripMenuItem1.Text = "Wiederholen";
+            this.wiederholenToolStripMenuItem1.Click += new System.EventHandler(this.redoToolBtn_Click);
             // 
             // toolStripSeparator5
             // 
@@ -530,14 +532,12 @@ namespace raltaVia
             this.extrasToolStripMenuItem.Name = "extrasToolStripMenuItem";
             this.extrasToolStripMenuItem.Size = new System.Drawing.Size(49, 20);
             this.extrasToolStripMenuItem.Text = "Extras";
-            this.extrasToolStripMenuItem.Visible = false;
             // 
             // einstellungenToolStripMenuItem
             // 
             this.einstellungenToolStripMenuItem.Name = "einstellungenToolStripMenuItem";
             this.einstellungenToolStripMenuItem.Size = new System.Drawing.Size(193, 22);
             this.einstellungenToolStripMenuItem.Text = "Einstellungen ...";
-            this.einstellungenToolStripMenuItem.Visible = false;
             this.einstellungenToolStripMenuItem.Click += new System.EventHandler(this.einstellungenToolStripMenuItem_Click);
             // 
             // splashScreenAnzeigenToolStripMenuItem
