@@ -616,4 +616,47 @@ public class WallGridsTests
         }
         finally { f.Close(); }
     }
+
+    [Fact]
+    public void BestelllisteMailen()
+    {
+        DateTime start = DateTime.Now.AddSeconds(-1);
+        Form1 f = WallWindow.Zeige();
+        Projekt p = f.CurrentProjectElements.CurrentProjekt;
+        string objekt1 = p.Objekt1, objekt2 = p.Objekt2;
+        try
+        {
+            Klick(f, "toolStripAddWandBtn_Click");
+            Aendere(f, "projektGrid", 2, "Haus Nord");
+            Aendere(f, "projektGrid", 3, "Block B7");
+            Klick(f, "mailToolStripButton_Click");
+            string mail = null;
+            for (int i = 0; i < 100 && mail == null; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                Application.DoEvents();
+                if (System.IO.Directory.Exists(MAPI.MAPI32.Outbox))
+                    mail = System.IO.Directory.GetFiles(MAPI.MAPI32.Outbox, "*.eml").Select(System.IO.File.ReadAllText)
+                        .FirstOrDefault(t => t.Contains("Subject: ruwatec-Bestellliste") && t.Contains("Date: ") && Text(t).Contains("Haus Nord"));
+            }
+            Assert.NotNull(mail);
+            Assert.Contains("To: bestellung@mattenwerk.example", mail);
+            Assert.Contains("filename=\"" + System.IO.Path.GetFileName(WallWindow.Feld<string>(f, "tmpFilePath")) + "\"", mail);
+            Assert.Contains("Objektname:\t\tHaus Nord\n\t\t\tBlock B7", Text(mail));
+        }
+        finally
+        {
+            Aendere(f, "projektGrid", 2, objekt1 ?? "");
+            Aendere(f, "projektGrid", 3, objekt2 ?? "");
+            f.Close();
+        }
+    }
+
+    /// <summary>The mail's text part (base64 after its headers).</summary>
+    static string Text(string mail)
+    {
+        string[] teile = mail.Split(new[] { "Content-Transfer-Encoding: base64\r\n\r\n" }, StringSplitOptions.None);
+        if (teile.Length < 2) return "";
+        return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(teile[1].Substring(0, teile[1].IndexOf("--", StringComparison.Ordinal)).Replace("\r\n", ""))).Replace("\r\n", "\n");
+    }
 }

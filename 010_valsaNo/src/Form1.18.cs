@@ -1047,7 +1047,7 @@ namespace valsaNo
             string strMailText = "Sehr geehrtes OBVOZO-Team, \n\n" +
                                     "Sie erhalten im Anhang die ruwatec-Bestellliste.\n\n\n" +
                                     "Objektname:\t\t" +
-                                    currProj.Objekt1 + "\n\t\t\t" + currProj.Objekt1 +
+                                    currProj.Objekt1 + "\n\t\t\t" + currProj.Objekt2 +
                                     "\n\nBauteil:\t\t" +
                                     currProj.Bauteil +
                                     "\n\nUnternehmer:\t" +
