@@ -487,7 +487,8 @@ namespace valsaNo
             this.saveFileDialog.RestoreDirectory = true;
             if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                ObvozoWandFileWriter fileWriter = new ObvozoWandFileWriter(this.saveFileDialog.FileName, projectStatus.CurrentProjekt, this.positionsVerwaltung);
+                this.filePath = this.saveFileDialog.FileName;
+                ObvozoWandFileWriter fileWriter = new ObvozoWandFileWriter(this.filePath, projectStatus.CurrentProjekt, this.positionsVerwaltung);
 
                 try
                 {

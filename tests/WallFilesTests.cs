@@ -1,0 +1,298 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using alraNor;
+using valsaNo;
+using Xunit;
+
+/// <summary>
+/// Modal windows the main window opens while a step runs: a timer hands each one to a helper
+/// (which fills and confirms it) or closes it, and collects the texts of message boxes.
+/// </summary>
+public static class Modal
+{
+    public static List<string> Bediene(Action schritt, Func<Form, bool> bediene = null)
+    {
+        var meldungen = new List<string>();
+        var gesehen = new HashSet<Form>();
+        var t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
+        {
+            foreach (Form fo in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!fo.Modal || !fo.Visible || !gesehen.Add(fo)) continue;
+                var text = fo.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null) meldungen.Add((string)text.GetValue(fo));
+                if (bediene == null || !bediene(fo)) fo.Close();
+            }
+        };
+        t.Start();
+        try { schritt(); }
+        finally { t.Stop(); t.Dispose(); }
+        return meldungen;
+    }
+
+    /// <summary>Types a path into a file dialog and confirms it.</summary>
+    public static Func<Form, bool> Datei(string pfad)
+    {
+        return fo =>
+        {
+            var alle = Alle(fo).ToList();
+            var name = alle.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            var ok = alle.OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
+            if (name == null || ok == null) return false;
+            name.Text = pfad;
+            ok.PerformClick();
+            return true;
+        };
+    }
+
+    static IEnumerable<Control> Alle(Control c)
+    {
+        foreach (Control k in c.Controls)
+        {
+            yield return k;
+            foreach (Control u in Alle(k)) yield return u;
+        }
+    }
+}
+
+[Collection("Bildschirm")]
+public class WallFilesTests
+{
+    static T Feld<T>(Form1 f, string name) => WallWindow.Feld<T>(f, name);
+    static void Klick(Form1 f, string name) => Feld<ToolStripItem>(f, name).PerformClick();
+    static RuwaWandTreeView Baum(Form1 f) => Feld<RuwaWandTreeView>(f, "treeView");
+
+    // A click on a tree node as the user makes it (the right button opens the node's context menu).
+    static void Waehle(Form1 f, TreeNode n, MouseButtons taste = MouseButtons.Left)
+    {
+        Baum(f).SelectedNode = n;
+        typeof(Form1).GetMethod("treeView_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(f, new object[] { Baum(f), new TreeNodeMouseClickEventArgs(n, taste, 1, 0, 0) });
+    }
+
+    // Context menu item of a node: right click on the node, then the item.
+    static void Menue(Form1 f, TreeNode n, string eintrag)
+    {
+        Waehle(f, n, MouseButtons.Right);
+        Klick(f, eintrag);
+    }
+
+    static TreeNode WandKnoten(Form1 f, int i = 0) => Baum(f).Nodes[0].Nodes[i];
+    // groups of a wall node: 0 openings, 1 slots, 2 adjoining walls, 3 sections, 4 connections, 5 mats (0 front, 1 back)
+    static TreeNode Gruppe(Form1 f, int g) => WandKnoten(f).Nodes[g];
+
+    static string Neu(string name)
+    {
+        string datei = Path.Combine(Path.GetTempPath(), "wallfiles_" + name + "_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".rtw");
+        return datei;
+    }
+
+    [Fact]
+    public void V2V10_NeuUndHinzufuegen()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            var meldungen = Modal.Bediene(() =>
+            {
+                Klick(f, "wandHinzufügenToolStripMenuItem");
+                Klick(f, "toolStripAddAussparungBtn");
+                Klick(f, "wandschlitzToolStripMenuItem");
+                Klick(f, "abgehendeWandHinzufügenToolStripMenuItem");
+                Klick(f, "toolStripAddSchnittAdd");
+            });
+            Assert.Empty(meldungen);
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Assert.Single(w.WandAussparungen);
+            Assert.Single(w.WandSchlitze);
+            Assert.Single(w.AbgehendeWaende);
+            Assert.Single(w.WandSchnitte);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void V3V4_SpeichernUnterSpeichernOeffnen()
+    {
+        string a = Neu("a"), b = Neu("b");
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Klick(f, "speichernUnterToolStripMenuItem");
+            }, Modal.Datei(a)));
+            Assert.True(File.Exists(a), "gespeichert unter");
+            Klick(f, "toolStripAddAussparungBtn");
+            // a plain save goes to the file saved last
+            Assert.Empty(Modal.Bediene(() => Klick(f, "speichernToolStripButton")));
+            Assert.Empty(Modal.Bediene(() => Klick(f, "neuToolStripMenuItem")));
+            Assert.Equal(0, f.CurrentProjectElements.CurrentProjekt.AnzahlWaende);
+            Assert.Empty(Modal.Bediene(() => Klick(f, "öffnenToolStripButton"), Modal.Datei(a)));
+            Assert.Single(f.CurrentProjectElements.CurrentWand.WandAussparungen);
+            Assert.Equal(2, Baum(f).GetNodeCount(false) + Baum(f).Nodes[0].Nodes.Count);
+        }
+        finally { f.Close(); File.Delete(a); File.Delete(b); }
+    }
+
+    [Fact]
+    public void V7V9_LoeschenRueckgaengigWiederholen()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Klick(f, "toolStripAddAussparungBtn");
+                Klick(f, "toolStripAddSchlitzBtn");
+                Klick(f, "toolStripAddSchnittAdd");
+                // opening and slot selected together (Ctrl), then deleted from the toolbar
+                Baum(f).SelectedNodes = new List<TreeNode> { Gruppe(f, 0).Nodes[0], Gruppe(f, 1).Nodes[0] };
+                Klick(f, "toolStripDeleteBtn");
+            }));
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Assert.Empty(w.WandAussparungen);
+            Assert.Empty(w.WandSchlitze);
+            Assert.Single(w.WandSchnitte);
+            Assert.Equal(0, Gruppe(f, 0).Nodes.Count + Gruppe(f, 1).Nodes.Count);
+            Klick(f, "undoBtn");
+            w = f.CurrentProjectElements.CurrentWand;
+            Assert.Single(w.WandAussparungen);
+            Assert.Single(w.WandSchlitze);
+            Assert.Single(Gruppe(f, 0).Nodes);
+            Klick(f, "wiederholenToolStripMenuItem");
+            Assert.Empty(f.CurrentProjectElements.CurrentWand.WandAussparungen);
+            Assert.Empty(Gruppe(f, 0).Nodes);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void RueckgaengigBringtGeloeschteWandZurueck()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                f.CurrentProjectElements.CurrentWand.Bezeichnung = "W7";
+                Klick(f, "toolStripAddAussparungBtn");
+                Menue(f, WandKnoten(f), "löschenToolStripMenuItem2");
+            }));
+            Assert.Equal(0, f.CurrentProjectElements.CurrentProjekt.AnzahlWaende);
+            Assert.Empty(Baum(f).Nodes[0].Nodes);
+            Klick(f, "rückgängigToolStripMenuItem");
+            Wand w = f.CurrentProjectElements.CurrentProjekt.Waende.Single();
+            Assert.Equal("W7", w.Bezeichnung);
+            Assert.Single(w.WandAussparungen);
+            Assert.Same(w, WandKnoten(f).Tag);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void V8_KopierenEinfuegen()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Klick(f, "toolStripAddAussparungBtn");
+                Klick(f, "toolStripAddSchlitzBtn");
+                Klick(f, "toolStripAddAbgWandBtn");
+                Klick(f, "toolStripAddSchnittAdd");
+                Menue(f, Gruppe(f, 5).Nodes[0], "matteHinzufügenToolStripMenuItem");
+                // the opening from its context menu into its group
+                Menue(f, Gruppe(f, 0).Nodes[0], "kopierenToolStripMenuItem1");
+                Menue(f, Gruppe(f, 0), "einfuegenItemAussparungsGruppe");
+                Menue(f, Gruppe(f, 1).Nodes[0], "kopierToolStripMenuItem");
+                Menue(f, Gruppe(f, 1), "einfuegenItemSchlitzGruppe");
+                Menue(f, Gruppe(f, 2).Nodes[0], "kopierenToolStripMenuItem3");
+                Menue(f, Gruppe(f, 2), "einfuegenItemAbgehendeWandGruppe");
+                Menue(f, Gruppe(f, 3).Nodes[0], "kopierenToolStripMenuItem4");
+                Menue(f, Gruppe(f, 3), "einfuegenItemSchnitteGruppe");
+                Menue(f, Gruppe(f, 5).Nodes[0].Nodes[0], "kopierenToolStripMenuItem6");
+                Menue(f, Gruppe(f, 5).Nodes[1], "einfügenToolStripMenuItem1");
+                Menue(f, Gruppe(f, 5).Nodes[0], "lageKopierenToolStripMenuItem");
+                Menue(f, Gruppe(f, 5).Nodes[1], "einfügenToolStripMenuItem1");
+            }));
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Assert.Equal(2, w.WandAussparungen.Count);
+            Assert.Equal(2, w.WandSchlitze.Count);
+            Assert.Equal(2, w.AbgehendeWaende.Count);
+            Assert.Equal(2, w.WandSchnitte.Count);
+            Assert.Single(w.MattenVorne);
+            Assert.Single(w.MattenHinten);
+            Assert.Equal(2, Gruppe(f, 0).Nodes.Count);
+            // the wall from the toolbar, the project from the tree's menu
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Waehle(f, WandKnoten(f));
+                Klick(f, "kopierenToolStripButton");
+                Klick(f, "einfuegenToolStripButton");
+            }));
+            Assert.Equal(2, f.CurrentProjectElements.CurrentProjekt.AnzahlWaende);
+            Assert.Equal(2, Baum(f).Nodes[0].Nodes.Count);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void EingefuegteWandIstUnabhaengig()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Klick(f, "toolStripAddAussparungBtn");
+                Menue(f, WandKnoten(f), "kopierenToolStripMenuItem");
+                Menue(f, WandKnoten(f), "einfuegenItemWand");
+            }));
+            Wand[] w = f.CurrentProjectElements.CurrentProjekt.Waende.ToArray();
+            Assert.Equal(2, w.Length);
+            Assert.NotSame(w[0], w[1]);
+            w[0].Laenge += 1;
+            w[0].WandAussparungen[0].Breite += 1;
+            Assert.NotEqual(w[0].Laenge, w[1].Laenge);
+            Assert.NotEqual(w[0].WandAussparungen[0].Breite, w[1].WandAussparungen[0].Breite);
+            Assert.Same(w[1], w[1].WandAussparungen[0].Wand);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
+    public void V11_EinzelneMatteVorneUndHinten()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Klick(f, "toolStripAddMatte");
+                Menue(f, Gruppe(f, 5).Nodes[1], "matteHinzufügenToolStripMenuItem");
+            }));
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Matte vorne = w.MattenVorne.Single(), hinten = w.MattenHinten.Single();
+            Assert.Equal(180, hinten.YRotation - vorne.YRotation);
+            // both got a position in the positions manager
+            var positionen = PositionsVerwaltung.GetInstance().Positionen;
+            Assert.True(positionen.ContainsKey(vorne.PositionsNummer) && positionen.ContainsKey(hinten.PositionsNummer));
+            Assert.Single(Gruppe(f, 5).Nodes[0].Nodes);
+            Assert.Single(Gruppe(f, 5).Nodes[1].Nodes);
+        }
+        finally { f.Close(); }
+    }
+}
