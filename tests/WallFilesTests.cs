@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using alraNor;
+using AxFLPROPLIST_Ellelor;
 using valsaNo;
 using Xunit;
 
@@ -48,6 +49,15 @@ public static class Modal
             ok.PerformClick();
             return true;
         };
+    }
+
+    /// <summary>Confirms a dialog with its OK button.</summary>
+    public static bool Ok(Form fo)
+    {
+        var ok = Alle(fo).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK);
+        if (ok == null) return false;
+        ok.PerformClick();
+        return true;
     }
 
     static IEnumerable<Control> Alle(Control c)
@@ -292,6 +302,115 @@ public class WallFilesTests
             Assert.True(positionen.ContainsKey(vorne.PositionsNummer) && positionen.ContainsKey(hinten.PositionsNummer));
             Assert.Single(Gruppe(f, 5).Nodes[0].Nodes);
             Assert.Single(Gruppe(f, 5).Nodes[1].Nodes);
+        }
+        finally { f.Close(); }
+    }
+
+    // What a wall holds, as text: walls, openings, slots, adjoining walls, sections, mats of both layers.
+    static string Inhalt(Projekt p)
+    {
+        var zeilen = new List<string> { p.Bezeichnung + " " + p.Objekt1 };
+        foreach (Wand w in p.Waende)
+        {
+            zeilen.Add(string.Join(" ", w.Bezeichnung, w.Laenge, w.Hoehe, w.Dicke, w.DeckenDickeOben, w.DeckenDickeUnten, w.DeckenLagerung, w.BetonUeberdeckungAussen, w.BetonUeberdeckungInnen));
+            zeilen.AddRange(w.WandAussparungen.Select(a => string.Join(" ", "A", a.AussparungsTyp, a.X, a.Y, a.Breite, a.Hoehe)));
+            zeilen.AddRange(w.WandSchlitze.Select(a => string.Join(" ", "S", a.Seite, a.X, a.Y, a.Breite, a.Hoehe, a.Tiefe)));
+            zeilen.AddRange(w.AbgehendeWaende.Select(a => string.Join(" ", "AW", a.Seite, a.Lage, a.Hoehe, a.Dicke, a.HasArbeitsFuge)));
+            zeilen.AddRange(w.WandSchnitte.Select(a => string.Join(" ", "C", a.Richtung, a.Lage, a.Bezeichnung)));
+            foreach (var lage in new[] { w.MattenVorne, w.MattenHinten })
+                zeilen.AddRange(lage.Select(m => string.Join(" ", "M", m.Bezeichnung, m.PositionsNummer, m.X, m.Y, m.Z, m.YRotation, m.Laenge, m.Breite, m.MattenStaebe.Count)));
+        }
+        return string.Join("\n", zeilen);
+    }
+
+    [Fact]
+    public void RtwRundreiseMitJederElementart()
+    {
+        string datei = Neu("rund");
+        Form1 f = WallWindow.Zeige();
+        string vorher;
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Projekt p = f.CurrentProjectElements.CurrentProjekt;
+                p.Bezeichnung = "Haus";
+                p.Objekt1 = "Meier";
+                Klick(f, "toolStripAddWandBtn");
+                Wand w = f.CurrentProjectElements.CurrentWand;
+                w.Bezeichnung = "W1"; w.Laenge = 6.5; w.Hoehe = 2.75; w.Dicke = 0.25;
+                w.DeckenDickeOben = 0.2; w.DeckenDickeUnten = 0.18; w.DeckenLagerung = DeckenLager.Durchlaufend;
+                w.BetonUeberdeckungAussen = 0.03; w.BetonUeberdeckungInnen = 0.04;
+                Klick(f, "toolStripAddAussparungBtn");
+                var a = w.WandAussparungen[0]; a.X = 1.0; a.Y = 0.5; a.Breite = 1.25; a.Hoehe = 1.1;
+                Klick(f, "toolStripAddAussparungBtn");
+                w.WandAussparungen[1].AussparungsTyp = WandAussparung.Typ.KREIS;
+                w.WandAussparungen[1].X = 3.5;
+                Klick(f, "toolStripAddSchlitzBtn");
+                var sl = w.WandSchlitze[0]; sl.Seite = WandSeite.Innen; sl.X = 4.0; sl.Y = 0.3; sl.Breite = 0.1; sl.Hoehe = 1.5; sl.Tiefe = 0.05;
+                Klick(f, "toolStripAddAbgWandBtn");
+                w.AbgehendeWaende[0].Lage = 2.0;
+                Klick(f, "toolStripAddSchnittAdd");
+                Klick(f, "toolStripAddSchnittAdd");
+                w.WandSchnitte[1].Richtung = w.WandSchnitte[0].Richtung == Ausrichtung.Vertikal ? Ausrichtung.Horizontal : Ausrichtung.Vertikal;
+                Klick(f, "toolStripAddMatte");
+                Menue(f, Gruppe(f, 5).Nodes[1], "matteHinzufügenToolStripMenuItem");
+                Klick(f, "toolStripAddWandBtn");
+                f.CurrentProjectElements.CurrentWand.DeckenLagerung = DeckenLager.EndLagerVorne;
+                Klick(f, "speichernUnterToolStripMenuItem");
+            }, Modal.Datei(datei)));
+            vorher = Inhalt(f.CurrentProjectElements.CurrentProjekt);
+        }
+        finally { f.Close(); }
+        f = WallWindow.Zeige(datei);
+        try
+        {
+            Assert.Equal(vorher, Inhalt(f.CurrentProjectElements.CurrentProjekt));
+            Assert.Equal(2, Baum(f).Nodes[0].Nodes.Count);
+        }
+        finally { f.Close(); File.Delete(datei); }
+    }
+
+    static AxFLPropListEventMulticaster Grid(Form1 f, string name) => new AxFLPropListEventMulticaster(Feld<AxFLPropList>(f, name));
+    static void Aendere(Form1 f, int id, object wert) { bool erledigt = false; Grid(f, "bereichsGrid").OnPropertyChangedEx(id, "", "", wert, ref erledigt); }
+    static void Knopf(Form1 f, int id) { object wert = null; bool erledigt = false; Grid(f, "bereichsGrid").ButtonClickedEx(id, "", "", 0, ref wert, ref erledigt); }
+    static string Breiten(IEnumerable<Matte> matten) => string.Join(" ", matten.Select(m => Math.Round(m.X, 3) + "/" + Math.Round(m.Breite, 3)));
+
+    [Fact]
+    public void V12_MattenImBereichVerlegen()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                f.CurrentProjectElements.CurrentWand.Laenge = 5.0;
+                Klick(f, "toolStripAddMattenBereich");
+                Assert.NotEmpty(f.ZuVerlegendeMatten);
+                Aendere(f, 8, 2.3);   // width
+                Aendere(f, 9, 0.3);   // overlap
+                // range end one step up with its spin button
+                object wert = 5.0;
+                Grid(f, "bereichsGrid").SpinButtonClicked(4, "", "", 0, 1, ref wert);
+            }));
+            Assert.Equal("0/2.3 2/2.3 4/1.01", Breiten(f.ZuVerlegendeMatten));
+            // overlap by norm, then the laying help, each confirmed: the range is laid again with the norm's overlap
+            var dialoge = new List<string>();
+            Assert.Empty(Modal.Bediene(() => { Knopf(f, 9); Knopf(f, 20); }, fo => { dialoge.Add(fo.GetType().Name); return Modal.Ok(fo); }));
+            Assert.Equal(new[] { "NormUebergreifungDlg", "VerlegeDlg" }, dialoge);
+            Matte[] z = f.ZuVerlegendeMatten.ToArray();
+            double ueb = z[0].X + z[0].Breite - z[1].X;
+            Assert.NotEqual(0.3, ueb, 6);
+            for (int i = 1; i < z.Length; i++)
+                Assert.Equal(z[i - 1].X + z[i - 1].Breite - ueb, z[i].X, 6);
+            Assert.Equal(5.01, z.Last().X + z.Last().Breite, 6);
+            string verlegt = Breiten(z);
+            Assert.Empty(Modal.Bediene(() => Knopf(f, 21)));   // accept
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Assert.Equal(verlegt, Breiten(w.MattenVorne));
+            Assert.Equal(3, Gruppe(f, 5).Nodes[0].Nodes.Count);
+            Assert.Empty(f.ZuVerlegendeMatten);
         }
         finally { f.Close(); }
     }
