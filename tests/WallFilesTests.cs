@@ -37,11 +37,12 @@ public static class Modal
     }
 
     /// <summary>Types a path into a file dialog and confirms it.</summary>
-    public static Func<Form, bool> Datei(string pfad)
+    public static Func<Form, bool> Datei(string pfad, int filter = 0)
     {
         return fo =>
         {
             var alle = Alle(fo).ToList();
+            if (filter > 0) alle.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = filter - 1;
             var name = alle.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
             var ok = alle.OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
             if (name == null || ok == null) return false;
@@ -413,5 +414,30 @@ public class WallFilesTests
             Assert.Empty(f.ZuVerlegendeMatten);
         }
         finally { f.Close(); }
+    }
+
+    [Fact]
+    public void V5_ExportAlsDxf()
+    {
+        string datei = Path.ChangeExtension(Neu("export"), ".dxf");
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Wand w = f.CurrentProjectElements.CurrentWand;
+                w.Laenge = 5.0; w.Hoehe = 2.5; w.Dicke = 0.25;
+                Klick(f, "toolStripAddSchnittAdd");
+                Klick(f, "exportierenToolStripMenuItem");
+            }, Modal.Datei(datei, 2)));
+            string dxf = File.ReadAllText(datei);
+            // the drawn wall: its lines (dimensions go as dimensions, their blocks hold more lines)
+            int linien = f.AllDrawElements.EleModell.Cast<norreRio.clsElement>().Count(e => e.lw == norreRio.ElementTyp.Linie && e.Folie < 1000);
+            Assert.True(linien > 0 && dxf.Split('\n').Count(z => z.Trim() == "LINE") >= linien);
+            Assert.Contains("DIMENSION", dxf);
+            Assert.EndsWith("EOF", dxf.Trim());
+        }
+        finally { f.Close(); File.Delete(datei); }
     }
 }
