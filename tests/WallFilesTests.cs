@@ -440,4 +440,47 @@ public class WallFilesTests
         }
         finally { f.Close(); File.Delete(datei); }
     }
+
+    [Fact]
+    public void V6_MattenplaeneDrucken()
+    {
+        string ordner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        DateTime start = DateTime.Now.AddSeconds(-1);
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            var editoren = new List<string>();
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                f.CurrentProjectElements.CurrentWand.Laenge = 4.0;
+                // stock mats laid over the wall
+                Klick(f, "toolStripAddMattenBereich");
+                Feld<AxFLPropList>(f, "bereichsGrid").SetSelectedIndex(1, 1);
+                Aendere(f, 1, null);
+                Knopf(f, 21);
+                Klick(f, "druckenToolStripButton");
+            }, fo =>
+            {
+                // the mat editor: "Alle Positionen drucken"
+                editoren.Add(fo.GetType().Name);
+                object grid = fo.GetType().GetField("uscDrucken", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fo);
+                object wert = null; bool erledigt = false;
+                new AxFLPropListEventMulticaster((AxFLPropList)grid).ButtonClickedEx(506, "", "", 0, ref wert, ref erledigt);
+                return false;
+            }));
+            Assert.Equal(new[] { "clsRuwaEditor" }, editoren);
+        }
+        finally { f.Close(); }
+        string pdf = null;
+        for (int i = 0; i < 300 && pdf == null; i++)
+        {
+            System.Threading.Thread.Sleep(200);
+            if (Directory.Exists(ordner))
+                pdf = Directory.GetFiles(ordner, "*.pdf").FirstOrDefault(d => File.GetLastWriteTime(d) >= start);
+        }
+        Assert.NotNull(pdf);
+        System.Threading.Thread.Sleep(500);
+        Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+    }
 }
