@@ -483,4 +483,31 @@ public class WallFilesTests
         System.Threading.Thread.Sleep(500);
         Assert.StartsWith("%PDF", File.ReadAllText(pdf));
     }
+
+    [Fact]
+    public void V9_DeckenanschlussLoeschen()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Wand w = f.CurrentProjectElements.CurrentWand;
+                w.Laenge = 5.0; w.Hoehe = 2.5; w.Dicke = 0.25; w.DeckenDickeOben = 0.2;
+                Klick(f, "toolStripAddAbgWandBtn");
+                // ceiling connection chosen in its dialog, confirmed as offered
+                Menue(f, Gruppe(f, 4).Nodes[1], "anschlussHinzufügenToolStripMenuItem1");
+                object wert = null; bool erledigt = false;
+                Grid(f, "anschlussGrid").ButtonClickedEx(3, "", "", 0, ref wert, ref erledigt);
+            }, Modal.Ok));
+            Wand wand = f.CurrentProjectElements.CurrentWand;
+            Assert.NotNull(wand.DeckenAnschluss);
+            Assert.NotEmpty(Gruppe(f, 4).Nodes[1].Nodes);
+            Assert.Empty(Modal.Bediene(() => Menue(f, Gruppe(f, 4).Nodes[1], "löschenToolStripMenuItem8")));
+            Assert.Null(f.CurrentProjectElements.CurrentWand.DeckenAnschluss);
+            Assert.Empty(Gruppe(f, 4).Nodes[1].Nodes);
+        }
+        finally { f.Close(); }
+    }
 }
