@@ -93,6 +93,13 @@ public class WallFilesTests
         Klick(f, eintrag);
     }
 
+    // The view's plot area (origin, width, height) as the last zoom set it.
+    static calveLio.DDPoint Zoom(Form1 f)
+    {
+        var view = Feld<zenviTix.uscEleView>(f, "mainView");
+        return ((calveLio.DDPoint[])typeof(zenviTix.uscEleView).GetField("ZoomWerte", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view))[0];
+    }
+
     static TreeNode WandKnoten(Form1 f, int i = 0) => Baum(f).Nodes[0].Nodes[i];
     // groups of a wall node: 0 openings, 1 slots, 2 adjoining walls, 3 sections, 4 connections, 5 mats (0 front, 1 back)
     static TreeNode Gruppe(Form1 f, int g) => WandKnoten(f).Nodes[g];
@@ -119,6 +126,9 @@ public class WallFilesTests
             });
             Assert.Empty(meldungen);
             Wand w = f.CurrentProjectElements.CurrentWand;
+            // each in the tree under the wall, and the wall with its section in the view
+            Assert.Equal(new[] { 1, 1, 1, 1 }, Enumerable.Range(0, 4).Select(g => Gruppe(f, g).Nodes.Count));
+            Assert.Contains(f.AllDrawElements.EleModell.Cast<norreRio.clsElement>(), e => e.lw == norreRio.ElementTyp.Text && ((norreRio.clsEleText)e).Text.Contains(w.WandSchnitte[0].Bezeichnung));
             Assert.Single(w.WandAussparungen);
             Assert.Single(w.WandSchlitze);
             Assert.Single(w.AbgehendeWaende);
@@ -137,6 +147,8 @@ public class WallFilesTests
             Assert.Empty(Modal.Bediene(() =>
             {
                 Klick(f, "toolStripAddWandBtn");
+                f.CurrentProjectElements.CurrentWand.Laenge = 12.0;
+                f.CurrentProjectElements.CurrentWand.Hoehe = 3.0;
                 Klick(f, "speichernUnterToolStripMenuItem");
             }, Modal.Datei(a)));
             Assert.True(File.Exists(a), "gespeichert unter");
@@ -147,7 +159,10 @@ public class WallFilesTests
             Assert.Equal(0, f.CurrentProjectElements.CurrentProjekt.AnzahlWaende);
             Assert.Empty(Modal.Bediene(() => Klick(f, "öffnenToolStripButton"), Modal.Datei(a)));
             Assert.Single(f.CurrentProjectElements.CurrentWand.WandAussparungen);
-            Assert.Equal(2, Baum(f).GetNodeCount(false) + Baum(f).Nodes[0].Nodes.Count);
+            Assert.Single(Baum(f).Nodes[0].Nodes);
+            // the wall drawn, the view zoomed to it
+            Assert.NotEmpty(f.AllDrawElements.EleModell);
+            Assert.InRange(Zoom(f).x1, 12.0, 20.0);
         }
         finally { f.Close(); File.Delete(a); File.Delete(b); }
     }
