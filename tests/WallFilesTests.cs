@@ -487,11 +487,15 @@ public class WallFilesTests
             Assert.Equal(new[] { "clsRuwaEditor" }, editoren);
         }
         finally { f.Close(); }
+        // the job has left the printer's queue and landed as a PDF
         string pdf = null;
         for (int i = 0; i < 300 && pdf == null; i++)
         {
             System.Threading.Thread.Sleep(200);
-            if (Directory.Exists(ordner))
+            var lpstat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("lpstat", "-o PDF") { UseShellExecute = false, RedirectStandardOutput = true });
+            bool wartet = lpstat.StandardOutput.ReadToEnd().Trim().Length > 0;
+            lpstat.WaitForExit();
+            if (!wartet && Directory.Exists(ordner))
                 pdf = Directory.GetFiles(ordner, "*.pdf").FirstOrDefault(d => File.GetLastWriteTime(d) >= start);
         }
         Assert.NotNull(pdf);
@@ -524,5 +528,35 @@ public class WallFilesTests
             Assert.Empty(Gruppe(f, 4).Nodes[1].Nodes);
         }
         finally { f.Close(); }
+    }
+
+    [Fact]
+    public void ZurueckgeholteMatteWirdGespeichert()
+    {
+        string datei = Neu("matte");
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            var meldungen = Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Klick(f, "toolStripAddMatte");
+                Menue(f, Gruppe(f, 5).Nodes[0].Nodes[0], "löschenToolStripMenuItem7");
+                Klick(f, "undoBtn");
+                Klick(f, "speichernUnterToolStripMenuItem");
+            }, Modal.Datei(datei));
+            Assert.Empty(meldungen);
+            Assert.Single(f.CurrentProjectElements.CurrentWand.MattenVorne);
+        }
+        finally { f.Close(); }
+        // the file opens again with the mat (its [MATTE] group was written)
+        f = null;
+        var beimLesen = Modal.Bediene(() => f = WallWindow.Zeige(datei));
+        try
+        {
+            Assert.Empty(beimLesen);
+            Assert.Single(f.CurrentProjectElements.CurrentWand.MattenVorne);
+        }
+        finally { f.Close(); File.Delete(datei); }
     }
 }

@@ -101,7 +101,17 @@ namespace valsaNo
         public CurrentProjectElements CurrentProjectElements
         {
             get { return projectStatus; }
-            set { projectStatus = value; }
+            set
+            {
+                projectStatus = value;
+                // Undo/Redo bringen Matten zurück, deren Position die Positionsverwaltung schon
+                // entfernt hat; ohne Position schreibt der Writer keine [MATTE]-Gruppe für sie.
+                foreach (object o in projectStatus.CurrentProjekt.AllePositionierbarenElemente)
+                {
+                    if (o is Matte && !positionsVerwaltung.Positionen.ContainsKey(((Matte)o).PositionsNummer))
+                        OnVerteilungChanged(new VerteilungChangedEventArgs((Matte)o));
+                }
+            }
         }
 
         public GridStatus CurrentGridStatus
