@@ -260,6 +260,7 @@ public class WallFilesTests
             Assert.Single(w.MattenVorne);
             Assert.Single(w.MattenHinten);
             Assert.Equal(2, Gruppe(f, 0).Nodes.Count);
+            Assert.Single(Gruppe(f, 5).Nodes[1].Nodes);
             // the wall from the toolbar, the project from the tree's menu
             Assert.Empty(Modal.Bediene(() =>
             {

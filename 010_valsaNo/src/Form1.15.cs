@@ -595,6 +595,7 @@ namespace valsaNo
                 if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.VordereBewehrungslage))
                 {
                     projectStatus.CurrentWand.MattenVorne.Clear();
+                    this.treeView.SelectedNode.Nodes.Clear();
                     foreach (alraNor.Matte matte in mattenListe)
                     {
                         alraNor.Matte tmpMatte = (alraNor.Matte)matte.Clone();
@@ -606,6 +607,7 @@ namespace valsaNo
                 if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.HintereBewehrungslage))
                 {
                     projectStatus.CurrentWand.MattenHinten.Clear();
+                    this.treeView.SelectedNode.Nodes.Clear();
                     foreach (alraNor.Matte matte in mattenListe)
                     {
                         alraNor.Matte tmpMatte = (alraNor.Matte)matte.Clone();
