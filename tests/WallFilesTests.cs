@@ -144,25 +144,41 @@ public class WallFilesTests
         Form1 f = WallWindow.Zeige();
         try
         {
+            var dialoge = new List<string>();
+            Func<string, Func<Form, bool>> datei = pfad => fo => { dialoge.Add(fo.Text); return Modal.Datei(pfad)(fo); };
+            // a new project: a plain save asks for the file
             Assert.Empty(Modal.Bediene(() =>
             {
                 Klick(f, "toolStripAddWandBtn");
                 f.CurrentProjectElements.CurrentWand.Laenge = 12.0;
                 f.CurrentProjectElements.CurrentWand.Hoehe = 3.0;
-                Klick(f, "speichernUnterToolStripMenuItem");
-            }, Modal.Datei(a)));
-            Assert.True(File.Exists(a), "gespeichert unter");
-            Klick(f, "toolStripAddAussparungBtn");
-            // a plain save goes to the file saved last
-            Assert.Empty(Modal.Bediene(() => Klick(f, "speichernToolStripButton")));
+                Klick(f, "speichernToolStripButton");
+            }, datei(a)));
+            // later plain saves go to the file saved last, without asking
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddAussparungBtn");
+                Klick(f, "speichernToolStripMenuItem");
+            }, datei(b)));
+            Assert.Empty(Modal.Bediene(() => Klick(f, "speichernUnterToolStripMenuItem"), datei(b)));
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddSchlitzBtn");
+                Klick(f, "speichernToolStripButton");
+            }, datei(a)));
+            Assert.Equal(2, dialoge.Count);
             Assert.Empty(Modal.Bediene(() => Klick(f, "neuToolStripMenuItem")));
             Assert.Equal(0, f.CurrentProjectElements.CurrentProjekt.AnzahlWaende);
             Assert.Empty(Modal.Bediene(() => Klick(f, "öffnenToolStripButton"), Modal.Datei(a)));
-            Assert.Single(f.CurrentProjectElements.CurrentWand.WandAussparungen);
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Assert.Single(w.WandAussparungen);
+            Assert.Empty(w.WandSchlitze);
             Assert.Single(Baum(f).Nodes[0].Nodes);
             // the wall drawn, the view zoomed to it
             Assert.NotEmpty(f.AllDrawElements.EleModell);
             Assert.InRange(Zoom(f).x1, 12.0, 20.0);
+            Assert.Empty(Modal.Bediene(() => Klick(f, "öffnenToolStripMenuItem"), Modal.Datei(b)));
+            Assert.Single(f.CurrentProjectElements.CurrentWand.WandSchlitze);
         }
         finally { f.Close(); File.Delete(a); File.Delete(b); }
     }

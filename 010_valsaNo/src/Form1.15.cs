@@ -424,6 +424,7 @@ namespace valsaNo
         private void OpenFile(string file)
         {
             this.NewProject();
+            this.filePath = file;
 
             ObvozoWandFileReader fileReader = new ObvozoWandFileReader(file, this, projectStatus.CurrentProjekt, this.positionsVerwaltung);
             try
@@ -510,6 +511,12 @@ namespace valsaNo
         /// </summary>
         private void SaveFile()
         {
+            // Ein neues Projekt hat noch keinen Pfad: dann wie "Speichern unter".
+            if (this.filePath == null)
+            {
+                this.SaveFileAs();
+                return;
+            }
             this.positionsVerwaltung.ClearAllNotExistingPositions(this);
 
             ObvozoWandFileWriter fileWriter = new ObvozoWandFileWriter(this.filePath, projectStatus.CurrentProjekt, this.positionsVerwaltung);

@@ -469,6 +469,7 @@ namespace valsaNo
             DisableRedoToolBtn();
 
             projectStatus.CurrentProjekt = new alraNor.Projekt();
+            this.filePath = null;
             // CurrentWand is reset before InitTreeView, so the tree isn't built around a wall from
             // the old project.
             projectStatus.CurrentWand = null;
