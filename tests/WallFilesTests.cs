@@ -439,9 +439,17 @@ public class WallFilesTests
                 Assert.Equal(z[i - 1].X + z[i - 1].Breite - ueb, z[i].X, 6);
             Assert.Equal(5.01, z.Last().X + z.Last().Breite, 6);
             string verlegt = Breiten(z);
+            // a bend added in the bending dialog goes to every mat of the range
+            Assert.Empty(Modal.Bediene(() => Knopf(f, 19), fo =>
+            {
+                ((Button)fo.GetType().GetField("AddBtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fo)).PerformClick();
+                return Modal.Ok(fo);
+            }));
+            Assert.All(f.ZuVerlegendeMatten, m => Assert.Single(m.QuerBiegungen));
             Assert.Empty(Modal.Bediene(() => Knopf(f, 21)));   // accept
             Wand w = f.CurrentProjectElements.CurrentWand;
             Assert.Equal(verlegt, Breiten(w.MattenVorne));
+            Assert.All(w.MattenVorne, m => Assert.Single(m.QuerBiegungen));
             Assert.Equal(3, Gruppe(f, 5).Nodes[0].Nodes.Count);
             Assert.Empty(f.ZuVerlegendeMatten);
         }
