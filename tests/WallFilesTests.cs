@@ -584,4 +584,29 @@ public class WallFilesTests
         }
         finally { f.Close(); File.Delete(datei); }
     }
+
+    [Fact]
+    public void BereichHintenLiegtVonRechtsGemessen()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                f.CurrentProjectElements.CurrentWand.Laenge = 5.0;
+                f.CurrentProjectElements.CurrentWand.Dicke = 0.25;
+                Menue(f, Gruppe(f, 5).Nodes[1], "mattenInBereichHinzufügenToolStripMenuItem");
+                Aendere(f, 8, 2.3);
+                Aendere(f, 9, 0.3);
+                Knopf(f, 21);
+            }));
+            // back mats are turned: X is their right edge
+            Wand w = f.CurrentProjectElements.CurrentWand;
+            Assert.Empty(w.MattenVorne);
+            Assert.Equal("2.3/2.3 4.3/2.3 5/1", Breiten(w.MattenHinten));
+            Assert.All(w.MattenHinten, m => Assert.Equal(180, m.YRotation));
+        }
+        finally { f.Close(); }
+    }
 }
