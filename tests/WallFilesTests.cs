@@ -104,14 +104,11 @@ public class WallFilesTests
     // groups of a wall node: 0 openings, 1 slots, 2 adjoining walls, 3 sections, 4 connections, 5 mats (0 front, 1 back)
     static TreeNode Gruppe(Form1 f, int g) => WandKnoten(f).Nodes[g];
 
-    static string Neu(string name)
-    {
-        string datei = Path.Combine(Path.GetTempPath(), "wallfiles_" + name + "_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".rtw");
-        return datei;
-    }
+    // a fresh .rtw path (lower case: the program lower-cases a file argument)
+    static string Neu(string name) => Path.Combine(Path.GetTempPath(), "wallfiles_" + name + "_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".rtw");
 
     [Fact]
-    public void V2V10_NeuUndHinzufuegen()
+    public void V10_WandUndIhreTeileHinzufuegen()
     {
         Form1 f = WallWindow.Zeige();
         try
@@ -120,7 +117,7 @@ public class WallFilesTests
             {
                 Klick(f, "wandHinzufügenToolStripMenuItem");
                 Klick(f, "toolStripAddAussparungBtn");
-                Klick(f, "wandschlitzToolStripMenuItem");
+                Menue(f, WandKnoten(f), "wandschlitzToolStripMenuItem");
                 Klick(f, "abgehendeWandHinzufügenToolStripMenuItem");
                 Klick(f, "toolStripAddSchnittAdd");
             });
@@ -138,7 +135,7 @@ public class WallFilesTests
     }
 
     [Fact]
-    public void V3V4_SpeichernUnterSpeichernOeffnen()
+    public void V2V3V4_NeuSpeichernOeffnen()
     {
         string a = Neu("a"), b = Neu("b");
         Form1 f = WallWindow.Zeige();
