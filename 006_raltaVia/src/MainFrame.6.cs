@@ -418,6 +418,8 @@ namespace raltaVia
                     if (ruwaTec.LeseObvozoTec(openTWRFileDialog.FileName).ErrorLesen == 0)
                     {
                         this.allDrawElements.ClearElemente();
+                        // ruwaTec now holds its geometries and those of the file: drawn once each.
+                        geometrieListe.Clear();
                         ZeichneGeometrie(ruwaTec);
 
                         RefreshAllElementsList();
