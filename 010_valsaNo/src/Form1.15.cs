@@ -2,39 +2,15 @@ namespace valsaNo
 {
     using System;
     using System.Collections.Generic;
-    using System.ComponentModel;
-    using System.Data;
     using System.IO;
     using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using zenlalixBemassung;
     using norreRio;
-    using norreRio.fromToSort;
-    using norreRio.lineTypes;
-    using zenlalixFblGespr2Lst;
-    using zenlalixMasseinheiten;
-    using zenlalixMatten2D;
-    using zenlalixMatten2D.Knotenpunkte;
-    using zenlalixMatten2D.ToolboxElements;
-    using zenlalixMattenSonderform;
-    using zenlalixMultiSelectTreeView;
-    using zenlalixQuelldatei.Breite;
     using alraNor;
-    using selveTra;
-    using zenlalixObvozoLMH2Listen;
-    using zenlalixObvozoProps2Lst;
-    using norviTec;
-    using norviTecZenlalixTools;
     using valsaNo.Commands;
     using valsaNo.Commands.Remove;
-    using valsaNo.Commands.UpdateMatte;
-    using valsaNo.Commands.UpdatePosition;
-    using valsaNo.Commands.UpdateProperty;
-    using valsaNo.Commands.UpdateWand;
-    using zenlalixObvozoZulBerechnung;
-    using calveLio;
 
     public partial class Form1 : Form
     {
@@ -621,7 +597,7 @@ namespace valsaNo
                     foreach (alraNor.Matte matte in mattenListe)
                     {
                         alraNor.Matte tmpMatte = (alraNor.Matte)matte.Clone();
-                        this.AddMatte(tmpMatte, WandSeite.Vorne);
+                        this.AddMatte(tmpMatte, WandSeite.Aussen);
                         tmpMatte.X -= tmpMatte.Breite;
                     }
                 }
@@ -633,7 +609,7 @@ namespace valsaNo
                     {
                         alraNor.Matte tmpMatte = (alraNor.Matte)matte.Clone();
                         tmpMatte.X += tmpMatte.Breite;
-                        this.AddMatte(tmpMatte, WandSeite.Hinten);
+                        this.AddMatte(tmpMatte, WandSeite.Innen);
                     }
                 }
             }
@@ -644,7 +620,7 @@ namespace valsaNo
                 if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.VordereBewehrungslage))
                 {
                     alraNor.Matte tmpMatte = (alraNor.Matte)oneMatte.Clone();
-                    this.AddMatte(tmpMatte, WandSeite.Vorne);
+                    this.AddMatte(tmpMatte, WandSeite.Aussen);
                     tmpMatte.X -= tmpMatte.Breite;
                 }
                 // Hinterseite
@@ -652,7 +628,7 @@ namespace valsaNo
                 {
                     alraNor.Matte tmpMatte = (alraNor.Matte)oneMatte.Clone();
                     tmpMatte.X += tmpMatte.Breite;
-                    this.AddMatte(tmpMatte, WandSeite.Hinten);
+                    this.AddMatte(tmpMatte, WandSeite.Innen);
                 }
             }
 
@@ -775,7 +751,7 @@ namespace valsaNo
 
             if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                ObvozoWandExport2AC exportAC = new ObvozoWandExport2AC(this.CreateGraphics(), this.saveFileDialog.FileName, (ObvozoWandExport2AC.FileVersion)(this.saveFileDialog.FilterIndex == 1 ? 1 : 0), 2000, this.AllDrawElements, this.MassLinienListe);
+                RuwaWandExport2AC exportAC = new RuwaWandExport2AC(this.CreateGraphics(), this.saveFileDialog.FileName, (RuwaWandExport2AC.FileVersion)(this.saveFileDialog.FilterIndex == 1 ? 1 : 0), 2000, this.AllDrawElements, this.MassLinienListe);
             }
         }
 
@@ -961,7 +937,7 @@ namespace valsaNo
         /// </summary>
         private void matteEinzelnVerlegenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Vorne));
+            commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Aussen));
         }
 
         /// <summary>
@@ -969,7 +945,7 @@ namespace valsaNo
         /// </summary>
         private void mattenInBereichVerlegenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Vorne));
+            commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Aussen));
         }
 
         /// <summary>
@@ -1144,7 +1120,7 @@ namespace valsaNo
         /// </summary>
         private void toolStripAddMatte_Click(object sender, EventArgs e)
         {
-            commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Vorne));
+            commandManager.ExecuteCommand(new CmdAddMatte(this, WandSeite.Aussen));
             this.mainView.Focus();
         }
 
@@ -1153,7 +1129,7 @@ namespace valsaNo
         /// </summary>
         private void toolStripAddMattenBereich_Click(object sender, EventArgs e)
         {
-            commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Vorne));
+            commandManager.ExecuteCommand(new CmdAddMattenBereich(this, WandSeite.Aussen));
             this.mainView.Focus();
         }
 

@@ -1,14 +1,9 @@
-using System;
 using System.Windows.Forms;
-using LicProtectorEasyGo;
 using zenviTix;
-using calveLio;
 using valsaNo.Properties;
 using alraNor;
 using alraNor.Anschluesse;
 using norreRio;
-using selveTra;
-using zenlalixBemassung;
 
 namespace valsaNo
 {
@@ -162,7 +157,7 @@ namespace valsaNo
             et.x0 = strpktle.x0 + pfeil_text_x_ofs;
             et.y0 = strpktle.y0 + pfeil_text_y_ofs;
             et.Text = "hinten";
-            et.Ausrichtung = clsEleText.AusrichtungOD.LinksUnten;
+            et.Ausrichtung = eAusrichtung.LinksUnten;
             et.Texthoehe = texthoehe;
             et.Stift = Settings.Default.StiftSchnittPfeil;
             et.StiftHintergrund = Settings.Default.StiftBG;
@@ -173,7 +168,7 @@ namespace valsaNo
             et.x0 = strpktle.x1 - pfeil_text_x_ofs;
             et.y0 = strpktle.y1 + pfeil_text_y_ofs;
             et.Text = "hinten";
-            et.Ausrichtung = clsEleText.AusrichtungOD.RechtsUnten;
+            et.Ausrichtung = eAusrichtung.RechtsUnten;
             et.Texthoehe = texthoehe;
             et.Stift = Settings.Default.StiftSchnittPfeil;
             et.StiftHintergrund = Settings.Default.StiftBG;
@@ -199,9 +194,9 @@ namespace valsaNo
             // For Vorne the bottom edge lies on the front face, half the wall thickness below yIn.
             // For Hinten the top edge lies on the back face. Either way the outline stays within
             // the wall thickness. For any other side the bottom edge stays at yIn.
-            if (ba.AbgehendeWand.Seite.Equals(WandSeite.Vorne))
+            if (ba.AbgehendeWand.Seite.Equals(WandSeite.Aussen))
                 yElement -= 0.5 * ba.Wand.Dicke;
-            else if (ba.AbgehendeWand.Seite.Equals(WandSeite.Hinten))
+            else if (ba.AbgehendeWand.Seite.Equals(WandSeite.Innen))
                 yElement += 0.5 * ba.Wand.Dicke - ba.Hoehe;
             ze = allDrawElements.AddLinie();
             ze.x0 = ba.AbgehendeWand.Lage + travers_schlitz_ofs;
@@ -249,9 +244,9 @@ namespace valsaNo
             double travers_schlitz_ofs = (ba.AbgehendeWand.Dicke - bae.Profil) * 0.5;
             double yElement = yIn;
 
-            if (ba.AbgehendeWand.Seite.Equals(WandSeite.Vorne))
+            if (ba.AbgehendeWand.Seite.Equals(WandSeite.Aussen))
                 yElement -= 0.5 * ba.AbgehendeWand.Wand.Dicke;
-            else if (ba.AbgehendeWand.Seite.Equals(WandSeite.Hinten))
+            else if (ba.AbgehendeWand.Seite.Equals(WandSeite.Innen))
                 yElement += 0.5 * ba.AbgehendeWand.Wand.Dicke - bae.Hoehe;
             ze = allDrawElements.AddLinie();
             ze.x0 = ba.AbgehendeWand.Lage + travers_schlitz_ofs;
@@ -306,16 +301,16 @@ namespace valsaNo
 
             // The label base moves past the wall face and abg_wand_ueberstand_schnitt, by a
             // further 0.7 in front or a further 0.2 behind. For any other side y stays at yIn.
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
                 y = y - 0.5 * ba.AbgehendeWand.Wand.Dicke - abg_wand_ueberstand_schnitt - 0.7;
-            if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            if (ba.AbgehendeWand.Seite == WandSeite.Innen)
                 y = y + 0.5 * ba.AbgehendeWand.Wand.Dicke + abg_wand_ueberstand_schnitt + 0.2;
 
             clsEleText ze = allDrawElements.AddText();
             ze.x0 = x - 0.03;
             ze.y0 = y;
             ze.Text = ba.Bezeichnung;
-            ze.Ausrichtung = clsEleText.AusrichtungOD.LinksUnten;
+            ze.Ausrichtung = eAusrichtung.LinksUnten;
             ze.Texthoehe = txtSchriftGroesse;
             ze.Winkel = 90.0;
             ze.Freigestellt = true;
@@ -335,7 +330,7 @@ namespace valsaNo
                 ze.x0 = x;
                 ze.y0 = y;
                 ze.Text = ba.StueckAngabe125er;
-                ze.Ausrichtung = clsEleText.AusrichtungOD.RechtsMitte;
+                ze.Ausrichtung = eAusrichtung.RechtsMitte;
                 ze.Texthoehe = txtSchriftGroesse;
                 ze.Winkel = 90.0;
                 ze.Freigestellt = true;
@@ -350,7 +345,7 @@ namespace valsaNo
                 ze.x0 = x;
                 ze.y0 = y;
                 ze.Text = ba.StueckAngabe80er;
-                ze.Ausrichtung = clsEleText.AusrichtungOD.RechtsMitte;
+                ze.Ausrichtung = eAusrichtung.RechtsMitte;
                 ze.Texthoehe = txtSchriftGroesse;
                 ze.Winkel = 90.0;
                 ze.Freigestellt = true;
@@ -365,12 +360,12 @@ namespace valsaNo
             ze2.x0 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke + space_due_to_vert_text;
             ze2.x1 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke + space_due_to_vert_text;
             //striche für die Text unten
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
             {
                 ze2.y0 = y;
                 ze2.y1 = yIn - 0.3;
             }
-            else if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            else if (ba.AbgehendeWand.Seite == WandSeite.Innen)
             {
                 ze2.y0 = y + 0.7;
                 ze2.y1 = yIn + 0.3;
@@ -385,12 +380,12 @@ namespace valsaNo
             //x + ofs betreffend horizontale Textstriche
             ze2.x0 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke - (0.5 * (ba.AbgehendeWand.Dicke - bae.Profil)) - 0.02;
             ze2.x1 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke + space_due_to_vert_text;
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
             {
                 ze2.y0 = yIn - 0.3;
                 ze2.y1 = yIn - 0.3;
             }
-            else if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            else if (ba.AbgehendeWand.Seite == WandSeite.Innen)
             {
                 ze2.y0 = yIn + 0.3;
                 ze2.y1 = yIn + 0.3;
@@ -404,12 +399,12 @@ namespace valsaNo
             // side.
             ze2.x0 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke - (0.5 * (ba.AbgehendeWand.Dicke - bae.Profil)) - 0.02;
             ze2.x1 = ze2.x0;
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
             {
                 ze2.y0 = yIn - 0.3;
                 ze2.y1 = yIn - (0.5 * ba.AbgehendeWand.Wand.Dicke) + 0.01;
             }
-            else if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            else if (ba.AbgehendeWand.Seite == WandSeite.Innen)
             {
                 ze2.y0 = yIn + 0.3;
                 ze2.y1 = yIn + (0.5 * ba.AbgehendeWand.Wand.Dicke) - 0.01;
@@ -422,12 +417,12 @@ namespace valsaNo
             // face, marks the leader's end. It slopes the same way for Vorne and Hinten.
             ze2.x0 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke - (0.5 * (ba.AbgehendeWand.Dicke - bae.Profil)) - 0.02 - 0.01;
             ze2.x1 = ba.AbgehendeWand.Lage + ba.AbgehendeWand.Dicke - (0.5 * (ba.AbgehendeWand.Dicke - bae.Profil)) - 0.02 + 0.01;
-            if (ba.AbgehendeWand.Seite == WandSeite.Vorne)
+            if (ba.AbgehendeWand.Seite == WandSeite.Aussen)
             {
                 ze2.y0 = yIn - (0.5 * ba.AbgehendeWand.Wand.Dicke) + 0.01;
                 ze2.y1 = yIn - (0.5 * ba.AbgehendeWand.Wand.Dicke) - 0.01;
             }
-            else if (ba.AbgehendeWand.Seite == WandSeite.Hinten)
+            else if (ba.AbgehendeWand.Seite == WandSeite.Innen)
             {
                 ze2.y0 = yIn + (0.5 * ba.AbgehendeWand.Wand.Dicke) + 0.01;
                 ze2.y1 = yIn + (0.5 * ba.AbgehendeWand.Wand.Dicke) - 0.01;

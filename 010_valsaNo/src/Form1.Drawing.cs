@@ -3,18 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using AxFLPROPLIST_Ellelor;
-using FLPROPLIST_ELLELORLib;
 
-using zenlalixBemassung;
 using norreRio;
-using zenlalixMultiSelectTreeView;
 using alraNor;
 using alraNor.Anschluesse;
-using alraNor.Bewehrung;
 using alraNor.Utils;
 using valsaNo.Properties;
-using calveLio;
 
 namespace valsaNo
 {
@@ -204,7 +198,7 @@ namespace valsaNo
             // cut at the height relative to the mat, Lage minus the mat's Y.
             foreach (Matte matte in ws.Wand.MattenVorne)
             {
-                if (matte.MattenArt == MattenArt.Gittermatte &&
+                if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                 matte.MattenStaebe.Count <= 0)
                     this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                 else
@@ -216,7 +210,7 @@ namespace valsaNo
 
             foreach (Matte matte in ws.Wand.MattenHinten)
             {
-                if (matte.MattenArt == MattenArt.Gittermatte &&
+                if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                 matte.MattenStaebe.Count <= 0)
                     this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                 else
@@ -238,7 +232,7 @@ namespace valsaNo
                         // as the dimension calls below show. Any other value draws nothing.
                         if (bereichsGrid.GetSelectedIndex(10) == 0)
                         {
-                            if (matte.MattenArt == MattenArt.Gittermatte &&
+                            if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                              matte.MattenStaebe.Count <= 0)
                                 this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                             else
@@ -247,7 +241,7 @@ namespace valsaNo
 
                         if (bereichsGrid.GetSelectedIndex(10) == 1)
                         {
-                            if (matte.MattenArt == MattenArt.Gittermatte &&
+                            if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                              matte.MattenStaebe.Count <= 0)
                                 this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                             else
@@ -333,7 +327,7 @@ namespace valsaNo
                             // set.
                             if (matte.XRotation == 180)
                             {
-                                if (matte.MattenArt == MattenArt.Gittermatte &&
+                                if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                                  matte.MattenStaebe.Count <= 0)
                                     this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, true, false);
                                 else
@@ -341,7 +335,7 @@ namespace valsaNo
                             }
                             else
                             {
-                                if (matte.MattenArt == MattenArt.Gittermatte &&
+                                if (matte.MattenArt == MattenArt.SPEZIALMATTE &&
                                  matte.MattenStaebe.Count <= 0)
                                     this.DrawMattenQuerschnittSymbolisch(matte, matte.X, y - matte.Z, matte.YRotation, false, false);
                                 else
@@ -386,7 +380,7 @@ namespace valsaNo
                 ay.Add(0.0);
                 foreach (AbgehendeWand aw in wand.AbgehendeWaende)
                 {
-                    if (aw.Seite == WandSeite.vorne)
+                    if (aw.Seite == WandSeite.Aussen)
                     {
                         ay.Add(aw.Lage);
                         ay.Add(aw.Lage + aw.Dicke);
@@ -435,7 +429,7 @@ namespace valsaNo
                 ay.Add(0.0);
                 foreach (AbgehendeWand aw in wand.AbgehendeWaende)
                 {
-                    if (aw.Seite == WandSeite.hinten)
+                    if (aw.Seite == WandSeite.Innen)
                     {
                         ay.Add(aw.Lage);
                         ay.Add(aw.Lage + aw.Dicke);
@@ -475,7 +469,7 @@ namespace valsaNo
         private void DrawAbgehendeWandHorizontal(AbgehendeWand aw, double y)
         {
             double bogen = 0.075;
-            if (aw.Seite == WandSeite.vorne)
+            if (aw.Seite == WandSeite.Aussen)
             {
                 // letztes Segment links
                 clsEleLinie le = this.allDrawElements.AddLinie();
@@ -550,7 +544,7 @@ namespace valsaNo
 
         private void DrawWandAussparungHorizontal(WandAussparung wa, double y, double ySchnitt)
         {
-            if (wa.AussparungsTyp == WandAussparung.Typ.Rund)
+            if (wa.AussparungsTyp == WandAussparung.Typ.KREIS)
             {
                 double radius = wa.MinY + wa.Breite * 0.5;
 

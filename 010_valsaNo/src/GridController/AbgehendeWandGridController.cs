@@ -42,8 +42,8 @@ namespace valsaNo.GridController
             }
         }
         /// <summary>
-        /// The order must match UpdateGrid: index 0 is WandSeite.vorne and index 1 is
-        /// WandSeite.hinten.
+        /// The order must match UpdateGrid: index 0 is WandSeite.Aussen and index 1 is
+        /// WandSeite.Innen.
         /// </summary>
         string[] seiten = new string[] { "vorne", "hinten" };
 
@@ -67,23 +67,23 @@ namespace valsaNo.GridController
         private void InitGrid()
         {
             grid.AddProperty(idLage, catAbgehendeWand, "Lage", aw.Lage,
-                                "", 3, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 3, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
             grid.SetUnit(idLage, "m");
 
             grid.AddProperty(idDicke, catAbgehendeWand, "Dicke", aw.Dicke,
-                                "", 3, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 3, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
             grid.SetUnit(idDicke, "m");
 
             grid.AddProperty(idHoehe, catAbgehendeWand, "Höhe", aw.Hoehe,
-                                "", 3, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 3, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
             grid.SetUnit(idHoehe, "m");
 
             grid.AddPropertyCombobox(idSeite, catAbgehendeWand, "Wandseite", seiten,
                                 "", 0,
-                                eButtonType.btTypeDisabled, true);
+                                eButtonType.ButtonNone, true);
 
             grid.AddPropertyCheckbox(idFuge,
                                     catAbgehendeWand,
@@ -91,7 +91,7 @@ namespace valsaNo.GridController
                                     aw.HasArbeitsFuge,
                                     "",
                                     false,
-                                    eButtonType.btTypeDisabled ,
+                                    eButtonType.ButtonNone ,
                                     true);
         }
 
@@ -120,9 +120,9 @@ namespace valsaNo.GridController
             grid.SetValue(idDicke, aw.Dicke);
 
             // If Seite is neither value, the previous selection stays.
-            if (aw.Seite == WandSeite.vorne)
+            if (aw.Seite == WandSeite.Aussen)
                 grid.SetSelectedIndex(idSeite, 0);
-            if (aw.Seite == WandSeite.hinten)
+            if (aw.Seite == WandSeite.Innen)
                 grid.SetSelectedIndex(idSeite, 1);
 
             grid.SetValue(idFuge, aw.HasArbeitsFuge);

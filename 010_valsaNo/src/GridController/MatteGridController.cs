@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using AxFLPROPLIST_Ellelor;
 using FLPROPLIST_Ellelor;
 using alraNor;
@@ -198,43 +197,43 @@ namespace valsaNo.GridController
         private void InitGrid()
         {
             grid.AddPropertyCombobox(idTyp, catMatte , "Mattenart", mArt,
-                                "", 0, eButtonType.btTypeDisabled, true);
+                                "", 0, eButtonType.ButtonNone, true);
 
             // Here the designation is a text field, and the offered designations are in the
             // separate Mattenauswahl combobox.
             grid.AddProperty(idBez, catMatte,"Bezeichnung", mBez,
-                                "", 0, PropAlignment.propAlignRight,
-                                eButtonType.btTypeDisabled, true);
+                                "", 0, PropAlignment.AlignRight,
+                                eButtonType.ButtonNone, true);
 
             grid.AddPropertyCombobox(idAuswahl, catMatte,"Mattenauswahl", mAuswahl,
-                                "", 0, eButtonType.btTypeDisabled, true);
+                                "", 0, eButtonType.ButtonNone, true);
 
             grid.AddProperty(idLaenge, catMatte, "Länge", mLaenge, "",
-                               2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeDisabled, true);
+                               2, PropAlignment.AlignRight,
+                               eButtonType.ButtonNone, true);
             grid.SetUnit(idLaenge, "m");
 
             grid.AddProperty(idBreite, catMatte,"Breite", mBreite,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeDisabled, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonNone, true);
             grid.SetUnit(idBreite, "m");
 
             grid.AddPropertyCombobox(idBewLage, catMatte,"Bewehrungslage", mBewLage,
                                 "", 0,
-                               eButtonType.btTypeDisabled, true);
+                               eButtonType.ButtonNone, true);
 
             grid.AddProperty(idBiegung, catMatte,
                                 "Biegungen ...",
                                 mBiegung,
                                 "",
                                 2, 
-                                PropAlignment.propAlignRight ,
-                                eButtonType.btTypePlus ,
+                                PropAlignment.AlignRight ,
+                                eButtonType.ButtonElipsis ,
                                 true);
 
             // UpdateGrid enables this checkbox only when the mat has bars.
             grid.AddPropertyCheckbox(idShowDetails , catMatte , "Detailansicht", mDetails, "",
-                                    false , eButtonType.btTypeDisabled , false);
+                                    false , eButtonType.ButtonNone , false);
 
             grid.AddProperty(idPosBez,
                                     catMatte,
@@ -242,8 +241,8 @@ namespace valsaNo.GridController
                                     mPosBez,
                                     "",
                                     0,
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypeDisabled,
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonNone,
                                     true);
             grid.AddProperty(idVerlegefaktor,
                                     catMatte ,
@@ -251,24 +250,24 @@ namespace valsaNo.GridController
                                     vFaktor,
                                     "",
                                     2,
-                                    PropAlignment.propAlignRight,
-                                    eButtonType.btTypeDisabled ,
+                                    PropAlignment.AlignRight,
+                                    eButtonType.ButtonNone ,
                                     true);
 
 
             grid.AddProperty(idXPos, catPos, "X", mX,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idXPos, "m");
 
             grid.AddProperty(idYPos, catPos, "Y", mY,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idYPos, "m");
 
             grid.AddProperty(idZPos, catPos, "Z", mZ,
-                               "", 2, PropAlignment.propAlignRight,
-                               eButtonType.btTypeOK, true);
+                               "", 2, PropAlignment.AlignRight,
+                               eButtonType.ButtonSpin, true);
             grid.SetUnit(idZPos, "m");
         }
 
@@ -281,15 +280,15 @@ namespace valsaNo.GridController
             // mat or a null MattenStaebe ends the refresh early.
             try 
             {
-                if (matte.MattenArt == MattenArt.Spezialmatte)
+                if (matte.MattenArt == MattenArt.SPEZIALMATTE)
                 {
                     grid.SetSelectedIndex(idTyp, 0);
                 }
-                if (matte.MattenArt == MattenArt.Lagermatte)
+                if (matte.MattenArt == MattenArt.LAGERMATTE)
                 {
                     grid.SetSelectedIndex(idTyp, 1);
                 }
-                if (matte.MattenArt == MattenArt.forwa2000)
+                if (matte.MattenArt == MattenArt.FORWA2000)
                 {
                     grid.SetSelectedIndex(idTyp, 2);
                 }
@@ -346,7 +345,7 @@ namespace valsaNo.GridController
         private void SperreEingaben(MattenArt art)
         {
             // sperren einiger Felder, falls eine forwa 2000 Matte gewaehlt wurde
-            if (art == MattenArt.forwa2000)
+            if (art == MattenArt.FORWA2000)
             {
                 grid.SetEnabled(idTyp, 0);
                 grid.SetEnabled(idBez, 0);

@@ -1,4 +1,5 @@
 using AxFLPROPLIST_Ellelor;
+using FLPROPLIST_Ellelor;
 using alraNor;
 
 namespace valsaNo.GridController
@@ -40,8 +41,8 @@ namespace valsaNo.GridController
 
         private void InitGrid()
         {
-            grid.AddProperty(idBezeichnung, catWandSchnitt, "Bezeichnung", ws.Bezeichnung, "", 3, PropAlignment.paLeft);
-            grid.AddProperty(idLage, catWandSchnitt, "Lage", ws.Lage, "", 3, PropAlignment.paLeft);
+            grid.AddProperty(idBezeichnung, catWandSchnitt, "Bezeichnung", ws.Bezeichnung, "", 3, PropAlignment.AlignLeft);
+            grid.AddProperty(idLage, catWandSchnitt, "Lage", ws.Lage, "", 3, PropAlignment.AlignLeft);
             grid.SetUnit(idLage, "m");
             grid.AddPropertyCombobox(idRichtung, catWandSchnitt, "Richtung", richtungen, "");
             
@@ -52,12 +53,12 @@ namespace valsaNo.GridController
             grid.SetValue(idBezeichnung, ws.Bezeichnung);
             grid.SetValue(idLage, ws.Lage);
             
-            if (ws.Richtung == Ausrichtung.horizontal)
+            if (ws.Richtung == Ausrichtung.Horizontal)
             {
                 // 3 is idRichtung, the direction combobox.
                 grid.SetSelectedIndex(3, 0);
             }
-            if (ws.Richtung == Ausrichtung.vertikal)
+            if (ws.Richtung == Ausrichtung.Vertikal)
             {
                 grid.SetSelectedIndex(3, 1);
             }
