@@ -326,6 +326,9 @@ x1 y1 x3 y2 a2
             // The floor plan's two lines, shifted to the origin of the drawing, and its text.
             Assert.Contains(elemente, e => e is clsEleLinie && e.x0 == 0 && e.y0 == 0 && e.x1 == 6 && e.y1 == 0);
             Assert.Contains(elemente, e => e is clsEleText t && t.Text == "Raum" && t.x0 == 1 && t.y0 == 1);
+            // Outline and contour line once each, not again on the layers written after them.
+            Assert.Single(elemente, e => e is clsEleLinie && e.x0 == 6 && e.y0 == 4 && e.x1 == 0 && e.y1 == 4);
+            Assert.Single(elemente, e => e is clsEleLinie && e.x0 == 1 && e.y0 == 1 && e.x1 == 3 && e.y1 == 2);
             // The mats' lines and labels (position 1) come with it.
             Assert.True(elemente.OfType<clsEleLinie>().Count() > 2);
             Assert.Contains(elemente, e => e is clsEleText t && t.Text.Contains("1"));

@@ -195,6 +195,8 @@ namespace raltaVia {
                     else if (untenYToolBtn.Checked) umrissListe = umrissListeUntenY;
                     else umrissListe = null;
 
+                    // Each layer pass starts with an empty list, so no element is written twice.
+                    modellElemente.ClearElemente();
                     if (obenXToolBtn.Checked) 
 					{
                         foreach (clsVerteilung verteilung in verteilungsListeObenX)
@@ -366,9 +368,6 @@ namespace raltaVia {
                         }
                     }
 
-                    // The list is emptied only here. The outline pass therefore starts fresh,
-                    // while the connecting reinforcement and spacer basket passes below each add
-                    // to whatever the previous pass left in modellElemente.
                     modellElemente.ClearElemente();
 
                     // tmpUmrissDrawElements are exported whichever direction is chosen, ahead of
@@ -402,6 +401,7 @@ namespace raltaVia {
 
                     // For each distribution, the form-mat drawings are added first and the
                     // distribution's labels after them.
+                    modellElemente.ClearElemente();
                     if (obenXToolBtn.Checked) {
                         foreach (clsAnschlussVerteilung anschlussVert in anschlussListeObenX) {
                             foreach (clsFormMatte formMatte in anschlussVert.FormMattenListe) {
@@ -537,6 +537,7 @@ namespace raltaVia {
                         }
                     }
                     // Only the label elements of the spacer basket distributions are added.
+                    modellElemente.ClearElemente();
                     if (obenXToolBtn.Checked) {
                         foreach (clsUKorbVerteilung uKorb in uKorbListeObenX) {
                             foreach (norreRio.clsElement ele in uKorb.TextZeichnungsElemente.EleModell) {
