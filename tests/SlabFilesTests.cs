@@ -103,6 +103,10 @@ x1 y1 x3 y2 a2
         item.PerformClick();
     }
 
+    // A click on a button of the main window's tool bars.
+    static void Werkzeug(MainFrame mf, string text) =>
+        Alle(mf).OfType<ToolStrip>().SelectMany(l => l.Items.OfType<ToolStripButton>()).First(b => b.Text == text).PerformClick();
+
     // Answers the next modal dialog (file dialog or message box) from a timer, as the user would.
     static void Antworte(Action<Form> antwort)
     {
@@ -161,7 +165,13 @@ x1 y1 x3 y2 a2
             Assert.Equal("Haus", ((clsProjekt)Feld(mf, "project")).ProjektObjekt1);
         }
 
-        // The program's file argument opens the file the same way.
+        // The tool bar's Open and the program's file argument open the file the same way.
+        using (MainFrame mf = SlabWindow.Zeige())
+        {
+            Antworte(Waehle(plan, 1));
+            Werkzeug(mf, "Ö&ffnen");
+            Assert.Equal("ruwatec®-floor - " + plan, mf.Text);
+        }
         using (MainFrame mf = SlabWindow.Zeige(plan))
         {
             Assert.Equal("ruwatec®-floor - " + plan, mf.Text);
@@ -218,8 +228,8 @@ x1 y1 x3 y2 a2
         string plan = Datei("plan.twr", Plan);
         using (MainFrame mf = Oeffne(plan))
         {
-            // Unchanged: New clears drawing and project without asking.
-            Menue(mf, "Datei", "Neu");
+            // Unchanged: New (tool bar) clears drawing and project without asking.
+            Werkzeug(mf, "&Neu");
             Assert.Equal("ruwatec®-floor", mf.Text);
             Assert.Equal(0, Anzahl(mf, "geometrieListe") + Anzahl(mf, "umrissListeUntenX") + Anzahl(mf, "verteilungsListeUntenX") + Anzahl(mf, "femLinienListeUntenX"));
             Assert.Equal(0, ((clsElemente)Feld(mf, "allDrawElements")).EleModell.Count);
@@ -254,23 +264,36 @@ x1 y1 x3 y2 a2
         }
     }
 
-    // A .fem file in the plain layout: per node 11 singles (x, y, as top x/y, as bottom x/y, -, angle x/y).
-    static string FemDatei(string name, params float[][] knoten)
+    // A .fem file per node (x, y, as): plain layout 11 singles (x, y, as top x/y, as bottom x/y, -, angle x/y);
+    // headed layout "ISB", records from byte 52 of 13 singles (x, y, 5 x -, angle x/y, as top x/y, as bottom x/y).
+    // The four as values of a node are as, as + 10, as + 20, as + 30; the angles 0 and 90.
+    static string FemDatei(string name, bool mitKopf, params float[][] knoten)
     {
         string pfad = Datei(name);
         using (BinaryWriter w = new BinaryWriter(File.Create(pfad)))
+        {
+            if (mitKopf)
+                w.Write(new byte[] { 0x49, 0x53, 0x42 }.Concat(new byte[49]).ToArray());
             foreach (float[] k in knoten)
-                foreach (float f in new[] { k[0], k[1], k[2], k[2], k[2], k[2], 0, 0, 90 })
+            {
+                float[] a = { k[2], k[2] + 10, k[2] + 20, k[2] + 30 };
+                float[] satz = mitKopf ? new[] { k[0], k[1], 0, 0, 0, 0, 0, 0, 90 }.Concat(a).ToArray()
+                                       : new[] { k[0], k[1] }.Concat(a).Concat(new float[] { 0, 0, 90 }).ToArray();
+                foreach (float f in satz)
                     w.Write(f);
+            }
+        }
         return pfad;
     }
+
+    static readonly float[][] Knoten = { new[] { 10f, 20f, 1f }, new[] { 14f, 20f, 2f }, new[] { 14f, 22f, 3f } };
 
     [Fact]
     public void R5_FemImport_ReadsTheFemFile_FactorAndAngleOfTheGridTransformItWhereClicked()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 
-        string fem = FemDatei("platte.fem", new[] { 10f, 20f, 1f }, new[] { 14f, 20f, 2f }, new[] { 14f, 22f, 3f });
+        string fem = FemDatei("platte.fem", false, Knoten);
         using (MainFrame mf = SlabWindow.Zeige())
         {
             Antworte(Waehle(fem, 2));
@@ -299,6 +322,22 @@ x1 y1 x3 y2 a2
             Assert.Equal(3.0, ux.GetFemElement(1).y, 6);
             Assert.Equal("MatteSelectionMode", Feld(mf, "viewEditMode").GetType().Name);
         }
+    }
+
+    [Fact]
+    public void R5_FemFile_HeadedAndPlainLayout_GiveTheSameDirectionsAndValues()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+
+        foreach (bool mitKopf in new[] { false, true })
+            using (MainFrame mf = SlabWindow.Zeige())
+            {
+                Antworte(Waehle(FemDatei(mitKopf ? "kopf.fem" : "ohne.fem", mitKopf, Knoten), 2));
+                Menue(mf, "Datei", "Importieren", "FEM-Daten ...");
+                Assert.Equal(new[] { "OX0", "OY90", "UX0", "UY90" }, mf.FemElemente.Select(f => f.FemName));
+                Assert.Equal(new[] { 2.0, 12.0, 22.0, 32.0 }, mf.FemElemente.Select(f => f.GetFemElement(1).a));
+                Assert.Equal((14.0, 22.0), (mf.FemElemente[3].GetFemElement(2).x, mf.FemElemente[3].GetFemElement(2).y));
+            }
     }
 
     [Fact]
