@@ -424,6 +424,7 @@ namespace valsaNo
         private void OpenFile(string file)
         {
             this.NewProject();
+            this.filePath = file;
 
             ObvozoWandFileReader fileReader = new ObvozoWandFileReader(file, this, projectStatus.CurrentProjekt, this.positionsVerwaltung);
             try
@@ -487,7 +488,8 @@ namespace valsaNo
             this.saveFileDialog.RestoreDirectory = true;
             if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                ObvozoWandFileWriter fileWriter = new ObvozoWandFileWriter(this.saveFileDialog.FileName, projectStatus.CurrentProjekt, this.positionsVerwaltung);
+                this.filePath = this.saveFileDialog.FileName;
+                ObvozoWandFileWriter fileWriter = new ObvozoWandFileWriter(this.filePath, projectStatus.CurrentProjekt, this.positionsVerwaltung);
 
                 try
                 {
@@ -509,6 +511,12 @@ namespace valsaNo
         /// </summary>
         private void SaveFile()
         {
+            // Ein neues Projekt hat noch keinen Pfad: dann wie "Speichern unter".
+            if (this.filePath == null)
+            {
+                this.SaveFileAs();
+                return;
+            }
             this.positionsVerwaltung.ClearAllNotExistingPositions(this);
 
             ObvozoWandFileWriter fileWriter = new ObvozoWandFileWriter(this.filePath, projectStatus.CurrentProjekt, this.positionsVerwaltung);
@@ -594,6 +602,7 @@ namespace valsaNo
                 if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.VordereBewehrungslage))
                 {
                     projectStatus.CurrentWand.MattenVorne.Clear();
+                    this.treeView.SelectedNode.Nodes.Clear();
                     foreach (alraNor.Matte matte in mattenListe)
                     {
                         alraNor.Matte tmpMatte = (alraNor.Matte)matte.Clone();
@@ -605,6 +614,7 @@ namespace valsaNo
                 if (this.treeView.SelectedNode.Text.Equals(Properties.Resources.HintereBewehrungslage))
                 {
                     projectStatus.CurrentWand.MattenHinten.Clear();
+                    this.treeView.SelectedNode.Nodes.Clear();
                     foreach (alraNor.Matte matte in mattenListe)
                     {
                         alraNor.Matte tmpMatte = (alraNor.Matte)matte.Clone();
