@@ -49,10 +49,16 @@ public static class SlabWindow
         };
         using (Process p = Process.Start(info))
         {
-            string ausgabe = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+            var ausgabe = p.StandardOutput.ReadToEndAsync();
+            var fehler = p.StandardError.ReadToEndAsync();
+            if (!p.WaitForExit(300000))
+            {
+                p.Kill();
+                throw new TimeoutException(name + " im eigenen Prozess: nach 5 Minuten nicht beendet");
+            }
             p.WaitForExit();
             if (p.ExitCode != 0)
-                throw new Exception(name + " im eigenen Prozess:\n" + ausgabe);
+                throw new Exception(name + " im eigenen Prozess:\n" + ausgabe.Result + fehler.Result);
         }
     }
 
