@@ -422,6 +422,8 @@ public class WallGridsTests
             Knopf(f, "positionierungsGrid", 3);
             Assert.Equal(new[] { 5, 5, 6 }, f.CurrentProjectElements.CurrentWand.MattenVorne.Select(m => m.PositionsNummer).ToArray());
             Assert.Equal(new[] { "Pos. 5 - ", "Pos. 5 - ", "Pos. 6 - " }, Knoten(f, "Vordere Bewehrungslage").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Klick(f, "undoBtn_Click");
+            Assert.Equal(new[] { 1, 1, 2 }, f.CurrentProjectElements.CurrentWand.MattenVorne.Select(m => m.PositionsNummer).ToArray());
         }
         finally { pv.StartPosition = start; f.Close(); }
     }

@@ -106,10 +106,11 @@ namespace valsaNo
                 projectStatus = value;
                 // Undo/Redo bringen Matten zurück, deren Position die Positionsverwaltung schon
                 // entfernt hat; ohne Position schreibt der Writer keine [MATTE]-Gruppe für sie.
+                // Sie kommen unter ihrer eigenen Nummer zurück, so wie der Schnappschuss sie hält.
                 foreach (object o in projectStatus.CurrentProjekt.AllePositionierbarenElemente)
                 {
                     if (o is Matte && !positionsVerwaltung.Positionen.ContainsKey(((Matte)o).PositionsNummer))
-                        OnVerteilungChanged(new VerteilungChangedEventArgs((Matte)o));
+                        positionsVerwaltung.AddPositionToListe(((Matte)o).PositionsNummer, (Matte)o);
                 }
             }
         }
