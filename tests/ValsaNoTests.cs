@@ -19,6 +19,10 @@ public static class WallWindow
 {
     public static Form1 Zeige(string datei = null)
     {
+        // The company folder that the program's own start makes (Application.LocalUserAppDataPath, under the
+        // entry assembly's company); under the test host it would be missing when closing saves project.xml.
+        Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+            typeof(Form1).Assembly.GetCustomAttribute<AssemblyCompanyAttribute>().Company));
         Form1 f = datei == null ? new Form1() : new Form1(datei.ToLower());
         f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, "Form1_Load");
         f.Show();
