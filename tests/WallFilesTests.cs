@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -603,6 +604,20 @@ public class WallFilesTests
             Assert.Empty(w.MattenVorne);
             Assert.Equal("2.3/2.3 4.3/2.3 5/1", Breiten(w.MattenHinten));
             Assert.All(w.MattenHinten, m => Assert.Equal(180, m.YRotation));
+            // a stock mat, chosen in rows 1 and 2, stays on the back too
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Menue(f, Gruppe(f, 5).Nodes[1], "mattenInBereichHinzufügenToolStripMenuItem");
+                short q257 = (short)Feld<IList>(f, "artec500List").Cast<Matte>().ToList().FindIndex(m => m.Bezeichnung == "Q257");
+                foreach (var (id, index) in new[] { (1, (short)1), (2, q257) })
+                {
+                    Feld<AxFLPropList>(f, "bereichsGrid").SetSelectedIndex(id, index);
+                    Aendere(f, id, index);
+                }
+                Knopf(f, 21);
+            }));
+            Assert.Empty(w.MattenVorne);
+            Assert.Contains(w.MattenHinten, m => m.Bezeichnung == "Q257");
         }
         finally { f.Close(); }
     }

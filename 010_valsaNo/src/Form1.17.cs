@@ -738,6 +738,7 @@ namespace valsaNo
 
                 case 2: //...neue Lagermatte anlegen
                         Matte m2 = CloneMatteFromList(bvgc.MattenBezeichnungen[spezialmattenIndex]);
+                        m2.Z = projectStatus.CurrentMatte.Z;
 
                             projectStatus.CurrentMatte.ApplyValuesFrom(m2);
 
