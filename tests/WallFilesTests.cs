@@ -314,6 +314,29 @@ public class WallFilesTests
     }
 
     [Fact]
+    public void EinfuegenAusDenMenuesIstJeEinSchritt()
+    {
+        Form1 f = WallWindow.Zeige();
+        try
+        {
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddWandBtn");
+                Menue(f, WandKnoten(f), "kopierenToolStripMenuItem");
+                Klick(f, "einfuegenMenuItem");
+                Menue(f, WandKnoten(f), "kopierenToolStripMenuItem");
+                Menue(f, WandKnoten(f), "einfuegenItemWand");
+            }));
+            Assert.Equal(3, f.CurrentProjectElements.CurrentProjekt.AnzahlWaende);
+            Klick(f, "undoBtn");
+            Assert.Equal(2, f.CurrentProjectElements.CurrentProjekt.AnzahlWaende);
+            Klick(f, "undoBtn");
+            Assert.Equal(1, f.CurrentProjectElements.CurrentProjekt.AnzahlWaende);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
     public void V11_EinzelneMatteVorneUndHinten()
     {
         Form1 f = WallWindow.Zeige();

@@ -802,7 +802,7 @@ namespace valsaNo
         /// </summary>
         private void einfügenToolStripMenuItem5_Click(object sender, EventArgs e)
         {
-            this.Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
             this.UpdateView();
         }
 
@@ -1092,7 +1092,7 @@ namespace valsaNo
         /// </summary>
         private void einfügenToolStripButton_Click(object sender, EventArgs e)
         {
-            this.Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
             this.UpdateView();
         }
 
@@ -1239,7 +1239,7 @@ namespace valsaNo
         /// </summary>
         private void einfügenToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            this.Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
         }
 
         /// <summary>
@@ -1295,7 +1295,7 @@ namespace valsaNo
         /// </summary>
         private void einfuegenItemWand_Click(object sender, EventArgs e)
         {
-            this.Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
         }
 
         /// <summary>
@@ -1311,7 +1311,7 @@ namespace valsaNo
         /// </summary>
         private void einfügenToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            this.Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
         }
 
         /// <summary>

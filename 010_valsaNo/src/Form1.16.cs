@@ -26,7 +26,7 @@ namespace valsaNo {
         /// MenuItem "Einfügen" des ContextMenuStrip's "cmSchlitzGruppe" aufs TreeView "treeView"
         /// </summary>
         private void einfuegenItemSchlitzGruppe_Click(object sender, EventArgs e) {
-            Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace valsaNo {
         /// MenuItem "Einfügen" des ContextMenuStrip's "cmAbgehendeWandGruppe" aufs TreeView "treeView"
         /// </summary>
         private void einfuegenItemAbgehendeWandGruppe_Click(object sender, EventArgs e) {
-            Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace valsaNo {
         /// MenuItem "Einfügen" des ContextMenuStrip's "cmSchnitteGruppe" aufs TreeView "treeView"
         /// </summary>
         private void einfuegenItemSchnitteGruppe_Click(object sender, EventArgs e) {
-            Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
         }
 
         /// <summary>
@@ -171,8 +171,7 @@ namespace valsaNo {
         }
 
         /// <summary>
-        /// Unlike Paste() in the group menus, this paste runs through the command manager as
-        /// CmdPasteObject.
+        /// Like every paste item, this paste runs through the command manager as CmdPasteObject.
         /// </summary>
         private void einfügenToolStripMenuItem1_Click_1(object sender, EventArgs e) {
             commandManager.ExecuteCommand(new Commands.CmdPasteObject(this));
@@ -246,7 +245,7 @@ namespace valsaNo {
         }
 
         private void einfügenToolStripMenuItem_Click(object sender, EventArgs e) {
-            Paste();
+            commandManager.ExecuteCommand(new CmdPasteObject(this));
         }
 
         /// <summary>
