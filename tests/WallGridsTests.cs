@@ -407,6 +407,35 @@ public class WallGridsTests
     }
 
     [Fact]
+    public void KlickUnterEinerAnderenWandMachtDieseAktuell()
+    {
+        Form1 f = FensterMitWand();
+        try
+        {
+            Klick(f, "toolStripAddAussparungBtn_Click");
+            Klick(f, "toolStripAddSchlitzBtn_Click");
+            Klick(f, "toolStripAddWandBtn_Click");
+            Aendere(f, "wandGrid", 2, 2.0);
+            TreeNode erste = Baum(f).Nodes[0].Nodes[0];
+            Wand w = (Wand)erste.Tag;
+            // Left click on the first wall's opening, then an edit in its grid: its node and the drawing follow
+            KnotenKlick(f, erste.Nodes[0].Nodes[0]);
+            Assert.Same(w, f.CurrentProjectElements.CurrentWand);
+            Aendere(f, "aussparungsGrid", 4, 1.0);
+            Assert.StartsWith("1.00 x", Baum(f).Nodes[0].Nodes[0].Nodes[0].Nodes[0].Text);
+            Assert.True(BeiX(f, 5.0));
+            // Right click on its slot while the second wall is current, then delete from the slot's menu
+            KnotenKlick(f, Baum(f).Nodes[0].Nodes[1]);
+            KnotenKlick(f, erste.Nodes[1].Nodes[0], MouseButtons.Right);
+            WallWindow.Feld<ContextMenuStrip>(f, "cmSchlitz").Close();
+            WallWindow.Feld<ToolStripItem>(f, "löschenToolStripMenuItem1").PerformClick();
+            Assert.Empty(w.WandSchlitze);
+            Assert.Empty(Baum(f).Nodes[0].Nodes[0].Nodes[1].Nodes);
+        }
+        finally { f.Close(); }
+    }
+
+    [Fact]
     public void PositionenNeuNummerieren()
     {
         Form1 f = FensterMitWand();

@@ -256,6 +256,15 @@ namespace valsaNo {
         /// </summary>
         private void treeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e) {
 
+            // A click below a wall first makes that wall current and binds it to the wall grid,
+            // as a click on the wall node does.
+            if (e.Node.Level > 1) {
+                TreeNode wandNode = e.Node;
+                while (wandNode.Level > 1) wandNode = wandNode.Parent;
+                this.projectStatus.CurrentWand = (Wand)wandNode.Tag;
+                wgc.Wand = this.projectStatus.CurrentWand;
+            }
+
         #region RechteMaustaste
 
             // Tree levels are 0 project, 1 wall, 2 group, 3 item or layer, 4 child of a layer or
