@@ -153,6 +153,23 @@ public class SlabLayingTests
     }
 
     [Fact]
+    public void R9_PolygonFromTheVerlegenMenu_StartsANewOutline_EscKeepsTheEarlierLaying()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Klicke(mf, "imPolygonVerlegenToolStripMenuItem");
+            Maus(mf, 5, 0); Maus(mf, 10, 3);
+            Assert.Equal(2, mf.CurrentUmriss.AnzahlUmrissElemente);
+            Taste(mf, Keys.Escape);
+            Assert.Single(mf.CurrentVerteilungsListe);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
     public void R13_R16_R17_SelectAMatAndARow_Delete_UndoRedoFromTheBearbeitenMenu()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }

@@ -576,6 +576,8 @@ namespace raltaVia
         private void imPolygonVerlegenToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             ChangeViewEditMode(new States.Edit.PolygonMattenModus(this));
+            CommandManager.SetMarker();
+            CurrentUmriss = new clsUmriss();
             verticalSplit.Panel1Collapsed = false;
         }
 
