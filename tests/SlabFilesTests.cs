@@ -123,7 +123,7 @@ x1 y1 x3 y2 a2
         t.Start();
     }
 
-    static IEnumerable<Control> Alle(Control c) =>
+    internal static IEnumerable<Control> Alle(Control c) =>
         c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Alle(k)));
 
     // In a file dialog: picks the file type (1-based, as FilterIndex) and the file, then OK.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using calveLio;
@@ -279,7 +280,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R10_SingleMat_SpinDeltaX_LaidWhereClicked_DetailsOpenTheMatEditor()
+    public void R10_SingleMat_SpinDeltaX_LaidWhereClicked_EndedFromTheContextMenu()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -295,14 +296,25 @@ public class SlabLayingTests
             clsMatte matte = Assert.Single(Assert.Single(mf.CurrentVerteilungsListe).MattenListe);
             Assert.Equal(2 + dx, matte.X, 1);
             Assert.Equal(mf.EinzelMattenGridController.Laenge, matte.Laenge);
-
-            bool gezeigt = false;
-            var fehler = ImDialog<selveTra.clsRuwaEditor>(ed => gezeigt = true, DialogResult.OK);
-            Knopf(mf, "einzelMattenGrid", 4);                                  // Details
-            Assert.Null(fehler());
-            Assert.True(gezeigt);
             Klicke(mf, "einzelverlegungBeendenToolStripMenuItem");          // context menu: end single laying
             Assert.IsType<raltaVia.States.Selection.MatteSelectionMode>(mf.EditModus);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R10_SingleMat_TheDetailsButtonOfTheGridOpensTheMatEditor()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Klicke(mf, "einzelStripButton");
+            bool gezeigt = false;
+            var fehler = ImDialog<selveTra.clsRuwaEditor>(ed => gezeigt = true, DialogResult.OK);
+            SlabFilesTests.Alle(Feld<Control>(mf, "einzelMattenGrid")).OfType<Button>().Single(b => b.Text == "Details").PerformClick();
+            Assert.Null(fehler());
+            Assert.True(gezeigt);
         }
         finally { mf.Dispose(); }
     }

@@ -462,6 +462,8 @@ namespace raltaVia.Controller.GridController
 			grid.AddProperty(idBez,catMatte,"Mattenbezeichnung",Bezeichnung,"",(short)2,
 				PropAlignment.AlignLeft,eButtonType.ButtonNone,false);
 			grid.AddPropertyCombobox(idAuswahl,catMatte,"Mattenauswahl",mattenAuswahl,"",0,eButtonType.ButtonNone,true);
+			grid.AddProperty(idAddType,catMatte,"Details",0,"",(short)0,
+				PropAlignment.AlignLeft,eButtonType.ButtonButton,true);
 
 			grid.AddProperty(idPosBez,catMatte,"altern. Positionsbezeichnung",posBez,"",
 				(short)2,PropAlignment.AlignLeft,eButtonType.ButtonNone,true);
