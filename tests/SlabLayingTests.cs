@@ -251,6 +251,27 @@ public class SlabLayingTests
     }
 
     [Fact]
+    public void R14_ARowChosenFromTheContextMenu_IsEditedInItsOwnDistribution()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Klicke(mf, "einzelStripButton");
+            Maus(mf, 2, 8);                                                   // a second distribution: one mat
+            Klicke(mf, "einzelverlegungBeendenToolStripMenuItem");
+            Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
+            Klicke(mf, "reiheWählenToolStripMenuItem");
+            var fehler = ImDialog<raltaVia.Dialoge.VerteilungReiheDlg>(d => d.TB_AnzahlMatten.Text = "3", DialogResult.OK);
+            Klicke(mf, "reiheBearbeitenToolStripMenuItem");
+            Assert.Null(fehler());
+            Assert.Equal(new[] { 7, 1 }, mf.CurrentVerteilungsListe.ConvertAll(v => v.MattenListe.Count));   // the third mat in the row chosen
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
     public void R9_OverlapByNorm_AndLayingAcrossTheWidthInVerlegeDlg_LayTheMatsAgain()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }

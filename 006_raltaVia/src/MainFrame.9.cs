@@ -539,6 +539,9 @@ namespace raltaVia
             clsMatte selMatte = SelectedMatten[SelectedMatten.Count - 1];
             ClearSelectedMattenList();
             SelectRow(selMatte);
+            foreach (clsVerteilung aktVerl in CurrentVerteilungsListe)
+                if (aktVerl.MattenListe.Contains(selMatte))
+                    CurrentVerteilung = aktVerl;
 
             // Neuer View EditMode
             ChangeViewEditMode(new ReiheSelectionMode(this));
