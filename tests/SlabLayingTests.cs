@@ -15,10 +15,10 @@ public class SlabLayingTests
     // A slab outline of 10 m by 6 m as geometry of a .twr file, and a wall crossing its lower edge at x = 2.
     const string Platte = "[GEOMETRIE]\r\nx0 y0 x10 y0\r\nx10 y0 x10 y6\r\nx10 y6 x0 y6\r\nx0 y6 x0 y0\r\nx2 y-1 x2 y1\r\n\r\n";
 
-    static MainFrame Oeffne()
+    static MainFrame Oeffne(string geometrie = Platte)
     {
         string datei = Path.Combine(Path.GetTempPath(), "platte-" + Guid.NewGuid().ToString("N") + ".twr");
-        File.WriteAllText(datei, Platte);
+        File.WriteAllText(datei, geometrie);
         return SlabWindow.Zeige(datei);
     }
 
@@ -407,6 +407,22 @@ public class SlabLayingTests
             Assert.Single(mf.SelectedDistanzKoerbe);
             Klicke(mf, "selektionLöschenToolStripMenuItem");
             Assert.Empty(mf.CurrentUKorbListe);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R12_SpacerBaskets_AreaOfAnOutlineWithAnArc()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        // 6 m × 6 m, the right edge a half circle outwards
+        MainFrame mf = Oeffne("[GEOMETRIE]\r\nx0 y0 x6 y0\r\nx6 y0 x6 y6 a1\r\nx6 y6 x0 y6\r\nx0 y6 x0 y0\r\n\r\n");
+        try
+        {
+            Klicke(mf, "uKorbStripButton");
+            Maus(mf, 3, 0); Maus(mf, 9, 3); Maus(mf, 3, 6); Maus(mf, 0, 3);
+            Knopf(mf, "uKorbGrid", 3);                                    // close the area
+            Assert.Equal(36 + Math.PI * 3 * 3 / 2, mf.UKorbGridController.Flaeche, 6);
         }
         finally { mf.Dispose(); }
     }

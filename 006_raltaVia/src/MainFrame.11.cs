@@ -460,8 +460,8 @@ namespace raltaVia
 
             // One entry per outline element. Straight segments (kind 1) keep bulge 0; arcs (kind
             // 3) are converted to a bulge value that goes into both currentElement and a[i]. Any
-            // other kind adds an element with default values. The x0/y0 returned by HoleElement
-            // feed the area calculation for every kind.
+            // other kind adds an element with default values. The element's start point
+            // (currentElement.x/.y) feeds the area calculation for every kind.
             for (int i = 0; i < CurrentUmriss.AnzahlUmrissElemente; i++)
             {
                 norviTec.UmrissObvozo currentElement = new norviTec.UmrissObvozo();
@@ -491,8 +491,8 @@ namespace raltaVia
                         }
                 }
 
-                x[i] = x0;
-                y[i] = y0;
+                x[i] = currentElement.x;
+                y[i] = currentElement.y;
 
                 CurrentUmriss.UmrissElement.AddUmrissElement(currentElement);
             }
