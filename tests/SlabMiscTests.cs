@@ -208,6 +208,13 @@ public class SlabMiscTests
         }
     }
 
+    // In the colour dialog: a click on colour 3 of the palette.
+    static void Farbe3(Form dlg)
+    {
+        int[] x = (int[])Feld(dlg, "myXrgb"), y = (int[])Feld(dlg, "myYrgb");
+        Rufe(dlg, "panPalette_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, x[3] + 1, y[3] + 1, 0));
+    }
+
     [Fact]
     public void R21_Layers_HideAndShowMats_GeometryPenFromTheColourDialog()
     {
@@ -221,14 +228,28 @@ public class SlabMiscTests
             Assert.False(mf.MainViewFolien.Folie[Configuration.FolieMatten].Ausgeblendet);
 
             // The geometry pen: a click on colour 3 of the palette.
-            var fehler = BeiDialog(dlg =>
-            {
-                int[] x = (int[])Feld(dlg, "myXrgb"), y = (int[])Feld(dlg, "myYrgb");
-                Rufe(dlg, "panPalette_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, x[3] + 1, y[3] + 1, 0));
-            });
+            var fehler = BeiDialog(Farbe3);
             Knopf(mf, "propertyGrid", 1);
             Assert.Null(fehler());
             Assert.Equal(3, Configuration.StiftGeo);
+        }
+        finally
+        {
+            mf.Dispose();
+        }
+    }
+
+    [Fact]
+    public void R21_OutlinePenFromTheColourDialog()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = SlabWindow.Zeige();
+        try
+        {
+            var fehler = BeiDialog(Farbe3);
+            Knopf(mf, "propertyGrid", 2);                                         // Umrisse: Farbe
+            Assert.Null(fehler());
+            Assert.Equal(3, Configuration.StiftUmriss);
         }
         finally
         {

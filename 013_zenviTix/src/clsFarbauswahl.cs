@@ -54,11 +54,11 @@ namespace zenviTix
 		}
 
 		/// <summary>
-		/// RGB-Wert zum CAD-Farbindex
+		/// RGB-Wert zum CAD-Farbindex, auch einer Stiftnummer (die Stifte zählen die Farben je Linienbreite neu)
 		/// </summary>
 		public static int GetFarbeAC( int Index )
 		{
-			return FarbeAC[Index];
+			return FarbeAC[Index % FarbeAC.Length];
 		}
 	}
 }
