@@ -108,7 +108,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R22_Messen_TwoClicksOnALine_GiveDeltas_Length_Angle()
+    public void R22_Messen_TwoClicksOnALine_GiveDeltas_Length_Angle_ReadableInTheToolBar()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = SlabWindow.Zeige();
@@ -120,8 +120,10 @@ public class SlabMiscTests
                 Rufe(mf, "mainView_MausMsg", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0),
                     new zenviTix.uscEleView.MausEventArgs(0, 0, klick.Item1, klick.Item2, new ArrayList { linie }));
             string f(double d) => d.ToString("0.000");
-            Assert.Equal(new[] { f(3), f(4), f(5), f(53.130) },
-                new[] { mf.XMessWertTb.Text, mf.YMessWertTb.Text, mf.LMessWertTb.Text, mf.WMessWertTb.Text });
+            var boxen = new[] { mf.XMessWertTb, mf.YMessWertTb, mf.LMessWertTb, mf.WMessWertTb };
+            Assert.Equal(new[] { f(3), f(4), f(5), f(53.130) }, boxen.Select(b => b.Text));
+            // wide enough to read a value with three decimals
+            Assert.All(boxen, b => Assert.True(b.TextBox.Width >= TextRenderer.MeasureText(f(0), b.Font).Width, b.Name + ": " + b.TextBox.Width));
         }
         finally
         {

@@ -1417,6 +1417,7 @@ namespace raltaVia
             this.toolStripTextBox1.Name = "toolStripTextBox1";
             this.toolStripTextBox1.ReadOnly = true;
             this.toolStripTextBox1.Size = new System.Drawing.Size(50, 23);
+            this.toolStripTextBox1.TextBox.MinimumSize = new System.Drawing.Size(50, 20);
             // 
             // toolStripSeparator13
             // 
@@ -1435,6 +1436,7 @@ namespace raltaVia
             this.toolStripTextBox2.Name = "toolStripTextBox2";
             this.toolStripTextBox2.ReadOnly = true;
             this.toolStripTextBox2.Size = new System.Drawing.Size(50, 23);
+            this.toolStripTextBox2.TextBox.MinimumSize = new System.Drawing.Size(50, 20);
             // 
             // toolStripSeparator15
             // 
@@ -1453,6 +1455,7 @@ namespace raltaVia
             this.toolStripTextBox3.Name = "toolStripTextBox3";
             this.toolStripTextBox3.ReadOnly = true;
             this.toolStripTextBox3.Size = new System.Drawing.Size(50, 23);
+            this.toolStripTextBox3.TextBox.MinimumSize = new System.Drawing.Size(50, 20);
             // 
             // toolStripSeparator16
             // 
@@ -1471,6 +1474,7 @@ namespace raltaVia
             this.toolStripTextBox4.Name = "toolStripTextBox4";
             this.toolStripTextBox4.ReadOnly = true;
             this.toolStripTextBox4.Size = new System.Drawing.Size(50, 23);
+            this.toolStripTextBox4.TextBox.MinimumSize = new System.Drawing.Size(50, 20);
             // 
             // openTWRFileDialog
             // 
