@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using calveLio;
@@ -14,10 +15,10 @@ public class SlabLayingTests
     // A slab outline of 10 m by 6 m as geometry of a .twr file, and a wall crossing its lower edge at x = 2.
     const string Platte = "[GEOMETRIE]\r\nx0 y0 x10 y0\r\nx10 y0 x10 y6\r\nx10 y6 x0 y6\r\nx0 y6 x0 y0\r\nx2 y-1 x2 y1\r\n\r\n";
 
-    static MainFrame Oeffne()
+    static MainFrame Oeffne(string geometrie = Platte)
     {
         string datei = Path.Combine(Path.GetTempPath(), "platte-" + Guid.NewGuid().ToString("N") + ".twr");
-        File.WriteAllText(datei, Platte);
+        File.WriteAllText(datei, geometrie);
         return SlabWindow.Zeige(datei);
     }
 
@@ -153,6 +154,23 @@ public class SlabLayingTests
     }
 
     [Fact]
+    public void R9_PolygonFromTheVerlegenMenu_StartsANewOutline_EscKeepsTheEarlierLaying()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Klicke(mf, "imPolygonVerlegenToolStripMenuItem");
+            Maus(mf, 5, 0); Maus(mf, 10, 3);
+            Assert.Equal(2, mf.CurrentUmriss.AnzahlUmrissElemente);
+            Taste(mf, Keys.Escape);
+            Assert.Single(mf.CurrentVerteilungsListe);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
     public void R13_R16_R17_SelectAMatAndARow_Delete_UndoRedoFromTheBearbeitenMenu()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
@@ -233,6 +251,27 @@ public class SlabLayingTests
     }
 
     [Fact]
+    public void R14_ARowChosenFromTheContextMenu_IsEditedInItsOwnDistribution()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Verlegen(mf);
+            Klicke(mf, "einzelStripButton");
+            Maus(mf, 2, 8);                                                   // a second distribution: one mat
+            Klicke(mf, "einzelverlegungBeendenToolStripMenuItem");
+            Maus(mf, 3, 2.5 - 3 * 2.5 / 9);
+            Klicke(mf, "reiheWählenToolStripMenuItem");
+            var fehler = ImDialog<raltaVia.Dialoge.VerteilungReiheDlg>(d => d.TB_AnzahlMatten.Text = "3", DialogResult.OK);
+            Klicke(mf, "reiheBearbeitenToolStripMenuItem");
+            Assert.Null(fehler());
+            Assert.Equal(new[] { 7, 1 }, mf.CurrentVerteilungsListe.ConvertAll(v => v.MattenListe.Count));   // the third mat in the row chosen
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
     public void R9_OverlapByNorm_AndLayingAcrossTheWidthInVerlegeDlg_LayTheMatsAgain()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
@@ -262,7 +301,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R10_SingleMat_SpinDeltaX_LaidWhereClicked_DetailsOpenTheMatEditor()
+    public void R10_SingleMat_SpinDeltaX_LaidWhereClicked_EndedFromTheContextMenu()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -278,14 +317,25 @@ public class SlabLayingTests
             clsMatte matte = Assert.Single(Assert.Single(mf.CurrentVerteilungsListe).MattenListe);
             Assert.Equal(2 + dx, matte.X, 1);
             Assert.Equal(mf.EinzelMattenGridController.Laenge, matte.Laenge);
-
-            bool gezeigt = false;
-            var fehler = ImDialog<selveTra.clsRuwaEditor>(ed => gezeigt = true, DialogResult.OK);
-            Knopf(mf, "einzelMattenGrid", 4);                                  // Details
-            Assert.Null(fehler());
-            Assert.True(gezeigt);
             Klicke(mf, "einzelverlegungBeendenToolStripMenuItem");          // context menu: end single laying
             Assert.IsType<raltaVia.States.Selection.MatteSelectionMode>(mf.EditModus);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R10_SingleMat_TheDetailsButtonOfTheGridOpensTheMatEditor()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = Oeffne();
+        try
+        {
+            Klicke(mf, "einzelStripButton");
+            bool gezeigt = false;
+            var fehler = ImDialog<selveTra.clsRuwaEditor>(ed => gezeigt = true, DialogResult.OK);
+            SlabFilesTests.Alle(Feld<Control>(mf, "einzelMattenGrid")).OfType<Button>().Single(b => b.Text == "Details").PerformClick();
+            Assert.Null(fehler());
+            Assert.True(gezeigt);
         }
         finally { mf.Dispose(); }
     }
@@ -357,6 +407,22 @@ public class SlabLayingTests
             Assert.Single(mf.SelectedDistanzKoerbe);
             Klicke(mf, "selektionLöschenToolStripMenuItem");
             Assert.Empty(mf.CurrentUKorbListe);
+        }
+        finally { mf.Dispose(); }
+    }
+
+    [Fact]
+    public void R12_SpacerBaskets_AreaOfAnOutlineWithAnArc()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        // 6 m × 6 m, the right edge a half circle outwards
+        MainFrame mf = Oeffne("[GEOMETRIE]\r\nx0 y0 x6 y0\r\nx6 y0 x6 y6 a1\r\nx6 y6 x0 y6\r\nx0 y6 x0 y0\r\n\r\n");
+        try
+        {
+            Klicke(mf, "uKorbStripButton");
+            Maus(mf, 3, 0); Maus(mf, 9, 3); Maus(mf, 3, 6); Maus(mf, 0, 3);
+            Knopf(mf, "uKorbGrid", 3);                                    // close the area
+            Assert.Equal(36 + Math.PI * 3 * 3 / 2, mf.UKorbGridController.Flaeche, 6);
         }
         finally { mf.Dispose(); }
     }

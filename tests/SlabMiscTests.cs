@@ -108,7 +108,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R22_Messen_TwoClicksOnALine_GiveDeltas_Length_Angle()
+    public void R22_Messen_TwoClicksOnALine_GiveDeltas_Length_Angle_ReadableInTheToolBar()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = SlabWindow.Zeige();
@@ -120,8 +120,10 @@ public class SlabMiscTests
                 Rufe(mf, "mainView_MausMsg", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0),
                     new zenviTix.uscEleView.MausEventArgs(0, 0, klick.Item1, klick.Item2, new ArrayList { linie }));
             string f(double d) => d.ToString("0.000");
-            Assert.Equal(new[] { f(3), f(4), f(5), f(53.130) },
-                new[] { mf.XMessWertTb.Text, mf.YMessWertTb.Text, mf.LMessWertTb.Text, mf.WMessWertTb.Text });
+            var boxen = new[] { mf.XMessWertTb, mf.YMessWertTb, mf.LMessWertTb, mf.WMessWertTb };
+            Assert.Equal(new[] { f(3), f(4), f(5), f(53.130) }, boxen.Select(b => b.Text));
+            // wide enough to read a value with three decimals
+            Assert.All(boxen, b => Assert.True(b.TextBox.Width >= TextRenderer.MeasureText(f(0), b.Font).Width, b.Name + ": " + b.TextBox.Width));
         }
         finally
         {
@@ -208,6 +210,13 @@ public class SlabMiscTests
         }
     }
 
+    // In the colour dialog: a click on colour 3 of the palette.
+    static void Farbe3(Form dlg)
+    {
+        int[] x = (int[])Feld(dlg, "myXrgb"), y = (int[])Feld(dlg, "myYrgb");
+        Rufe(dlg, "panPalette_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, x[3] + 1, y[3] + 1, 0));
+    }
+
     [Fact]
     public void R21_Layers_HideAndShowMats_GeometryPenFromTheColourDialog()
     {
@@ -221,14 +230,28 @@ public class SlabMiscTests
             Assert.False(mf.MainViewFolien.Folie[Configuration.FolieMatten].Ausgeblendet);
 
             // The geometry pen: a click on colour 3 of the palette.
-            var fehler = BeiDialog(dlg =>
-            {
-                int[] x = (int[])Feld(dlg, "myXrgb"), y = (int[])Feld(dlg, "myYrgb");
-                Rufe(dlg, "panPalette_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, x[3] + 1, y[3] + 1, 0));
-            });
+            var fehler = BeiDialog(Farbe3);
             Knopf(mf, "propertyGrid", 1);
             Assert.Null(fehler());
             Assert.Equal(3, Configuration.StiftGeo);
+        }
+        finally
+        {
+            mf.Dispose();
+        }
+    }
+
+    [Fact]
+    public void R21_OutlinePenFromTheColourDialog()
+    {
+        if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
+        MainFrame mf = SlabWindow.Zeige();
+        try
+        {
+            var fehler = BeiDialog(Farbe3);
+            Knopf(mf, "propertyGrid", 2);                                         // Umrisse: Farbe
+            Assert.Null(fehler());
+            Assert.Equal(3, Configuration.StiftUmriss);
         }
         finally
         {
