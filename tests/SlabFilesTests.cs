@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -262,6 +262,28 @@ x1 y1 x3 y2 a2
             Menue(mf, "Datei", "Neu");
             Assert.Equal(0, Anzahl(mf, "geometrieListe"));
         }
+        string gespeichert = Datei("gespeichert.twr");
+        using (MainFrame mf = SlabWindow.Zeige())
+        {
+            // Closing a changed, unnamed drawing: Yes opens Save As; cancelling it keeps the window open.
+            Antworte(Waehle(plan, 1));
+            Menue(mf, "Datei", "Importieren", "Grundriss ...");
+            Antworte(frage => { Antworte(Knopf(DialogResult.Cancel)); Knopf(DialogResult.Yes)(frage); });
+            mf.Close();
+            Assert.False(mf.IsDisposed);
+
+            // That cancel refuses no later close: once named and changed, Yes saves and closes.
+            Antworte(Waehle(gespeichert, 1));
+            Menue(mf, "Datei", "Speichern unter ...");
+            Antworte(Waehle(plan, 1));
+            Menue(mf, "Datei", "Importieren", "Grundriss ...");
+            Antworte(Knopf(DialogResult.Yes));
+            mf.Close();
+            Assert.True(mf.IsDisposed);
+        }
+        clsObvozoTec zuletzt = new clsObvozoTec();
+        zuletzt.LeseObvozoTec(gespeichert);
+        Assert.Equal(2, zuletzt.AnzahlGeometrie());
     }
 
     // A .fem file per node (x, y, as): plain layout 11 singles (x, y, as top x/y, as bottom x/y, -, angle x/y);

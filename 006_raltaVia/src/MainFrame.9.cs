@@ -359,6 +359,7 @@ namespace raltaVia
                     case DialogResult.Yes:
 
 
+                        isApplicationExitCanceled = false;
                         // Without a file path, the drawing has never been saved, so Save As is
                         // offered instead.
                         if (filePath != null)
