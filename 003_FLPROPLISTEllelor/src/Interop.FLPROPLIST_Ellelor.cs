@@ -314,7 +314,7 @@ public interface _DFLPropListEvents
 	[DispId(2)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	[PreserveSig]
-	void ButtonClicked([In, MarshalAs(UnmanagedType.BStr)] string PropertyName, [In, MarshalAs(UnmanagedType.I2)] short ButtonType, [In, MarshalAs(UnmanagedType.Struct)] ref object Value);
+	void ButtonClicked([In, MarshalAs(UnmanagedType.BStr)] string PropertyName, [In, MarshalAs(UnmanagedType.I2)] short ButtonType, [In, Out, MarshalAs(UnmanagedType.Struct)] ref object Value);
     
 	/// <summary>
 	/// Repeat and Processed are in/out, so a handler answers the control by assigning them before
