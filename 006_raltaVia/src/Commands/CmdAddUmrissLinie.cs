@@ -91,6 +91,8 @@ namespace raltaVia.Commands
                 if (gElements.Count >= 1)
                 {
                     clsElement gSelectedElement = GetSelectedElement(args);
+                    if (gSelectedElement == null)
+                        return;
                     switch (gSelectedElement.lw)
                     {
                         case ElementTyp.Linie:
@@ -149,6 +151,7 @@ namespace raltaVia.Commands
             foreach (clsElement gElement in gElements)
             {
                 double currentAbstand = double.MaxValue;
+                mausKlick = new calveLio.DPoint(args.xKlick, args.yKlick);
                 if (gElement.lw == ElementTyp.Linie)
                 {
                     // Rotating by the line's angle about its start point makes the line
@@ -156,8 +159,8 @@ namespace raltaVia.Commands
                     calveLio.DDPoint currentLinie = new calveLio.DDPoint(gElement.x0, gElement.y0, gElement.x1, gElement.y1);
                     double currentWinkel = calveLio.clsVektor2D.Punkt2Winkel(currentLinie);
                     calveLio.clsVektor2D.DrehePunktXY(currentWinkel, currentLinie.x0, currentLinie.y0, ref currentLinie.x1, ref currentLinie.y1);
-                    // mausKlick is rotated in place and not reset, so each later line is tested
-                    // against an already rotated point.
+                    // mausKlick is rotated in place; it is reset to the click at the start of
+                    // each iteration.
                     calveLio.clsVektor2D.DrehePunktXY(currentWinkel, currentLinie.x0, currentLinie.y0, ref mausKlick.x0, ref mausKlick.y0);
                     currentAbstand = System.Math.Abs(mausKlick.y0 - currentLinie.y0);
                 }
