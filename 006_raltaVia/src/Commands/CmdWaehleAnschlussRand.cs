@@ -64,6 +64,8 @@ namespace raltaVia.Commands {
       // With an empty element list nothing is picked and nothing changes.
       if (elemente.Count >= 1) {
         clsElement e = GetSelectedElement(args);
+        if (e == null)
+          return;
 
         switch (e.lw) {
           case ElementTyp.Linie:
@@ -138,8 +140,7 @@ namespace raltaVia.Commands {
     /// ermittelt das ClickElement nach einem Mausklick
     /// </summary>
     private clsElement GetSelectedElement(uscEleView.MausEventArgs args) {
-      // The click point is rotated in place inside the loop, so for each later line it is already
-      // turned by every earlier angle.
+      // The click point is kept unrotated; each line rotates its own copy of it.
       DPoint startPoint = new DPoint(args.xKlick, args.yKlick);
       ArrayList elemente = args.Elemente;
       double minAbstand = Double.MaxValue;
@@ -152,8 +153,9 @@ namespace raltaVia.Commands {
           clsVektor2D.DrehePunktXY(alpha, p.x0, p.y0, ref p.x1, ref p.y1);
           // The click point is rotated into the line's frame, so its distance to the line is the
           // difference in y.
-          clsVektor2D.DrehePunktXY(alpha, p.x0, p.y0, ref startPoint.x0, ref startPoint.y0);
-          abstand = Math.Abs(startPoint.y0 - p.y0);
+          DPoint klickPunkt = new DPoint(startPoint.x0, startPoint.y0);
+          clsVektor2D.DrehePunktXY(alpha, p.x0, p.y0, ref klickPunkt.x0, ref klickPunkt.y0);
+          abstand = Math.Abs(klickPunkt.y0 - p.y0);
         } else if (e.lw == ElementTyp.Kreis) {
           // For circles and arcs x1 holds the radius; the distance is how far the click lies from
           // the circle's edge.
