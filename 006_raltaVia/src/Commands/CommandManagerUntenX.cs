@@ -132,6 +132,10 @@ namespace raltaVia.Commands {
         // UndoOnly does not push to the undone stack, so these steps cannot be redone.
         this.UndoOnly();
       }
+      if(howmuch > 0) {
+        undoneStack.Clear();
+        mf.RedoToolBtn.Enabled = false;
+      }
     }
 
   }
