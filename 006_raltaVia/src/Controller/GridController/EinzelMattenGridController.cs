@@ -595,8 +595,10 @@ namespace raltaVia.Controller.GridController
 			else
 				durchmesserList = durchmesserListLong;
 
-			// The lists are swapped before the stored indices are restored. The indices are not
-			// adjusted to the new list length.
+			// The lists are swapped before the stored indices are restored. The indices are
+			// limited to the last entry of the new list.
+			selectedLangsDurchmesserIndex = Math.Min(selectedLangsDurchmesserIndex, durchmesserList.Length - 1);
+			selectedQuerDurchmesserIndex = Math.Min(selectedQuerDurchmesserIndex, durchmesserList.Length - 1);
 			grid.SetValue(idDurchmesserLaengs,durchmesserList);
 			grid.SetSelectedIndex(idDurchmesserLaengs,(short)selectedLangsDurchmesserIndex);
 			grid.SetValue(idDurchmesserQuer,durchmesserList);
