@@ -89,6 +89,9 @@ namespace raltaVia.Controller.GridController {
       grid.AddPropertyCheckbox(idMatteGebogenText, catAttribute,
         "Matte gebogen", showMatteGebogenText, "", false,
         (eButtonType)1, true);
+      grid.AddPropertyCheckbox(idSpezialMatte, catAttribute,
+        "Spezialmatte", isSpezialMatte, "", false,
+        (eButtonType)1, true);
     }
 
     public void UpdateGrid() {
@@ -99,6 +102,7 @@ namespace raltaVia.Controller.GridController {
       grid.SetValue(idBauteilfaktor, btFaktor);
       grid.SetValue(idVerlegefaktor, vFaktor);
       grid.SetValue(idMatteGebogenText, showMatteGebogenText);
+      grid.SetValue(idSpezialMatte, isSpezialMatte);
     }
 
     public void EnableSpezialMatteVariiertText() {
