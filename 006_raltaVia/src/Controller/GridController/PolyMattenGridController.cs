@@ -494,6 +494,9 @@ namespace raltaVia.Controller.GridController
             }
             else
                 this.grid.SetSelectedIndex(idStahlguete, (short)this.selectedStahlguetenIndex);
+		    string[] alteDurchmesserList = this.durchmesserList;
+		    int alterLdIndex = this.grid.GetSelectedIndex(idDurchmesserLaengs);
+		    int alterQdIndex = this.grid.GetSelectedIndex(idDurchmesserQuer);
 		    // Grade index 1 takes the short list of 8 to 16 mm; the other grades take the long
 		    // list of 6 to 16 mm.
 		    if (this.grid.GetSelectedIndex(idStahlguete) == 1)
@@ -505,10 +508,16 @@ namespace raltaVia.Controller.GridController
 		        this.durchmesserList = this.durchmesserListLong;
 		    }
 
-            // Replaces the diameter choices, but the selected diameter indices are not applied
-            // again here.
+            // Replaces the diameter choices and selects the same diameter again in the new list,
+            // or the first entry if that diameter is not offered.
             this.grid.SetValue(idDurchmesserLaengs, this.durchmesserList);
 		    this.grid.SetValue(idDurchmesserQuer, this.durchmesserList);
+		    this.selectedLangsDurchmesserIndex = MapDurchmesserIndex(alteDurchmesserList, this.durchmesserList, alterLdIndex);
+		    this.selectedQuerDurchmesserIndex = MapDurchmesserIndex(alteDurchmesserList, this.durchmesserList, alterQdIndex);
+		    this.grid.SetEnabled(idDurchmesserLaengs, 1);
+		    this.grid.SetEnabled(idDurchmesserQuer, 1);
+		    this.grid.SetSelectedIndex(idDurchmesserLaengs, (short)this.selectedLangsDurchmesserIndex);
+		    this.grid.SetSelectedIndex(idDurchmesserQuer, (short)this.selectedQuerDurchmesserIndex);
 			this.grid.SetValue(idAbstandLaengs, this.abstandLaengs);
 			this.grid.SetValue(idAbstandQuer, this.abstandQuer);
 			this.grid.SetValue(idAnzReihen, this.anzR);
@@ -554,6 +563,14 @@ namespace raltaVia.Controller.GridController
 		public void EnableMattenBezeichnung()
 		{
 		    this.grid.SetEnabled(idMattenBez, 1);
+		}
+
+		private int MapDurchmesserIndex(string[] alteList, string[] neueList, int index)
+		{
+		    if (index < 0 || index >= alteList.Length)
+		        return 0;
+		    int pos = Array.IndexOf(neueList, alteList[index]);
+		    return pos >= 0 ? pos : 0;
 		}
 		
 		/// <summary>
