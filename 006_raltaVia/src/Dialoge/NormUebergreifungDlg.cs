@@ -666,7 +666,7 @@ namespace raltaVia.Dialoge
 			// Empty text matches the pattern, since every part of it is optional, so the length is
 			// checked separately. Resetting to dText raises TextChanged again with the last
 			// accepted text.
-			if(!Regex.IsMatch(textBox_d.Text, pattern) || textBox_d.Text.Length == 0)
+			if(!Regex.IsMatch(textBox_d.Text, pattern) || textBox_d.Text.Length == 0 || !Regex.IsMatch(textBox_d.Text, @"\d"))
 			{
 				errorProvider.SetError(textBox_d, "Die Eingabe ist nicht zulässig!");
 				textBox_d.Text = dText;
@@ -684,7 +684,7 @@ namespace raltaVia.Dialoge
 		private void textBox_a_TextChanged(object sender, System.EventArgs e)
 		{
 			// Same rule as for textBox_d, but the value is the bar spacing in millimetres.
-			if(!Regex.IsMatch(textBox_a.Text, pattern) || textBox_a.Text.Length == 0)
+			if(!Regex.IsMatch(textBox_a.Text, pattern) || textBox_a.Text.Length == 0 || !Regex.IsMatch(textBox_a.Text, @"\d"))
 			{
 				errorProvider.SetError(textBox_a, "Die Eingabe ist nicht zulässig!");
 				textBox_a.Text = aText;
