@@ -286,7 +286,7 @@ x1 y1 x3 y2 a2
         Assert.Equal(2, zuletzt.AnzahlGeometrie());
     }
 
-    // A .fem file per node (x, y, as): plain layout 11 singles (x, y, as top x/y, as bottom x/y, -, angle x/y);
+    // A .fem file per node (x, y, as): plain layout 11 singles (x, y, as top x/y, as bottom x/y, -, angle x/y, -, -);
     // headed layout "ISB", records from byte 52 of 13 singles (x, y, 5 x -, angle x/y, as top x/y, as bottom x/y).
     // The four as values of a node are as, as + 10, as + 20, as + 30; the angles 0 and 90.
     static string FemDatei(string name, bool mitKopf, params float[][] knoten)
@@ -300,7 +300,7 @@ x1 y1 x3 y2 a2
             {
                 float[] a = { k[2], k[2] + 10, k[2] + 20, k[2] + 30 };
                 float[] satz = mitKopf ? new[] { k[0], k[1], 0, 0, 0, 0, 0, 0, 90 }.Concat(a).ToArray()
-                                       : new[] { k[0], k[1] }.Concat(a).Concat(new float[] { 0, 0, 90 }).ToArray();
+                                       : new[] { k[0], k[1] }.Concat(a).Concat(new float[] { 0, 0, 90, 0, 0 }).ToArray();
                 foreach (float f in satz)
                     w.Write(f);
             }

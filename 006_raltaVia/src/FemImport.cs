@@ -81,11 +81,13 @@ namespace raltaVia
                             br.ReadSingle();
                             DatenFem[i].xWinkel = br.ReadSingle();
                             DatenFem[i].yWinkel = br.ReadSingle();
+                            br.ReadSingle();
+                            br.ReadSingle();
                         }
                     }
                 }
             }
-            catch { }
+            catch (EndOfStreamException) { }
             finally
             {
                 if (br != null) br.Close();

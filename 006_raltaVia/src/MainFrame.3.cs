@@ -322,7 +322,16 @@ namespace raltaVia
                     this.Cursor = Cursors.WaitCursor;
 
                     FemImport femImporter = new FemImport();
-                    importFemElemente = femImporter.LeseFemDaten(openTWRFileDialog.FileName);
+                    try
+                    {
+                        importFemElemente = femImporter.LeseFemDaten(openTWRFileDialog.FileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        this.Cursor = Cursors.Default;
+                        MessageBox.Show(ex.Message);
+                        return;
+                    }
 
                     this.Cursor = Cursors.Default;
                     ChangeViewEditMode(new States.Edit.FemImportMode(this));
