@@ -711,15 +711,15 @@ namespace raltaVia
 
                     foreach (clsMattenElement me in listenMatten)
                     {
-                        // The flag is set as soon as any stored list mat differs from the current
-                        // one, and a set flag adds the current mat.
-                        if (!currentMattenElement.IstGleich(me))
+                        // The flag is set as soon as any stored list mat equals the current
+                        // one, and only an unset flag adds the current mat.
+                        if (currentMattenElement.IstGleich(me))
                         {
                             alreadyExists = true;
                         }
                     }
 
-                    if (alreadyExists == true)
+                    if (alreadyExists == false)
                     {
                         listenMatten.Add(currentMattenElement);
                         pmgc.LagerMattenAuswahl = GetSpezialMattenNames();
