@@ -115,7 +115,7 @@ namespace raltaVia
                 while (ele1.lw == ElementTyp.Linie && ele2.lw == ElementTyp.Linie)
                 {
                     int sch = clsVektor2D.SchnittLinieLinie(new DDPoint(ele1.x0, ele1.y0, ele1.x1, ele1.y1), new DDPoint(ele2.x0, ele2.y0, ele2.x1, ele2.y1), ref fangPunkt.x0, ref fangPunkt.y0);
-                    if (sch != 0 || selectedElements.Count <= 2)
+                    if (sch != 0 || i >= selectedElements.Count)
                         break;
                     ele2 = (clsElement)selectedElements[i];
                     i++;
