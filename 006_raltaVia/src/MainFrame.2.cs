@@ -630,8 +630,8 @@ namespace raltaVia
         {
             Logger.Log("--- MainFrame - Init() --------------------------------------------------------------------");
             // step is overwritten before each stage. After an exception the log then names the
-            // stage where Init stopped. Every field assigned after that stage keeps its default or
-            // null, and the constructor still goes on with the pen and layer tables.
+            // stage where Init stopped. The exception is then passed on, so the constructor does
+            // not go on with the pen and layer tables.
             string step = "";
             try
             {
@@ -814,6 +814,7 @@ namespace raltaVia
                 Logger.Log("StackTrace: " + ex.StackTrace);
                 Logger.Log("TargetSite: " + ex.TargetSite.Name);
                 Logger.Log("------------------------------------------------------------------------------");
+                throw;
             }
             Logger.Log("--- MainFrame - Init() Ende --------------------------------------------------------------------");
         }
