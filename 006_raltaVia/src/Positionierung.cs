@@ -226,7 +226,11 @@ namespace raltaVia
                         objectTable.Add(m.Clone(), pos);
                     }
                     else
+                    {
                         pos = m.Position;
+                        // Replaces a stale entry with this number, so one number keeps one key.
+                        ChangePosition(pos, m);
+                    }
 
                     lastPos = pos;
                 }
@@ -300,9 +304,8 @@ namespace raltaVia
                     //noch nicht positioniert
                     try
                     {
-                        // Counts on from lastPos, not from the table maximum, so a lastPos lowered
-                        // by AddObject can give a number that is already in use.
-                        pos = lastPos + 1;
+                        // Counts on from the higher of lastPos and the table maximum.
+                        pos = Math.Max(lastPos, GetLastPosition()) + 1;
                         v.Position = pos;                      
                         objectTable.Add(v.Clone(), pos);                        
                         lastPos = pos;
@@ -393,9 +396,10 @@ namespace raltaVia
                 //noch nicht positioniert
                 try
                 {
-                    // Temporary numbers keep counting on from lastPos. ClearTempList later resets
-                    // lastPos to the committed maximum, which frees these numbers again.
-                    pos = lastPos + 1;
+                    // Temporary numbers count on from the higher of lastPos and the table maximum.
+                    // ClearTempList later resets lastPos to the committed maximum, which frees these
+                    // numbers again.
+                    pos = Math.Max(lastPos, GetLastPosition()) + 1;
                     tmpTable.Add(m, pos);
 
                     lastPos = pos;
@@ -446,7 +450,7 @@ namespace raltaVia
                 //noch nicht positioniert
                 try
                 {
-                    pos = lastPos + 1;
+                    pos = Math.Max(lastPos, GetLastPosition()) + 1;
                     tmpTable.Add(v, pos);
 
                     lastPos = pos;
@@ -493,7 +497,7 @@ namespace raltaVia
                     //noch nicht positioniert
                     try
                     {
-                        pos = lastPos + 1;
+                        pos = Math.Max(lastPos, GetLastPosition()) + 1;
                         tmpTable.Add(v, pos);
 
                         lastPos = pos;
@@ -648,8 +652,7 @@ namespace raltaVia
         /// </summary>
         private int GetFirstPosition()
         {
-            // Returns int.MaxValue for an empty table. NeuPositionieren then gets diff = start -
-            // int.MaxValue, for example 1 - 2147483647.
+            // Returns int.MaxValue for an empty table. NeuPositionieren then uses no shift.
             int result = int.MaxValue;            
             foreach (Object o in this.objectTable.Keys)
             {
@@ -751,10 +754,19 @@ namespace raltaVia
         {
             this.LoescheNichtMehrVorhandenePositionenAusTabelle();
 
+            // An object whose number is not in the table, such as a mat brought back by undo, is
+            // positioned first, so it is numbered with the others.
+            foreach (Object o in zuPositionierendeObjeke)
+            {
+                int pos = o is clsMatte ? ((clsMatte)o).Position : o is clsAnschlussVerteilung ? ((clsAnschlussVerteilung)o).Position : ((clsUKorbVerteilung)o).Position;
+                if (!this.objectTable.ContainsValue(pos))
+                    this.SetPosition(o);
+            }
+
             // diff is taken before the gaps are closed. This is still correct because closing the
             // gaps keeps the lowest number. Example: numbers 3, 5 and 9 with start 1 give diff -2.
             // Closing the gaps gives 3, 4 and 5, and the shift then gives 1, 2 and 3.
-            int diff = startPosition - this.FirstPosition;
+            int diff = this.objectTable.Count > 0 ? startPosition - this.FirstPosition : 0;
 
             if (lueckeFuellen)
                 this.FuelleLuecken(zuPositionierendeObjeke);
@@ -885,28 +897,27 @@ namespace raltaVia
                 this.objectTable = tempTable;
             }
             {
-                // The caller's objects must carry numbers that are in the table, for the same
-                // unboxing reason.
+                // Numbers of the caller's objects that are not in the table are kept.
                 foreach (Object o in zuPositionierendeObjeke)
                 {              
                     if (o is clsMatte)
                     {
                         clsMatte m = (clsMatte)o;
-                        int pos = (int)sicherung[m.Position];
+                        int pos = sicherung.ContainsKey(m.Position) ? (int)sicherung[m.Position] : m.Position;
                         m.Position = pos;                        
                     }
 
                     if (o is clsAnschlussVerteilung)
                     {
                         clsAnschlussVerteilung v = (clsAnschlussVerteilung)o;
-                        int pos = (int)sicherung[v.Position];
+                        int pos = sicherung.ContainsKey(v.Position) ? (int)sicherung[v.Position] : v.Position;
                         v.Position = pos;                      
                     }
 
                     if (o is clsUKorbVerteilung)
                     {
                         clsUKorbVerteilung v = (clsUKorbVerteilung)o;
-                        int pos = (int)sicherung[v.Position];
+                        int pos = sicherung.ContainsKey(v.Position) ? (int)sicherung[v.Position] : v.Position;
                         v.Position = pos;
                     }
                 }
