@@ -66,6 +66,11 @@ namespace raltaVia.States.Selection
                     }
                 }
 
+                if (anschluss == null)
+                {
+                    return;
+                }
+
                 // The whole distribution is added, and all its mat and text elements are marked,
                 // not only the mat that was hit. Earlier selections are kept, so each click adds
                 // to them.
