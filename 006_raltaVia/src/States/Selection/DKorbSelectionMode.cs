@@ -57,6 +57,9 @@ namespace raltaVia.States.Selection
                     }
                 }
 
+                if (distanzKorbVerteilung == null)
+                    return;
+
                 // Earlier selections are kept, so each click adds to them.
                 mf.SelectedDistanzKoerbe.Add(distanzKorbVerteilung);
 
