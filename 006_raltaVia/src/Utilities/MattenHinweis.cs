@@ -191,13 +191,14 @@ namespace raltaVia.Utilities
             }
             else
             {
-                // Without undersized mats, a warning alone is never shown by this branch; with
-                // neither flag set nothing is hidden either, so an earlier pop-up stays visible.
+                // Without undersized mats, a warning is shown last and replaces any hint; with
+                // no flag set nothing is hidden either, so an earlier pop-up stays visible.
                 notifier.Size = new System.Drawing.Size(300, 100);
                 if (showHinweisMin) { ShowMattenHinweis(meldungMindestAbmessung, MeldungsTyp.Hinweis); }
                 // Runs after the minimum-size call and replaces its pop-up when both flags are
                 // set.
                 if (showHinweis) { ShowMattenHinweis(meldungEmpfehlung, MeldungsTyp.Hinweis); }
+                if (showWarnung) { ShowMattenHinweis(warnung, MeldungsTyp.Warnung); }
             }
         }
 
