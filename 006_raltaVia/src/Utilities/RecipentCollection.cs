@@ -124,7 +124,7 @@ namespace raltaVia.Utilities
 
                 // Allocate the space we need for our native array of structures
                 _handle = Marshal.AllocHGlobal(_count * size);
-                int ptr = (int)_handle;
+                long ptr = _handle.ToInt64();
 
                 // Walk our collection and copy each one of them to our destination structure
                 //  in the unmanaged array we just allocated
@@ -151,7 +151,7 @@ namespace raltaVia.Utilities
                 {
                     Type destType = typeof(MapiMailMessage.MAPIHelperInterop.MapiRecipDesc);
                     int size = Marshal.SizeOf(destType);
-                    int ptr = (int)_handle;
+                    long ptr = _handle.ToInt64();
                     // Frees each element's native strings before the block itself. The fields are
                     // reset afterwards, so a second Dispose on this copy does nothing.
                     for (int i = 0; i < _count; i++)
