@@ -84,6 +84,7 @@ namespace raltaVia.Utilities
 
 
 			clsEleKreis tmpStart = this.zeichnungsElemente.AddKreis();
+			DPoint endPunkt = new DPoint(tmpElement.x1, tmpElement.y1);
 			switch (this.typ)
 			{
 				case 1:
@@ -100,6 +101,10 @@ namespace raltaVia.Utilities
 
 					tmpStart.x0 = stPunkt.x0; 
 					tmpStart.y0 = stPunkt.y0; 
+					endPunkt = enPunkt;
+					break;
+				case 2:
+					endPunkt = new DPoint(tmpElement.x0 + tmpElement.x1, tmpElement.y0);
 					break;
 			}
 			tmpStart.Radius = 0.1;
@@ -107,25 +112,25 @@ namespace raltaVia.Utilities
 			tmpStart.LinienTyp = Configuration.LineTypeDurchgehend;
 
 			clsElement tmpS = this.zeichnungsElemente.AddLinie();
-			tmpS.x0 = tmpElement.x1;  
-			tmpS.y0 = tmpElement.y1;
-			tmpS.x1 = tmpElement.x1 + 0.4;  
-			tmpS.y1 = tmpElement.y1;
+			tmpS.x0 = endPunkt.x0;  
+			tmpS.y0 = endPunkt.y0;
+			tmpS.x1 = endPunkt.x0 + 0.4;  
+			tmpS.y1 = endPunkt.y0;
 			tmpS.Stift = Configuration.StiftRandMarkierung;
 			tmpS.LinienTyp = Configuration.LineTypeDurchgehend;
 			// The strokes sit at winkel+150 and winkel+210, 30 either side of the reverse
 			// direction, and form an arrowhead of length 0.4. For winkel 0 both point back toward
 			// the start.
-			clsVektor2D.DrehePunktXY(winkel + 150, tmpElement.x1, tmpElement.y1, ref tmpS.x1, ref tmpS.y1);
+			clsVektor2D.DrehePunktXY(winkel + 150, endPunkt.x0, endPunkt.y0, ref tmpS.x1, ref tmpS.y1);
 
 			clsElement tmpE = this.zeichnungsElemente.AddLinie();
-			tmpE.x0 = tmpElement.x1;  
-			tmpE.y0 = tmpElement.y1;
-			tmpE.x1 = tmpElement.x1 + 0.4;  
-			tmpE.y1 = tmpElement.y1;
+			tmpE.x0 = endPunkt.x0;  
+			tmpE.y0 = endPunkt.y0;
+			tmpE.x1 = endPunkt.x0 + 0.4;  
+			tmpE.y1 = endPunkt.y0;
 			tmpE.Stift = Configuration.StiftRandMarkierung;
 			tmpE.LinienTyp = Configuration.LineTypeDurchgehend;
-			clsVektor2D.DrehePunktXY(winkel + 210, tmpElement.x1, tmpElement.y1, ref tmpE.x1, ref tmpE.y1);
+			clsVektor2D.DrehePunktXY(winkel + 210, endPunkt.x0, endPunkt.y0, ref tmpE.x1, ref tmpE.y1);
 		}
 
 		/// <summary>
