@@ -76,9 +76,10 @@ namespace raltaVia
             }
             // Kalkuliert die Gesamtlänge unter Benutzung des änderbaren Drehpunktes
             double x = matten[0].X;
-            // The last mat is rotated into the straightened frame, but the first mat's x is not
-            // rotated. The length is therefore exact only when the first mat still sits at the
-            // pivot, which holds when no other mat sorts ahead of it.
+            double y = matten[0].Y;
+            clsVektor2D.DrehePunktXY(-winkel, startPoint.x0, startPoint.y0, ref x, ref y);
+            // The first and the last mat are both rotated into the straightened frame, so the
+            // length is measured along the row.
             double x1 = matten[matten.Count - 1].X;
 
             double y1 = matten[matten.Count - 1].Y;
