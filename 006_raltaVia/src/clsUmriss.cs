@@ -162,13 +162,17 @@ namespace raltaVia
             }
 
             kopie.ZeichnungsElemente = new clsElemente();
-            // Only the list is cloned, so both outlines share the same drawing element objects.
+            // Only the list is cloned; entries belonging to edges are replaced below by the cloned edges' elements.
             kopie.ZeichnungsElemente.EleModell = (System.Collections.ArrayList)ZeichnungsElemente.EleModell.Clone();
 
             // Edges are cloned one by one, and each clone copies its element shallowly.
             foreach (clsUmrissKante abschnitt in umrissKanten)
             {
-                kopie.umrissKanten.Add((clsUmrissKante)abschnitt.Clone());
+                clsUmrissKante kanteKopie = (clsUmrissKante)abschnitt.Clone();
+                kopie.umrissKanten.Add(kanteKopie);
+                int index = kopie.ZeichnungsElemente.EleModell.IndexOf(abschnitt.ZeichnungsElement);
+                if (index >= 0)
+                    kopie.ZeichnungsElemente.EleModell[index] = kanteKopie.ZeichnungsElement;
             }
 
             return kopie;
