@@ -141,9 +141,8 @@ namespace alraNor.Anschluesse
                         aw = a;
                 }
                 m.YRotation = -90;
-                // Reads the host wall thickness through the branch wall, unlike the other cases
-                // that use the branch wall's own thickness.
-                m.X = ab.Wand.Laenge - 0.5 * aw.Wand.Dicke - 0.5 * schenkel[1];
+                // Centred on the branch wall's own thickness, like the other cases.
+                m.X = ab.Wand.Laenge - 0.5 * aw.Dicke - 0.5 * schenkel[1];
                 m.Z = -(schenkel[0]) + (0.5 * ab.Wand.Dicke) - ab.Wand.BetonUeberdeckungAussen;
             }
         }
