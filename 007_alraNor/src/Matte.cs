@@ -198,6 +198,8 @@ namespace alraNor
                     {
                         //die Matte muss abgeschnitten werden
                         Matte[] abgeschMatten = SchneideQuer(value);
+                        abgeschMatten[0].XRotation = XRotation;
+                        abgeschMatten[0].ZRotation = ZRotation;
                         // The kept piece brings new bar and bend lists and resets the kind, so
                         // SPEZIALMATTE becomes LAGERMATTE here.
                         this.ApplyValuesFrom(abgeschMatten[0]);
@@ -226,6 +228,8 @@ namespace alraNor
                     {
                         //die Matte muss abgeschnitten werden
                         Matte[] abgeschMatten = SchneideLaengs(value);
+                        abgeschMatten[0].XRotation = XRotation;
+                        abgeschMatten[0].ZRotation = ZRotation;
                         this.ApplyValuesFrom(abgeschMatten[0]);
                     }
                     else breite = value;
@@ -617,9 +621,8 @@ namespace alraNor
                 }
                 else if (s.Typ == StabTyp.Querstab)
                 {
-                    // Lage of a cross bar is compared with the cut position in metres without
-                    // conversion.
-                    if (s.Lage <= position)
+                    // Lage of a cross bar is in millimetres, so the cut position is converted.
+                    if (s.Lage <= position * 1000)
                     {
                         result[0].MattenStaebe.Add(s);
                     }
@@ -671,7 +674,7 @@ namespace alraNor
                 if (s.Typ == StabTyp.Laengsstab)
                 {
                     //packen
-                    if (s.Lage <= position)
+                    if (s.Lage <= position * 1000)
                     {
                         result[0].MattenStaebe.Add(s);
                     }
@@ -969,10 +972,11 @@ namespace alraNor
 
                     //längsbiegungen gleich
                     ok = true;
-                    // If the other mat has no bends, ok is never set to false, so any own bends
-                    // still pass the check.
+                    // For each own bend, ok stays false unless an equal bend is found on the
+                    // other mat.
                     foreach (MattenBiegung mb in LaengsBiegungen)
                     {
+                        ok = false;
                         foreach (MattenBiegung mb2 in vergleichsMatte.LaengsBiegungen)
                         {
                             if (mb2.Anfang == mb.Anfang && mb2.BiegeWinkel == mb.BiegeWinkel && mb2.Laenge == mb.Laenge && mb2.Position == mb.Position)
@@ -994,6 +998,7 @@ namespace alraNor
                     ok = true;
                     foreach (MattenBiegung mb in QuerBiegungen)
                     {
+                        ok = false;
                         foreach (MattenBiegung mb2 in vergleichsMatte.QuerBiegungen)
                         {
                             if (mb2.Anfang == mb.Anfang && mb2.BiegeWinkel == mb.BiegeWinkel && mb2.Laenge == mb.Laenge && mb2.Position == mb.Position)
