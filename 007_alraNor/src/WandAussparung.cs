@@ -117,11 +117,11 @@ namespace alraNor
         }
 
         /// <summary>
-        /// CenterY uses Hoehe even for a circle, unlike MaxY.
+        /// CenterY uses Breite as the diameter for a circle, like MaxY.
         /// </summary>
         public double CenterY
         {
-            get { return Y + 0.5 * Hoehe; }
+            get { return Y + 0.5 * (MaxY - MinY); }
         }
 
         #endregion
