@@ -82,11 +82,12 @@ namespace selveTra
         }
         public void RechneGewicht()
         {
-            // G is declared outside the loop, so a height that matches no case and is below 550
-            // keeps the previous basket's G, or 0 for the first basket.
+            // G is reset for each basket, so a height that matches no case and is below 550
+            // gives 0.
             double G = 0;
             for (int I = 0; I < DKorb.Length; I++)
             {
+                G = 0;
                 // G ist das korrekte Gewicht für jeden einzelnen Distanzkorb
                 switch (DKorb[I].Hoehe)
                 {
