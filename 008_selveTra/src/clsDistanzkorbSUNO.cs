@@ -81,11 +81,11 @@ namespace selveTra
         }
         public void RechneGewicht()
         {
-            // G persists across iterations, so an unmatched height below 510 keeps the previous
-            // basket's factor, or 0 for the first.
+            // G is reset for each basket, so an unmatched height below 510 gives a factor of 0.
             double G = 0;
             for (int I = 0; I < DKorb.Length; I++)
             {
+                G = 0;
                 // G ist das korrekte Gewicht für jeden einzelnen Distanzkorb
                 switch (DKorb[I].Hoehe)
                 {
