@@ -172,7 +172,7 @@ ZeichneProjekt(EleDruck, sttXText, txtY);
 	// Zerrfaktor stretches x only; dividing the available width by it first keeps the stretched
 	// width inside txtX.
 	txtX /= Zerrfaktor;
-	ScaleX = (txtX)/((System.Convert.ToDouble(er.Breite) * Zerrfaktor)/1000);
+	ScaleX = (txtX)/(System.Convert.ToDouble(er.Breite)/1000);
 	double lineX1Start, lineY0Start;
 if (ScaleX < Skiization) {
 		// mache, das die Breite reinpazt
@@ -438,16 +438,15 @@ if (ScaleX < Skiization) {
 		}
 		aktuelleDist = -1;
 		aktuelleDistCount = 0;
-		StartXRight = lineX1Start  + System.Convert.ToDouble(er.Breite)/1000*Skiization+0.1;
+		StartXRight = lineX1Start  + System.Convert.ToDouble(er.Breite)/1000*Skiization*Zerrfaktor+0.1;
 		this.SortiereAbstandStabnummer(asnQ, istbQ);
 	
 		for (i = 0; i < istbQ; i++) {
 			Text = EleDruck.AddText();
 			Text.Text = asnQ[i].Nummer.ToString();
 			Text.x0 = StartXRight;
-			// The y position applies Zerrfaktor although y is otherwise unstretched. This must
-			// stay consistent with the SkS1B reservation above.
-			Text.y0 = lineY0Start  + System.Convert.ToDouble(asnQ[i].Distanz)/1000*Skiization*Zerrfaktor;
+			// The y position is unstretched, like the horizontal bars it labels.
+			Text.y0 = lineY0Start  + System.Convert.ToDouble(asnQ[i].Distanz)/1000*Skiization;
 			Text.Texthoehe = SkS1TextHeight;
 			Text.Stift = KolorText;
 			Text.StiftHintergrund = Text.Stift;
@@ -455,7 +454,7 @@ if (ScaleX < Skiization) {
 			Text.Ausrichtung = 3;
 	
 			if (asnQ[i].Distanz != aktuelleDist) {
-				StartXRight = lineX1Start  + System.Convert.ToDouble(er.Breite)/1000*Skiization+0.1;
+				StartXRight = lineX1Start  + System.Convert.ToDouble(er.Breite)/1000*Skiization*Zerrfaktor+0.1;
 				if (aktuelleDistCount  % 2 != 0) StartXRight += 0.5;
 				Text.x0 = StartXRight;
 				aktuelleDistCount++;
