@@ -661,7 +661,11 @@ namespace selveTra
 		{
 			if (RuwaDatenAlt.IstLeer() == false && RuwaDatenAlt.IstGleich(RuwaDaten) == false)
 			{
-				MessageBox.Show("Speichern?");
+				DialogResult Antwort = MessageBox.Show("Speichern?", this.Text, MessageBoxButtons.YesNoCancel);
+				if (Antwort == DialogResult.Cancel)
+					return;
+				if (Antwort == DialogResult.Yes)
+					cmdSpeichern_Click(sender, e);
 			}
 			dlgLesen.Filter = "RuwaTec-Matte (*.twr)|*.twr|" + 
 				"Alle Dateien (*.*)|*.*";
