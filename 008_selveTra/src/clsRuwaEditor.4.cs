@@ -608,6 +608,28 @@ namespace selveTra
                             }
                             ZaeStab++;
                         }
+                        else if (Flag1)
+                        {
+                            Brueck = true;
+
+                            int Anfa4 = Convert.ToInt32(y.x0 * 1000);
+                            int Leng4 = Convert.ToInt32(y.x1 * 1000) - Anfa4;
+                            Array.Resize(ref NeueStaebe, ZaeStab + 1);
+                            NeueStaebe[ZaeStab] = Staebe[I];
+                            NeueStaebe[ZaeStab].LaengeD = Leng4;
+                            NeueStaebe[ZaeStab].AnfangD = Anfa4;
+
+                            Leng4 = Leng4 + Anfa4;
+
+                            if (Staebe[I].Anfang >= Leng4
+                                || (Staebe[I].Anfang + Staebe[I].Laenge) <= Anfa4)
+                            {
+                                NeueStaebe[ZaeStab].Laenge = NeueStaebe[ZaeStab].LaengeD;
+                                NeueStaebe[ZaeStab].Anfang = NeueStaebe[ZaeStab].AnfangD;
+                                NeueStaebe[ZaeStab].Bits ^= 2;
+                            }
+                            ZaeStab++;
+                        }
                         else
                         {
 
