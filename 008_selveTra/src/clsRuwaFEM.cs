@@ -141,6 +141,7 @@ namespace selveTra
                 abstaende += ef.GetAbstandZulagen(j).ToString() + "\r\n";
             }
             this.txtAbstandZulage.Text = abstaende;
+            this.InitDurchmesser();
             // Layer 0 is the base reinforcement and layers 1..n are the extra layers, so there is
             // always one more diameter column than spacings.
             count++;
@@ -170,9 +171,11 @@ namespace selveTra
                     ef.Verbund = 1;
                 }
                 ef.Versatzmass = this.SucheIntWert(this.txtVersatzmass.Text);
-                // "C25/30" reads back as 25. The combo is a drop-down list, so the stored grade is
-                // always one of its entries.
-                ef.Betonguete = this.SucheIntWert((string)this.cmbBetonGuete.Items[this.cmbBetonGuete.SelectedIndex]);
+                // "C25/30" reads back as 25. When no entry is selected, the stored grade is kept.
+                if (this.cmbBetonGuete.SelectedIndex >= 0)
+                {
+                    ef.Betonguete = this.SucheIntWert((string)this.cmbBetonGuete.Items[this.cmbBetonGuete.SelectedIndex]);
+                }
                 ef.Stahlguete = this.SucheIntWert(this.cmbStahlGuete.Text);
                 int[] zulagen = this.HoleAbstandZulagen();
                 count = zulagen.Length;
@@ -363,7 +366,7 @@ namespace selveTra
                     }
                     this.clb[i].ItemCheck += new ItemCheckEventHandler(this.cmbListDu_Click);
                 }
-                else if (this.DuChecked.Length != this.DuRund.Length)
+                else if (this.clb[i].Items.Count != this.DuRund.Length)
                 {
                     this.DuChecked[i] = new ListChecked(this.DuRund.Length);
                     this.clb[i].Items.Clear();
