@@ -232,9 +232,9 @@ namespace selveTra
             this.UndoRuwa[this.PtrUndoRuwa].GetEingabe(Eingabe);
  
             ret.ReduEnabled = true;
-            // Redo stays enabled when the pointer is on the last slot, because the bounds check
-            // fails there. Otherwise it is enabled only if the next slot holds a step.
-            if ((PtrUndoRuwa + 1 < this.UndoRuwa.Length) &&
+            // Redo is disabled when the pointer is on the last slot. Otherwise it is enabled only
+            // if the next slot holds a step.
+            if ((PtrUndoRuwa + 1 >= this.UndoRuwa.Length) ||
                  (this.UndoRuwa[PtrUndoRuwa + 1] == null))
             {
                 ret.ReduEnabled = false;
@@ -307,8 +307,8 @@ namespace selveTra
 
             ret.PtrUndoRedu = this.PtrUndoRuwa;
             // This follows the same redo rule as GetResult: the next slot must be non-null, and
-            // being on the last slot leaves redo enabled.
-            if ((PtrUndoRuwa + 1 < this.UndoRuwa.Length)&&
+            // being on the last slot disables redo.
+            if ((PtrUndoRuwa + 1 >= this.UndoRuwa.Length)||
                  (this.UndoRuwa[PtrUndoRuwa + 1] == null))
             {
                 ret.ReduEnabled = false;
