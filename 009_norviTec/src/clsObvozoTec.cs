@@ -102,7 +102,7 @@ namespace norviTec
 				{
 					if ("N" == sGruppe[i] )
 					{
-						sName = sInfo[i];
+						sName = (sInfo[i]).Replace('\x0005',' ');
 						return true;
 					}
 				}
@@ -120,7 +120,7 @@ namespace norviTec
 				{
 					if ( "T" == sGruppe[i] )
 					{
-						sName = sInfo[i];
+						sName = (sInfo[i]).Replace('\x0005',' ');
 						return true;
 					}
 				}
@@ -981,7 +981,7 @@ namespace norviTec
 					sw.WriteLine("[UMRISS]");
 					// Namen vorhanden ?
 					if (EleUmriss[i].UmrissName.Length > 0)
-						sw.WriteLine("n" + (EleUmriss[i].UmrissName).ToString() );
+						sw.WriteLine("n" + (EleUmriss[i].UmrissName).ToString().Replace(' ', '\x0005') );
 					int iEle = EleUmriss[i].GetAnzahlElemente();
 					for (int j=0;j<iEle;j++)
 					{
@@ -1004,7 +1004,7 @@ namespace norviTec
 
 					// Namen vorhanden ?
 					if (EleMatte[i].MattenName.Length > 0)
-						sw.WriteLine("n" + (EleMatte[i].MattenName).ToString() );
+						sw.WriteLine("n" + (EleMatte[i].MattenName).ToString().Replace(' ', '\x0005') );
 
 					string Info;
 					Info = "l"+(EleMatte[i].Laenge).ToString()+
@@ -1083,11 +1083,11 @@ namespace norviTec
 
 					// Namen vorhanden ?
 					if (EleFem[i].FemName.Length > 0)
-						sw.WriteLine("n" + (EleFem[i].FemName).ToString() );
+						sw.WriteLine("n" + (EleFem[i].FemName).ToString().Replace(' ', '\x0005') );
 					string Info = (EleFem[i].Winkel).ToString();
 					sw.WriteLine("w" + Info.Replace(nfi.NumberDecimalSeparator, ".") );
 					if (EleFem[i].TypUmriss.Length > 0)
-						sw.WriteLine("t" + (EleFem[i].TypUmriss).ToString() );
+						sw.WriteLine("t" + (EleFem[i].TypUmriss).ToString().Replace(' ', '\x0005') );
 
 					int iEle = EleFem[i].GetAnzahlElemente();
 					for (int j=0;j<iEle;j++)
@@ -1108,12 +1108,12 @@ namespace norviTec
 
 					// Namen vorhanden ?
 					if (EleVerteilung[i].VerteilungsName.Length > 0)
-						sw.WriteLine("n" + (EleVerteilung[i].VerteilungsName).ToString() );
+						sw.WriteLine("n" + (EleVerteilung[i].VerteilungsName).ToString().Replace(' ', '\x0005') );
 					string Info = "w" + (EleVerteilung[i].Winkel).ToString();
 					Info = Info.Replace(nfi.NumberDecimalSeparator, ".");
 					sw.WriteLine( Info );
 					if (EleVerteilung[i].TypUmriss.Length > 0)
-						sw.WriteLine("t" + (EleVerteilung[i].TypUmriss).ToString() );
+						sw.WriteLine("t" + (EleVerteilung[i].TypUmriss).ToString().Replace(' ', '\x0005') );
 
 					int iEle = EleVerteilung[i].GetAnzahlElemente();
 					for (int j=0;j<iEle;j++)
@@ -1170,7 +1170,7 @@ namespace norviTec
 
 					// Namen vorhanden ?
 					if (EleGeometrie[i].GeometrieName.Length > 0)
-						sw.WriteLine("n" + (EleGeometrie[i].GeometrieName).ToString() );
+						sw.WriteLine("n" + (EleGeometrie[i].GeometrieName).ToString().Replace(' ', '\x0005') );
 
 					string Info;
 					int iEle = EleGeometrie[i].GetAnzahlElemente();
@@ -1217,7 +1217,7 @@ namespace norviTec
 
 					// Namen vorhanden ?
 					if (EleHoehenlinie[i].HoehenlinieName.Length > 0)
-						sw.WriteLine("n" + (EleHoehenlinie[i].HoehenlinieName).ToString() );
+						sw.WriteLine("n" + (EleHoehenlinie[i].HoehenlinieName).ToString().Replace(' ', '\x0005') );
 
 					string Info;
 					int iEle = EleHoehenlinie[i].GetAnzahlElemente();
@@ -1239,7 +1239,7 @@ namespace norviTec
 				{
 					sw.WriteLine("[PROJEKT]");
 					if (ProjektObvozo.ProjektName.Length > 0)
-						sw.WriteLine("n" + (ProjektObvozo.ProjektName).ToString() );
+						sw.WriteLine("n" + (ProjektObvozo.ProjektName).ToString().Replace(' ', '\x0005') );
 					if (ProjektObvozo.ProjektObjekt1.Length > 0)
 						sw.WriteLine("t1 s" + (ProjektObvozo.ProjektObjekt1).ToString().Replace(' ', '\x0005') );
 					if (ProjektObvozo.ProjektObjekt2.Length > 0)
@@ -1286,7 +1286,9 @@ namespace norviTec
 
 			}
 			catch
-			{}
+			{
+				throw;
+			}
 			finally
 			{
 				if (sw != null)
@@ -1817,7 +1819,9 @@ namespace norviTec
 				}
 			}
 			catch
-			{}
+			{
+				throw;
+			}
 			finally
 			{
 				if (bw != null)
