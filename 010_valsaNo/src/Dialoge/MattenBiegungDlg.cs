@@ -119,6 +119,10 @@ namespace valsaNo.Dialoge
 
         private void listBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBox.SelectedItem == null)
+            {
+                return;
+            }
             tb_position.Text = ((MattenBiegung) listBox.SelectedItem).Position.ToString("0.00");
             tb_winkel.Text = ((MattenBiegung) listBox.SelectedItem).BiegeWinkel.ToString("0.00");
             // The bend stores a radius, while tb_d shows the diameter, which is twice that radius.
@@ -176,15 +180,20 @@ namespace valsaNo.Dialoge
 
         private void button4_Click(object sender, EventArgs e)
         {
+            double position;
+            if (!double.TryParse(tb_position.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out position))
+            {
+                return;
+            }
             if (radioButtonQuer.Checked)
             {
                 // The bend to remove is found by the position text, not by the list selection. The
                 // text is parsed with the current culture.
-                prototypeMatte.RemoveQuerBiegung(Convert.ToDouble(tb_position.Text));
+                prototypeMatte.RemoveQuerBiegung(position);
             }
             if (radioButtonLaengs.Checked)
             {
-                prototypeMatte.RemoveLaengsBiegung(Convert.ToDouble(tb_position.Text));
+                prototypeMatte.RemoveLaengsBiegung(position);
             }
             RefreshListBox();
             mf.OnVerteilungChanged(new VerteilungChangedEventArgs(prototypeMatte));
@@ -211,7 +220,13 @@ namespace valsaNo.Dialoge
                 tb_position.Text = tb_position.Text.Replace(".", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                 tb_position.Text = tb_position.Text.Replace(",", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 
-                double number = Convert.ToDouble(tb_position.Text, CultureInfo.CurrentCulture);
+                double number;
+                if (!double.TryParse(tb_position.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out number))
+                {
+                    errorProvider.SetError(tb_position, "Die Eingabe ist nicht zulässig!");
+                    e.Cancel = true;
+                    return;
+                }
                 // The slider holds thousandths, so its bounds divided by 1000 give the range in
                 // metres. A Laenge of 2.5 gives Maximum 2500 and a limit of 2.50 m, so text and
                 // slider share one range.
@@ -249,7 +264,13 @@ namespace valsaNo.Dialoge
                 tb_winkel.Text = tb_winkel.Text.Replace(".", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                 tb_winkel.Text = tb_winkel.Text.Replace(",", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 
-                double number = Convert.ToDouble(tb_winkel.Text, CultureInfo.CurrentCulture);
+                double number;
+                if (!double.TryParse(tb_winkel.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out number))
+                {
+                    errorProvider.SetError(tb_winkel, "Die Eingabe ist nicht zulässig!");
+                    e.Cancel = true;
+                    return;
+                }
                 // The angle bounds come from the slider, which the designer sets to -180 to 180
                 // degrees.
                 double maximum = trackBarWinkel.Maximum;
