@@ -339,8 +339,8 @@ namespace valsaNo
             {
                 int stift = GetStiftMatten(m);
 
-                // The left end of the mat in this view is x - m.X, and the right end is x - MinX.
-                m.AnsichtX = x - m.X;
+                // The left end of the mat in this view is x - MaxX, and the right end is x - MinX.
+                m.AnsichtX = x - m.MaxX;
                 m.AnsichtY = y + m.MinY;
 
                 // In this view neither the outline nor the label positions are turned by
