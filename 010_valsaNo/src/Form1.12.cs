@@ -207,6 +207,24 @@ namespace valsaNo
                     x1 = x + xDelta1 * -1;
                     biegeA[i] = new DPoint(x1, y1);
                 }
+                for (int i = 0; i < schnittA.Count; i++)
+                {
+                    x1 = schnittA[i].x0; y1 = schnittA[i].y0;
+                    x2 = schnittA[i].x1; y2 = schnittA[i].y1;
+                    double xDelta1 = x1 - x;
+                    double xDelta2 = x2 - x;
+                    x1 = x + xDelta1 * -1;
+                    x2 = x + xDelta2 * -1;
+                    schnittA[i] = new DDPoint(x1, y1, x2, y2);
+                }
+                for (int i = 0; i < texag.Count; i++)
+                {
+                    x1 = texag[i].x0;
+                    y1 = texag[i].y0;
+                    double xDelta1 = x1 - x;
+                    x1 = x + xDelta1 * -1;
+                    texag[i] = new DPoint(x1, y1);
+                }
             }
 
 
@@ -488,6 +506,24 @@ namespace valsaNo
                     double yDelta1 = y1 - y;
                     y1 = y + yDelta1 * -1;
                     biegeA[i] = new DPoint(x1, y1);
+                }
+                for (int i = 0; i < schnittA.Count; i++)
+                {
+                    x1 = schnittA[i].x0; y1 = schnittA[i].y0;
+                    x2 = schnittA[i].x1; y2 = schnittA[i].y1;
+                    double yDelta1 = y1 - y;
+                    double yDelta2 = y2 - y;
+                    y1 = y + yDelta1 * -1;
+                    y2 = y + yDelta2 * -1;
+                    schnittA[i] = new DDPoint(x1, y1, x2, y2);
+                }
+                for (int i = 0; i < texag.Count; i++)
+                {
+                    x1 = texag[i].x0;
+                    y1 = texag[i].y0;
+                    double yDelta1 = y1 - y;
+                    y1 = y + yDelta1 * -1;
+                    texag[i] = new DPoint(x1, y1);
                 }
             }
 
