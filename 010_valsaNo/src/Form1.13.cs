@@ -129,7 +129,7 @@ namespace valsaNo
 
                     //Staebe bis zur Breite der Matte anlegen
                     //bzw. Staebe die zu \ gelegt sind, aber nicht herausragen
-                    if (a < breiteMatte[0])
+                    if (a < breiteMatte[0] && (ms.Lage / 1000.0) <= einzelhoeheMatte[0])
                     {
                         norreRio.clsElement elm = allDrawElements.AddLinie();
 
