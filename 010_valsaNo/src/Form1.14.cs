@@ -698,6 +698,7 @@ namespace valsaNo
                 if (tn.Tag.Equals(w))
                 {
                     this.treeView.Nodes[0].Nodes.Remove(tn);
+                    break;
                 }
             }
         }
@@ -870,6 +871,7 @@ namespace valsaNo
                     if (tn_TN.Tag.Equals(ba))
                     {
                         tn.Nodes.Remove(tn_TN);
+                        break;
                     }
                 }
             }
