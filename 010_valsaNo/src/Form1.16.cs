@@ -271,6 +271,8 @@ namespace valsaNo {
             // Bereich. The checks are separate ifs, but a node has one level, so only one block
             // runs.
             if (e.Button == MouseButtons.Right) {
+                if (!this.treeView.SelectedNodes.Contains(e.Node))
+                    this.treeView.SelectedNode = e.Node;
 
                 //wenn selektierter Node auf Level 0 ist, heisst dies das aktuelle Projekt
                 if (e.Node.Level == 0) {
