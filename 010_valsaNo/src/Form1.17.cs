@@ -399,6 +399,13 @@ namespace valsaNo
                             //...neue Lagermatte anlegen
                             mNeu3 = CloneMatteFromList(mgc.MattenAuswahl[spezialmattenIndex]);
 
+                            mNeu3.X = projectStatus.CurrentMatte.X;
+                            mNeu3.Y = projectStatus.CurrentMatte.Y;
+                            mNeu3.Z = projectStatus.CurrentMatte.Z;
+                            mNeu3.XRotation = projectStatus.CurrentMatte.XRotation;
+                            mNeu3.YRotation = projectStatus.CurrentMatte.YRotation;
+                            mNeu3.ZRotation = projectStatus.CurrentMatte.ZRotation;
+
                             projectStatus.CurrentMatte.ApplyValuesFrom(mNeu3);
                         }
 
