@@ -288,7 +288,7 @@ namespace valsaNo
             }
             else
             {
-                EndP.x = EndP.x + abstand - DimensionStyle.DIMDLI; ;
+                EndP.x = EndP.x - abstand + DimensionStyle.DIMDLI; ;
                 StartP = EndP;
                 EndP = new Point3D(afX + abstand - DimensionStyle.DIMDLI, ws.Y + ws.Hoehe);
                 p = new Point3D(afX + abstand, ws.Y + ws.Hoehe);
@@ -528,7 +528,7 @@ namespace valsaNo
             }
             else
             {
-                EndP.x = EndP.x + abstand - DimensionStyle.DIMDLI; ;
+                EndP.x = EndP.x - abstand + DimensionStyle.DIMDLI; ;
                 StartP = EndP;
                 EndP = new Point3D(afX + abstand - DimensionStyle.DIMDLI, wa.Y + breite);
                 p = new Point3D(afX + abstand, wa.Y + breite);
