@@ -275,7 +275,8 @@ namespace valsaNo
                 // Ausgabe Verlegerichtung und Ueberlappungsbemassung Matten hinten
                 aMatte = null;
 
-                // Rear mats are paired in the order the list already has.
+                // Rear mats are sorted by x in place as well, so neighbouring entries are neighbours along x.
+                ws.Wand.MattenHinten.Sort(new SortMattenByXPos());
                 foreach (Matte matte in ws.Wand.MattenHinten)
                 {
                     if (ws.Lage > matte.MinY && ws.Lage < matte.MaxY)
