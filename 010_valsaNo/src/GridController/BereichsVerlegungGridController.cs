@@ -160,9 +160,8 @@ namespace valsaNo.GridController
         }
         public int DurchmesserLaengs
         {
-            // There is no setter. The value is taken from the active list at the selected index,
-            // so it changes when the grade switches lists, and it throws if the index exceeds that
-            // list.
+            // There is no setter. The value is taken from the active list at the selected index.
+            // UpdateGrid maps the index onto the new list when the grade switches lists.
             get { durchmesserLaengs = Convert.ToInt32(durchmesserList[SelectedLangsDurchmesserIndex]); return durchmesserLaengs; }
         }
         public int DurchmesserQuer
@@ -424,6 +423,7 @@ namespace valsaNo.GridController
 
                 // The value read back is the index set just above, so the list choice follows
                 // selectedStahlguetenIndex.
+                string[] alteListe = durchmesserList;
                 if (grid.GetSelectedIndex(idStahlGuete) == 1) // B500B
                 {
                     durchmesserList = durchmesserListShort;
@@ -431,6 +431,11 @@ namespace valsaNo.GridController
                 else
                 {
                     durchmesserList = durchmesserListLong;
+                }
+                if (alteListe != durchmesserList)
+                {
+                    selectedLangsDurchmesserIndex = NeuerDurchmesserIndex(alteListe, selectedLangsDurchmesserIndex);
+                    selectedQuerDurchmesserIndex = NeuerDurchmesserIndex(alteListe, selectedQuerDurchmesserIndex);
                 }
 
                 grid.SetValue(idDurchmesserLaengs, durchmesserList);
@@ -501,6 +506,23 @@ namespace valsaNo.GridController
                 } 
             }
         } 
+
+        /// <summary>
+        /// Liefert den Index im aktiven Durchmesser-Array, der dem Durchmesser im alten Array
+        /// entspricht, sonst den naechstgroesseren bzw. den groessten Durchmesser.
+        /// </summary>
+        private int NeuerDurchmesserIndex(string[] alteListe, int index)
+        {
+            if (index < 0 || index >= alteListe.Length)
+                return index;
+            int wert = Convert.ToInt32(alteListe[index]);
+            for (int i = 0; i < durchmesserList.Length; i++)
+            {
+                if (Convert.ToInt32(durchmesserList[i]) >= wert)
+                    return i;
+            }
+            return durchmesserList.Length - 1;
+        }
 
         /// <summary>
         /// Setzt den Focus auf das erste Element im Grid.
