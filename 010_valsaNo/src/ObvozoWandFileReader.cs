@@ -682,39 +682,39 @@ namespace valsaNo {
             wert = strs[i].Substring(0, 1);
             switch(wert) {
               case "k":
-                baeData.Add(zeile.Substring(1));
+                baeData.Add(strs[i].Substring(1));
                 break;
               case "g":
-                // These values are parsed with the current culture, unlike the wall and mesh
-                // values, so their decimal separator follows the machine's regional settings.
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                // These values are parsed with the invariant culture, like the wall and mesh
+                // values, so a point is the decimal separator regardless of machine settings.
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "p":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "w":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "d":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "t":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "a":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "b":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "c":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "l":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
               case "h":
-                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1)));
+                baeData.Add(System.Convert.ToDouble(strs[i].Substring(1), CultureInfo.InvariantCulture));
                 break;
             }
           }
@@ -747,6 +747,7 @@ namespace valsaNo {
           break;
         case "t":
           string title = zeile.Substring(1);
+          currentAnschluss = null;
           switch(title) {
             case "AnschlussEnde":
               currentAnschluss = new alraNor.Anschluesse.AnschlussEnde((alraNor.Matte)currentAnschlussMatten[0], currentAnschlussBereich, false);
@@ -797,8 +798,8 @@ namespace valsaNo {
               currentWand.DeckenAnschluss = new alraNor.Anschluesse.Decke.AnschlussDeckeDurchgehendTypII((alraNor.Matte)currentAnschlussMatten[0], (alraNor.Matte)currentAnschlussMatten[1], currentWand, false);
               break;
           }
-          // currentAnschluss keeps its value between lines, so this check passes for any "t" line
-          // once a zone connection has been built earlier.
+          // currentAnschluss is reset for each "t" line, so this check passes only when this line
+          // built a zone connection.
           if(currentAnschluss != null && currentAnschlussBereich != null) {
             currentAnschluss.Wand = currentWand;
             currentAnschlussBereich.AddAnschluss(currentAnschluss);
