@@ -243,6 +243,10 @@ namespace valsaNo
 						{
 							foreach (Object mat in w.DeckenAnschluss.AnschlussElemente)
 							{
+								if (!(mat is Matte))
+								{
+									continue;
+								}
 								Matte mtt = (Matte) mat;
 								if (m.IsEqual(mtt))
 								{
@@ -482,11 +486,11 @@ namespace valsaNo
 				// und die zu verlegenden Elemente.
 				foreach (Object o in zuPositionierendeObjeke)
 				{
-					if (o is Matte)
+					if (o is Matte && lueckenStopfung.ContainsKey(((Matte)o).PositionsNummer))
 					{
 						Matte m = (Matte)o;
-						// Every waiting mat must carry a number present in the table, because
-						// unboxing the lookup result needs a value.
+						// Only waiting mats whose number is present in the table are renumbered,
+						// because unboxing the lookup result needs a value.
 						int oldPos = (int)lueckenStopfung[m.PositionsNummer];
 						m.PositionsNummer = oldPos;
 					}
