@@ -382,7 +382,7 @@ namespace drariBex
                             m1.mtx[2, 3] = zP - (m1.mtx[2, 0] * xP1 + m1.mtx[2, 1] * yP1 + m1.mtx[2, 2] * zP1);
 
                             m2.Produkt(m1);
-                            CheckMinMax(Ele, mtx, Block + 1, b.PtrArray + 1, b.PtrArray + b.AnzElemente,
+                            CheckMinMax(Ele, m2, Block + 1, b.PtrArray + 1, b.PtrArray + b.AnzElemente,
                                                                         ref xMin, ref yMin, ref xMax, ref yMax);
                         }
                     }
