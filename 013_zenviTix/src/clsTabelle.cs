@@ -56,10 +56,9 @@ namespace zenviTix {
                     int d = 0;
                     int j = 0;
                     double off1;
-                    // Enough pattern segments are allocated to cover the whole length plus one
-                    // extra repeat, which leaves room for the start offset. Convert.ToInt32 rounds
-                    // rather than truncates.
-                    anz = (System.Convert.ToInt32((GesamtLaenge / LTypes[idx].LaengeMuster)) + 1) * LTypes[idx].AnzahlMuster;
+                    // Enough pattern segments are allocated to cover the whole length and the start
+                    // offset, rounded up, plus one extra repeat.
+                    anz = (System.Convert.ToInt32(Math.Ceiling((GesamtLaenge + Math.Max(OffsetMuster, 0)) / LTypes[idx].LaengeMuster)) + 1) * LTypes[idx].AnzahlMuster;
                     MusterLinie = new DDPoint[anz];
                     for (int i = 0; i < anz; i++) {
                         // OffsetMuster shifts the pattern so a dash carries on across consecutive
