@@ -290,8 +290,11 @@ namespace zenviTix
 
 		private void panPalette_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			myPtrSelect = SuchePosition(e.X, e.Y);
-			// Any mouse release counts as a pick, even one outside every cell.
+			int i = SuchePosition(e.X, e.Y);
+			// A mouse release counts as a pick only inside a colour cell.
+			if ((e.X < myXrgb[i]) || (e.X >= (myXrgb[i] + myAbst)) ||
+				(e.Y < myYrgb[i]) || (e.Y >= (myYrgb[i] + myAbst))) return;
+			myPtrSelect = i;
 			myIsSelect = true;
 			Close();
 		}
