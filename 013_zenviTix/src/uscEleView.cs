@@ -406,6 +406,7 @@ namespace zenviTix
       {
          DPoint Punkt = Pixel2Meter( pPixel.X, pPixel.Y );
          Graphics g = panAnzeige.CreateGraphics();
+         grafxView = g;
          hdcView = g.GetHdc();
          Win32Support.SetzeFenster( hdcView, panAnzeige );
          // ROP2 mode 7 is R2_XORPEN. Drawing the same elements twice in the same place restores
@@ -714,15 +715,15 @@ namespace zenviTix
          int Ausrichtung, Farbe, x0Pixel, y0Pixel;
          // GDI+ calls cannot run while the GDI HDC is held. The handle is released here and taken
          // again before every exit path, so the caller can keep drawing on hdcView.
-         grafx.Graphics.ReleaseHdc( hdcView );
+         grafxView.ReleaseHdc( hdcView );
          System.Drawing.StringFormat sf = new System.Drawing.StringFormat( StringFormat.GenericTypographic );
          System.Drawing.CharacterRange[] crange = { new System.Drawing.CharacterRange( 0, EleTxt.Text.Length ) };
          sf.SetMeasurableCharacterRanges( crange );
          // The text is measured with a font 1000 times its height (see the callers' y1 * 1000).
          // All measured widths and heights are therefore divided by 1000 to get drawing units. For
          // example, a width of 5400 means 5.4 units.
-         System.Drawing.Region[] regions = grafx.Graphics.MeasureCharacterRanges( EleTxt.Text, msFont, new System.Drawing.RectangleF( 0f, 0f, 2147483648f, 2147483648f ), sf );
-         RectangleF msBr0 = regions[0].GetBounds( grafx.Graphics );
+         System.Drawing.Region[] regions = grafxView.MeasureCharacterRanges( EleTxt.Text, msFont, new System.Drawing.RectangleF( 0f, 0f, 2147483648f, 2147483648f ), sf );
+         RectangleF msBr0 = regions[0].GetBounds( grafxView );
          clsVektor2D.Matrix2Punkt44( ref xA, ref yA, ref zA, mtx );
          Ausrichtung = EleTxt.Ausrichtung % 3;
          if( 1 == Ausrichtung )
@@ -738,7 +739,7 @@ namespace zenviTix
          }
          // The measuring font is replaced by an Arial font sized in pixels for the actual drawing.
          msFont = new System.Drawing.Font( "Arial", Convert.ToSingle( EleEnt.y1 * ScaleFaktor ), FontStyle.Regular );
-         int HoehePixel = Convert.ToInt32( msFont.GetHeight( grafx.Graphics ) );
+         int HoehePixel = Convert.ToInt32( msFont.GetHeight( grafxView ) );
          int TextPixel = Convert.ToInt32( EleEnt.y1 * ScaleFaktor );
          Ausrichtung = EleTxt.Ausrichtung / 3;
          if( 1 == Ausrichtung )
@@ -785,14 +786,14 @@ namespace zenviTix
                if( TextPixel <= AnzahlPixelText2Linie )
                {
                   //**************** Textmetrik: Linie *************
-                  hdcView = grafx.Graphics.GetHdc();
+                  hdcView = grafxView.GetHdc();
                   ZeichneLinieGeclippt( EleEnt.LinienTyp, PlotPunkt[0].x0, PlotPunkt[0].y0, PlotPunkt[1].x0, PlotPunkt[1].y0 );
                   return;
                }
                if( TextPixel <= AnzahlPixelText2Rechteck )
                {
                   //**************** Textmetrik: Rechteck *************
-                  hdcView = grafx.Graphics.GetHdc();
+                  hdcView = grafxView.GetHdc();
                   AnzahlPunkte = 5;
                   ZeichnePolylinieGedreht( PlotPunkt, AnzahlPunkte, DrehWinkel, zA, zE );
                   return;
@@ -804,23 +805,32 @@ namespace zenviTix
                      Farbe = myStiftTabelle.Pens[EleTxt.StiftHintergrund].Farbe;
                      // Stored colours are COLORREF (red in the low byte), so the bytes are
                      // unpacked into Color.FromArgb in R, G, B order.
-                     grafx.Graphics.FillRectangle( ( System.Drawing.Brush )new SolidBrush( Color.FromArgb( Farbe & 0xFF, ( Farbe >> 8 ) & 0xFF, ( Farbe >> 16 ) & 0xFF ) ), rf );
+                     grafxView.FillRectangle( ( System.Drawing.Brush )new SolidBrush( Color.FromArgb( Farbe & 0xFF, ( Farbe >> 8 ) & 0xFF, ( Farbe >> 16 ) & 0xFF ) ), rf );
                   }
-                  grafx.Graphics.DrawString( EleTxt.Text, msFont, ( System.Drawing.Brush )( new SolidBrush( Color.FromArgb( LastFarbe & 0xFF, ( LastFarbe >> 8 ) & 0xFF, ( LastFarbe >> 16 ) & 0xFF ) ) ), ( float )x0Pixel, ( float )y0Pixel, sf );
+                  grafxView.DrawString( EleTxt.Text, msFont, ( System.Drawing.Brush )( new SolidBrush( Color.FromArgb( LastFarbe & 0xFF, ( LastFarbe >> 8 ) & 0xFF, ( LastFarbe >> 16 ) & 0xFF ) ) ), ( float )x0Pixel, ( float )y0Pixel, sf );
                }
                else
                {
                   if( EleTxt.StiftHintergrund != EleEnt.Stift )
                   {
-                     grafx.Graphics.FillRectangle( ( System.Drawing.Brush )new SolidBrush( this.BackColor ), rf );
+                     grafxView.FillRectangle( ( System.Drawing.Brush )new SolidBrush( this.BackColor ), rf );
                   }
-                  grafx.Graphics.DrawString( EleTxt.Text, msFont, ( System.Drawing.Brush )( new SolidBrush( this.ForeColor ) ), ( float )x0Pixel, ( float )y0Pixel, sf );
+                  grafxView.DrawString( EleTxt.Text, msFont, ( System.Drawing.Brush )( new SolidBrush( this.ForeColor ) ), ( float )x0Pixel, ( float )y0Pixel, sf );
                }
                break;
             }
          }
-         hdcView = grafx.Graphics.GetHdc();
+         hdcView = grafxView.GetHdc();
       }//ZeichneTextDotNet
+      //****************************************************************************
+      private DMatrix MatrixVerschoben( DMatrix mtx, double xVer, double yVer )
+      {
+         DMatrix m = new DMatrix( 4 );
+         m.Neu( mtx );
+         m.mtx[0, 3] += xVer;
+         m.mtx[1, 3] += yVer;
+         return m;
+      }//MatrixVerschoben
       #endregion ueberText
       #region zeichneElemente
       //****************************************************************************
@@ -903,6 +913,7 @@ namespace zenviTix
                   if( EleEnt.Pixelbreite != LastBreite )
                   {
                      LastBreite = EleEnt.Pixelbreite;
+                     LastStift = -1;
                      Win32Support.SelectObject( hdcView, oldDC );
                      Win32Support.DeleteObject( oldPen );
                      oldPen = Win32Support.CreatePen( 0, LastBreite, ( LastFarbe ^ FarbeXOR ) );
@@ -996,14 +1007,14 @@ namespace zenviTix
 
                         try
                         {
-                           grafx.Graphics.ReleaseHdc( hdcView );
+                           grafxView.ReleaseHdc( hdcView );
                            using( Image ii = Image.FromFile( BildEle.BildName ) )
                            {
-                              grafx.Graphics.DrawImage( ii, new Rectangle( x0Pixel, y0Pixel, wPixel, hPixel ) );
+                              grafxView.DrawImage( ii, new Rectangle( x0Pixel, y0Pixel, wPixel, hPixel ) );
                            }
                         }
                         catch { }
-                        finally { hdcView = grafx.Graphics.GetHdc(); }
+                        finally { hdcView = grafxView.GetHdc(); }
                         break;
                      }
                   }
@@ -1072,7 +1083,7 @@ namespace zenviTix
                      //DotNet-Fonts, wenn keine Fonttabelle gesetzt
                      ff = new System.Drawing.FontFamily( "Arial" );
                      msFont = new System.Drawing.Font( "Arial", Convert.ToSingle( EleEnt.y1 * 1000 ), FontStyle.Regular );
-                     ZeichneTextDotNet( EleEnt, msFont, xA, yA, zA, zE, mtx, LastFarbe, DrehWinkel, ref PlotPunkt, ref AnzahlPunkte );
+                     ZeichneTextDotNet( EleEnt, msFont, xA, yA, zA, zE, MatrixVerschoben( mtx, xVer, yVer ), LastFarbe, DrehWinkel, ref PlotPunkt, ref AnzahlPunkte );
                      break;
                   }
                   //******** erkenne Vektorfont *************************
@@ -1191,7 +1202,7 @@ namespace zenviTix
                      TextFontName = myFontTabelle.HoleFontName( EleTxt.Fontnummer ) + '\0';
                      ff = new System.Drawing.FontFamily( TextFontName );
                      msFont = new System.Drawing.Font( TextFontName, Convert.ToSingle( EleEnt.y1 * 1000 ), FontStyle.Regular );
-                     ZeichneTextDotNet( EleEnt, msFont, xA, yA, zA, zE, mtx, LastFarbe, DrehWinkel, ref PlotPunkt, ref AnzahlPunkte );
+                     ZeichneTextDotNet( EleEnt, msFont, xA, yA, zA, zE, MatrixVerschoben( mtx, xVer, yVer ), LastFarbe, DrehWinkel, ref PlotPunkt, ref AnzahlPunkte );
                      break;
                   }
                   //************ Win32 Fonts ************************************************************************
@@ -2069,6 +2080,7 @@ namespace zenviTix
       private int ViewHeight;
       private double xMiView, yMiView, xMaView, yMaView;
       private IntPtr hdcView;
+      private Graphics grafxView;
       private int yViewPixel;
       private int FarbeHintergrund;
       private int FarbeVordergrund;
@@ -2169,6 +2181,7 @@ namespace zenviTix
             }
             try
             {
+               grafxView = grafx.Graphics;
                hdcView = grafx.Graphics.GetHdc();
                // ROP2 mode 13 is R2_COPYPEN. Text code checks for 13 to tell normal buffered
                // drawing from XOR overlay drawing.
