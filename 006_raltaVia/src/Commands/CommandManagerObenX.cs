@@ -131,6 +131,11 @@ namespace raltaVia.Commands
             {
                 UndoOnly();
             }
+            if (loop > 0)
+            {
+                undoneStack.Clear();
+                mf.RedoToolBtn.Enabled = false;
+            }
         }
 
     }

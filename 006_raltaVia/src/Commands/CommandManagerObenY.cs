@@ -126,6 +126,11 @@ namespace raltaVia.Commands
             {
                 UndoOnly();
             }
+            if (loop > 0)
+            {
+                undoneStack.Clear();
+                mf.RedoToolBtn.Enabled = false;
+            }
         }
     }
 }

@@ -131,6 +131,10 @@ namespace raltaVia.Commands {
         // Steps undone here are not added to the undone stack and cannot be redone.
         this.UndoOnly();
       }
+      if (howmuch > 0) {
+        undoneStack.Clear();
+        mf.RedoToolBtn.Enabled = false;
+      }
     }
 
   }
