@@ -1,3 +1,4 @@
+using System.Linq;
 using alraNor;
 using Xunit;
 
@@ -23,5 +24,23 @@ public class AlraNorTests
         Assert.NotSame(wand, wandKopie);
         Assert.Same(wandKopie, wandKopie.MattenHinten[0].Wand);
         Assert.Equal(0.09, matteKopie.Z, 9);
+    }
+
+    [Fact]
+    public void Matte_CutShorterAndNarrower_KeepsTheBarsOfTheKeptPieceAndItsRotation_BendsCountInIsEqual()
+    {
+        var m = new Matte(5, 2.3, 0.3, 0.3);
+        m.GeneriereGrundbewehrung("B500A", 8, 150, 8, 150);
+        m.XRotation = 90;
+        m.Laenge = 2.5;
+        m.Breite = 1.2;
+        // Bars lie every 150 mm from 25 mm: 17 up to 2500 mm across, 8 up to 1200 mm along.
+        Assert.Equal(17, m.MattenStaebe.Count(s => s.Typ == StabTyp.Querstab));
+        Assert.Equal(8, m.MattenStaebe.Count(s => s.Typ == StabTyp.Laengsstab));
+        Assert.Equal(90, m.XRotation);
+
+        var gebogen = new Matte(5, 2.3, 0.3, 0.3);
+        gebogen.LaengsBiegungen.Add(new MattenBiegung(1, 90, 0.1));
+        Assert.False(gebogen.IsEqual(new Matte(5, 2.3, 0.3, 0.3)));
     }
 }

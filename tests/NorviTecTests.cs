@@ -8,7 +8,7 @@ public class NorviTecTests
     public void SpeichernObvozoTec_WrittenTwr_IsReadBackWhole()
     {
         var alt = new clsObvozoTec();
-        var u = new clsUmrissElement { UmrissName = "U1" };
+        var u = new clsUmrissElement { UmrissName = "Decke 1" };
         u.AddUmrissElement(new UmrissObvozo { x = 0, y = 0 });
         u.AddUmrissElement(new UmrissObvozo { x = 5.25, y = 0, a = 0.5 });
         u.AddUmrissElement(new UmrissObvozo { x = 5.25, y = 4 });
@@ -21,7 +21,7 @@ public class NorviTecTests
         m.AddKantung(new Kantung { Distanz = 1.5, Anfang = 0, Laenge = 2.3, Winkel = 90, Bits = 1 });
         alt.AddMatte(m);
 
-        var v = new clsVerteilungsElement { VerteilungsName = "V1", Winkel = 90, TypUmriss = "U1" };
+        var v = new clsVerteilungsElement { VerteilungsName = "V1", Winkel = 90, TypUmriss = "Decke 1" };
         v.AddVerteilungsElement(new VerteilungObvozo { x = 1, y = 0.5, l = 6, b = 2.3, i = 3, j = 1.5, p = 3, r = 1, a = 2, v = 1, z = "Pos 3", e = "" });
         alt.AddVerteilung(v);
 
