@@ -129,6 +129,14 @@ public class SlabLayingTests
             // three rows of a 9 m mat and a 1.25 m rest, the last row 1.4 m wide.
             Assert.Equal(new[] { "9x2.5", "1.25x2.5", "9x2.5", "1.25x2.5", "9x1.4", "1.25x1.4" },
                 mf.CurrentVerteilung.MattenListe.ConvertAll(m => $"{Math.Round(m.Laenge, 3)}x{Math.Round(m.Breite, 3)}"));
+            // Base reinforcement of 16 mm bars, then the grade whose shorter list starts at 8 mm: still 16 mm.
+            var grid = Feld<AxFLPROPLIST_Ellelor.AxFLPropList>(mf, "polyMattenGrid");
+            Setze(mf, "polyMattenGrid", 17, true);
+            grid.SetSelectedIndex(19, 8);
+            Setze(mf, "polyMattenGrid", 19, "16");
+            grid.SetSelectedIndex(18, 1);
+            Setze(mf, "polyMattenGrid", 18, "B500B  (SIA)");
+            Assert.Equal(16, Feld<raltaVia.Controller.GridController.PolyMattenGridController>(mf, "pmgc").DurchmesserLaengs);
             Klicke(mf, "übernehmenToolStripMenuItem");
             Assert.Single(mf.CurrentVerteilungsListe);
         }
