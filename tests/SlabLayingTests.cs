@@ -516,6 +516,18 @@ public class SlabLayingTests
             Knopf(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idNewBtn);
             // Equal mats share a number: rows 1 and 2 alike, row 3 its own.
             Assert.Equal(new[] { 10, 11, 10, 11, 12, 13 }, mf.CurrentVerteilungsListe[0].MattenListe.ConvertAll(m => m.Position));
+
+            // A mat deleted, left out of a numbering and brought back by undo gets the next number, gaps closed.
+            Klicke(mf, "selectionStripButton");
+            Maus(mf, 3, 6 - 3 * 1.4 / 9);
+            Taste(mf, Keys.Delete);
+            Klicke(mf, "positionierungStripButton");
+            Knopf(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idNewBtn);
+            Klicke(mf, "rückgängigToolStripMenuItem");                     // the numbering, then the deletion
+            Klicke(mf, "rückgängigToolStripMenuItem");
+            Setze(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idClose, true);
+            Knopf(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idNewBtn);
+            Assert.Equal(new[] { 10, 11, 10, 11, 13, 12 }, mf.CurrentVerteilungsListe[0].MattenListe.ConvertAll(m => m.Position));
         }
         finally { mf.Dispose(); }
     }
