@@ -460,6 +460,16 @@ public class WallFilesTests
                 Assert.Equal(z[i - 1].X + z[i - 1].Breite - ueb, z[i].X, 6);
             Assert.Equal(5.01, z.Last().X + z.Last().Breite, 6);
             string verlegt = Breiten(z);
+            // base reinforcement of 14 mm bars, then the grade with the shorter diameter list: still 14 mm
+            Assert.Empty(Modal.Bediene(() =>
+            {
+                Aendere(f, 12, true);
+                Feld<AxFLPropList>(f, "bereichsGrid").SetSelectedIndex(14, 7);
+                Aendere(f, 14, "14");
+                Feld<AxFLPropList>(f, "bereichsGrid").SetSelectedIndex(13, 1);
+                Aendere(f, 13, "B500B");
+            }));
+            Assert.All(f.ZuVerlegendeMatten, m => Assert.Equal(14, m.MattenStaebe.First(s => s.Typ == StabTyp.Laengsstab).Durchmesser));
             // a bend added in the bending dialog goes to every mat of the range
             Assert.Empty(Modal.Bediene(() => Knopf(f, 19), fo =>
             {
