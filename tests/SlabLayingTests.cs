@@ -129,6 +129,14 @@ public class SlabLayingTests
             // three rows of a 9 m mat and a 1.25 m rest, the last row 1.4 m wide.
             Assert.Equal(new[] { "9x2.5", "1.25x2.5", "9x2.5", "1.25x2.5", "9x1.4", "1.25x1.4" },
                 mf.CurrentVerteilung.MattenListe.ConvertAll(m => $"{Math.Round(m.Laenge, 3)}x{Math.Round(m.Breite, 3)}"));
+            // Base reinforcement of 16 mm bars, then the grade whose shorter list starts at 8 mm: still 16 mm.
+            var grid = Feld<AxFLPROPLIST_Ellelor.AxFLPropList>(mf, "polyMattenGrid");
+            Setze(mf, "polyMattenGrid", 17, true);
+            grid.SetSelectedIndex(19, 8);
+            Setze(mf, "polyMattenGrid", 19, "16");
+            grid.SetSelectedIndex(18, 1);
+            Setze(mf, "polyMattenGrid", 18, "B500B  (SIA)");
+            Assert.Equal(16, Feld<raltaVia.Controller.GridController.PolyMattenGridController>(mf, "pmgc").DurchmesserLaengs);
             Klicke(mf, "übernehmenToolStripMenuItem");
             Assert.Single(mf.CurrentVerteilungsListe);
         }
@@ -508,6 +516,18 @@ public class SlabLayingTests
             Knopf(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idNewBtn);
             // Equal mats share a number: rows 1 and 2 alike, row 3 its own.
             Assert.Equal(new[] { 10, 11, 10, 11, 12, 13 }, mf.CurrentVerteilungsListe[0].MattenListe.ConvertAll(m => m.Position));
+
+            // A mat deleted, left out of a numbering and brought back by undo gets the next number, gaps closed.
+            Klicke(mf, "selectionStripButton");
+            Maus(mf, 3, 6 - 3 * 1.4 / 9);
+            Taste(mf, Keys.Delete);
+            Klicke(mf, "positionierungStripButton");
+            Knopf(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idNewBtn);
+            Klicke(mf, "rückgängigToolStripMenuItem");                     // the numbering, then the deletion
+            Klicke(mf, "rückgängigToolStripMenuItem");
+            Setze(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idClose, true);
+            Knopf(mf, "positionierungsGrid", raltaVia.Controller.GridController.PositionierungsGridController.idNewBtn);
+            Assert.Equal(new[] { 10, 11, 10, 11, 13, 12 }, mf.CurrentVerteilungsListe[0].MattenListe.ConvertAll(m => m.Position));
         }
         finally { mf.Dispose(); }
     }
