@@ -43,7 +43,7 @@ namespace selveTra
 			EleLagermatten = new clsElemente();
 
 			clsEleText EleText = EleLagermatten.AddText();
-			if ((MitTabelle & idMattenUeberstand2) != 0)
+			if ((MitTabelle & 32) != 0)
 				EleText.Text = "Unternehmerliste";
 			else
 				EleText.Text = "Bestellliste";

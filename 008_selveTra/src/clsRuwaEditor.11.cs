@@ -44,7 +44,7 @@ namespace selveTra
             EleText = EleForwa.AddText();
             // The MitTabelle bit flag switches the main heading between contractor list and order
             // list. The rest of the layout stays the same.
-            if ((this.MitTabelle & idMattenUeberstand2) != 0)
+            if ((this.MitTabelle & 32) != 0)
             {
                 EleText.Text = "Unternehmerliste";
             }

@@ -617,7 +617,7 @@ namespace selveTra
 			TxEl = EleGew.AddText();
 			// The same flag bit that is tested elsewhere switches the title between contractor
 			// list and order list.
-			if ((MitTabelle & idMattenUeberstand2) != 0)
+			if ((MitTabelle & 32) != 0)
 			{
 				TxEl.Text = "Unternehmerliste";
 			}

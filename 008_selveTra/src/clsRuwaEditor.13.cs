@@ -44,7 +44,7 @@ double txtY = hPapier + yPlot-2;
 // that the side texts are clamped to.
 ztext = dPapier + xPlot - ztext;
 Text = EleDruck.AddText();
-if ((MitTabelle & idMattenUeberstand2) > 0) {
+if ((MitTabelle & 32) > 0) {
 	Text.Text = "Unternehmerliste";
 } else {
 	Text.Text = "Bestellliste";
@@ -480,11 +480,11 @@ if (ScaleX < Skiization) {
 				ZeichneLagenVermassung(EleDruck,lineX1Start,lineY0Start,Skiization,er,stb,SkS1B,SkS2B);
 				}
 
-	// An error overlay is shown only when the idDruckenFaktor bit is set; "not producible" is
+	// An error overlay is shown only when the status bit 512 is set; "not producible" is
 	// always shown. Other states draw nothing.
 	switch (er.Zustand) {
 	case norviTec.MattenZustand.Fehlerhaft:{
-		if ((MitTabelle & idDruckenFaktor) > 0)
+		if ((MitTabelle & 512) > 0)
 			{
 			ZeichneZustandAnzeige(er,ref LinieD,ref Text,lineY0Start,lineX1Start,Skiization,"Fehlerhaft");
 			}

@@ -71,7 +71,7 @@ namespace selveTra
 			uscDrucken.AddPropertyCheckbox(idDruckenMitForwa, KategorieParameter, "Anschlusssysteme", (MitTabelle & 4) != 0, "", false, eButtonType.ButtonNone, true );
 			uscDrucken.AddPropertyCheckbox(idDruckenAlsUnternehmerListe, KategorieParameter, "Als Unternehmerliste", (MitTabelle & 32) != 0, "", false, eButtonType.ButtonNone, true );
 			uscDrucken.AddPropertyCheckbox(idDruckenDateinameAusgeben, KategorieParameter, "Dateiname ausgeben", (MitTabelle & 256) != 0, "", false, eButtonType.ButtonNone, true );
-			uscDrucken.AddPropertyCheckbox(idDruckenMattenStatus, KategorieParameter, "Warnung Fehlerhaft ausgeben", (MitTabelle & idDruckenFaktor) != 0, "", false, eButtonType.ButtonNone, true );
+			uscDrucken.AddPropertyCheckbox(idDruckenMattenStatus, KategorieParameter, "Warnung Fehlerhaft ausgeben", (MitTabelle & 512) != 0, "", false, eButtonType.ButtonNone, true );
 			uscDrucken.AddProperty(idDruckenSeitenWechsel, KategorieParameter, "Seite wechseln", (int)0, "", (short)0, PropAlignment.AlignLeft, eButtonType.ButtonButton, true );
 			
 			uscDrucken.AddProperty(idDruckenRand, KategorieParameter, "Verschiebung Rand", VerschiebungRand, "", (short)3, PropAlignment.AlignLeft, eButtonType.ButtonNone, true );

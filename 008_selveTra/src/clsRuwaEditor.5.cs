@@ -837,10 +837,10 @@ namespace selveTra
                         break;
                     case idDruckenAlsUnternehmerListe:
                         Value = (bool)uscDrucken.GetValue(e.id);
-                        Val = (MitTabelle & idMattenUeberstand2) != 0;
+                        Val = (MitTabelle & 32) != 0;
                         if (Value != Val)
                         {
-                            MitTabelle = MitTabelle ^ idMattenUeberstand2;
+                            MitTabelle = MitTabelle ^ 32;
                             ZeichneDruckAusgabe();
                         }
                         break;
@@ -855,10 +855,10 @@ namespace selveTra
                         break;
                     case 509:
                         Value = (bool)uscDrucken.GetValue(e.id);
-                        Val = (MitTabelle & idDruckenFaktor) != 0;
+                        Val = (MitTabelle & 512) != 0;
                         if (Value != Val)
                         {
-                            MitTabelle = MitTabelle ^ idDruckenFaktor;
+                            MitTabelle = MitTabelle ^ 512;
                             ZeichneDruckAusgabe();
                         }
                         break;

@@ -653,7 +653,7 @@ namespace selveTra
             eText = EleTabelle.AddText();
             // The same flag bit selects the title in GeneriereSeitenTemplate as well, so both
             // sheet types agree.
-            if ((MitTabelle & idMattenUeberstand2) > 0)
+            if ((MitTabelle & 32) > 0)
                 eText.Text = "Unternehmerliste";
             else
                 eText.Text = "Bestellliste";
@@ -759,7 +759,7 @@ namespace selveTra
             Texthoehe = 0.215;
 
             clsEleText eText = elemente.AddText();
-            if ((MitTabelle & idMattenUeberstand2) > 0)
+            if ((MitTabelle & 32) > 0)
                 eText.Text = "Unternehmerliste";
             else
                 eText.Text = "Bestellliste";
