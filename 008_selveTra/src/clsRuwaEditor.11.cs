@@ -125,7 +125,7 @@ namespace selveTra
                 EleText.Fontnummer = 1;
                 EleText.Stift = StiftDruckenSchwarz;
                 EleText.StiftHintergrund = EleText.Stift;
-                EleText.BitsTextMetrik = idFarbenStiftStoesse;
+                EleText.BitsTextMetrik = 0x70;
                 EleText.Winkel = 0;
                 EleText.Ausrichtung = 0;
 
@@ -261,7 +261,7 @@ namespace selveTra
                 EleText.Fontnummer = 1;
                 EleText.Stift = StiftDruckenSchwarz;
                 EleText.StiftHintergrund = EleText.Stift;
-                EleText.BitsTextMetrik = idFarbenStiftStoesse;
+                EleText.BitsTextMetrik = 0x70;
                 EleText.Winkel = 0;
                 EleText.Ausrichtung = 0;
 
@@ -378,7 +378,7 @@ namespace selveTra
                 EleText.Fontnummer = 1;
                 EleText.Stift = StiftDruckenSchwarz;
                 EleText.StiftHintergrund = EleText.Stift;
-                EleText.BitsTextMetrik = idFarbenStiftStoesse;
+                EleText.BitsTextMetrik = 0x70;
                 EleText.Winkel = 0;
                 EleText.Ausrichtung = 0;
 
@@ -493,7 +493,7 @@ namespace selveTra
                 EleText.Fontnummer = 1;
                 EleText.Stift = StiftDruckenSchwarz;
                 EleText.StiftHintergrund = EleText.Stift;
-                EleText.BitsTextMetrik = idFarbenStiftStoesse;
+                EleText.BitsTextMetrik = 0x70;
                 EleText.Winkel = 0;
                 EleText.Ausrichtung = 0;
 
@@ -604,7 +604,7 @@ namespace selveTra
                 EleText.Fontnummer = 1;
                 EleText.Stift = StiftDruckenSchwarz;
                 EleText.StiftHintergrund = EleText.Stift;
-                EleText.BitsTextMetrik = idFarbenStiftStoesse;
+                EleText.BitsTextMetrik = 0x70;
                 EleText.Winkel = 0;
                 EleText.Ausrichtung = 0;
 
@@ -747,7 +747,7 @@ namespace selveTra
             eText.Fontnummer = 1;
             eText.Stift = StiftDruckenSchwarz;
             eText.StiftHintergrund = eText.Stift;
-            eText.BitsTextMetrik = idFarbenStiftStoesse;
+            eText.BitsTextMetrik = 0x70;
             eText.Winkel = 0;
             eText.Ausrichtung = 0;
 

@@ -71,7 +71,7 @@ namespace selveTra
                 eText.Fontnummer = 1;
                 eText.Stift = StiftDruckenSchwarz;
                 eText.StiftHintergrund = eText.Stift;
-                eText.BitsTextMetrik = idFarbenStiftStoesse;
+                eText.BitsTextMetrik = 0x70;
                 eText.Winkel = 0.0;
                 eText.Ausrichtung = 0;
 
@@ -205,7 +205,7 @@ namespace selveTra
                 eText.Fontnummer = 1;
                 eText.Stift = StiftDruckenSchwarz;
                 eText.StiftHintergrund = eText.Stift;
-                eText.BitsTextMetrik = idFarbenStiftStoesse;
+                eText.BitsTextMetrik = 0x70;
                 eText.Winkel = 0.0;
                 eText.Ausrichtung = 0;
 
@@ -316,7 +316,7 @@ namespace selveTra
                 eText.Fontnummer = 1;
                 eText.Stift = StiftDruckenSchwarz;
                 eText.StiftHintergrund = eText.Stift;
-                eText.BitsTextMetrik = idFarbenStiftStoesse;
+                eText.BitsTextMetrik = 0x70;
                 eText.Winkel = 0.0;
                 eText.Ausrichtung = 0;
 
@@ -421,7 +421,7 @@ namespace selveTra
                 eText.Fontnummer = 1;
                 eText.Stift = StiftDruckenSchwarz;
                 eText.StiftHintergrund = eText.Stift;
-                eText.BitsTextMetrik = idFarbenStiftStoesse;
+                eText.BitsTextMetrik = 0x70;
                 eText.Winkel = 0.0;
                 eText.Ausrichtung = 0;
 
@@ -522,7 +522,7 @@ namespace selveTra
                 eText.Fontnummer = 1;
                 eText.Stift = StiftDruckenSchwarz;
                 eText.StiftHintergrund = eText.Stift;
-                eText.BitsTextMetrik = idFarbenStiftStoesse;
+                eText.BitsTextMetrik = 0x70;
                 eText.Winkel = 0.0;
                 eText.Ausrichtung = 0;
 
