@@ -22,11 +22,11 @@ namespace selveTra
         private int SuchePunkte(int QuerStab, int PtrStab, int RasterAbstand, int StartDistanz, int EndeDistanz, int MaxDistanz)
         {
             Int32 minStartDistanz = StartDistanz;
-            // Steps back on the grid until below idDrahtDurchmesserQD, then one step forward. The
+            // Steps back on the grid until below 25, then one step forward. The
             // result is the smallest grid value aligned with StartDistanz that is at least 25.
             // Example: start 260, spacing 100 gives 60, then 160, and so 60 is not kept. If
             // RasterAbstand is zero or negative, this loop never ends.
-            while (minStartDistanz >= idDrahtDurchmesserQD)
+            while (minStartDistanz >= 25)
                 minStartDistanz -= RasterAbstand;
             minStartDistanz += RasterAbstand;
 
@@ -35,7 +35,7 @@ namespace selveTra
             // Mirrors the start: the largest grid value aligned with EndeDistanz that is still at
             // most MaxDistanz - 25. Example: end 800, max 1000, spacing 150 gives 950, and
             // stepping back yields 950 - 150 = 800.
-            while (maxEndeDistanz <= (MaxDistanz - idDrahtDurchmesserQD))
+            while (maxEndeDistanz <= (MaxDistanz - 25))
                 maxEndeDistanz += RasterAbstand;
             maxEndeDistanz -= RasterAbstand;
 
@@ -196,8 +196,8 @@ namespace selveTra
         /// </summary>
         private int SucheBereiche(int QuerStab, int PtrStab, int MinAbstand, int StartDistanz, int EndeDistanz, int MaxDistanz)
         {
-            StartDistanz = idDrahtDurchmesserQD;
-            EndeDistanz = MaxDistanz - idDrahtDurchmesserQD;
+            StartDistanz = 25;
+            EndeDistanz = MaxDistanz - 25;
 
 
             int ZaeBereich = 0;

@@ -596,12 +596,11 @@ namespace selveTra
                             GetAsyncKeyState(17);
                             int state = GetAsyncKeyState(17);
 
-                            // With Ctrl held, start and length step by 50. Otherwise they step by
-                            // the value of idDrahtDurchmesserQD.
+                            // With Ctrl held, start and length step by 50, otherwise by 25.
                             if (0 != state)
                                 Delta = 50;
                             else
-                                Delta = idDrahtDurchmesserQD;
+                                Delta = 25;
 
                             if (Quer)
                             {
@@ -651,7 +650,7 @@ namespace selveTra
                             if (0 != state)
                                 Delta = 50;
                             else
-                                Delta = idDrahtDurchmesserQD;
+                                Delta = 25;
 
                             if (Quer)
                             {
