@@ -712,7 +712,7 @@ namespace selveTra
         /// </summary>
         private void FuelleStiftTabelle()
         {
-            this.tStifte = new clsStiftTabelle(idDruckenMitArtec);
+            this.tStifte = new clsStiftTabelle(514);
             for (int i = 0; i < 0x100; i++)
             {
                 this.tStifte.SetPen(i, clsFarbauswahl.GetFarbeAC(i));
