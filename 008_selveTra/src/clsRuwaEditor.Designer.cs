@@ -98,9 +98,9 @@ namespace selveTra
             this.cmdDrucken.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.cmdDrucken.FlatAppearance.BorderSize = 0;
             this.cmdDrucken.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmdDrucken.Location = new System.Drawing.Point(idFarbenStiftSchneiden, 7);
+            this.cmdDrucken.Location = new System.Drawing.Point(123, 7);
             this.cmdDrucken.Name = "cmdDrucken";
-            this.cmdDrucken.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdDrucken.Size = new System.Drawing.Size(31, 30);
             this.cmdDrucken.TabIndex = 7;
             this.cmdDrucken.UseVisualStyleBackColor = true;
             this.cmdDrucken.Click += new System.EventHandler(this.cmdDrucken_Click);
@@ -113,7 +113,7 @@ namespace selveTra
             this.cmdSonstiges.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdSonstiges.Location = new System.Drawing.Point(160, 7);
             this.cmdSonstiges.Name = "cmdSonstiges";
-            this.cmdSonstiges.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdSonstiges.Size = new System.Drawing.Size(31, 30);
             this.cmdSonstiges.TabIndex = 8;
             this.cmdSonstiges.UseVisualStyleBackColor = true;
             this.cmdSonstiges.Visible = false;
@@ -127,7 +127,7 @@ namespace selveTra
             this.cmdEdit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdEdit.Location = new System.Drawing.Point(49, 7);
             this.cmdEdit.Name = "cmdEdit";
-            this.cmdEdit.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdEdit.Size = new System.Drawing.Size(31, 30);
             this.cmdEdit.TabIndex = 4;
             this.cmdEdit.UseVisualStyleBackColor = true;
             this.cmdEdit.Click += new System.EventHandler(this.cmdEdit_Click);
@@ -140,7 +140,7 @@ namespace selveTra
             this.cmdZoomZurueck.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdZoomZurueck.Location = new System.Drawing.Point(376, 7);
             this.cmdZoomZurueck.Name = "cmdZoomZurueck";
-            this.cmdZoomZurueck.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdZoomZurueck.Size = new System.Drawing.Size(31, 30);
             this.cmdZoomZurueck.TabIndex = 11;
             this.cmdZoomZurueck.UseVisualStyleBackColor = true;
             this.cmdZoomZurueck.Click += new System.EventHandler(this.cmdZoomZurueck_Click);
@@ -153,7 +153,7 @@ namespace selveTra
             this.cmdLesen.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdLesen.Location = new System.Drawing.Point(441, 7);
             this.cmdLesen.Name = "cmdLesen";
-            this.cmdLesen.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdLesen.Size = new System.Drawing.Size(31, 30);
             this.cmdLesen.TabIndex = 12;
             this.cmdLesen.UseVisualStyleBackColor = true;
             this.cmdLesen.Visible = false;
@@ -167,7 +167,7 @@ namespace selveTra
             this.cmdSpeichern.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdSpeichern.Location = new System.Drawing.Point(478, 7);
             this.cmdSpeichern.Name = "cmdSpeichern";
-            this.cmdSpeichern.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdSpeichern.Size = new System.Drawing.Size(31, 30);
             this.cmdSpeichern.TabIndex = 13;
             this.cmdSpeichern.UseVisualStyleBackColor = true;
             this.cmdSpeichern.Click += new System.EventHandler(this.cmdSpeichern_Click);
@@ -181,7 +181,7 @@ namespace selveTra
             this.cmdRundstahl.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdRundstahl.Location = new System.Drawing.Point(86, 7);
             this.cmdRundstahl.Name = "cmdRundstahl";
-            this.cmdRundstahl.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdRundstahl.Size = new System.Drawing.Size(31, 30);
             this.cmdRundstahl.TabIndex = 5;
             this.cmdRundstahl.UseVisualStyleBackColor = true;
             this.cmdRundstahl.Click += new System.EventHandler(this.cmdRundstahl_Click);
@@ -194,7 +194,7 @@ namespace selveTra
             this.cmdMatte.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdMatte.Location = new System.Drawing.Point(12, 7);
             this.cmdMatte.Name = "cmdMatte";
-            this.cmdMatte.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdMatte.Size = new System.Drawing.Size(31, 30);
             this.cmdMatte.TabIndex = 3;
             this.cmdMatte.UseVisualStyleBackColor = true;
             this.cmdMatte.Click += new System.EventHandler(this.cmdMatte_Click);
@@ -206,9 +206,9 @@ namespace selveTra
             this.cmdRedu.Enabled = false;
             this.cmdRedu.FlatAppearance.BorderSize = 0;
             this.cmdRedu.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmdRedu.Location = new System.Drawing.Point(idSonstigesQDDoppelstabVersetzt, 7);
+            this.cmdRedu.Location = new System.Drawing.Point(314, 7);
             this.cmdRedu.Name = "cmdRedu";
-            this.cmdRedu.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdRedu.Size = new System.Drawing.Size(31, 30);
             this.cmdRedu.TabIndex = 10;
             this.cmdRedu.UseVisualStyleBackColor = true;
             this.cmdRedu.Click += new System.EventHandler(this.cmdRedu_Click);
@@ -222,7 +222,7 @@ namespace selveTra
             this.cmdUndo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cmdUndo.Location = new System.Drawing.Point(277, 7);
             this.cmdUndo.Name = "cmdUndo";
-            this.cmdUndo.Size = new System.Drawing.Size(idMattenUeberstand1, 30);
+            this.cmdUndo.Size = new System.Drawing.Size(31, 30);
             this.cmdUndo.TabIndex = 9;
             this.cmdUndo.UseVisualStyleBackColor = true;
             this.cmdUndo.Click += new System.EventHandler(this.cmdUndo_Click);
@@ -248,7 +248,7 @@ namespace selveTra
             this.panBearbeiten.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
             | System.Windows.Forms.AnchorStyles.Right;
             this.panBearbeiten.Controls.Add(this.uscBearbeiten);
-            this.panBearbeiten.Location = new System.Drawing.Point(0, idBearbeitenStabDuplizieren);
+            this.panBearbeiten.Location = new System.Drawing.Point(0, 240);
             this.panBearbeiten.Name = "panBearbeiten";
             this.panBearbeiten.Size = new System.Drawing.Size(294, 485);
             this.panBearbeiten.TabIndex = 8;
@@ -275,7 +275,7 @@ namespace selveTra
             this.panPositionen.Controls.Add(this.uscPositionen);
             this.panPositionen.Location = new System.Drawing.Point(0, 0);
             this.panPositionen.Name = "panPositionen";
-            this.panPositionen.Size = new System.Drawing.Size(294, idFarbenStiftHoehenlinie);
+            this.panPositionen.Size = new System.Drawing.Size(294, 122);
             this.panPositionen.TabIndex = 7;
             // 
             // uscPositionen
@@ -286,7 +286,7 @@ namespace selveTra
             this.uscPositionen.Location = new System.Drawing.Point(0, 0);
             this.uscPositionen.Name = "uscPositionen";
             this.uscPositionen.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("uscPositionen.OcxState")));
-            this.uscPositionen.Size = new System.Drawing.Size(294, idFarbenStiftHoehenlinie);
+            this.uscPositionen.Size = new System.Drawing.Size(294, 122);
             this.uscPositionen.TabIndex = 6;
             this.uscPositionen.OnPropertyChangedEx += new AxFLPROPLIST_Ellelor._DFLPropListEvents_OnPropertyChangedExEventHandler(this.uscPositionen_OnPropertyChangedEx);
             // 
@@ -296,7 +296,7 @@ namespace selveTra
             this.panDarstellung.Controls.Add(this.uscDarstellung);
             this.panDarstellung.Location = new System.Drawing.Point(0, 492);
             this.panDarstellung.Name = "panDarstellung";
-            this.panDarstellung.Size = new System.Drawing.Size(294, idBearbeitenSchneidenKreis);
+            this.panDarstellung.Size = new System.Drawing.Size(294, 222);
             this.panDarstellung.TabIndex = 6;
             // 
             // uscDarstellung
@@ -306,7 +306,7 @@ namespace selveTra
             this.uscDarstellung.Location = new System.Drawing.Point(0, 0);
             this.uscDarstellung.Name = "uscDarstellung";
             this.uscDarstellung.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("uscDarstellung.OcxState")));
-            this.uscDarstellung.Size = new System.Drawing.Size(294, idBearbeitenSchneidenKreis);
+            this.uscDarstellung.Size = new System.Drawing.Size(294, 222);
             this.uscDarstellung.TabIndex = 3;
             this.uscDarstellung.OnPropertyChangedEx += new AxFLPROPLIST_Ellelor._DFLPropListEvents_OnPropertyChangedExEventHandler(this.uscDarstellung_OnPropertyChangedEx);
             // 
@@ -338,7 +338,7 @@ namespace selveTra
             this.panMattenGeometrie.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
             | System.Windows.Forms.AnchorStyles.Right;
             this.panMattenGeometrie.Controls.Add(this.uscMattenGeometrie);
-            this.panMattenGeometrie.Location = new System.Drawing.Point(0, idFarbenStiftHoehenlinie);
+            this.panMattenGeometrie.Location = new System.Drawing.Point(0, 122);
             this.panMattenGeometrie.Name = "panMattenGeometrie";
             this.panMattenGeometrie.Size = new System.Drawing.Size(294, 346);
             this.panMattenGeometrie.TabIndex = 5;
@@ -385,9 +385,9 @@ namespace selveTra
             this.panSonstiges.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left
             | System.Windows.Forms.AnchorStyles.Right;
             this.panSonstiges.Controls.Add(this.uscSonstiges);
-            this.panSonstiges.Location = new System.Drawing.Point(0, idSonstigesRasterMinLD);
+            this.panSonstiges.Location = new System.Drawing.Point(0, 308);
             this.panSonstiges.Name = "panSonstiges";
-            this.panSonstiges.Size = new System.Drawing.Size(294, idSonstigesMinBreite);
+            this.panSonstiges.Size = new System.Drawing.Size(294, 302);
             this.panSonstiges.TabIndex = 5;
             this.panSonstiges.Visible = false;
             // 
@@ -399,16 +399,16 @@ namespace selveTra
             this.uscSonstiges.Location = new System.Drawing.Point(0, 0);
             this.uscSonstiges.Name = "uscSonstiges";
             this.uscSonstiges.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("uscSonstiges.OcxState")));
-            this.uscSonstiges.Size = new System.Drawing.Size(294, idSonstigesMinBreite);
+            this.uscSonstiges.Size = new System.Drawing.Size(294, 302);
             this.uscSonstiges.TabIndex = 3;
             this.uscSonstiges.OnPropertyChangedEx += new AxFLPROPLIST_Ellelor._DFLPropListEvents_OnPropertyChangedExEventHandler(this.uscSonstiges_OnPropertyChangedEx);
             // 
             // lstSortierung
             // 
             this.lstSortierung.FormattingEnabled = true;
-            this.lstSortierung.Location = new System.Drawing.Point(190, idSonstigesMaxLaenge);
+            this.lstSortierung.Location = new System.Drawing.Point(190, 303);
             this.lstSortierung.Name = "lstSortierung";
-            this.lstSortierung.Size = new System.Drawing.Size(96, idFarbenRechteck4);
+            this.lstSortierung.Size = new System.Drawing.Size(96, 134);
             this.lstSortierung.Sorted = true;
             this.lstSortierung.TabIndex = 4;
             this.lstSortierung.Visible = false;
@@ -468,14 +468,14 @@ namespace selveTra
             this.taskbarNotifier.ContentText = null;
             this.taskbarNotifier.HeaderColor = System.Drawing.Color.FromArgb(((int)(((byte)(19)))), ((int)(((byte)(155)))), ((int)(((byte)(180)))));
             this.taskbarNotifier.Image = null;
-            this.taskbarNotifier.ImagePosition = new System.Drawing.Point(12, idDrahtTeilungLD);
-            this.taskbarNotifier.ImageSize = new System.Drawing.Size(idMattenUeberstand2, idMattenUeberstand2);
+            this.taskbarNotifier.ImagePosition = new System.Drawing.Point(12, 21);
+            this.taskbarNotifier.ImageSize = new System.Drawing.Size(32, 32);
             this.taskbarNotifier.LinkHoverColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
             this.taskbarNotifier.OptionsMenu = null;
             this.taskbarNotifier.ShowDelay = 5000;
             this.taskbarNotifier.Size = new System.Drawing.Size(300, 100);
             this.taskbarNotifier.TextPadding = new System.Windows.Forms.Padding(5);
-            this.taskbarNotifier.TitleColor = System.Drawing.Color.FromArgb(((int)(((byte)(14)))), ((int)(((byte)(idFarbenStiftDistanz)))), ((int)(((byte)(idFarbenRechteck1)))));
+            this.taskbarNotifier.TitleColor = System.Drawing.Color.FromArgb(((int)(((byte)(14)))), ((int)(((byte)(114)))), ((int)(((byte)(131)))));
             this.taskbarNotifier.TitleFont = new System.Drawing.Font("Trebuchet MS", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.taskbarNotifier.TitleText = null;
             this.taskbarNotifier.CloseButtonClicked += new TaskbarNotifier.CloseEventHandler(this.taskbarNotifier_CloseButtonClicked);
