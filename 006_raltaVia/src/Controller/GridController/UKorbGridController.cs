@@ -273,9 +273,7 @@ namespace raltaVia.Controller.GridController
             this.grid.AddProperty(idAbstand, catArea, "Schalkantenabstand", this.abstand, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
             this.grid.SetUnit(idAbstand, "m");
             this.grid.AddProperty(idElemInfo, catArea, "Elemente wählen", this.elementInfo, "");
-            // The three button rows pass idVerlegeFaktor as their displayed value rather than a
-            // field of this class.
-            this.grid.AddProperty(idPolyCloseBtn, catArea, "Umriss schließen", idVerlegeFaktor, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
+            this.grid.AddProperty(idPolyCloseBtn, catArea, "Umriss schließen", 10, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
             this.grid.AddProperty(idFlaeche, catArea, catArea, this.flaeche, "Beschreibung", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
             this.grid.SetUnit(idFlaeche, "m²");
             this.grid.AddProperty(idTyp, catKorb, "Typ", this.typ, "", 2, PropAlignment.AlignLeft, eButtonType.ButtonElipsis, true);
@@ -287,9 +285,9 @@ namespace raltaVia.Controller.GridController
             this.grid.AddProperty(idAnzahl, catKorb, "Anzahl", this.anzahl, "", 0, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
             this.grid.AddProperty(idGewicht, catKorb, "Gesamtgewicht", this.gewicht, "", 2, PropAlignment.AlignLeft, eButtonType.ButtonNone, false);
             this.grid.SetUnit(idGewicht, "kg");
-            this.grid.AddProperty(idUebernehmenBtn, catKorb, "Übernehmen", idVerlegeFaktor, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
+            this.grid.AddProperty(idUebernehmenBtn, catKorb, "Übernehmen", 10, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
             this.grid.AddPropertyCombobox(idFlaecheCB, catKorb, "vorh. Flächen", this.flaechenNamen, "", 0, eButtonType.ButtonNone, true);
-            this.grid.AddProperty(idDelBtn, catKorb, "Löschen", idVerlegeFaktor, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
+            this.grid.AddProperty(idDelBtn, catKorb, "Löschen", 10, "", 3, PropAlignment.AlignCenter, eButtonType.ButtonButton, false);
         }
 
         #endregion
