@@ -88,10 +88,10 @@ namespace raltaVia.Controller.GridController {
         PropAlignment.AlignLeft, eButtonType.ButtonNone, true);
       grid.AddPropertyCheckbox(idMatteGebogenText, catAttribute,
         "Matte gebogen", showMatteGebogenText, "", false,
-        (eButtonType)1, true);
+        eButtonType.ButtonElipsis, true);
       grid.AddPropertyCheckbox(idSpezialMatte, catAttribute,
         "Spezialmatte", isSpezialMatte, "", false,
-        (eButtonType)1, true);
+        eButtonType.ButtonElipsis, true);
     }
 
     public void UpdateGrid() {
@@ -106,22 +106,20 @@ namespace raltaVia.Controller.GridController {
     }
 
     public void EnableSpezialMatteVariiertText() {
-      // The literal 5 equals idSpezialMatte, so keep the two in step. The same text is set for
-      // both check states.
-      grid.SetCheckTexts(5, "*variiert*", "*variiert*");
+      // The same text is set for both check states.
+      grid.SetCheckTexts(idSpezialMatte, "*variiert*", "*variiert*");
     }
 
     public void DisableSpezialMatteVariiertText() {
-      grid.SetCheckTexts(5, "", "");
+      grid.SetCheckTexts(idSpezialMatte, "", "");
     }
 
     public void EnableMatteGebogenVariiertText() {
-      // The literal 4 equals idMatteGebogenText.
-      grid.SetCheckTexts(4, "*variiert*", "*variiert*");
+      grid.SetCheckTexts(idMatteGebogenText, "*variiert*", "*variiert*");
     }
 
     public void DisableMatteGebogenVariiertText() {
-      grid.SetCheckTexts(4, "", "");
+      grid.SetCheckTexts(idMatteGebogenText, "", "");
     }
 
     public void ShowMatteGebogenAttribut() {
