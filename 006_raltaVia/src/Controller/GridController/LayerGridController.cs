@@ -9,9 +9,6 @@ namespace raltaVia.Controller.GridController
 
 		private const string catDarstellung = "Anzeige";
 
-        /// <summary>
-        /// These ids must match the ids passed to AddPropertyCheckbox below.
-        /// </summary>
         public const int idGeo = 1;
         public const int idUmriss = 2;
         public const int idMatten = 3;
@@ -30,21 +27,21 @@ namespace raltaVia.Controller.GridController
 			// Rows are added in the order 1, 2, 3, 5, 4, 6, 7, so FEM is listed after the
 			// connection systems but keeps id 4. FEM starts unchecked; all other layers start
 			// checked.
-			layerGrid.AddPropertyCheckbox(1, catDarstellung, "Geometrie", true, "", false, eButtonType.ButtonNone, true);
-            layerGrid.AddPropertyCheckbox(2, catDarstellung, "Umrisse", true, "", false, eButtonType.ButtonNone, true);
-			layerGrid.AddPropertyCheckbox(3, catDarstellung, "Matten", true, "", false, eButtonType.ButtonNone, true);
-            layerGrid.AddPropertyCheckbox(5, catDarstellung, "Anschlusssysteme", true, "", false, eButtonType.ButtonNone, true);
-            layerGrid.AddPropertyCheckbox(4, catDarstellung, "FEM", false, "", false, eButtonType.ButtonNone, true);
-            layerGrid.AddPropertyCheckbox(6, catDarstellung, "Distanzkörbe", true, "", false, eButtonType.ButtonNone, true);
-			layerGrid.AddPropertyCheckbox(7, catDarstellung, "Hilfen", true, "", false, eButtonType.ButtonNone, true);
+			layerGrid.AddPropertyCheckbox(idGeo, catDarstellung, "Geometrie", true, "", false, eButtonType.ButtonNone, true);
+            layerGrid.AddPropertyCheckbox(idUmriss, catDarstellung, "Umrisse", true, "", false, eButtonType.ButtonNone, true);
+			layerGrid.AddPropertyCheckbox(idMatten, catDarstellung, "Matten", true, "", false, eButtonType.ButtonNone, true);
+            layerGrid.AddPropertyCheckbox(idAnschluss, catDarstellung, "Anschlusssysteme", true, "", false, eButtonType.ButtonNone, true);
+            layerGrid.AddPropertyCheckbox(idFem, catDarstellung, "FEM", false, "", false, eButtonType.ButtonNone, true);
+            layerGrid.AddPropertyCheckbox(idUKorb, catDarstellung, "Distanzkörbe", true, "", false, eButtonType.ButtonNone, true);
+			layerGrid.AddPropertyCheckbox(idHilfen, catDarstellung, "Hilfen", true, "", false, eButtonType.ButtonNone, true);
 		}
 
         /// <summary>
-        /// Sets the FEM checkbox by its literal id 4, the same value as idFem.
+        /// Sets the FEM checkbox.
         /// </summary>
         public void FemChecked(bool b)
         {
-            layerGrid.SetValue(4, b);
+            layerGrid.SetValue(idFem, b);
         }
 	}
 }
