@@ -163,7 +163,7 @@ namespace selveTra
                                         Quer = true;
                                     switch (e.id)
                                     {
-                                        case 201:
+                                        case idBearbeitenDurchmesser:
                                         {
                                             string Txt;
                                             Object argvalue7 = e.value;
@@ -852,7 +852,7 @@ namespace selveTra
                             ZeichneDruckAusgabe();
                         }
                         break;
-                    case 509:
+                    case idDruckenMattenStatus:
                         Value = (bool)uscDrucken.GetValue(e.id);
                         Val = (MitTabelle & 512) != 0;
                         if (Value != Val)

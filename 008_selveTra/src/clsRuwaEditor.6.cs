@@ -14,7 +14,7 @@ namespace selveTra
 		{
 			try
 			{
-				if (e.id == 603)
+				if (e.id == idPositionenBezeichnung)
 				{
 					string strName = (string)RuntimeHelpers.GetObjectValue(e.value);
 					// Writes only on a real change, so setting the same name back has no effect on
@@ -24,7 +24,7 @@ namespace selveTra
 						PosUndo[IndexMattenUndo].MattenName = strName;
 					}
 				}
-				else if (e.id == 601)
+				else if (e.id == idPositionenListe)
 				{
 					int IndexMattenUndoNeu = uscPositionen.GetSelectedIndex(e.id);
 					if (IndexMattenUndoNeu != IndexMattenUndo)
@@ -36,9 +36,9 @@ namespace selveTra
 						cmdUndo.Enabled = resultUndoRedu.UndoEnabled;
 						cmdRedu.Enabled = resultUndoRedu.ReduEnabled;
 						StaebeNeu = true;
-						uscPositionen.SetValue(603, RuntimeHelpers.GetObjectValue(PosUndo[IndexMattenUndo].MattenName));
-						uscPositionen.SetValue(602, RuntimeHelpers.GetObjectValue(PosUndo[IndexMattenUndo].AnzahlMatten()));
-						uscPositionen.SetSelectedIndex(604, (short)SucheListIndexGuete(PosUndo[IndexMattenUndo].IndexStahlGuete));
+						uscPositionen.SetValue(idPositionenBezeichnung, RuntimeHelpers.GetObjectValue(PosUndo[IndexMattenUndo].MattenName));
+						uscPositionen.SetValue(idPositionenAnzahl, RuntimeHelpers.GetObjectValue(PosUndo[IndexMattenUndo].AnzahlMatten()));
+						uscPositionen.SetSelectedIndex(idPositionenGuete, (short)SucheListIndexGuete(PosUndo[IndexMattenUndo].IndexStahlGuete));
 						FuelleRundstahlTabelleNeu(IndexMattenUndo);
 						ZeichneStaebe(Staebe, EingRuwa, MaKantung, bIndexUndo: true, WinkelAusgleich: false, IndexMattenUndo);
 						FuelleEingabe(Staebe);
@@ -46,7 +46,7 @@ namespace selveTra
 						SetSonstigesDisabled(hatStaebe);
 					}
 				}
-				else if (e.id == 604)
+				else if (e.id == idPositionenGuete)
 				{
 					int selectIndex = uscPositionen.GetSelectedIndex(e.id);
 					// The list position is mapped to a grade index because StahlGueteList order
@@ -57,7 +57,7 @@ namespace selveTra
 					if (selectIndex == 1 && !PruefeDuAufGuete())
 					{
 						selectIndex = SucheListIndexGuete(PosUndo[IndexMattenUndo].IndexStahlGuete);
-						uscPositionen.SetSelectedIndex(604, (short)selectIndex);
+						uscPositionen.SetSelectedIndex(idPositionenGuete, (short)selectIndex);
 					}
 					else if (selectIndex != PosUndo[IndexMattenUndo].IndexStahlGuete)
 					{

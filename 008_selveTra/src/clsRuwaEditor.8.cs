@@ -203,7 +203,7 @@ namespace selveTra
             this.uscMattenGeometrie.SetValue(idMattenUeberstand2, this.EingRuwa.Ueberstand2);
             this.uscMattenGeometrie.SetValue(idMattenUeberstand3, this.EingRuwa.Ueberstand3);
             this.uscMattenGeometrie.SetValue(idMattenUeberstand4, this.EingRuwa.Ueberstand4);
-            this.uscMattenGeometrie.SetValue(6, this.EingRuwa.LDObenLiegend);
+            this.uscMattenGeometrie.SetValue(idMattenObenliegend, this.EingRuwa.LDObenLiegend);
             this.uscMattenGeometrie.SetValue(idDrahtTeilungLD, this.EingRuwa.TeilungLD.ToString());
             // The combo index is the table index plus one, and an unknown diameter maps to table
             // index 0 and so to combo index 1.
