@@ -316,122 +316,122 @@ namespace raltaVia
 
             // When Zeige returns true, farbe holds the chosen pen, which is stored, drawn and
             // shown in the grid. Otherwise nothing changes for this line.
-            if ((int)FemViewGridController.idHL1Stift == e.id)
+            if (FemViewGridController.idHL1Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[0];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[0] = farbe;
                     ChangeIsoLine(0, (double)fvgc.HlWerte[0], Configuration.StifteFemIsoLinien[0]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL1Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL1Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL2Stift == e.id)
+            if (FemViewGridController.idHL2Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[1];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[1] = farbe;
                     ChangeIsoLine(1, (double)fvgc.HlWerte[1], Configuration.StifteFemIsoLinien[1]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL2Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL2Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL3Stift == e.id)
+            if (FemViewGridController.idHL3Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[2];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[2] = farbe;
                     ChangeIsoLine(2, (double)fvgc.HlWerte[2], Configuration.StifteFemIsoLinien[2]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL3Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL3Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL4Stift == e.id)
+            if (FemViewGridController.idHL4Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[3];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[3] = farbe;
                     ChangeIsoLine(3, (double)fvgc.HlWerte[3], Configuration.StifteFemIsoLinien[3]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL4Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL4Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL5Stift == e.id)
+            if (FemViewGridController.idHL5Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[4];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[4] = farbe;
                     ChangeIsoLine(4, (double)fvgc.HlWerte[4], Configuration.StifteFemIsoLinien[4]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL5Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL5Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL6Stift == e.id)
+            if (FemViewGridController.idHL6Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[5];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[5] = farbe;
                     ChangeIsoLine(5, (double)fvgc.HlWerte[5], Configuration.StifteFemIsoLinien[5]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL6Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL6Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL7Stift == e.id)
+            if (FemViewGridController.idHL7Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[6];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[6] = farbe;
                     ChangeIsoLine(6, (double)fvgc.HlWerte[6], Configuration.StifteFemIsoLinien[6]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL7Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL7Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL8Stift == e.id)
+            if (FemViewGridController.idHL8Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[7];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[7] = farbe;
                     ChangeIsoLine(7, (double)fvgc.HlWerte[7], Configuration.StifteFemIsoLinien[7]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL8Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL8Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL9Stift == e.id)
+            if (FemViewGridController.idHL9Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[8];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[8] = farbe;
                     ChangeIsoLine(8, (double)fvgc.HlWerte[8], Configuration.StifteFemIsoLinien[8]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL9Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL9Stift, farbe);
                     aktualisieren = true;
                 }
             }
             
-            if ((int)FemViewGridController.idHL10Stift == e.id)
+            if (FemViewGridController.idHL10Stift == e.id)
             {
                 farbe = Configuration.StifteFemIsoLinien[9];
                 if (stiftAuswahl.Zeige(ref farbe, ref farbPal))
                 {
                     Configuration.StifteFemIsoLinien[9] = farbe;
                     ChangeIsoLine(9, (double)fvgc.HlWerte[9], Configuration.StifteFemIsoLinien[9]);
-                    femViewGrid.SetValue((int)FemViewGridController.idHL10Stift, farbe);
+                    femViewGrid.SetValue(FemViewGridController.idHL10Stift, farbe);
                     aktualisieren = true;
                 }
             }

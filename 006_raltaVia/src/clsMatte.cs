@@ -847,7 +847,7 @@ namespace raltaVia {
                     clsVektor2D.DrehePunktXY(ang, verteilungRuwa.xPunkt, verteilungRuwa.yPunkt, ref ln.x0, ref ln.y0);
                     clsVektor2D.DrehePunktXY(ang, verteilungRuwa.xPunkt, verteilungRuwa.yPunkt, ref ln.x1, ref ln.y1);
                     ln.Stift = Configuration.StiftMatteDetail;
-                    ln.LinienTyp = (int)Configuration.LineTypeDurchgehend;
+                    ln.LinienTyp = Configuration.LineTypeDurchgehend;
                     ln.Folie = folie;
                     ln.tag = id;
                 }
