@@ -22,7 +22,7 @@ double SkArrowHeight=2.5;
 double SkS1TextHeight = 0.12;
 double SkS3TextHeight = 7.5;
 double SkS3TextToS2 = 1.0;
-double Skiization;
+double Massstab;
 double ScaleY;
 double ScaleX;
 
@@ -167,20 +167,20 @@ ZeichneProjekt(EleDruck, sttXText, txtY);
 	}
 	// The scale is in drawing units per metre, since the dimensions are in millimetres. The
 	// smaller of the height fit and the width fit is kept, so the whole mat fits both ways.
-	Skiization = ScaleY / (System.Convert.ToDouble(er.Laenge)/1000);
+	Massstab = ScaleY / (System.Convert.ToDouble(er.Laenge)/1000);
 
 	// Zerrfaktor stretches x only; dividing the available width by it first keeps the stretched
 	// width inside txtX.
 	txtX /= Zerrfaktor;
 	ScaleX = (txtX)/(System.Convert.ToDouble(er.Breite)/1000);
 	double lineX1Start, lineY0Start;
-if (ScaleX < Skiization) {
+if (ScaleX < Massstab) {
 		// mache, das die Breite reinpazt
-		Skiization = ScaleX;
+		Massstab = ScaleX;
 	}
 	// Leftover height is split to centre the sketch vertically: ScaleY becomes the slack, and half
 	// of it is added to the top offset.
-	ScaleY = ScaleY - System.Convert.ToDouble(er.Laenge)/1000*Skiization;
+	ScaleY = ScaleY - System.Convert.ToDouble(er.Laenge)/1000*Massstab;
 	lineY0Start = hPapier + 4.5+ScaleY/2;
 
 	lineX1Start = sttXText + 2.25;
@@ -212,33 +212,33 @@ if (ScaleX < Skiization) {
 				if (stb[i].Distanz < LaengeMaxSkizze) LaengeMaxSkizze = stb[i].Distanz;
 				if (stb[i].Distanz > l3Max) l3Max = stb[i].Distanz;
 				LinieD.Stift = Kolor4;
-				LinieD.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Anfang)/1000*Skiization*Zerrfaktor;
-				LinieD.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Distanz+LhDif)/1000*Skiization;
-				LinieD.x1 = LinieD.x0+System.Convert.ToDouble(stb[i].Laenge)/1000*Skiization*Zerrfaktor;
+				LinieD.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Anfang)/1000*Massstab*Zerrfaktor;
+				LinieD.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Distanz+LhDif)/1000*Massstab;
+				LinieD.x1 = LinieD.x0+System.Convert.ToDouble(stb[i].Laenge)/1000*Massstab*Zerrfaktor;
 				LinieD.y1 = LinieD.y0;
 				if (LhDif != 0) {
 					LinieD = EleDruck.AddLinie();
 					LinieD.Stift = Kolor4;
-					LinieD.x0 = lineX1Start + System.Convert.ToDouble(stb[i].AnfangD)/1000*Skiization*Zerrfaktor;
-					LinieD.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Distanz-LhDif)/1000*Skiization;
-					LinieD.x1 = LinieD.x0+System.Convert.ToDouble(stb[i].LaengeD)/1000*Skiization*Zerrfaktor;
+					LinieD.x0 = lineX1Start + System.Convert.ToDouble(stb[i].AnfangD)/1000*Massstab*Zerrfaktor;
+					LinieD.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Distanz-LhDif)/1000*Massstab;
+					LinieD.x1 = LinieD.x0+System.Convert.ToDouble(stb[i].LaengeD)/1000*Massstab*Zerrfaktor;
 					LinieD.y1 = LinieD.y0;
 				}
 			} else {
 				if (stb[i].Distanz < BreiteMaxSkizze) BreiteMaxSkizze = stb[i].Distanz;
 				if (stb[i].Distanz > HoeheMaxSkizze) HoeheMaxSkizze = stb[i].Distanz;
 				LinieD.Stift = Kolor3;
-				LinieD.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Distanz-LhDif)/1000*Skiization*Zerrfaktor;
-				LinieD.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Anfang)/1000*Skiization;
+				LinieD.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Distanz-LhDif)/1000*Massstab*Zerrfaktor;
+				LinieD.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Anfang)/1000*Massstab;
 				LinieD.x1 = LinieD.x0;
-				LinieD.y1 = LinieD.y0+System.Convert.ToDouble(stb[i].Laenge)/1000*Skiization;
+				LinieD.y1 = LinieD.y0+System.Convert.ToDouble(stb[i].Laenge)/1000*Massstab;
 				if (LhDif != 0) {
 					LinieD = EleDruck.AddLinie();
 					LinieD.Stift = Kolor3;
-					LinieD.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Distanz+LhDif)/1000*Skiization*Zerrfaktor;
-					LinieD.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].AnfangD)/1000*Skiization;
+					LinieD.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Distanz+LhDif)/1000*Massstab*Zerrfaktor;
+					LinieD.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].AnfangD)/1000*Massstab;
 					LinieD.x1 = LinieD.x0;
-					LinieD.y1 = LinieD.y0+System.Convert.ToDouble(stb[i].LaengeD)/1000*Skiization;
+					LinieD.y1 = LinieD.y0+System.Convert.ToDouble(stb[i].LaengeD)/1000*Massstab;
 				}
 			}
 		} //end for
@@ -250,8 +250,8 @@ if (ScaleX < Skiization) {
 				if ((stb[i].Bits & 1) > 0) {
 					Text = EleDruck.AddText();
 					Text.Text = stb[i].RundstahlName;
-					Text.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Anfang + stb[i].Laenge/2)/1000*Skiization*Zerrfaktor;
-					Text.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Distanz)/1000*Skiization;
+					Text.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Anfang + stb[i].Laenge/2)/1000*Massstab*Zerrfaktor;
+					Text.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Distanz)/1000*Massstab;
 					Text.Texthoehe = SkS1TextHeight;
 					Text.Stift = KolorText;
 					Text.StiftHintergrund = 7;
@@ -262,8 +262,8 @@ if (ScaleX < Skiization) {
 				} else {
 					Text = EleDruck.AddText();
 					Text.Text = stb[i].RundstahlName;
-					Text.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Distanz)/1000*Skiization*Zerrfaktor;
-					Text.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Anfang + stb[i].Laenge/2)/1000*Skiization;
+					Text.x0 = lineX1Start + System.Convert.ToDouble(stb[i].Distanz)/1000*Massstab*Zerrfaktor;
+					Text.y0 = lineY0Start  + System.Convert.ToDouble(stb[i].Anfang + stb[i].Laenge/2)/1000*Massstab;
 					Text.Texthoehe = SkS1TextHeight;
 					Text.Stift = KolorText;
 					Text.StiftHintergrund = 7;
@@ -299,18 +299,18 @@ if (ScaleX < Skiization) {
 					{
 					LineDLen = System.Convert.ToDouble(EingRuwa.Breite)/1000;
 					}
-				ZeichneStriche(EleDruck,lineX1Start+mk[k].Anfang * Skiization*Zerrfaktor,lineY0Start + mk[k].Distanz * Skiization,
-					lineX1Start+(mk[k].Anfang + LineDLen) * Skiization*Zerrfaktor,lineY0Start + mk[k].Distanz * Skiization,true);
+				ZeichneStriche(EleDruck,lineX1Start+mk[k].Anfang * Massstab*Zerrfaktor,lineY0Start + mk[k].Distanz * Massstab,
+					lineX1Start+(mk[k].Anfang + LineDLen) * Massstab*Zerrfaktor,lineY0Start + mk[k].Distanz * Massstab,true);
 				LinieD = EleDruck.AddLinie();
-				LinieD.x0 = lineX1Start+mk[k].Anfang * Skiization;
-				LinieD.y0 = lineY0Start+mk[k].Distanz * Skiization;
+				LinieD.x0 = lineX1Start+mk[k].Anfang * Massstab;
+				LinieD.y0 = lineY0Start+mk[k].Distanz * Massstab;
 				LinieD.x1 = lineX1Start - 0.3 ;
 				LinieD.y1 = LinieD.y0;
 				LinieD.Stift = Kolor2;
 
 				LinieD = EleDruck.AddLinie();
 				LinieD.x0 = lineX1Start - 0.7 ;
-				LinieD.y0 = lineY0Start+mk[k].Distanz * Skiization;
+				LinieD.y0 = lineY0Start+mk[k].Distanz * Massstab;
 				LinieD.x1 = LinieD.x0;
 				LinieD.y1 = LinieD.y0 - 0.25;
 				LinieD.Stift = Kolor2;
@@ -321,18 +321,18 @@ if (ScaleX < Skiization) {
 					{
 					kreisrad = -kreisrad;
 					}
-				ZeichneKreis(EleDruck,lineX1Start-0.7 - kreisrad,(lineY0Start+mk[k].Distanz * Skiization) - 0.2,System.Math.Abs(kreisrad),0,0,0);
+				ZeichneKreis(EleDruck,lineX1Start-0.7 - kreisrad,(lineY0Start+mk[k].Distanz * Massstab) - 0.2,System.Math.Abs(kreisrad),0,0,0);
 
 				LinieD = EleDruck.AddLinie();
 				LinieD.x0 = lineX1Start - 0.7 ;
-				LinieD.y0 = lineY0Start+mk[k].Distanz * Skiization;
+				LinieD.y0 = lineY0Start+mk[k].Distanz * Massstab;
 				LinieD.x1 = LinieD.x0;
 				LinieD.y1 = LinieD.y0 + 0.25;
 				LinieD.Stift = Kolor2;
 				// Rotates the second arm of the bend symbol by the bend angle around the symbol's
 				// pivot.
 				calveLio.clsVektor2D.DrehePunktXY(relAlpha,LinieD.x0,LinieD.y0,ref LinieD.x1,ref LinieD.y1);
-				ZeichneKreis(EleDruck,(lineX1Start-0.7) - kreisrad,(lineY0Start + mk[k].Distanz * Skiization)+0.2,System.Math.Abs(kreisrad),LinieD.x0,LinieD.y0,relAlpha);
+				ZeichneKreis(EleDruck,(lineX1Start-0.7) - kreisrad,(lineY0Start + mk[k].Distanz * Massstab)+0.2,System.Math.Abs(kreisrad),LinieD.x0,LinieD.y0,relAlpha);
 
 				// The angle label is truncated, not rounded, to one decimal: 89.97 prints as
 				// 89.9°.
@@ -340,7 +340,7 @@ if (ScaleX < Skiization) {
 				Text = EleDruck.AddText();
 				Text.Text = kreisrad +"°";
 				Text.x0 =lineX1Start - 0.01;
-				Text.y0 = lineY0Start+mk[k].Distanz * Skiization - 0.02;
+				Text.y0 = lineY0Start+mk[k].Distanz * Massstab - 0.02;
 				Text.Texthoehe = Laengslage;
 				Text.Stift = Kolor2;
 				Text.StiftHintergrund = Text.Stift;
@@ -356,17 +356,17 @@ if (ScaleX < Skiization) {
 					{
 					LineDLen = System.Convert.ToDouble(EingRuwa.Laenge)/1000;
 					}
-				ZeichneStriche(EleDruck,lineX1Start + mk[k].Distanz * Skiization*Zerrfaktor,lineY0Start+mk[k].Anfang * Skiization,
-					lineX1Start + mk[k].Distanz * Skiization*Zerrfaktor,lineY0Start+(mk[k].Anfang + LineDLen) * Skiization,false);
+				ZeichneStriche(EleDruck,lineX1Start + mk[k].Distanz * Massstab*Zerrfaktor,lineY0Start+mk[k].Anfang * Massstab,
+					lineX1Start + mk[k].Distanz * Massstab*Zerrfaktor,lineY0Start+(mk[k].Anfang + LineDLen) * Massstab,false);
 				LinieD = EleDruck.AddLinie();
-				LinieD.x0 = lineX1Start + mk[k].Distanz * Skiization * Zerrfaktor;
-				LinieD.y0 = lineY0Start+mk[k].Anfang * Skiization;
+				LinieD.x0 = lineX1Start + mk[k].Distanz * Massstab * Zerrfaktor;
+				LinieD.y0 = lineY0Start+mk[k].Anfang * Massstab;
 				LinieD.x1 = LinieD.x0;
 				LinieD.y1 = lineY0Start - 0.3;
 				LinieD.Stift = Kolor2;
 
 				LinieD = EleDruck.AddLinie();
-				LinieD.x0 = lineX1Start + mk[k].Distanz * Skiization * Zerrfaktor;
+				LinieD.x0 = lineX1Start + mk[k].Distanz * Massstab * Zerrfaktor;
 				LinieD.y0 = lineY0Start - 0.7;
 				LinieD.x1 = LinieD.x0 - 0.25;
 				LinieD.y1 = LinieD.y0;
@@ -376,10 +376,10 @@ if (ScaleX < Skiization) {
 					{
 					kreisrad = -kreisrad;
 					}
-				ZeichneKreis(EleDruck,(lineX1Start + mk[k].Distanz * Skiization*Zerrfaktor) - 0.2,(lineY0Start - 0.7) + kreisrad,System.Math.Abs(kreisrad),0,0,0);
+				ZeichneKreis(EleDruck,(lineX1Start + mk[k].Distanz * Massstab*Zerrfaktor) - 0.2,(lineY0Start - 0.7) + kreisrad,System.Math.Abs(kreisrad),0,0,0);
 
 				LinieD = EleDruck.AddLinie();
-				LinieD.x0 = lineX1Start + mk[k].Distanz * Skiization * Zerrfaktor;
+				LinieD.x0 = lineX1Start + mk[k].Distanz * Massstab * Zerrfaktor;
 				LinieD.y0 = lineY0Start - 0.7;
 				LinieD.x1 = LinieD.x0+0.25;
 				LinieD.y1 = LinieD.y0;
@@ -387,12 +387,12 @@ if (ScaleX < Skiization) {
 				// The angle is negated here because this symbol lies horizontally above the mat
 				// rather than vertically to its left.
 				calveLio.clsVektor2D.DrehePunktXY(-relAlpha,LinieD.x0,LinieD.y0,ref LinieD.x1,ref LinieD.y1);
-				ZeichneKreis(EleDruck,(lineX1Start + mk[k].Distanz * Skiization*Zerrfaktor)+0.2,(lineY0Start - 0.7) + kreisrad,System.Math.Abs(kreisrad),LinieD.x0,LinieD.y0,-relAlpha);
+				ZeichneKreis(EleDruck,(lineX1Start + mk[k].Distanz * Massstab*Zerrfaktor)+0.2,(lineY0Start - 0.7) + kreisrad,System.Math.Abs(kreisrad),LinieD.x0,LinieD.y0,-relAlpha);
 
 				kreisrad = ((System.Math.Truncate(System.Math.Abs(relAlpha) * 10))/10);
 				Text = EleDruck.AddText();
 				Text.Text = kreisrad +"°";
-				Text.x0 =lineX1Start + mk[k].Distanz * Skiization*Zerrfaktor-0.02;
+				Text.x0 =lineX1Start + mk[k].Distanz * Massstab*Zerrfaktor-0.02;
 				Text.y0 = lineY0Start - 0.1;
 				Text.Texthoehe = Laengslage;
 				Text.Stift = Kolor2;
@@ -407,7 +407,7 @@ if (ScaleX < Skiization) {
         int aktuelleDist;
         int aktuelleDistCount;
         if ((MitTabelle & 2) > 0) {
-		StartBDown = lineY0Start  + System.Convert.ToDouble(er.Laenge)/1000*Skiization + 0.1;
+		StartBDown = lineY0Start  + System.Convert.ToDouble(er.Laenge)/1000*Massstab + 0.1;
 		aktuelleDist = -1;
 		aktuelleDistCount = 0;
 		// Labels at equal distances stack outward; alternating groups are offset so that labels of
@@ -417,7 +417,7 @@ if (ScaleX < Skiization) {
 		for (i = 0; i < istbD; i++) {
 			Text = EleDruck.AddText();
 			Text.Text = asnD[i].Nummer.ToString();
-			Text.x0 = lineX1Start + System.Convert.ToDouble(asnD[i].Distanz)/1000*Skiization*Zerrfaktor;
+			Text.x0 = lineX1Start + System.Convert.ToDouble(asnD[i].Distanz)/1000*Massstab*Zerrfaktor;
 			Text.y0 = StartBDown;
 			Text.Texthoehe = SkS1TextHeight;
 			Text.Stift = KolorText;
@@ -426,7 +426,7 @@ if (ScaleX < Skiization) {
 			Text.Ausrichtung = 1;
 	
 			if (asnD[i].Distanz != aktuelleDist) {
-				StartBDown = lineY0Start  + System.Convert.ToDouble(er.Laenge)/1000*Skiization+0.1;
+				StartBDown = lineY0Start  + System.Convert.ToDouble(er.Laenge)/1000*Massstab+0.1;
 				if (aktuelleDistCount % 2 != 0) StartBDown += 0.4;
 				Text.y0 = StartBDown;
 				aktuelleDistCount++;
@@ -438,7 +438,7 @@ if (ScaleX < Skiization) {
 		}
 		aktuelleDist = -1;
 		aktuelleDistCount = 0;
-		StartXRight = lineX1Start  + System.Convert.ToDouble(er.Breite)/1000*Skiization*Zerrfaktor+0.1;
+		StartXRight = lineX1Start  + System.Convert.ToDouble(er.Breite)/1000*Massstab*Zerrfaktor+0.1;
 		this.SortiereAbstandStabnummer(asnQ, istbQ);
 	
 		for (i = 0; i < istbQ; i++) {
@@ -446,7 +446,7 @@ if (ScaleX < Skiization) {
 			Text.Text = asnQ[i].Nummer.ToString();
 			Text.x0 = StartXRight;
 			// The y position is unstretched, like the horizontal bars it labels.
-			Text.y0 = lineY0Start  + System.Convert.ToDouble(asnQ[i].Distanz)/1000*Skiization;
+			Text.y0 = lineY0Start  + System.Convert.ToDouble(asnQ[i].Distanz)/1000*Massstab;
 			Text.Texthoehe = SkS1TextHeight;
 			Text.Stift = KolorText;
 			Text.StiftHintergrund = Text.Stift;
@@ -454,7 +454,7 @@ if (ScaleX < Skiization) {
 			Text.Ausrichtung = 3;
 	
 			if (asnQ[i].Distanz != aktuelleDist) {
-				StartXRight = lineX1Start  + System.Convert.ToDouble(er.Breite)/1000*Skiization*Zerrfaktor+0.1;
+				StartXRight = lineX1Start  + System.Convert.ToDouble(er.Breite)/1000*Massstab*Zerrfaktor+0.1;
 				if (aktuelleDistCount  % 2 != 0) StartXRight += 0.5;
 				Text.x0 = StartXRight;
 				aktuelleDistCount++;
@@ -467,17 +467,17 @@ if (ScaleX < Skiization) {
 	}
 			if ((MitTabelle & 64) > 0)
 				{
-				ZeichneVermassung(EleDruck,lineX1Start,lineY0Start,Skiization,er,stb,AbstPos,AbstPos2,true);//vermassung
+				ZeichneVermassung(EleDruck,lineX1Start,lineY0Start,Massstab,er,stb,AbstPos,AbstPos2,true);//vermassung
 
 				}else
 				{
-				ZeichneVermassung(EleDruck,lineX1Start,lineY0Start,Skiization,er,stb,AbstPos,AbstPos2,false);//vermassung
+				ZeichneVermassung(EleDruck,lineX1Start,lineY0Start,Massstab,er,stb,AbstPos,AbstPos2,false);//vermassung
 
 				}
 
 			if ((MitTabelle & 128) > 0)
 				{
-				ZeichneLagenVermassung(EleDruck,lineX1Start,lineY0Start,Skiization,er,stb,SkS1B,SkS2B);
+				ZeichneLagenVermassung(EleDruck,lineX1Start,lineY0Start,Massstab,er,stb,SkS1B,SkS2B);
 				}
 
 	// An error overlay is shown only when the status bit 512 is set; "not producible" is
@@ -486,11 +486,11 @@ if (ScaleX < Skiization) {
 	case norviTec.MattenZustand.Fehlerhaft:{
 		if ((MitTabelle & 512) > 0)
 			{
-			ZeichneZustandAnzeige(er,ref LinieD,ref Text,lineY0Start,lineX1Start,Skiization,"Fehlerhaft");
+			ZeichneZustandAnzeige(er,ref LinieD,ref Text,lineY0Start,lineX1Start,Massstab,"Fehlerhaft");
 			}
 		break;}
 	case norviTec.MattenZustand.FatalerFehler:{
-			ZeichneZustandAnzeige(er,ref LinieD,ref Text,lineY0Start,lineX1Start,Skiization,"Matte nicht produzierbar");
+			ZeichneZustandAnzeige(er,ref LinieD,ref Text,lineY0Start,lineX1Start,Massstab,"Matte nicht produzierbar");
 		break;}
 	}
 	Text = EleDruck.AddText();
@@ -499,7 +499,7 @@ if (ScaleX < Skiization) {
 	} else {
 		Text.Text = "Querdraht obenliegend";
 	}
-	Text.x0 =lineX1Start+ System.Convert.ToDouble(er.Breite)/1000*Skiization*Zerrfaktor+SkArrowHeight;
+	Text.x0 =lineX1Start+ System.Convert.ToDouble(er.Breite)/1000*Massstab*Zerrfaktor+SkArrowHeight;
 	// The side texts start right of the mat plus the arrow area, but never beyond ztext, so they
 	// stay on the paper.
 	if (Text.x0 > ztext) Text.x0 = ztext;
@@ -512,7 +512,7 @@ if (ScaleX < Skiization) {
 	//Stahlgüte
 	Text = EleDruck.AddText();
 	Text.Text = "Stahlgüte :  " + this.HoleStahlGuete(IndexStahlGuete);
-	Text.x0 =lineX1Start+ System.Convert.ToDouble(er.Breite)/1000*Skiization*Zerrfaktor+SkArrowHeight;
+	Text.x0 =lineX1Start+ System.Convert.ToDouble(er.Breite)/1000*Massstab*Zerrfaktor+SkArrowHeight;
 	if (Text.x0 > ztext) Text.x0 = ztext;
 	Text.y0 = lineY0Start+0.7;
 	Text.Texthoehe = Laengslage;
@@ -521,13 +521,13 @@ if (ScaleX < Skiization) {
 	Text.Winkel = 0;
 	Text.Ausrichtung = 0;
 	// The origin arrows are one third of the mat width long, in sketch units.
-	double Pfeilhoeheanfang = System.Convert.ToDouble(er.Breite)/3000*Skiization*Zerrfaktor;
+	double Pfeilhoeheanfang = System.Convert.ToDouble(er.Breite)/3000*Massstab*Zerrfaktor;
 	// UrsprungVermassung bit 0 chooses whether the x dimensioning starts at the right edge or the
 	// left edge. A value of 2 or more makes the y arrow start at the bottom edge instead of the
 	// top.
 	if(UrsprungVermassung % 2 != 0) {
 		LinieD = EleDruck.AddLinie();
-		LinieD.x0 = lineX1Start+ System.Convert.ToDouble(er.Breite)/1000*Skiization*Zerrfaktor;
+		LinieD.x0 = lineX1Start+ System.Convert.ToDouble(er.Breite)/1000*Massstab*Zerrfaktor;
 		LinieD.y0 = lineY0Start - 0.3;
 		LinieD.x1 = LinieD.x0 - Pfeilhoeheanfang;
 		LinieD.y1 = LinieD.y0;
@@ -546,7 +546,7 @@ if (ScaleX < Skiization) {
 	if (UrsprungVermassung/2 >= 1) {
 		LinieD = EleDruck.AddLinie();
 		LinieD.x0 = lineX1Start - 0.3;
-		LinieD.y0 = lineY0Start + System.Convert.ToDouble(er.Laenge)/1000*Skiization;
+		LinieD.y0 = lineY0Start + System.Convert.ToDouble(er.Laenge)/1000*Massstab;
 		LinieD.x1 = LinieD.x0;
 		LinieD.y1 = LinieD.y0 - Pfeilhoeheanfang;
 		LinieD.Stift = KolorText;
@@ -562,9 +562,9 @@ if (ScaleX < Skiization) {
 	}
 
 	double StartXGewicht, StartYGewicht;
-	StartXGewicht = lineX1Start + System.Convert.ToDouble(er.Breite)/1000*Skiization*Zerrfaktor+SkArrowHeight;
+	StartXGewicht = lineX1Start + System.Convert.ToDouble(er.Breite)/1000*Massstab*Zerrfaktor+SkArrowHeight;
 	if (StartXGewicht > ztext) StartXGewicht = ztext;
-	StartYGewicht = lineY0Start + System.Convert.ToDouble(er.Laenge)/1000*Skiization;
+	StartYGewicht = lineY0Start + System.Convert.ToDouble(er.Laenge)/1000*Massstab;
 	SchreibeGewicht(AnzMatten,PosBez,EleDruck,StartXGewicht,StartYGewicht,stb,MatteGebogen);
 	}
 }
