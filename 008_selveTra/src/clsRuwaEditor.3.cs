@@ -213,10 +213,10 @@ namespace selveTra
 		{
 			int IdxData;
 			string DrmQD;
-			bool UehleStab1 = false;
-			bool UehleStab2 = false;
-			bool UehleStab3 = false;
-			bool UehleStab4 = false;
+			bool NeuUeberstand1 = false;
+			bool NeuUeberstand2 = false;
+			bool NeuUeberstand3 = false;
+			bool NeuUeberstand4 = false;
 			bool bData;
 			bool NeuStabLD = false;
 			bool NeuStabQD = false;
@@ -238,7 +238,7 @@ namespace selveTra
 							IdxData = (int)e.value;
 							if (EingRuwa.Ueberstand1 != IdxData) {
 								EingRuwa.Ueberstand1 = IdxData;
-								UehleStab1 = true;
+								NeuUeberstand1 = true;
 								Change = 1;
 							}
 						}
@@ -248,7 +248,7 @@ namespace selveTra
 							IdxData = (int)e.value;
 							if (EingRuwa.Ueberstand2 != IdxData) {
 								EingRuwa.Ueberstand2 = IdxData;
-								UehleStab2 = true;
+								NeuUeberstand2 = true;
 								Change = 1;
 							}
 						}
@@ -258,7 +258,7 @@ namespace selveTra
 							IdxData = (int)e.value;
 							if (EingRuwa.Ueberstand3 != IdxData) {
 								EingRuwa.Ueberstand3 = IdxData;
-								UehleStab3 = true;
+								NeuUeberstand3 = true;
 								Change = 1;
 							}
 						}
@@ -268,7 +268,7 @@ namespace selveTra
 							IdxData = (int)e.value;
 							if (EingRuwa.Ueberstand4 != IdxData) {
 								EingRuwa.Ueberstand4 = IdxData;
-								UehleStab4 = true;
+								NeuUeberstand4 = true;
 								Change = 1;
 							}
 						}
@@ -367,7 +367,7 @@ namespace selveTra
 
 				if (Change != 0) {
 					if ((Change & 1) != 0) {
-						GeneriereMatte(ref Staebe, EingRuwa, UehleStab1, UehleStab2, UehleStab3, UehleStab4, NeuStabLD, NeuStabQD );
+						GeneriereMatte(ref Staebe, EingRuwa, NeuUeberstand1, NeuUeberstand2, NeuUeberstand3, NeuUeberstand4, NeuStabLD, NeuStabQD );
 						SchreibeUeberstand2Grid(EingRuwa);
 					}
 					ZeichneStaebeNeu();
