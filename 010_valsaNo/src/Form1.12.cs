@@ -23,8 +23,8 @@ namespace valsaNo
             List<DPoint> gitterA = new List<DPoint>();
             List<DPoint> biegeA = new List<DPoint>();
             List<DDPoint> schnittA = new List<DDPoint>();
-            List<DPoint> texag = new List<DPoint>();
-            List<double> texagRadius = new List<double>();
+            List<DPoint> kreiseA = new List<DPoint>();
+            List<double> kreisRadien = new List<double>();
             List<MattenStab> schnittMS = new List<MattenStab>();
             foreach (MattenStab stab in m.MattenStaebe)
             {
@@ -81,8 +81,8 @@ namespace valsaNo
                     biegeA.Add(new DPoint(xx, yy));
                     if (lage < l[0] && (stab.Anfang / 1000) < schnittLageAnMatte && (stab.Anfang / 1000 + stab.Laenge / 1000) > schnittLageAnMatte)
                     {
-                        texag.Add(new DPoint(xx, yy));
-                        texagRadius.Add(r);
+                        kreiseA.Add(new DPoint(xx, yy));
+                        kreisRadien.Add(r);
                     }
                 }
             }
@@ -155,8 +155,8 @@ namespace valsaNo
                         // position strictly.
                         if ((stab.Lage / 1000.0) > startL && (stab.Lage / 1000.0) < (startL + l[iBiegung]) && (stab.Anfang / 1000.0) < schnittLageAnMatte && (stab.Anfang / 1000 + stab.Laenge / 1000) > schnittLageAnMatte)
                         {
-                            texag.Add(new DPoint(xb, yb));
-                            texagRadius.Add(r);
+                            kreiseA.Add(new DPoint(xb, yb));
+                            kreisRadien.Add(r);
                         }
                         iStab++;
                     }
@@ -179,13 +179,13 @@ namespace valsaNo
                     y2 = y + yDelta2 * -1;
                     schnittA[i] = new DDPoint(x1, y1, x2, y2);
                 }
-                for (int i = 0; i < texag.Count; i++)
+                for (int i = 0; i < kreiseA.Count; i++)
                 {
-                    x1 = texag[i].x0;
-                    y1 = texag[i].y0;
+                    x1 = kreiseA[i].x0;
+                    y1 = kreiseA[i].y0;
                     double yDelta1 = y1 - y;
                     y1 = y + yDelta1 * -1;
-                    texag[i] = new DPoint(x1, y1);
+                    kreiseA[i] = new DPoint(x1, y1);
                 }
             }
 
@@ -217,13 +217,13 @@ namespace valsaNo
                     x2 = x + xDelta2 * -1;
                     schnittA[i] = new DDPoint(x1, y1, x2, y2);
                 }
-                for (int i = 0; i < texag.Count; i++)
+                for (int i = 0; i < kreiseA.Count; i++)
                 {
-                    x1 = texag[i].x0;
-                    y1 = texag[i].y0;
+                    x1 = kreiseA[i].x0;
+                    y1 = kreiseA[i].y0;
                     double xDelta1 = x1 - x;
                     x1 = x + xDelta1 * -1;
-                    texag[i] = new DPoint(x1, y1);
+                    kreiseA[i] = new DPoint(x1, y1);
                 }
             }
 
@@ -245,17 +245,17 @@ namespace valsaNo
                 line.Stift = stiftIndex;
                 line.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
             }
-            for (int i = 0; i < texag.Count; i++)
+            for (int i = 0; i < kreiseA.Count; i++)
             {
-                x1 = texag[i].x0;
-                y1 = texag[i].y0;
+                x1 = kreiseA[i].x0;
+                y1 = kreiseA[i].y0;
                 clsVektor2D.DrehePunktXY(rotationInEbene, x, y, ref x1, ref y1);
                 clsEleKreis kreis = allDrawElements.AddKreis();
                 kreis.x0 = x1;
                 kreis.y0 = y1;
-                // texag and texagRadius are always filled in pairs, so index i refers to the same
+                // kreiseA and kreisRadien are always filled in pairs, so index i refers to the same
                 // bar in both.
-                kreis.Radius = texagRadius[i];
+                kreis.Radius = kreisRadien[i];
                 kreis.Stift = stiftIndex;
                 kreis.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
             }
@@ -343,8 +343,8 @@ namespace valsaNo
             List<DPoint> gitterA = new List<DPoint>();
             List<DPoint> biegeA = new List<DPoint>();
             List<DDPoint> schnittA = new List<DDPoint>();
-            List<DPoint> texag = new List<DPoint>();
-            List<double> texagRadius = new List<double>();
+            List<DPoint> kreiseA = new List<DPoint>();
+            List<double> kreisRadien = new List<double>();
             List<MattenStab> schnittMS = new List<MattenStab>();
             foreach (MattenStab stab in m.MattenStaebe)
             {
@@ -403,8 +403,8 @@ namespace valsaNo
                     biegeA.Add(new DPoint(xx, yy));
                     if (lage < l[0] && (stab.Anfang / 1000) < schnittLageAnMatte && (stab.Anfang / 1000 + stab.Laenge / 1000) > schnittLageAnMatte)
                     {
-                        texag.Add(new DPoint(xx, yy));
-                        texagRadius.Add(r);
+                        kreiseA.Add(new DPoint(xx, yy));
+                        kreisRadien.Add(r);
                     }
                 }
             }
@@ -456,8 +456,8 @@ namespace valsaNo
 
                         if ((stab.Lage / 1000.0) > startL && (stab.Lage / 1000.0) < (startL + l[iBiegung]) && (stab.Anfang / 1000.0) < schnittLageAnMatte && (stab.Anfang / 1000 + stab.Laenge / 1000) > schnittLageAnMatte)
                         {
-                            texag.Add(new DPoint(xb, yb));
-                            texagRadius.Add(r);
+                            kreiseA.Add(new DPoint(xb, yb));
+                            kreisRadien.Add(r);
                         }
                         iStab++;
                     }
@@ -479,13 +479,13 @@ namespace valsaNo
                     x2 = x + xDelta2 * -1;
                     schnittA[i] = new DDPoint(x1, y1, x2, y2);
                 }
-                for (int i = 0; i < texag.Count; i++)
+                for (int i = 0; i < kreiseA.Count; i++)
                 {
-                    x1 = texag[i].x0;
-                    y1 = texag[i].y0;
+                    x1 = kreiseA[i].x0;
+                    y1 = kreiseA[i].y0;
                     double xDelta1 = x1 - x;
                     x1 = x + xDelta1 * -1;
-                    texag[i] = new DPoint(x1, y1);
+                    kreiseA[i] = new DPoint(x1, y1);
                 }
             }
 
@@ -517,13 +517,13 @@ namespace valsaNo
                     y2 = y + yDelta2 * -1;
                     schnittA[i] = new DDPoint(x1, y1, x2, y2);
                 }
-                for (int i = 0; i < texag.Count; i++)
+                for (int i = 0; i < kreiseA.Count; i++)
                 {
-                    x1 = texag[i].x0;
-                    y1 = texag[i].y0;
+                    x1 = kreiseA[i].x0;
+                    y1 = kreiseA[i].y0;
                     double yDelta1 = y1 - y;
                     y1 = y + yDelta1 * -1;
-                    texag[i] = new DPoint(x1, y1);
+                    kreiseA[i] = new DPoint(x1, y1);
                 }
             }
 
@@ -543,15 +543,15 @@ namespace valsaNo
                 line.Stift = stiftIndex;
                 line.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
             }
-            for (int i = 0; i < texag.Count; i++)
+            for (int i = 0; i < kreiseA.Count; i++)
             {
-                x1 = texag[i].x0;
-                y1 = texag[i].y0;
+                x1 = kreiseA[i].x0;
+                y1 = kreiseA[i].y0;
                 clsVektor2D.DrehePunktXY(rotationInEbene, x, y, ref x1, ref y1);
                 clsEleKreis kreis = allDrawElements.AddKreis();
                 kreis.x0 = x1;
                 kreis.y0 = y1;
-                kreis.Radius = texagRadius[i];
+                kreis.Radius = kreisRadien[i];
                 kreis.Stift = stiftIndex;
                 kreis.LinienTyp = Properties.Settings.Default.LineTypeDurchgehend;
             }
