@@ -926,14 +926,14 @@ namespace raltaVia
             // there are full spaces.
             for (int i = 0; i <= anzMaxGrundbew; i++)
             {
-                MatteObvozo matStele = new MatteObvozo();
-                matStele.Anfang = 0.0;
-                matStele.Laenge = tmpElement.Breite;
+                MatteObvozo stab = new MatteObvozo();
+                stab.Anfang = 0.0;
+                stab.Laenge = tmpElement.Breite;
                 // Distances are computed in millimetres and stored in metres.
-                matStele.Distanz = Convert.ToDouble((verschieb + i * pmgc.AbstandQuer) / 1000.0);
-                matStele.Durchmesser = Convert.ToString(pmgc.DurchmesserQuer);
-                matStele.Querstab = true;
-                tmpElement.AddMattenElement(matStele);
+                stab.Distanz = Convert.ToDouble((verschieb + i * pmgc.AbstandQuer) / 1000.0);
+                stab.Durchmesser = Convert.ToString(pmgc.DurchmesserQuer);
+                stab.Querstab = true;
+                tmpElement.AddMattenElement(stab);
             }
 
             // Längsbewehrung
@@ -946,13 +946,13 @@ namespace raltaVia
             verschieb = (int)(MaschinenDaten.MinUeberstandLd + tmpAbstand * 0.5);
             for (int i = 0; i <= anzMaxGrundbew; i++)
             {
-                MatteObvozo matStele = new MatteObvozo();
-                matStele.Anfang = 0.0;
-                matStele.Laenge = tmpElement.Laenge;
-                matStele.Distanz = Convert.ToDouble((verschieb + i * pmgc.AbstandLaengs) / 1000.0);
-                matStele.Durchmesser = Convert.ToString(pmgc.DurchmesserLaengs);
-                matStele.Querstab = false;
-                tmpElement.AddMattenElement(matStele);
+                MatteObvozo stab = new MatteObvozo();
+                stab.Anfang = 0.0;
+                stab.Laenge = tmpElement.Laenge;
+                stab.Distanz = Convert.ToDouble((verschieb + i * pmgc.AbstandLaengs) / 1000.0);
+                stab.Durchmesser = Convert.ToString(pmgc.DurchmesserLaengs);
+                stab.Querstab = false;
+                tmpElement.AddMattenElement(stab);
             }
             tmpElement.StahlGuete = pmgc.Stahlguete;
         }
