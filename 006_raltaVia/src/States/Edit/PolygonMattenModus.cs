@@ -112,12 +112,12 @@ namespace raltaVia.States.Edit
         {
             base.Close();
 
-            clsElemente papor = new clsElemente();
+            clsElemente umrissKopie = new clsElemente();
             foreach (clsElement ele in mf.TmpUmrissDrawElements.EleModell)
-                papor.AddElement(ele.Copy());
+                umrissKopie.AddElement(ele.Copy());
             mf.PrevUmrissLinie = null;
             mf.ChangeViewEditMode(new MatteSelectionMode(mf));
-            mf.CurrentUmriss.ZeichnungsElemente = papor;
+            mf.CurrentUmriss.ZeichnungsElemente = umrissKopie;
             mf.CurrentUmrissListe.Add(mf.CurrentUmriss);
         }
 
