@@ -126,16 +126,16 @@ namespace alraNor.Anschluesse
         /// </summary>
         private double LengthToPercentalValue(Matte m)
         {
-            double baustaff = 0;
+            double lagerLaenge = 0;
             if (m.Bezeichnung.StartsWith("AU"))
-                baustaff = 3.04;
+                lagerLaenge = 3.04;
             else if (m.Bezeichnung.StartsWith("WS"))
-                baustaff = 2.50;
+                lagerLaenge = 2.50;
             else if (m.Bezeichnung.StartsWith("WR"))
-                baustaff = 2.50;
+                lagerLaenge = 2.50;
             else
-                baustaff = 5.00;
-            return m.Laenge / baustaff;
+                lagerLaenge = 5.00;
+            return m.Laenge / lagerLaenge;
         }
     }
 }
