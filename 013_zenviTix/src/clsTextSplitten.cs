@@ -646,13 +646,13 @@ namespace zenviTix {
 
         static double RechneLae(IntPtr hdc, double Faktor, byte[] bInfo, int bLaenge, double Hoehe, double BreFaktor,
             string FontName, int Fett, int chs) {
-            int rHoehe = 0, rBreite = 0, rStd = 0;
+            int rBreite = 0, rKorrektur = 0, rTextHoehe = 0;
             // The height is scaled by Faktor into device units before the font is created, and the
             // measured width is divided by Faktor again, so the result is in drawing units.
-            int hFontHoehe = Win32Support.RechneFontHoehe(hdc, FontName, System.Convert.ToInt32(Hoehe * Faktor), Fett, chs, ref rHoehe, ref rStd, ref rBreite);
+            int hFontHoehe = Win32Support.RechneFontHoehe(hdc, FontName, System.Convert.ToInt32(Hoehe * Faktor), Fett, chs, ref rBreite, ref rTextHoehe, ref rKorrektur);
             Win32Support.Size sLinePlus;
             sLinePlus = default(Win32Support.Size);
-            IntPtr hNewFont = Win32Support.CreateFontA(hFontHoehe, System.Convert.ToInt32(rHoehe * BreFaktor), 0, 0, Fett, 0, 0, 0, chs, 0, 0, 0, 0, FontName);
+            IntPtr hNewFont = Win32Support.CreateFontA(hFontHoehe, System.Convert.ToInt32(rBreite * BreFaktor), 0, 0, Fett, 0, 0, 0, chs, 0, 0, 0, 0, FontName);
             IntPtr hOldFont = Win32Support.SelectObject(hdc, hNewFont);
             // bInfo[0] is read even when bLaenge is 0, so an empty array throws here.
             bool bi = Win32Support.GetTextExtentPoint32A(hdc, ref bInfo[0], bLaenge, ref sLinePlus);
