@@ -88,7 +88,7 @@ public class EditorTests
         Enumerable.Range(0, m.GetAnzahlElemente()).Select(m.GetMattenElement).Where(s => (s.Bits & 1) == bits).Select(s => Math.Round(s.a, 3)).OrderBy(a => a).ToArray();
 
     [Fact]
-    public void E1_ZeigeMatte_PitchChangeRegeneratesBars_UndoRedo_ReturnsEditedMat()
+    public void ZeigeMatte_PitchChangeRegeneratesBars_UndoRedo_ReturnsEditedMat()
     {
         var ed = new clsRuwaEditor(new MaschinenDaten());
         int gezeichnet = 0, nachUndo = 0;
@@ -113,7 +113,7 @@ public class EditorTests
     }
 
     [Fact]
-    public void E2_ZeigeProjekt_EditsSecondPosition_ReturnsWholeProject()
+    public void ZeigeProjekt_EditsSecondPosition_ReturnsWholeProject()
     {
         var ed = new clsRuwaEditor(new MaschinenDaten());
         var fehler = Bediene(ed, () =>
@@ -134,7 +134,7 @@ public class EditorTests
     }
 
     [Fact]
-    public void E3_ZeigePositionen_PrintsAllPositionsToThePrinter()
+    public void ZeigePositionen_PrintsAllPositionsToThePrinter()
     {
         string ordner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
         DateTime start = DateTime.Now.AddSeconds(-1);
@@ -159,7 +159,7 @@ public class EditorTests
     }
 
     [Fact]
-    public void E4_HoleMattenMinMax_GivesMachineLimitsInMetres()
+    public void HoleMattenMinMax_GivesMachineLimitsInMetres()
     {
         var ed = new clsRuwaEditor(new MaschinenDaten { MinLaenge = 900, MinBreite = 700, MaxLaenge = 12000, MaxBreite = 3000, MinUeberstandLd = 20, MinUeberstandQd = 25 });
         double minL = 0, minB = 0, maxL = 0, maxB = 0;

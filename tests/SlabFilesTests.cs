@@ -11,7 +11,7 @@ using norviTec;
 using raltaVia;
 using Xunit;
 
-// The slab program's files: new, open, save, FEM import, floor-plan import, DXF export (jobs R2-R7),
+// The slab program's files: new, open, save, FEM import, floor-plan import, DXF export,
 // each through the main window's menu behind the licence check, on files the tests make.
 [Collection("Bildschirm")]
 public class SlabFilesTests
@@ -147,7 +147,7 @@ x1 y1 x3 y2 a2
     }
 
     [Fact]
-    public void R3_Open_DrawsOutlineMatsDistributionFemGeometryAndContours_TitleIsTheFile()
+    public void Open_DrawsOutlineMatsDistributionFemGeometryAndContours_TitleIsTheFile()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 
@@ -180,7 +180,7 @@ x1 y1 x3 y2 a2
     }
 
     [Fact]
-    public void R3_OpenByArgument_MissingFile_LeavesAnEmptyDrawing()
+    public void OpenByArgument_MissingFile_LeavesAnEmptyDrawing()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 
@@ -193,7 +193,7 @@ x1 y1 x3 y2 a2
     }
 
     [Fact]
-    public void R4_SaveAs_WritesATwrThatOpensAgainWithTheSameContent()
+    public void SaveAs_WritesATwrThatOpensAgainWithTheSameContent()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 
@@ -221,7 +221,7 @@ x1 y1 x3 y2 a2
     }
 
     [Fact]
-    public void R2_R4_New_ClearsTheProject_AChangedProjectAsksToBeSaved_OnNewOpenAndClosing()
+    public void New_ClearsTheProject_AChangedProjectAsksToBeSaved_OnNewOpenAndClosing()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 
@@ -311,7 +311,7 @@ x1 y1 x3 y2 a2
     static readonly float[][] Knoten = { new[] { 10f, 20f, 1f }, new[] { 14f, 20f, 2f }, new[] { 14f, 22f, 3f } };
 
     [Fact]
-    public void R5_FemImport_ReadsTheFemFile_FactorAndAngleOfTheGridTransformItWhereClicked()
+    public void FemImport_ReadsTheFemFile_FactorAndAngleOfTheGridTransformItWhereClicked()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 
@@ -347,7 +347,7 @@ x1 y1 x3 y2 a2
     }
 
     [Fact]
-    public void R5_FemFile_HeadedAndPlainLayout_GiveTheSameDirectionsAndValues()
+    public void FemFile_HeadedAndPlainLayout_GiveTheSameDirectionsAndValues()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 
@@ -363,7 +363,7 @@ x1 y1 x3 y2 a2
     }
 
     [Fact]
-    public void R7_R6_ExportedDxf_OfMatsAndFloorPlan_IsReadBackAsFloorPlan_WithItsLinesAndTexts()
+    public void ExportedDxf_OfMatsAndFloorPlan_IsReadBackAsFloorPlan_WithItsLinesAndTexts()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 
@@ -398,7 +398,7 @@ x1 y1 x3 y2 a2
     }
 
     [Fact]
-    public void R6_R7_Dwg_IsRefusedOnImportAndExport()
+    public void Dwg_IsRefusedOnImportAndExport()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
 

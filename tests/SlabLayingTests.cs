@@ -117,7 +117,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R9_PolygonLaying_OutlineClosed_MatsLaid_Accepted()
+    public void PolygonLaying_OutlineClosed_MatsLaid_Accepted()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -144,7 +144,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R9_PolygonMode_ContextUndoRemovesALine_EscCancelsTheOutline()
+    public void PolygonMode_ContextUndoRemovesALine_EscCancelsTheOutline()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -162,7 +162,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R9_PolygonFromTheVerlegenMenu_StartsANewOutline_EscKeepsTheEarlierLaying()
+    public void PolygonFromTheVerlegenMenu_StartsANewOutline_EscKeepsTheEarlierLaying()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -179,7 +179,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R13_R16_R17_SelectAMatAndARow_Delete_UndoRedoFromTheBearbeitenMenu()
+    public void SelectAMatAndARow_Delete_UndoRedoFromTheBearbeitenMenu()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -208,7 +208,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R19_EachLayerKeepsItsOwnUndoHistory_AlsoWhenSwitchedFromTheAnsichtMenu()
+    public void EachLayerKeepsItsOwnUndoHistory_AlsoWhenSwitchedFromTheAnsichtMenu()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -229,7 +229,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R14_EditARow_EqualLengthsFromVerteilungReiheDlg_AnotherRowCopiesIt()
+    public void EditARow_EqualLengthsFromVerteilungReiheDlg_AnotherRowCopiesIt()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -249,7 +249,7 @@ public class SlabLayingTests
             // (10 m + 1 overlap of 0.25 m) / 2 mats
             Assert.Equal(new[] { 5.125, 5.125 }, mf.CurrentVerteilungsListe[0].MattenListe.FindAll(m => m.Reihe == 1).ConvertAll(m => Math.Round(m.Laenge, 6)));
 
-            // Row 2 takes over row 1 as its reference (R13).
+            // Row 2 takes over row 1 as its reference.
             Maus(mf, 3, 4.8 - 3 * 2.5 / 9);                                   // selects row 2
             Knopf(mf, "selectionGrid", raltaVia.Controller.GridController.SelectionGridController.idRefBtn);
             Maus(mf, 1, 2.5 - 1 * 2.5 / 5.125);                               // picks row 1
@@ -259,7 +259,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R14_ARowChosenFromTheContextMenu_IsEditedInItsOwnDistribution()
+    public void ARowChosenFromTheContextMenu_IsEditedInItsOwnDistribution()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -280,7 +280,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R9_OverlapByNorm_AndLayingAcrossTheWidthInVerlegeDlg_LayTheMatsAgain()
+    public void OverlapByNorm_AndLayingAcrossTheWidthInVerlegeDlg_LayTheMatsAgain()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -309,7 +309,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R10_SingleMat_SpinDeltaX_LaidWhereClicked_EndedFromTheContextMenu()
+    public void SingleMat_SpinDeltaX_LaidWhereClicked_EndedFromTheContextMenu()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -332,7 +332,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R10_SingleMat_TheDetailsButtonOfTheGridOpensTheMatEditor()
+    public void SingleMat_TheDetailsButtonOfTheGridOpensTheMatEditor()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -349,7 +349,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R11_ConnectionSystem_Edge_Corner_DistributionDialog_Accept_Text_SelectDelete()
+    public void ConnectionSystem_Edge_Corner_DistributionDialog_Accept_Text_SelectDelete()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -388,7 +388,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R12_SpacerBaskets_Area_BasketFromUKorbAuswahlDlg_Accept_Text_SelectDelete()
+    public void SpacerBaskets_Area_BasketFromUKorbAuswahlDlg_Accept_Text_SelectDelete()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -420,7 +420,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R12_SpacerBaskets_AreaOfAnOutlineWithAnArc()
+    public void SpacerBaskets_AreaOfAnOutlineWithAnArc()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         // 6 m × 6 m, the right edge a half circle outwards
@@ -436,7 +436,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R13_SelectPositionsAndDistributions_CopyAMatFromAPickedReference()
+    public void SelectPositionsAndDistributions_CopyAMatFromAPickedReference()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -460,7 +460,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R14_EditAMatInTheMatEditor_ThenItsDetailView()
+    public void EditAMatInTheMatEditor_ThenItsDetailView()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -493,7 +493,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R15_R18_MatAttributes_ThenNewPositionNumbers()
+    public void MatAttributes_ThenNewPositionNumbers()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();
@@ -533,7 +533,7 @@ public class SlabLayingTests
     }
 
     [Fact]
-    public void R14_EditAWholeDistribution_LaidAgainAtAnotherAngle()
+    public void EditAWholeDistribution_LaidAgainAtAnotherAngle()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = Oeffne();

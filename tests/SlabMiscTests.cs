@@ -85,7 +85,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R23_Mail_SendsTheOrderListAsMailFileWithTheProjectAttached()
+    public void Mail_SendsTheOrderListAsMailFileWithTheProjectAttached()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         DateTime start = DateTime.Now.AddSeconds(-1);
@@ -108,7 +108,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R22_Messen_TwoClicksOnALine_GiveDeltas_Length_Angle_ReadableInTheToolBar()
+    public void Messen_TwoClicksOnALine_GiveDeltas_Length_Angle_ReadableInTheToolBar()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = SlabWindow.Zeige();
@@ -132,7 +132,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R20_FemView_ContourLineOfARisingField_LiesWhereTheFieldHasItsHeight()
+    public void FemView_ContourLineOfARisingField_LiesWhereTheFieldHasItsHeight()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = SlabWindow.Zeige();
@@ -167,7 +167,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R8_Drucken_PrintsThePositionListToThePrinter_WithTheSettingsKept()
+    public void Drucken_PrintsThePositionListToThePrinter_WithTheSettingsKept()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         // A slab with three list mats of 1.0 x 0.8 m, laid in the lower X layer.
@@ -218,7 +218,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R21_Layers_HideAndShowMats_GeometryPenFromTheColourDialog()
+    public void Layers_HideAndShowMats_GeometryPenFromTheColourDialog()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = SlabWindow.Zeige();
@@ -242,7 +242,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R21_OutlinePenFromTheColourDialog()
+    public void OutlinePenFromTheColourDialog()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = SlabWindow.Zeige();
@@ -260,7 +260,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R26_MattenHinweis_PopsUpForAnUndersizedMat_NotForAValidOne_CloseButtonHidesIt()
+    public void MattenHinweis_PopsUpForAnUndersizedMat_NotForAValidOne_CloseButtonHidesIt()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = SlabWindow.Zeige();
@@ -289,7 +289,7 @@ public class SlabMiscTests
     }
 
     [Fact]
-    public void R24_R25_Info_Einstellungen_SplashToggle_KeptInSettings()
+    public void Info_Einstellungen_SplashToggle_KeptInSettings()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
         MainFrame mf = SlabWindow.Zeige();

@@ -109,7 +109,7 @@ public class WallFilesTests
     static string Neu(string name) => Path.Combine(Path.GetTempPath(), "wallfiles_" + name + "_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".rtw");
 
     [Fact]
-    public void V10_WandUndIhreTeileHinzufuegen()
+    public void WandUndIhreTeileHinzufuegen()
     {
         Form1 f = WallWindow.Zeige();
         try
@@ -136,7 +136,7 @@ public class WallFilesTests
     }
 
     [Fact]
-    public void V2V3V4_NeuSpeichernOeffnen()
+    public void NeuSpeichernOeffnen()
     {
         string a = Neu("a"), b = Neu("b");
         Form1 f = WallWindow.Zeige();
@@ -182,7 +182,7 @@ public class WallFilesTests
     }
 
     [Fact]
-    public void V7V9_LoeschenRueckgaengigWiederholen()
+    public void LoeschenRueckgaengigWiederholen()
     {
         Form1 f = WallWindow.Zeige();
         try
@@ -239,7 +239,7 @@ public class WallFilesTests
     }
 
     [Fact]
-    public void V8_KopierenEinfuegen()
+    public void KopierenEinfuegen()
     {
         Form1 f = WallWindow.Zeige();
         try
@@ -337,7 +337,7 @@ public class WallFilesTests
     }
 
     [Fact]
-    public void V11_EinzelneMatteVorneUndHinten()
+    public void EinzelneMatteVorneUndHinten()
     {
         Form1 f = WallWindow.Zeige();
         try
@@ -431,7 +431,7 @@ public class WallFilesTests
     static string Breiten(IEnumerable<Matte> matten) => string.Join(" ", matten.Select(m => Math.Round(m.X, 3) + "/" + Math.Round(m.Breite, 3)));
 
     [Fact]
-    public void V12_MattenImBereichVerlegen()
+    public void MattenImBereichVerlegen()
     {
         Form1 f = WallWindow.Zeige();
         try
@@ -488,7 +488,7 @@ public class WallFilesTests
     }
 
     [Fact]
-    public void V5_ExportAlsDxf()
+    public void ExportAlsDxf()
     {
         string datei = Path.ChangeExtension(Neu("export"), ".dxf");
         Form1 f = WallWindow.Zeige();
@@ -513,7 +513,7 @@ public class WallFilesTests
     }
 
     [Fact]
-    public void V6_MattenplaeneDrucken()
+    public void MattenplaeneDrucken()
     {
         string ordner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
         DateTime start = DateTime.Now.AddSeconds(-1);
@@ -560,7 +560,7 @@ public class WallFilesTests
     }
 
     [Fact]
-    public void V9_DeckenanschlussLoeschen()
+    public void DeckenanschlussLoeschen()
     {
         Form1 f = WallWindow.Zeige();
         try
