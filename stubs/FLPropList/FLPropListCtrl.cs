@@ -1,5 +1,5 @@
 // Stand-in for the ActiveX property-list control (the FLPropList coclass whose type library
-// 003_FLPROPLISTEllelor imports), which Mono cannot host. AxFLPROPLIST_Ellelor.AxFLPropList hosts
+// FLPROPLIST_Ellelor imports), which Mono cannot host. AxFLPROPLIST_Ellelor.AxFLPropList hosts
 // this control instead. It holds the _DFLPropList members AxFLPropList calls and raises
 // _DFLPropListEvents into the sink it is given (AxFLPropList's AxFLPropListEventMulticaster).
 // Written from the callers in the programs; plain WinForms, one row control per property.

@@ -1,5 +1,5 @@
 // Stand-in for MapiMailMessage, a wrapper of a MAPI mail message from outside the project. Only the
-// part that 006's Utilities/RecipentCollection.cs builds on: the recipient kinds and the MAPI
+// part that raltaVia's Utilities/RecipentCollection.cs builds on: the recipient kinds and the MAPI
 // recipient record (MapiRecipDesc) it marshals into unmanaged memory. Written from that caller.
 using System;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Stand-in for the outside TaskbarNotifier component (a pop-up notice at the lower right of the
-// screen). Written from its callers in 006, 008 and 010: the designers set its looks, the hint
+// screen). Written from its callers in raltaVia, selveTra and valsaNo: the designers set its looks, the hint
 // classes set title, text and image and call Popup/Hide, and the close button raises
 // CloseButtonClicked.
 using System;

@@ -1,3 +1,0 @@
-// The dialogs this program compiles from 006 (see valsaNo.csproj) name their owner window
-// MainFrame; here the owner is Form1.
-global using MainFrame = valsaNo.Form1;
