@@ -225,10 +225,7 @@ internal partial class Module1
     internal static unsafe void ReleaseEditCapture(CXEdit* d) { ReleaseCapture(); jhw((CWnd*)d); }
     internal static unsafe void HandleEditKeyUp(CXEdit* d, uint nChar, uint nRepCnt, uint nFlags) { iev((CWnd*)d); }
     internal static unsafe void HandleEditChar(CXEdit* d, uint nChar, uint nRepCnt, uint nFlags) { iev((CWnd*)d); }
-    /// <summary>
-    /// The amounts are negated, so positive x and y shrink the rectangle instead of enlarging it.
-    /// </summary>
-    internal static unsafe void InflateRectangle(CRect* d, int x, int y) { InflateRect((tagRECT*)d, -x, -y); }
+    internal static unsafe void InflateRectangle(CRect* d, int x, int y) { InflateRect((tagRECT*)d, x, y); }
     /// <summary>
     /// The module handle is looked up only once and then cached at offset 4. If the module is not
     /// already loaded it is loaded here, and the flag at offset 8 then shows whether that load
