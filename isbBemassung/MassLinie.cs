@@ -208,14 +208,16 @@ namespace isbBemassung
          }
 
         /// <summary>
-        /// Recomputes points, length and text only; text position and text angle keep their earlier
-        /// values, so call this only when those need no refresh.
+        /// Recomputes points, length, text, text position and text angle, in the constructor's
+        /// order.
         /// </summary>
         public void UpdateMassLinie()
         {
             RechnePunkte();
             laenge = clsVektor2D.Linie2Laenge(mlP1.x, mlP1.y, mlP5.x, mlP5.y);
             Text = laenge.ToString("0.00", CultureInfo.InvariantCulture);
+            RechneTextPosition();
+            RechneTextWinkel();
         }
     }
 }

@@ -16,6 +16,11 @@ public class IsbBemassungTests
         Assert.Equal(-0.95, ml.TxtP.y, 9);   // middle of the line, 0.05 above it
         Assert.Equal(0, ml.MlP1.x, 9);
         Assert.Equal(-1, ml.MlP1.y, 9);
+
+        // turned by a quarter and updated: the text angle follows the line
+        ml.Winkel = 90;
+        ml.UpdateMassLinie();
+        Assert.Equal(90, ml.TextWinkel, 9);
     }
 
     [Fact]
