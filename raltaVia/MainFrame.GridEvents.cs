@@ -849,7 +849,10 @@ namespace raltaVia
                     rechnen = 1;
                     break;
                 case AnschlussMattenGridController.idMattenAbstand:
-                    amgc.MattenAbstand = (double)e.value;
+                    // A spacing that takes back a whole mat length or more would never reach the
+                    // end of the edge; the layout then keeps the spacing it had.
+                    if (amgc.MattenLaenge + (double)e.value > 0)
+                        amgc.MattenAbstand = (double)e.value;
                     rechnen = 1;
                     break;
                 case AnschlussMattenGridController.idMattenEnde:
@@ -857,10 +860,12 @@ namespace raltaVia
                     // Derives the spacing that fits the entered end length with the current count.
                     // Four mats of 2.5 over 10 with an end of 2 give (10 - 7.5 - 2) / 3 = 0.1667.
                     // The divisor is the count minus one, so this needs an earlier layout with
-                    // more than one mat. It uses GesamtLaenge as stored before the recomputation
-                    // from the marker below. The layout then recomputes MattenEnde from this
-                    // spacing, and for the example it comes back as 2.
-                    amgc.MattenAbstand = (amgc.GesamtLaenge - ((amgc.MattenAnzahl - 1) * amgc.MattenLaenge) - amgc.MattenEnde) / (amgc.MattenAnzahl - 1);
+                    // more than one mat, and an end shorter than the edge. Otherwise the spacing
+                    // stays. It uses GesamtLaenge as stored before the recomputation from the
+                    // marker below. The layout then recomputes MattenEnde from this spacing, and
+                    // for the example it comes back as 2.
+                    if (amgc.MattenAnzahl > 1 && amgc.MattenEnde < amgc.GesamtLaenge)
+                        amgc.MattenAbstand = (amgc.GesamtLaenge - ((amgc.MattenAnzahl - 1) * amgc.MattenLaenge) - amgc.MattenEnde) / (amgc.MattenAnzahl - 1);
                     rechnen = 1;
                     break;
                 case AnschlussMattenGridController.idDiagonaleCB:
@@ -895,9 +900,8 @@ namespace raltaVia
                 {
                     // The first mat is always laid at full length; only the last one is shortened.
                     amgc.MattenAnfang = amgc.MattenLaenge;
-                    // The loop ends only while MattenLaenge plus MattenAbstand is positive. Each
-                    // pass adds one mat and one step, so the count includes the shortened last
-                    // mat.
+                    // MattenLaenge plus MattenAbstand stays positive, so the loop ends. Each pass
+                    // adds one mat and one step, so the count includes the shortened last mat.
                     while (amgc.GesamtLaenge > verlegeLaenge)
                     {
                         verlegeLaenge += amgc.MattenLaenge + amgc.MattenAbstand;

@@ -359,6 +359,15 @@ public class SlabLayingTests
             Klicke(mf, "anschlussStripButton");
             Maus(mf, 5, 0);                                               // the lower edge
             Assert.Equal(new[] { 10, 3, 0.5 }, new[] { amgc.GesamtLaenge, amgc.MattenAnzahl, amgc.MattenEnde });   // 5 + 5 + 0.5 - 2 × 0.25
+            // A start offset that leaves one mat, then an end length: the spacing stays.
+            Setze(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idEck1, 6.0);
+            Assert.Equal(1, amgc.MattenAnzahl);
+            Setze(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idMattenEnde, 1.0);
+            Assert.Equal(-0.25, amgc.MattenAbstand);
+            // So does a spacing that takes back a whole mat: the row would never end.
+            Setze(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idEck1, 0.0);
+            Setze(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idMattenAbstand, -5.0);
+            Assert.Equal(new[] { 10, 3, -0.25 }, new[] { amgc.GesamtLaenge, amgc.MattenAnzahl, amgc.MattenAbstand });
             Knopf(mf, "anschlussGrid", raltaVia.Controller.GridController.AnschlussMattenGridController.idEck1PickBtn);
             Maus(mf, 2, 0.5);                                             // start of the system at the wall
             Assert.Equal(new[] { 8, 2, 3.25 }, new[] { amgc.GesamtLaenge, amgc.MattenAnzahl, amgc.MattenEnde });
