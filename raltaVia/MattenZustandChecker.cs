@@ -175,7 +175,7 @@ namespace raltaVia
                             if ((int)((m1.AnfangD) * 1000) + (int)((m1.LaengeD) * 1000) > max) max = (int)((m1.AnfangD) * 1000) + (int)((m1.LaengeD) * 1000);
                         }
 
-                        if (min < maxEnde || minAnfang > min)
+                        if (min < maxEnde && max > minAnfang)
                         {
                             mattenElement.Zustand = MattenZustand.FatalerFehler;
                         }
@@ -273,7 +273,7 @@ namespace raltaVia
                             if ((int)((m1.AnfangD) * 1000) + (int)((m1.LaengeD) * 1000) > max) max = (int)((m1.AnfangD) * 1000) + (int)((m1.LaengeD) * 1000);
                         }
 
-                        if (min < maxEnde || minAnfang > min)
+                        if (min < maxEnde && max > minAnfang)
                         {
                             mattenElement.Zustand = MattenZustand.FatalerFehler;
                         }

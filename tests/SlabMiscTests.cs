@@ -289,6 +289,29 @@ public class SlabMiscTests
     }
 
     [Fact]
+    public void MattenZustand_TwoBarsAtOneDistance_AreAnErrorOnlyWhereTheyOverlap()
+    {
+        // 1000 x 800 mm: longitudinal bars at 50 ... 750, cross bars at 50 ... 950; one bar of each
+        // direction in two pieces, the later piece lying before the first (or over it).
+        Func<bool, int, MattenZustand> zustand = (quer, ueber) =>
+        {
+            var m = new clsMattenElement { Laenge = 1.0, Breite = 0.8 };
+            for (int k = 0; k < 8; k++) m.AddMattenElement(new MatteObvozo { d = "8", a = 0.05 + 0.1 * k, i = 0, j = 1.0 });
+            for (int k = 0; k < 7; k++) m.AddMattenElement(new MatteObvozo { d = "6", Bits = 1, a = 0.05 + 0.15 * k, i = 0, j = 0.8 });
+            double l = quer ? 0.8 : 1.0;
+            m.AddMattenElement(new MatteObvozo { d = "6", Bits = quer ? 1 : 0, a = quer ? 0.975 : 0.775, i = l / 2, j = l / 2 });
+            m.AddMattenElement(new MatteObvozo { d = "6", Bits = quer ? 1 : 0, a = quer ? 0.975 : 0.775, i = 0, j = l / 2 + ueber / 1000.0 });
+            MattenZustandChecker.SetMattenZustand(m, new selveTra.MaschinenDaten { MinLaenge = 100, MinBreite = 100 });
+            return m.Zustand;
+        };
+        foreach (bool quer in new[] { true, false })
+        {
+            Assert.NotEqual(MattenZustand.FatalerFehler, zustand(quer, 0));
+            Assert.Equal(MattenZustand.FatalerFehler, zustand(quer, 50));
+        }
+    }
+
+    [Fact]
     public void Info_Einstellungen_SplashToggle_KeptInSettings()
     {
         if (!SlabWindow.ImProgrammordner) { SlabWindow.InEigenemProzess(); return; }
