@@ -616,10 +616,10 @@ namespace raltaVia.Dialoge
                     break;
                 case "W424.32":
                     hash.Add("200", 424);
-                    hash.Add("250", 524);
-                    hash.Add("300", 424);
-                    hash.Add("350", 334);
-                    hash.Add("400", 342);
+                    hash.Add("250", 424);
+                    hash.Add("300", 427);
+                    hash.Add("350", 434);
+                    hash.Add("400", 442);
                     break;
                 default:
                     break;
