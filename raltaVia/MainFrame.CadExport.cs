@@ -45,13 +45,11 @@ namespace raltaVia {
                     double minX = 0;
                     double minY = 0;
 
+                    // minX and minY are taken over all geometries before any is written, so every
+                    // layer gets the same shift. With an empty geometrieListe, or only empty
+                    // geometries, both stay 0 and nothing is shifted.
+                    int i = 0;
                     foreach (clsGeometrie geo in geometrieListe) {//--对所有geometrieListe的数据遍历
-                        // i restarts for every geometry, so the first element of each geometry
-                        // resets minX and minY. Each geometry's own Geometrie output is shifted by
-                        // its own value, and every later layer uses the value left after the last
-                        // geometry. With an empty geometrieListe, or only empty geometries, both
-                        // stay 0 and nothing is shifted.
-                        int i = 0;
                         foreach (norreRio.clsElement ele in geo.ZeichnungsElemente.EleModell) {//遍历eleModell数据头表
                             double x0 = 0;
                             double y0 = 0;
@@ -103,7 +101,9 @@ namespace raltaVia {
                             }
                             ++i;
                         }
+                    }
 
+                    foreach (clsGeometrie geo in geometrieListe) {
                         if (bMitGeometrie) {
                             foreach (norreRio.clsElement ele in geo.ZeichnungsElemente.EleModell) {
                                 switch (ele.lw) {
@@ -266,7 +266,7 @@ namespace raltaVia {
                     }
 
                     // The range again covers everything in modellElemente, which at this point
-                    // holds the contour lines gathered above as well as the mats.
+                    // holds the mats.
                     modellElemente.StartElement = 0;
                     modellElemente.EndeElement = modellElemente.EleModell.Count - 1;
 
@@ -387,12 +387,16 @@ namespace raltaVia {
                     modellElemente.StartElement = 0;
                     modellElemente.EndeElement = modellElemente.EleModell.Count - 1;
 
-                    // Only line elements are written to Umrisse in this pass. Arc elements in
-                    // these lists are passed over.
+                    // Lines and arcs are written to Umrisse in this pass; the arcs are the bulged
+                    // outline edges.
                     foreach (norreRio.clsElement ele in modellElemente.EleModell) {
                         switch (ele.lw) {
                             case norreRio.ElementTyp.Linie:
                                 OpenDWGWrapper.DxfLinie3D((ele.x0 - minX), (ele.y0 - minY), ele.z0, (ele.x1 - minX), (ele.y1 - minY), ele.z1, "Umrisse", "Continuous", (short)(ele.Stift & 0xff), 1);
+                                break;
+                            case norreRio.ElementTyp.Bogen:
+                                norreRio.clsEleBogen bogen = (norreRio.clsEleBogen)ele;
+                                OpenDWGWrapper.DxfArc2D(ele.x0 - minX, ele.y0 - minY, bogen.Radius, bogen.Startwinkel / 180 * Math.PI, bogen.Endwinkel / 180 * Math.PI, "Umrisse", "Continuous", (short)(ele.Stift & 0xff), 1);
                                 break;
                             default:
                                 break;

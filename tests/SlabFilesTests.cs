@@ -395,6 +395,24 @@ x1 y1 x3 y2 a2
             Assert.Contains(elemente, e => e is clsEleText t && t.Text.Contains("1"));
             Assert.Equal(elemente.Count, geo.Geometrie.GetAnzahlElemente());
         }
+
+        // Two more floor plans, the first reaching below and left of the others, and an outline
+        // edge with a bulge: every layer gets the same shift, and the edge comes back as an arc.
+        string zwei = Datei("zwei.twr", Plan.Replace("[UMRISS]", "[GEOMETRIE]\nnAnbau\nx-2 y-1 x0 y0\n[GEOMETRIE]\nnSchacht\nx3 y3 x4 y4\n[UMRISS]").Replace("x6 y4\nx0 y4", "x6 y4 a0.5\nx0 y4"));
+        string zweiDxf = Datei("zwei.dxf");
+        using (MainFrame mf = Oeffne(zwei))
+        {
+            Antworte(Waehle(zweiDxf, 2));
+            Menue(mf, "Datei", "Exportieren", "Matten und Grundriß ...");
+        }
+        using (MainFrame mf = SlabWindow.Zeige())
+        {
+            Antworte(Waehle(zweiDxf, 3));
+            Menue(mf, "Datei", "Importieren", "Grundriss ...");
+            List<clsElement> elemente = Assert.Single((List<clsGeometrie>)Feld(mf, "geometrieListe")).ZeichnungsElemente.EleModell.Cast<clsElement>().ToList();
+            Assert.Contains(elemente, e => e is clsEleLinie && e.x0 == 2 && e.y0 == 1 && e.x1 == 8 && e.y1 == 1);
+            Assert.Contains(elemente, e => e is clsEleBogen);
+        }
     }
 
     [Fact]
