@@ -232,6 +232,13 @@ public class WallGridsTests
             Klick(f, "undoBtn_Click");
             Assert.Equal(0.0, f.CurrentProjectElements.CurrentWand.MattenVorne[0].X);
             Assert.False(BeiX(f, 5.5));
+
+            // One spin step on X, then undo: the mat in the project's wall is back at 0
+            object x = 0.0;
+            new AxFLPropListEventMulticaster(WallWindow.Feld<AxFLPropList>(f, "matteGrid")).SpinButtonClicked(12, "", "", 0, 1, ref x);
+            Assert.Equal(0.01, f.CurrentProjectElements.CurrentProjekt.Waende[0].MattenVorne[0].X, 6);
+            Klick(f, "undoBtn_Click");
+            Assert.Equal(0.0, f.CurrentProjectElements.CurrentProjekt.Waende[0].MattenVorne[0].X);
         }
         finally { f.Close(); }
     }

@@ -17,9 +17,9 @@ namespace valsaNo.Commands.Edit
 
         public override void Execute()
         {
+            // Snapshot of all project elements, so undo reaches the mat in its wall too.
             memento = new Memento();
-            // Only the current mat is saved, not the whole project.
-            memento.Save(mf.CurrentProjectElements.CurrentMatte);
+            memento.Save(mf.CurrentProjectElements);
 
             mf.EditMatteSpin(e);
         }
@@ -27,16 +27,11 @@ namespace valsaNo.Commands.Edit
         public override void Undo()
         {
             Memento currentMemento = new Memento();
-            // Capture the live mat before restoring.
-            currentMemento.Save(mf.CurrentProjectElements.CurrentMatte);
+            // Capture the live state before restoring.
+            currentMemento.Save(mf.CurrentProjectElements);
 
-            // The restored mat replaces the current mat reference; other places referring to the
-            // previous mat object still see the old one.
-            mf.CurrentProjectElements.CurrentMatte = 
-                (Matte)memento.Restore();
-            // The current wall is reset to the restored mat's wall to keep both in step.
-            mf.CurrentProjectElements.CurrentWand = 
-                mf.CurrentProjectElements.CurrentMatte.Wand;
+            mf.CurrentProjectElements = (CurrentProjectElements)memento.Restore();
+            mf.FillTreeView(mf.CurrentProjectElements.CurrentProjekt);
             mf.UpdateMatteGrid();
             mf.UpdateView();
 
@@ -47,12 +42,10 @@ namespace valsaNo.Commands.Edit
         public override void Redo()
         {
             Memento currentMemento = new Memento();
-            currentMemento.Save(mf.CurrentProjectElements.CurrentMatte);
+            currentMemento.Save(mf.CurrentProjectElements);
 
-            mf.CurrentProjectElements.CurrentMatte = 
-                (Matte)memento.Restore();
-            mf.CurrentProjectElements.CurrentWand = 
-                mf.CurrentProjectElements.CurrentMatte.Wand;
+            mf.CurrentProjectElements = (CurrentProjectElements)memento.Restore();
+            mf.FillTreeView(mf.CurrentProjectElements.CurrentProjekt);
             mf.UpdateMatteGrid();
             mf.UpdateView();
 
