@@ -177,6 +177,15 @@ public class WallFilesTests
             Assert.InRange(Zoom(f).x1, 12.0, 20.0);
             Assert.Empty(Modal.Bediene(() => Klick(f, "öffnenToolStripMenuItem"), Modal.Datei(b)));
             Assert.Single(f.CurrentProjectElements.CurrentWand.WandSchlitze);
+            // a save that fails (its path runs through a file) says so and leaves the project unsaved
+            typeof(Form1).GetField("filePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, Path.Combine(a, "c.rtw"));
+            Assert.Equal(new[] { "Beim Speichern der Datei ist ein Fehler aufgetreten!" }, Modal.Bediene(() =>
+            {
+                Klick(f, "toolStripAddSchlitzBtn");
+                Klick(f, "speichernToolStripButton");
+            }));
+            Assert.True(f.ProjectHasChanged);
+            f.ProjectHasChanged = false;
         }
         finally { f.Close(); File.Delete(a); File.Delete(b); }
     }

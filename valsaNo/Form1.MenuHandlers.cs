@@ -495,14 +495,13 @@ namespace valsaNo
                 {
                     // Datei wird geschrieben
                     fileWriter.SaveFile();
+                    this.commandManager.Clear();
+                    this.projectHasChanged = false;
                 }
                 catch (Exception)
                 {
                     MessageBox.Show("Beim Speichern der Datei ist ein Fehler aufgetreten!");
                 }
-
-                this.commandManager.Clear();
-                this.projectHasChanged = false;                
             }
         }
 
@@ -525,14 +524,13 @@ namespace valsaNo
             {
                 // Datei wird geschrieben
                 fileWriter.SaveFile();
+                this.commandManager.Clear();
+                this.projectHasChanged = false;
             }
             catch (Exception)
             {
                 MessageBox.Show("Beim Speichern der Datei ist ein Fehler aufgetreten!");
             }
-
-            this.commandManager.Clear();
-            this.projectHasChanged = false;
         }
 
         /// <summary>

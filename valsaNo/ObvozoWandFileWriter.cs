@@ -349,6 +349,8 @@ namespace valsaNo
                 }
                 catch
                 {
+                    // The caller reports the failure; the project stays unsaved.
+                    throw;
                 }
             }
             finally
