@@ -173,6 +173,11 @@ namespace valsaNo
                     
                     
 
+        // The labels were placed in the mat's own coordinates; the view offset moves them with
+        // the outline.
+        TextPosX1 += x; TextPosY1 += y; TextPosX2 += x; TextPosY2 += y;
+        TextPosX3 += x; TextPosY3 += y; TextPosX4 += x; TextPosY4 += y;
+
         //Anschließend Beschriftung mit der Matte drehen
 
         clsVektor2D.DrehePunktXY(m.ZRotation, linie5.x0, linie5.y0, ref TextPosX1, ref TextPosY1);
@@ -228,6 +233,7 @@ namespace valsaNo
                     // These are the same two turns, in the same order as for the labels, so the
                     // star stays beside the label.
                     clsVektor2D.DrehePunktXY(Winkel, m.X + (m.MaxX - m.X) * 0.50, m.Y + (m.MaxY - m.Y) * 0.50, ref x_pos, ref y_pos);
+                    x_pos += x; y_pos += y;
                     clsVektor2D.DrehePunktXY(m.ZRotation, linie5.x0, linie5.y0, ref x_pos, ref y_pos);
 
 
