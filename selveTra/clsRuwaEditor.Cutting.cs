@@ -808,8 +808,8 @@ namespace selveTra
         /// Appends the result of cutting every bar with an arc to stb and advances Zae. Bars whose
         /// distance lies outside the arc's bounding box are copied unchanged. A cut bar is replaced
         /// by one entry per piece from SchneideStab. These entries are written field by field, so
-        /// only Bits, RundstahlName, Distanz, Anfang and Laenge are set, and any second segment is
-        /// dropped.
+        /// only Bits, RundstahlName, Distanz, Anfang and Laenge are set; a second segment is cut
+        /// as a bar of its own.
         /// </summary>
         private bool SchneideStaebe(double xKr,
                    double yKr, double rad,
@@ -830,6 +830,18 @@ namespace selveTra
             {
                 // x - Wert
                 double xxx = Convert.ToDouble(Staebe[I].Distanz / 1000.0);
+                // A second segment within the arc's reach is cut as a bar of its own, appended to
+                // the bars still to come.
+                if ((Staebe[I].Bits & 2) != 0 && ((Staebe[I].Bits & 1) != 0 ? xxx > minY && xxx < maxY : xxx > minX && xxx < maxX))
+                {
+                    Stabstahl zweiter = Staebe[I];
+                    zweiter.Bits ^= 2;
+                    zweiter.Anfang = zweiter.AnfangD;
+                    zweiter.Laenge = zweiter.LaengeD;
+                    Array.Resize(ref Staebe, Staebe.Length + 1);
+                    Staebe[I].Bits ^= 2;
+                    Staebe[Staebe.Length - 1] = zweiter;
+                }
                 if ((Staebe[I].Bits & 1) != 0)
                 {
                     if (xxx <= minY || xxx >= maxY)

@@ -207,6 +207,10 @@ public class EditorTests
         Assert.Equal(10.0, bogen[0].x1, 6);
         // a bar that misses the circle is not cut
         Assert.Empty((DDPoint[])Rufe(ed, "SchneideStab", 5.0, 5.0, 2.0, 0.0, 360.0, true, 0.0, 0.0, 10.0, 0.0));
+        // a bar in two segments: the circle (radius 150) cuts the first, the second stays
+        typeof(clsRuwaEditor).GetField("Staebe", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ed, new[] { new Stabstahl { RundstahlName = "8", Distanz = 500, Laenge = 400, Bits = 2, AnfangD = 600, LaengeD = 400 } });
+        Rufe(ed, "SchneideStaebeKreis", 0.5, 0.2);
+        Assert.Equal(new[] { 0, 350, 600 }, ((Stabstahl[])Feld(ed, "Staebe")).Select(s => s.Anfang).OrderBy(a => a));
     }
 
     [Fact]
