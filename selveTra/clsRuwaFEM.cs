@@ -426,6 +426,7 @@ namespace selveTra
         private void ZeigeQuerschnittZulage()
         {
             int grundAbstand = this.SucheIntWert(this.txtAbstandGrundBewehrung.Text);
+            int[] zulagen = this.HoleAbstandZulagen();
             int length = this.clb.Length;
             double summe = 0.0;
             // Hidden columns left over from an earlier layout are still in clb and are skipped
@@ -445,12 +446,15 @@ namespace selveTra
                             index = j;
                         }
                     }
-                    if ((index >= 0) && (grundAbstand > 0))
+                    // Column 0 is the base reinforcement; column i is the i-th extra layer with its
+                    // own spacing.
+                    int abstand = (i > 0 && i <= zulagen.Length) ? zulagen[i - 1] : grundAbstand;
+                    if ((index >= 0) && (abstand > 0))
                     {
                         // Cross-section per metre from one bar area and a spacing in mm. For
                         // example, an area of 1.131 at 150 mm gives 1.131 / 150 * 1000 = 7.54
-                        // cm²/m. Every column divides by the base spacing.
-                        querschnitt = (this.DuRund[index].Querschnitt / Convert.ToDouble(grundAbstand)) * 1000.0;
+                        // cm²/m.
+                        querschnitt = (this.DuRund[index].Querschnitt / Convert.ToDouble(abstand)) * 1000.0;
                     }
                     string str = "";
                     if (querschnitt > 0.0)
