@@ -381,7 +381,7 @@ public class WallFilesTests
             zeilen.AddRange(w.AbgehendeWaende.Select(a => string.Join(" ", "AW", a.Seite, a.Lage, a.Hoehe, a.Dicke, a.HasArbeitsFuge)));
             zeilen.AddRange(w.WandSchnitte.Select(a => string.Join(" ", "C", a.Richtung, a.Lage, a.Bezeichnung)));
             foreach (var lage in new[] { w.MattenVorne, w.MattenHinten })
-                zeilen.AddRange(lage.Select(m => string.Join(" ", "M", m.Bezeichnung, m.PositionsNummer, m.X, m.Y, m.Z, m.YRotation, m.Laenge, m.Breite, m.MattenStaebe.Count)));
+                zeilen.AddRange(lage.Select(m => string.Join(" ", "M", m.Bezeichnung, m.PositionsNummer, m.X, m.Y, m.Z, m.YRotation, m.Laenge, m.Breite, string.Concat(m.MattenStaebe.Select(s => s.Typ)))));
         }
         return string.Join("\n", zeilen);
     }
@@ -417,6 +417,10 @@ public class WallFilesTests
                 Klick(f, "toolStripAddSchnittAdd");
                 w.WandSchnitte[1].Richtung = w.WandSchnitte[0].Richtung == Ausrichtung.Vertikal ? Ausrichtung.Horizontal : Ausrichtung.Vertikal;
                 Klick(f, "toolStripAddMatte");
+                // with a double bar, in the mat and in its position, which is what the file holds
+                var doppel = new MattenStab(8, 100, 2000, 0, StabTyp.Doppelstab);
+                w.MattenVorne[0].MattenStaebe.Add(doppel);
+                ((Matte)PositionsVerwaltung.GetInstance().Positionen[w.MattenVorne[0].PositionsNummer]).MattenStaebe.Add(doppel);
                 Menue(f, Gruppe(f, 5).Nodes[1], "matteHinzufügenToolStripMenuItem");
                 Klick(f, "toolStripAddWandBtn");
                 f.CurrentProjectElements.CurrentWand.DeckenLagerung = DeckenLager.EndLagerVorne;

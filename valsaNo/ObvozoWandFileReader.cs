@@ -562,9 +562,12 @@ namespace valsaNo {
                 b.Durchmesser = System.Convert.ToInt32(strs[i].Substring(1));
                 break;
               case "s":
-                // Bar type codes are 0, 1 and 5. Other codes leave the bar type at its default.
+                // Bar type codes are 0, 1, 2 and 5. Other codes leave the bar type at its default.
                 if(strs[i].Substring(1) == "0") {
                   b.Typ = alraNor.StabTyp.Laengsstab;
+                }
+                if(strs[i].Substring(1) == "2") {
+                  b.Typ = alraNor.StabTyp.Doppelstab;
                 }
                 if(strs[i].Substring(1) == "1") {
                   b.Typ = alraNor.StabTyp.Querstab;

@@ -697,6 +697,8 @@ namespace valsaNo
                     output += " s5";
                 if (mattenStab.Typ == StabTyp.Laengsstab)
                     output += " s0";
+                if (mattenStab.Typ == StabTyp.Doppelstab)
+                    output += " s2";
                 // Lage is divided by 1000 for the a field. Example: Lage 150 is written as a0.15.
                 output += " a" + (mattenStab.Lage / 1000.0);
                 output += " i" + mattenStab.Anfang;
