@@ -889,12 +889,11 @@ namespace raltaVia {
             mattenElement = m.MattenElement.GetCopy();
             maxLaenge = m.MaxLaenge;
             maxBreite = m.MaxBreite;
-            // Position is set before the length and width, and its setter redraws at once. The
-            // drawing therefore uses the old size until the next update.
-            Position = m.Position;
             Laenge = m.Laenge;
             Breite = m.Breite;
             Zustand = m.Zustand;
+            // Position comes last, since its setter redraws at once with the size and state.
+            Position = m.Position;
         }
 
         /// <summary>
