@@ -1935,9 +1935,9 @@ namespace norviTec
 																// The first line after RODSTOCK must start with 600;
 																// any other value ends the bar block without storing
 																// the mat. A line shorter than three characters
-																// makes Substring throw, and the outer catch then
-																// ends the whole read. Mats stored before that point
-																// are kept.
+																// makes Substring throw, and the exception ends the
+																// whole read and reaches the caller. Mats stored
+																// before that point are kept.
 																if ( 600 == Convert.ToInt32( sString.Substring(0,3) ))
 																	StatusFlg1++;
 																else
@@ -2036,6 +2036,7 @@ namespace norviTec
 			}
 			catch
 			{
+				throw;
 			}
 			finally
 			{
